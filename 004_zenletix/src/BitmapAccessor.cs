@@ -1,0 +1,66 @@
+/*
+ * Wraps a bitmap for direct pixel access. Lock pins the whole image as 32-bit ARGB for reading and
+ * writing and keeps the first scan line's address, and Unlock releases it, so the two calls must
+ * come in that order.
+ */
+using System.Drawing;
+using System.Drawing.Imaging;
+
+internal sealed class BitmapAccessor
+{
+    private Bitmap bitmap;
+    private int stride;
+    private BitmapData data;
+    private unsafe byte* basePointer = null;
+    private unsafe Pixel2* pixel = null;
+
+    public unsafe BitmapAccessor(Bitmap bitmap)
+    {
+        this.bitmap = bitmap;
+    }
+
+    public unsafe void Lock()
+    {
+        Rectangle bounds = new Rectangle(Point.Empty, bitmap.Size);
+        // Each pixel takes four bytes, so a width of 10 gives 40, and rounding to a multiple of 4
+        // leaves it unchanged.
+        stride = bounds.Width * sizeof(Pixel2);
+        if (stride % 4 != 0)
+        {
+            stride = 4 * (stride / 4 + 1);
+        }
+
+        data = bitmap.LockBits(bounds, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+        basePointer = (byte*) data.Scan0.ToPointer();
+    }
+
+    public unsafe Color ReadPixel()
+    {
+        pixel++;
+        return Color.FromArgb(pixel->Alpha, pixel->Red, pixel->Green, pixel->Blue);
+    }
+
+    public unsafe void Unlock()
+    {
+        bitmap.UnlockBits(data);
+        data = null;
+        basePointer = null;
+    }
+
+    private struct Pixel2
+    {
+        /// <summary>
+        /// Field order matches the blue, green, red, alpha byte layout of Format32bppArgb in
+        /// memory.
+        /// </summary>
+        public byte Blue;
+        public byte Green;
+        public byte Red;
+        public byte Alpha;
+
+        public override string ToString()
+        {
+            return StringDecoder.Lookup(1450689578) + Alpha + StringDecoder.Lookup(1450689586) + Red + StringDecoder.Lookup(1450689586) + Green + StringDecoder.Lookup(1450689586) + Blue + StringDecoder.Lookup(1450689595);
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Collections;
+using System.IO;
+
+internal sealed class Document
+{
+	private DocumentNode root;
+
+	public static Document LoadFromBytes(byte[] data)
+	{
+		Document result;
+		using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data))
+		{
+			result = Document.LoadFromStream(memoryStream);
+		}
+		return result;
+	}
+
+	public static Document LoadFromFile(string path)
+	{
+		Document result;
+		using (System.IO.FileStream fileStream = System.IO.File.OpenRead(path))
+		{
+			result = Document.LoadFromStream(fileStream);
+		}
+		return result;
+	}
+
+	public static Document LoadFromStream(System.IO.Stream stream)
+	{
+		Document document = new Document();
+		document.GetRoot().fxg(stream, (string)null);
+		return document;
+	}
+
+	public string GetText()
+	{
+		return System.Text.Encoding.Default.GetString(GetBytes());
+	}
+
+	public byte[] GetBytes()
+	{
+		byte[] result;
+		using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
+		{
+			WriteTo(memoryStream);
+			byte[] array = memoryStream.ToArray();
+			result = array;
+		}
+		return result;
+	}
+
+	public void SaveToFile(string path)
+	{
+		using (System.IO.FileStream fileStream = System.IO.File.Create(path))
+		{
+			WriteTo(fileStream);
+		}
+	}
+
+	public void WriteTo(System.IO.Stream stream)
+	{
+		root.fxg(stream);
+	}
+
+	private void CollectNodes(NodeCollection nodes, System.Collections.ArrayList result)
+	{
+		if(nodes != null)
+		{
+			foreach (DocumentNode node in nodes)
+			{
+				result.Add(node);
+				if(node.hnj().hec() > 0)
+				{
+					CollectNodes(node.hnj(),result);
+				}
+			}
+		}
+	}
+
+	public Document()
+	{
+		root = new DocumentNode();
+		root.fxp(ProductInfo.dbv());
+		root.fxg(System.DateTime.Now);
+		root.fxh(StringDecoder.Lookup(1450697216));
+	}
+
+	public DocumentNode GetRoot()
+	{
+		return root;
+	}
+
+	public DocumentNode[] GetAllNodes()
+	{
+		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+		arrayList.Add(root);
+		CollectNodes(root.hnj(),arrayList);
+		return (DocumentNode[])arrayList.ToArray(typeof(DocumentNode));
+	}
+
+	public DocumentNode[] GetTopNodes()
+	{
+		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
+		DocumentNode[] array = GetAllNodes();
+		DocumentNode[] array2 = array;
+		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		{
+			DocumentNode node = array2[i];
+			if(node.hnm() == NodeVisibility.Normal || node.hnm() == NodeVisibility.Resource)
+			{
+				arrayList.Add(node);
+			}
+		}
+		return (DocumentNode[])arrayList.ToArray(typeof(DocumentNode));
+	}
+
+	public string GetFirstPrimaryText()
+	{
+		DocumentNode[] array = GetAllNodes();
+		DocumentNode[] array2 = array;
+		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		{
+			DocumentNode node = array2[i];
+			if(node.hnk() == NodeType.HighImportance)
+			{
+				return node.fxs();
+			}
+		}
+		return null;
+	}
+
+	public string GetFirstSecondaryText()
+	{
+		DocumentNode[] array = GetAllNodes();
+		DocumentNode[] array2 = array;
+		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		{
+			DocumentNode node = array2[i];
+			if(node.hnk() == NodeType.View)
+			{
+				return node.fxs();
+			}
+		}
+		return null;
+	}
+}

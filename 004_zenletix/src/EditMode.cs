@@ -1,0 +1,5 @@
+internal enum EditMode
+{
+	InsertMode,
+	OverwriteMode
+}

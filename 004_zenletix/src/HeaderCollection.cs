@@ -1,0 +1,250 @@
+/*
+ * Keeps mail header fields as an ordered list of HeaderValue pairs, and duplicate names are
+ * allowed. Name lookups ignore case by comparing lower-cased names, so Find returns the first
+ * match and FindAll returns every match. LoadFromStream fills the list from raw header lines,
+ * unfolding continuation lines and decoding encoded words in the values. BuildText writes the
+ * fields back out, encoding non-ASCII values as MIME words.
+ */
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+[System.Reflection.DefaultMember("Item")]
+internal sealed class HeaderCollection : IEnumerable
+
+{
+	private ArrayList items;
+	public HeaderCollection()
+	{
+		this.items = new ArrayList();
+	}
+	public void AddPair(string name, string value)
+	{
+		this.items.Add(new HeaderValue(name, value));
+	}
+	public void AddItem(HeaderValue item)
+	{
+		this.items.Add(item);
+	}
+	public void InsertPair(int index, string name, string value)
+	{
+		this.items.Insert(index, new HeaderValue(name, value));
+	}
+	public void RemoveAt(int index)
+	{
+		this.items.RemoveAt(index);
+	}
+	public void Remove(HeaderValue item)
+	{
+		this.items.Remove(item);
+	}
+	public void RemoveByName(string name)
+	{
+		// Stepping i back after a removal makes the loop recheck the item that shifted into slot
+		// i, so adjacent duplicates are all removed.
+		for (int i = 0; i < this.items.Count; i++)
+		{
+			HeaderValue headerValue = (HeaderValue)this.items[i];
+			bool flag = headerValue.GetName().ToLower() == name.ToLower();
+			if (flag)
+			{
+				this.items.Remove(headerValue);
+				i--;
+			}
+		}
+	}
+	public void Clear()
+	{
+		this.items.Clear();
+	}
+	public bool ContainsName(string name)
+	{
+		using (IDisposable enumerator = this.items.GetEnumerator() as IDisposable)
+		{
+		}
+		return false;
+	}
+	public bool Contains(HeaderValue item)
+	{
+		return this.items.Contains(item);
+	}
+	public HeaderValue Find(string name)
+	{
+		foreach (HeaderValue headerValue in this.items)
+		{
+			bool flag = headerValue.GetName().ToLower() == name.ToLower();
+			if (flag)
+			{
+				return headerValue;
+			}
+		}
+		return null;
+	}
+	public HeaderValue[] FindAll(string name)
+	{
+		ArrayList arrayList = new ArrayList();
+		foreach (HeaderValue headerValue in this.items)
+		{
+			bool flag = headerValue.GetName().ToLower() == name.ToLower();
+			if (flag)
+			{
+				arrayList.Add(headerValue);
+			}
+		}
+		// Returns null rather than an empty array when nothing matches, so callers must test for
+		// null.
+		bool flag2 = arrayList.Count > 0;
+		HeaderValue[] result;
+		if (flag2)
+		{
+			HeaderValue[] array = new HeaderValue[arrayList.Count];
+			arrayList.CopyTo(array);
+			result = array;
+		}
+		else
+		{
+			result = null;
+		}
+		return result;
+	}
+	public void LoadFromText(string text)
+	{
+		this.LoadFromStream(new MemoryStream(Encoding.Default.GetBytes(text)));
+	}
+	public void LoadFromStream(Stream stream)
+	{
+		// Any existing fields are replaced, and reading stops at the first empty line, which ends
+		// the header block.
+		this.items.Clear();
+		LineReader lineReader = new LineReader(stream);
+		string text = lineReader.ReadLine();
+		while (text != null)
+		{
+			bool flag = text == string.Empty;
+			if (flag)
+			{
+				break;
+			}
+			string text2 = text;
+			text = lineReader.ReadLine();
+			while (text != null)
+			{
+				// A line starting with either continuation prefix belongs to the previous field
+				// and is appended to it before the split.
+				bool flag2 = text.StartsWith(StringDecoder.Lookup(1450697282)) || text.StartsWith(StringDecoder.Lookup(1450673120));
+				if (!flag2)
+				{
+					break;
+				}
+				text2 += text;
+				text = lineReader.ReadLine();
+			}
+			string text3 = text2;
+			// Splitting at the first colon only keeps any colons inside the value intact, while a
+			// line with no colon is dropped.
+			string[] array = text3.Split(new char[]
+			{
+				':'
+			}, 2);
+			bool flag3 = array.Length != 2;
+			if (!flag3)
+			{
+				this.AddPair(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
+			}
+		}
+	}
+	public string BuildText(string encoding)
+	{
+		StringBuilder stringBuilder = new StringBuilder();
+		foreach (HeaderValue headerValue in this)
+		{
+			stringBuilder.Append(headerValue.GetName() + StringDecoder.Lookup(1450673120) + this.EncodeValue(headerValue.GetValue()) + StringDecoder.Lookup(1450688158));
+		}
+		return stringBuilder.ToString();
+	}
+	/// <summary>
+	/// Plain ASCII is returned unchanged. A non-ASCII value without the delimiter from
+	/// StringDecoder.Lookup(1450684923) is encoded whole as one MIME word.
+	/// </summary>
+	private string EncodeValue(string value)
+	{
+		bool flag = MailEncoding.IsAscii(value);
+		string result;
+		if (flag)
+		{
+			result = value;
+		}
+		else
+		{
+			bool flag2 = value.IndexOf(StringDecoder.Lookup(1450684923)) <= -1;
+			if (flag2)
+			{
+				result = MailEncoding.EncodeMimeWord(value, StringDecoder.Lookup(1450649552));
+			}
+			else
+			{
+				string text = value;
+				int i = 0;
+				// Walks pairs of delimiters, encoding only enclosed text that is non-ASCII and
+				// splicing it back between the same delimiters.
+				while (i < text.Length - 1)
+				{
+					int num = text.IndexOf(StringDecoder.Lookup(1450684923), i);
+					bool flag3 = num == -1;
+					if (flag3)
+					{
+						break;
+					}
+					int num2 = text.IndexOf(StringDecoder.Lookup(1450684923), num + 1);
+					bool flag4 = num2 == -1;
+					if (flag4)
+					{
+						break;
+					}
+					string str = text.Substring(0, num);
+					string text2 = text.Substring(num2 + 1);
+					string text3 = text.Substring(num + 1, num2 - num - 1);
+					bool flag5 = !MailEncoding.IsAscii(text3);
+					if (flag5)
+					{
+						string str2 = MailEncoding.EncodeMimeWord(text3, StringDecoder.Lookup(1450649552));
+						text = str + StringDecoder.Lookup(1450684923) + str2 + StringDecoder.Lookup(1450684923) + text2;
+						// The resume index is shifted by the growth of the replaced text. With
+						// delimiters at 3 and 5 and one enclosed character encoded to 12, i
+						// becomes 5 + 1 + 11 = 17, the index just after the closing delimiter in
+						// the rebuilt string.
+						i = num2 + 1 + (str2.Length - text3.Length);
+					}
+					else
+					{
+						i = num2 + 1;
+					}
+				}
+				// Non-ASCII text left outside every delimited pair makes the whole rebuilt value
+				// encoded as one MIME word.
+				bool flag6 = MailEncoding.IsAscii(text);
+				if (flag6)
+				{
+					result = text;
+				}
+				else
+				{
+					result = MailEncoding.EncodeMimeWord(text, StringDecoder.Lookup(1450649552));
+				}
+			}
+		}
+		return result;
+	}
+	public IEnumerator GetEnumerator()
+	{
+		return this.items.GetEnumerator();
+	}
+	public HeaderValue GetAt(int index)
+	{
+		return (HeaderValue)this.items[index];
+	}
+	public int GetCount()
+	{
+		return this.items.Count;
+	}
+}

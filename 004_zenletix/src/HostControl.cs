@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+
+internal class HostControl : UserControl
+{
+	private System.ComponentModel.IContainer components = null;
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			if (components != null)
+			{
+				components.Dispose();
+			}
+		}
+		base.Dispose(disposing);
+	}
+
+	private void InitializeComponent()
+	{
+		components = new System.ComponentModel.Container();
+		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+	}
+}

@@ -1,0 +1,4 @@
+internal interface IByteWriter
+{
+	void Deserialize(byte[] buffer, int offset, int count);
+}

@@ -1,0 +1,5 @@
+internal interface ICharByteConverter
+{
+	char ToPrintableChar(byte value);
+	byte ToByteValue(char value);
+}

@@ -1,0 +1,6 @@
+using System.Collections.Specialized;
+
+internal interface INameValueProvider
+{
+	NameValueCollection GetValues(string name);
+}

@@ -1,0 +1,4 @@
+internal interface IPainter
+{
+	void Paint(System.Drawing.Graphics graphics, bool selected, BrushCache brushes);
+}

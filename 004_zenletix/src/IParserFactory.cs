@@ -1,0 +1,4 @@
+internal interface IParserFactory
+{
+	Connection Plan(IDocument document, TextPosition position);
+}

@@ -1,0 +1,5 @@
+internal interface IRefresher
+{
+	void SetStatus(string text);
+	void ClearStatus();
+}

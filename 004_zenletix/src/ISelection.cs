@@ -1,0 +1,6 @@
+internal interface ISelection
+{
+	void SetEnd(TextPosition position);
+	int GetLength();
+	bool HasIndex(int index);
+}

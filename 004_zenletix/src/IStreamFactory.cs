@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+internal interface IStreamFactory
+{
+	System.IO.Stream OpenFileStream(ArchiveEntry entry, string path);
+}

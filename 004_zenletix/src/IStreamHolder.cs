@@ -1,0 +1,9 @@
+using SevenZip;
+using System.IO;
+
+internal interface IStreamHolder
+{
+	Stream GetStream();
+	Stream WrapStream(Stream stream);
+	Stream ReplaceStream(Stream stream);
+}

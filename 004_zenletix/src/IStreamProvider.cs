@@ -1,0 +1,6 @@
+using System.IO;
+
+internal interface IStreamProvider
+{
+	Stream OpenFile();
+}

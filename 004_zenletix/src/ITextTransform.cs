@@ -1,0 +1,5 @@
+internal interface ITextTransform
+{
+	string Encode(string text);
+	string Decode(string text);
+}

@@ -1,0 +1,4 @@
+internal interface ITransportFactory
+{
+	IByteWriter CreateWriter(short kind, byte[] buffer, int offset, int count);
+}

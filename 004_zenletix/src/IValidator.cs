@@ -1,0 +1,6 @@
+using System.Web.Security.AntiXss;
+
+internal interface IValidator
+{
+	bool IsValid(string value);
+}

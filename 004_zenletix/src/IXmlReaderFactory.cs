@@ -1,0 +1,6 @@
+using System.Xml;
+
+internal interface IXmlReaderFactory
+{
+	XmlTextReader OpenDefinitionReader(ConfigKey key);
+}

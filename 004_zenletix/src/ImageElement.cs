@@ -1,0 +1,322 @@
+/*
+ * Holds a picture placed in the layout. When loaded, it decodes the base64 text of an "image"
+ * child into a bitmap and restores three option flags from attributes; when saved, it writes the
+ * flags back and re-encodes the bitmap. A nested options panel holds the sizing mode, and its
+ * change event reaches c_OnChanged, which resizes the element by moving the bottom-right corner.
+ * DragPoint applies the chosen mode while the user drags. copyOriginalSize bypasses that override,
+ * so it is the only path that sizes the element while StretchRadio is checked. Elements not
+ * rebuilt from XML ask the user for a file in AfterCreate.
+ */
+using System;
+using System.Xml;
+using System.Xml.XPath;
+using System.Drawing;
+using System.Windows.Forms;
+
+sealed partial class ImageElement : ShapeBase {
+    /// <summary>
+    /// Set when the element was rebuilt from XML, so AfterCreate does not ask for a file again.
+    /// </summary>
+    private bool copied;
+
+    private ImageOptionsPanel panel;
+
+    private Image srcImage;
+
+    public ImageElement(IViewOptions parent, XPathNavigator e)
+        : base(parent, e, CreateState()) {
+
+        // The panel from CreateState is handed to the base constructor; this cast assumes canvas
+        // is that panel and throws if it is any other type.
+        panel = (ImageOptionsPanel)this.canvas;
+        panel.AddChanged(new EventHandler<EventArgs>(this.c_OnChanged));
+        // All three attributes must be present, because Boolean.Parse throws on a missing one; the
+        // names pair with WriteAttributes, so a save followed by a load restores the same check
+        // states.
+        panel.OptionBox.Checked = Boolean.Parse(e.GetAttribute("usesource", String.Empty));
+        panel.ShowBorderCheck.Checked = Boolean.Parse(e.GetAttribute("original", String.Empty));
+        panel.StretchRadio.Checked = Boolean.Parse(e.GetAttribute("absolute", String.Empty));
+        // When absolute is false the tile option is selected.
+        if (!panel.StretchRadio.Checked) {
+            panel.TileRadio.Checked = true;
+        }
+
+        // Reads the first image child, whose text WriteContent fills with the base64 of the
+        // encoded picture.
+        XPathNodeIterator itr = e.Clone().Select("image");
+        itr.MoveNext();
+        string base64 = itr.Current.Value;
+        byte[] buff = Convert.FromBase64String(base64);
+        // The stream stays open because a Bitmap built from a stream needs that stream for as long
+        // as the bitmap lives.
+        System.IO.MemoryStream ms = new System.IO.MemoryStream(buff);
+
+        SetImage(new Bitmap(ms));
+
+        copied = true;
+    }
+
+    public Image GetImage() {
+        return srcImage;
+    }
+
+    private void SetImage(Image value) {
+        srcImage = value;
+    }
+
+    /// <summary>
+    /// Collapses both corners onto newPosition and rebinds to another options panel; if c is not an
+    /// ImageOptionsPanel, the as-cast yields null and the AddChanged call throws.
+    /// </summary>
+    private void resize(OptionPanel c, PointF newPosition) {
+        this.setPropertyValue("top-left", newPosition);
+        this.setPropertyValue("bottom-right", newPosition);
+        panel = c as ImageOptionsPanel;
+        panel.AddChanged(new EventHandler<EventArgs>(this.c_OnChanged));
+    }
+
+    public static OptionPanel CreateState() {
+        return new ImageOptionsPanel();
+    }
+
+    public override string ElementKind {
+        get {
+            return "image";
+        }
+    }
+
+    /// <summary>
+    /// ShowBorderCheck goes to original, OptionBox to usesource and StretchRadio to absolute,
+    /// matching what the constructor reads back.
+    /// </summary>
+    protected override void WriteAttributes(XmlTextWriter writer) {
+        bool showBorder = panel.ShowBorderCheck.Checked;
+        writer.WriteAttributeString("original", showBorder.ToString());
+
+        bool useSource = panel.OptionBox.Checked;
+        writer.WriteAttributeString("usesource", useSource.ToString());
+
+        bool stretch = panel.StretchRadio.Checked;
+        writer.WriteAttributeString("absolute", stretch.ToString());
+    }
+
+    protected override void WriteContent(XmlTextWriter writer) {
+        writer.WriteStartElement("image");
+        // The picture is encoded through a file in the temp folder, whose bytes are then read back
+        // and written as base64; the same path is overwritten on every save.
+        string filePath = System.IO.Path.GetTempPath() + @"tmp.png";
+        DefaultImageEncoder encoder = new DefaultImageEncoder();
+
+        this.GetImage().Save(filePath, encoder.GetCodecInfo(), encoder.GetEncoderParameters());
+
+        byte[] buff = System.IO.File.ReadAllBytes(filePath);
+
+        writer.WriteBase64(buff, 0, buff.Length);
+        writer.WriteEndElement();
+    }
+
+    public static string GetCategory() {
+        return "Image";
+    }
+
+    /// <summary>
+    /// With StretchRadio checked, the size snaps to the picture's pixel size. With TileRadio
+    /// checked, bottom-right is dragged to where it already is, which makes DragPoint reapply its
+    /// aspect rule to the current box.
+    /// </summary>
+    void c_OnChanged(object sender, EventArgs e) {
+        if (panel.StretchRadio.Checked) {
+            copyOriginalSize();
+            return;
+        }
+
+        if (panel.TileRadio.Checked) {
+            DragPoint("bottom-right", this.getControlPoints()["bottom-right"]);
+        }
+    }
+
+    /// <summary>
+    /// A checked StretchRadio ignores drags, and a checked OriginalSizeRadio passes them through
+    /// unchanged; otherwise the dragged corner is moved so the box keeps the picture's
+    /// width-to-height ratio.
+    /// </summary>
+    public override void DragPoint(string handle, PointF e) {
+        if (panel.StretchRadio.Checked) {
+            return;
+        }
+
+        if (panel.OriginalSizeRadio.Checked) {
+            base.DragPoint(handle, e);
+            return;
+        }
+
+        PointF opposite = handle.Equals("bottom-right") ? this.getControlPoints()["top-left"] : this.getControlPoints()["bottom-right"];
+        float ratio = (float)this.GetImage().Width / (float)this.GetImage().Height;
+        // r is the ratio the raw drag asks for; the 0.0001 floor avoids a division by zero when
+        // the drag is level with the opposite corner.
+        float r = Math.Abs(e.X - opposite.X) / Math.Max(Math.Abs(e.Y - opposite.Y), 0.0001f);
+
+        // Example: a 200x100 picture (ratio 2) with the opposite corner at (0,0). Dragging to
+        // (300,100) gives r = 3 > 2, so x stays 300 and y becomes 300 / 2 = 150. Dragging to
+        // (100,100) gives r = 1, so y stays 100 and x becomes 200. Sign keeps the corner on the
+        // side the user dragged toward.
+        if (ratio < r) {
+            float x = e.X;
+            float y = opposite.Y + Math.Sign(e.Y - opposite.Y) * Math.Abs(x - opposite.X) / ratio;
+            base.DragPoint(handle, new PointF(x, y));
+        } else {
+            float y = e.Y;
+            float x = opposite.X + Math.Sign(e.X - opposite.X) * Math.Abs(y - opposite.Y) * ratio;
+            base.DragPoint(handle, new PointF(x, y));
+        }
+    }
+
+    public override bool HitTestRect(PointF e) {
+        // Builds a rectangle from the two corners and tests the point against its four corners as
+        // a polygon.
+        RectangleF r = GetRectangleFromPoints(this.getControlPoints()["top-left"], this.getControlPoints()["bottom-right"]);
+        bool ret = IsInPolygon(e, new PointF[] {
+            r.Location,
+            new PointF(r.Right, r.Y),
+            new PointF(r.Right, r.Bottom),
+            new PointF(r.X, r.Bottom)});
+
+        return ret;
+    }
+
+    public override bool IsHitAt(PointF e) {
+        return false;
+    }
+
+    /// <summary>
+    /// Only a new element asks for a file. Cancelling, or a failure while opening or decoding the
+    /// file, leaves srcImage unset, so HasImage reports false.
+    /// </summary>
+    public override void AfterCreate() {
+        if (copied) {
+            return;
+        }
+
+        System.Windows.Forms.OpenFileDialog of = new System.Windows.Forms.OpenFileDialog();
+        of.CheckFileExists = true;
+        of.Filter = "画像ファイル|*.bmp;*.jpg;*.png";
+        if (System.Windows.Forms.DialogResult.OK != of.ShowDialog()) {
+            return;
+        }
+
+        try {
+            SetImage(Image.FromStream(of.OpenFile()));
+            copyOriginalSize();
+
+        } catch (Exception) {
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Puts bottom-right at top-left plus the pixel size times GetZoom: zoom 2, a 100x50 picture
+    /// and top-left (10,10) give (210,110). It calls base.DragPoint, so the early return in the
+    /// override for StretchRadio does not block it; a picture must already be set.
+    /// </summary>
+    private void copyOriginalSize() {
+        PointF p = this.getControlPoints()["top-left"];
+        p.X += SurfaceInvalidator.GetInstance().GetZoom() * this.GetImage().Width;
+        p.Y += SurfaceInvalidator.GetInstance().GetZoom() * this.GetImage().Height;
+        base.DragPoint("bottom-right", p);
+    }
+
+    public override bool HasImage() {
+        if (this.GetImage() != null) {
+            return true;
+        }
+        return false;
+    }
+
+    protected override ShapeState CreateHandle() {
+
+        return new ImageElementHandle(this);
+    }
+
+    private sealed partial class ImageOptionsPanel : OptionForm {
+
+        public readonly CheckBox ShowBorderCheck;
+        public readonly RadioButton StretchRadio;
+        public readonly RadioButton TileRadio;
+        public readonly RadioButton OriginalSizeRadio;
+        static int style;
+        EventHandler<EventArgs> EH_OnChanged;
+
+        public ImageOptionsPanel()
+            : base() {
+
+            this.SuspendLayout();
+            this.Padding = new System.Windows.Forms.Padding(12);
+            // style is static and is read again from the saved setting for every new panel; 0, 1
+            // and 2 check StretchRadio, TileRadio and OriginalSizeRadio.
+            style = this.ReadSetting<int>("ImageSetting", 0);
+            // This always replaces the initial true with whether SourceSetting is above zero; the
+            // result is the starting state of ShowBorderCheck and decides whether OptionBox is
+            // enabled.
+            useSource = this.ReadSetting<int>("SourceSetting", 0) > 0;
+
+            this.ShowBorderCheck = new CheckBox() {
+                Text = "元画像のアスペクト比を維持する",
+                Dock = System.Windows.Forms.DockStyle.Top,
+                TabStop = false,
+                Checked = useSource
+            };
+            this.ShowBorderCheck.Click += new EventHandler(OnShowBorderClick);
+            this.Controls.Add(ShowBorderCheck);
+
+            this.StretchRadio = new RadioButton() {
+                Checked = style == 0,
+                Text = "元画像のサイズそのまま",
+                Dock = System.Windows.Forms.DockStyle.Top,
+                TabStop = false
+            };
+
+            this.TileRadio = new RadioButton() {
+                Checked = style == 1,
+                Text = "幅と高さの比率指定",
+                Dock = System.Windows.Forms.DockStyle.Top,
+                TabStop = false
+            };
+
+            this.OriginalSizeRadio = new RadioButton() {
+                Checked = style == 2,
+                Text = "幅と高さのピクセル数指定",
+                Dock = System.Windows.Forms.DockStyle.Top,
+                TabStop = false
+            };
+
+            // Dock Top stacks later-added controls above earlier ones, so from the top the order
+            // is StretchRadio, TileRadio, OriginalSizeRadio, then ShowBorderCheck.
+            this.Controls.Add(OriginalSizeRadio);
+            this.Controls.Add(TileRadio);
+            this.Controls.Add(StretchRadio);
+
+            // Switching radios raises CheckedChanged on both the button turned off and the one
+            // turned on, so OnOptionChanged runs twice per switch.
+            StretchRadio.CheckedChanged += new EventHandler(OnOptionChanged);
+            TileRadio.CheckedChanged += new EventHandler(OnOptionChanged);
+            OriginalSizeRadio.CheckedChanged += new EventHandler(OnOptionChanged);
+
+            this.OptionBox.Enabled = useSource;
+            this.ResumeLayout(false);
+        }
+
+        private static bool useSource = true;
+    }
+
+    /// <summary>
+    /// Keeps a reference to its element; CreateHandle makes one for each element.
+    /// </summary>
+    public sealed class ImageElementHandle : ShapeState, IImageOptions {
+        private readonly ImageElement owner;
+
+        public ImageElementHandle(ImageElement owner)
+            : base(owner) {
+            this.owner = owner;
+        }
+    }
+}

@@ -1,0 +1,1233 @@
+/*
+ * Parses and writes mail-style header text, tracks chunked transfers, walks folders, and reads
+ * entries from an archive stream one at a time. The header helpers chain together:
+ * ExtractHeaderFromStream reads the header block through ReadAllLines and passes the text to
+ * FindHeaderField, which ExtractParameterValue also uses to pull one parameter out of a field.
+ * DirectoryWalker reports folders, files and errors through its public handlers, and any handler
+ * can stop the walk through its event arguments. OpenEntry must be called on ArchiveEntryStream
+ * before Read. The entry's bytes then flow through a read delegate that moves from setup, to body
+ * reads, and back to not-available once the entry closes. PathSanitizer turns file paths into
+ * relative slash-separated entry names.
+ */
+using System.Collections.Generic;
+using System;
+using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
+using System.IO;
+using System.Windows.Forms;
+
+/// <summary>
+/// Static helpers for header dates, header fields and boundaries; none of them keep state between
+/// calls.
+/// </summary>
+internal sealed class ProductInfo {
+    /// <summary>
+    /// Normalizes the text and rebuilds it into one fixed layout before DateTime.ParseExact. Text
+    /// that survives the rewrites but does not split into the expected tokens throws a plain
+    /// Exception rather than returning a default date.
+    /// </summary>
+    public static DateTime ParseDate(string value) {
+        // Lowercasing first means the case-sensitive Replace calls below only need to match
+        // lowercase forms.
+        value = value.ToLower();
+        value = value.Replace(StringDecoder.Lookup(1450648974), StringDecoder.Lookup(1450648984));
+        value = value.Replace(StringDecoder.Lookup(1450648676), StringDecoder.Lookup(1450648686));
+        value = value.Replace(StringDecoder.Lookup(1450648698), StringDecoder.Lookup(1450648644));
+        value = value.Replace(StringDecoder.Lookup(1450648656), StringDecoder.Lookup(1450648644));
+        value = value.Replace(StringDecoder.Lookup(1450648666), StringDecoder.Lookup(1450648612));
+        value = value.Replace(StringDecoder.Lookup(1450648624), StringDecoder.Lookup(1450648612));
+        value = value.Replace(StringDecoder.Lookup(1450648634), StringDecoder.Lookup(1450648580));
+        value = value.Replace(StringDecoder.Lookup(1450648592), StringDecoder.Lookup(1450648580));
+        value = value.Replace(StringDecoder.Lookup(1450648602), StringDecoder.Lookup(1450648804));
+        value = value.Replace(StringDecoder.Lookup(1450648816), StringDecoder.Lookup(1450648826));
+        value = value.Replace(StringDecoder.Lookup(1450648774), StringDecoder.Lookup(1450648784));
+        value = value.Replace(StringDecoder.Lookup(1450648793), StringDecoder.Lookup(1450648739));
+        value = value.Replace(StringDecoder.Lookup(1450648748), StringDecoder.Lookup(1450648758));
+        value = value.Replace(StringDecoder.Lookup(1450648767), StringDecoder.Lookup(1450648713));
+        value = value.Replace(StringDecoder.Lookup(1450648722), StringDecoder.Lookup(1450648732));
+        value = value.Replace(StringDecoder.Lookup(1450650469), StringDecoder.Lookup(1450650479));
+        value = value.Replace(StringDecoder.Lookup(1450650488), StringDecoder.Lookup(1450650434));
+        value = value.Replace(StringDecoder.Lookup(1450650443), StringDecoder.Lookup(1450650453));
+        value = value.Replace(StringDecoder.Lookup(1450650462), StringDecoder.Lookup(1450650408));
+        value = value.Replace(StringDecoder.Lookup(1450650417), StringDecoder.Lookup(1450650427));
+        value = value.Replace(StringDecoder.Lookup(1450650372), StringDecoder.Lookup(1450650382));
+        value = value.Replace(StringDecoder.Lookup(1450650391), StringDecoder.Lookup(1450650593));
+        // Everything up to and including the first comma is dropped, so a leading word never
+        // becomes a token; for example, 'tue, 5 ...' keeps only ' 5 ...'.
+        if(value.IndexOf(',') > -1) {
+            value = value.Substring(value.IndexOf(',') + 1);
+        }
+
+        // Text from the first occurrence of this marker onward is cut off before tokenizing.
+        if(value.IndexOf(StringDecoder.Lookup(1450650602)) > -1) {
+            value = value.Substring(0, value.IndexOf(StringDecoder.Lookup(1450650602)));
+        }
+
+        value = value.Trim();
+        // Repeats until no occurrence remains, because a single Replace pass can leave new
+        // occurrences where replaced text meets its neighbours.
+        while(value.IndexOf(StringDecoder.Lookup(1450650611)) > -1) {
+            value = value.Replace(StringDecoder.Lookup(1450650611), StringDecoder.Lookup(1450673120));
+        }
+
+        string timeText = string.Empty;
+        // Slots 0 to 2 take the three date fields, 3 to 5 the time fields and 6 the final token,
+        // matching the order in which the text is rebuilt below.
+        string[] parts = new string[7];
+        string[] tokens = value.Split(' ');
+        // Five tokens is the spaced form: three date fields, the time, then a last token. For
+        // example, '5 x 2021 09:07 z' gives parts 0 to 2 of '5', 'x' and '2021', time '09:07', and
+        // parts[6] 'z'.
+        if(tokens.Length == 5) {
+            parts[0] = tokens[0];
+            parts[1] = tokens[1];
+            parts[2] = tokens[2];
+            timeText = tokens[3];
+            parts[6] = tokens[4];
+        } else if(tokens.Length == 3) {
+            // With three tokens, the first must hold the three date fields joined by '-', as in
+            // 'a-b-c 09:07 z'; any other token count throws.
+            string[] dateTokens = tokens[0].Split('-');
+            if(dateTokens.Length == 3) {
+                parts[0] = dateTokens[0];
+                parts[1] = dateTokens[1];
+                parts[2] = dateTokens[2];
+                timeText = tokens[1];
+                parts[6] = tokens[2];
+            } else {
+                throw new Exception(StringDecoder.Lookup(1450650620));
+            }
+        } else {
+            throw new Exception(StringDecoder.Lookup(1450650620));
+        }
+
+        // Two time fields are accepted, with the seconds slot filled from a fixed value; one
+        // field, or four or more, throws.
+        string[] timeTokens = timeText.Split(':');
+        if(timeTokens.Length == 3) {
+            parts[3] = timeTokens[0];
+            parts[4] = timeTokens[1];
+            parts[5] = timeTokens[2];
+        } else if(timeTokens.Length == 2) {
+            parts[3] = timeTokens[0];
+            parts[4] = timeTokens[1];
+            parts[5] = StringDecoder.Lookup(1450650588);
+        } else {
+            throw new Exception(StringDecoder.Lookup(1450650620));
+        }
+
+        // Each field is rebuilt with its separator. A one-character day, month, hour, minute or
+        // second gets a fixed prefix, so the field reaches ParseExact in the same form whether the
+        // source wrote one character or two.
+        string text = string.Empty;
+        if(parts[0].Length == 1) {
+            text = text + StringDecoder.Lookup(1450672980) + parts[0] + StringDecoder.Lookup(1450673120);
+        } else {
+            text = text + parts[0] + StringDecoder.Lookup(1450673120);
+        }
+
+        if(parts[1].Length == 1) {
+            text = text + StringDecoder.Lookup(1450672980) + parts[1] + StringDecoder.Lookup(1450673120);
+        } else {
+            text = text + parts[1] + StringDecoder.Lookup(1450673120);
+        }
+
+        // The year is padded only when it has exactly two characters, using a different prefix; a
+        // four-character year passes through unchanged.
+        if(parts[2].Length == 2) {
+            text = text + StringDecoder.Lookup(1450650533) + parts[2] + StringDecoder.Lookup(1450673120);
+        } else {
+            text = text + parts[2] + StringDecoder.Lookup(1450673120);
+        }
+
+        if(parts[3].Length == 1) {
+            text = text + StringDecoder.Lookup(1450672980) + parts[3] + StringDecoder.Lookup(1450691058);
+        } else {
+            text = text + parts[3] + StringDecoder.Lookup(1450691058);
+        }
+
+        if(parts[4].Length == 1) {
+            text = text + StringDecoder.Lookup(1450672980) + parts[4] + StringDecoder.Lookup(1450691058);
+        } else {
+            text = text + parts[4] + StringDecoder.Lookup(1450691058);
+        }
+
+        if(parts[5].Length == 1) {
+            text = text + StringDecoder.Lookup(1450672980) + parts[5] + StringDecoder.Lookup(1450673120);
+        } else {
+            text = text + parts[5] + StringDecoder.Lookup(1450673120);
+        }
+
+        // The last token is appended with no separator after it. Parsing uses invariant format
+        // info, so the result does not depend on the current culture.
+        text += parts[6];
+        string format = StringDecoder.Lookup(1450650542);
+        return DateTime.ParseExact(text, format, DateTimeFormatInfo.InvariantInfo, DateTimeStyles.None);
+    }
+
+    /// <summary>
+    /// Converts to UTC first, so the written value names the same instant whatever the machine's
+    /// local zone; invariant format info keeps the text culture-independent.
+    /// </summary>
+    public static string FormatDate(DateTime date) {
+        return date.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), DateTimeFormatInfo.InvariantInfo);
+    }
+
+    /// <summary>
+    /// Reads lines until the first empty line or the end of the stream and returns them joined,
+    /// each followed by CR LF.
+    /// </summary>
+    public static string ReadAllLines(Stream stream) {
+        byte[] array = new byte[] {
+                13,
+                10
+                };
+        MemoryStream memoryStream = new MemoryStream();
+        LineReader reader = new LineReader(stream);
+        byte[] line = reader.dpa();
+        while(line != null) {
+            // An empty line ends the loop before it is written, so the result never contains the
+            // blank terminator line.
+            if(line.Length == 0) {
+                break;
+            }
+
+            memoryStream.Write(line, 0, line.Length);
+            memoryStream.Write(array, 0, array.Length);
+            line = reader.dpa();
+        }
+
+        // The bytes are turned back into text with the system ANSI code page, the same encoding
+        // FindHeaderField uses to re-encode them.
+        return Encoding.Default.GetString(memoryStream.ToArray());
+    }
+
+    /// <summary>
+    /// Consumes the header block of the stream and returns the first matching field's value, or an
+    /// empty string.
+    /// </summary>
+    public static string ExtractHeaderFromStream(string name, Stream stream) {
+        return FindHeaderField(name, ReadAllLines(stream));
+    }
+
+    /// <summary>
+    /// Returns the rest of the first line that starts with name (ignoring case), trimmed, plus any
+    /// continuation lines. The test is a prefix test only, so the name the caller passes, with or
+    /// without a trailing separator, decides which lines match. Returns an empty string when
+    /// nothing matches.
+    /// </summary>
+    public static string FindHeaderField(string name, string headers) {
+        using(TextReader textReader = new StreamReader(new MemoryStream(Encoding.Default.GetBytes(headers)))) {
+            for(string line = textReader.ReadLine(); line != null; line = textReader.ReadLine()) {
+                if(line.ToUpper().StartsWith(name.ToUpper())) {
+                    string text2 = line.Substring(name.Length).Trim();
+                    line = textReader.ReadLine();
+                    // A following line that begins with either marker continues the field and is
+                    // appended untrimmed, with nothing between the pieces; the first line that
+                    // starts with neither marker ends the value.
+                    while(line != null && (line.StartsWith(StringDecoder.Lookup(1450697282)) || line.StartsWith(StringDecoder.Lookup(1450673120)))) {
+                        text2 += line;
+                        line = textReader.ReadLine();
+                    }
+
+                    return text2;
+                }
+            }
+        }
+
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Finds the first case-insensitive occurrence of parameter anywhere in the field value and
+    /// skips the name plus one following character. For example, a parameter 'p' found at index 3
+    /// keeps the text from index 5. The value then runs to the closing quote mark when it starts
+    /// with one, otherwise to the first terminator or the end.
+    /// </summary>
+    public static string ExtractParameterValue(string name, string parameter, string headers) {
+        string text = FindHeaderField(name, headers);
+        if(text.Length > 0) {
+            int num = text.ToUpper().IndexOf(parameter.ToUpper());
+            if(num > -1) {
+                text = text.Substring(num + parameter.Length + 1);
+                if(text.StartsWith(StringDecoder.Lookup(1450684923))) {
+                    return text.Substring(1, text.IndexOf(StringDecoder.Lookup(1450684923), 1) - 1);
+                }
+
+                int num2 = text.Length;
+                if(text.IndexOf(StringDecoder.Lookup(1450673120)) > -1) {
+                    num2 = text.IndexOf(StringDecoder.Lookup(1450673120));
+                }
+
+                return text.Substring(0, num2);
+            }
+        }
+
+        return string.Empty;
+    }
+
+    /// <summary>
+    /// Builds the boundary from two fresh GUIDs, with one character stripped from their text,
+    /// framed by three fixed pieces; two calls practically never return the same value.
+    /// </summary>
+    public static string GenerateBoundary() {
+        Guid guid = Guid.NewGuid();
+        Guid guid2 = Guid.NewGuid();
+        string[] array = new string[5];
+        array[0] = StringDecoder.Lookup(1450649572);
+        array[1] = guid.ToString().Replace(StringDecoder.Lookup(1450696899), string.Empty);
+        array[2] = StringDecoder.Lookup(1450649580);
+        array[3] = guid2.ToString().Replace(StringDecoder.Lookup(1450696899), string.Empty);
+        array[4] = StringDecoder.Lookup(1450649588);
+        return string.Concat(array);
+    }
+}
+
+/// <summary>
+/// Reads a position from the context before the base action runs, then reports the span from that
+/// position to the position after the action. Reading the start after the base call would make both
+/// ends of the span come from the same moment.
+/// </summary>
+internal sealed class SessionSaveHandler : ActionBase {
+    public override void __nf26acd8a937add344acea9c8(EditContext context) {
+        TextPosition start = context.glg().gkk();
+        base.__nf26acd8a937add344acea9c8(context);
+        context.atw(false);
+        context.glf().ehp(start, context.glg().gkk());
+    }
+}
+
+/// <summary>
+/// Holds the progress of one chunked transfer. The first constructor sets up an upload (label and
+/// decoder, no total length) and the second a download (total length, no decoder). Callers advance
+/// it through SetIndex, SetOffset and SetBuffer.
+/// </summary>
+internal sealed class TransferState {
+    private EntryMode mode;
+    private Stream source;
+    private string label = string.Empty;
+    private object state;
+    private TransferCallback callback;
+    /// <summary>
+    /// The chunk index starts at 1, not 0.
+    /// </summary>
+    private int index = 1;
+    private long offset;
+    /// <summary>
+    /// The default of 1000 is always replaced by the size each constructor receives.
+    /// </summary>
+    private long chunkSize = 1000L;
+    /// <summary>
+    /// Only the download constructor sets the total; for uploads it stays 0.
+    /// </summary>
+    private long length;
+    private byte[] buffer;
+    /// <summary>
+    /// Null for downloads, since only the upload constructor creates it.
+    /// </summary>
+    private ChunkDecoder decoder;
+
+    /// <summary>
+    /// The name parameter goes to the ChunkDecoder, while the label comes from content_type.
+    /// </summary>
+    public TransferState(Stream stream, long size, string name, string content_type, object payload, TransferCallback status) {
+        source = stream;
+        chunkSize = size;
+        label = content_type;
+        state = payload;
+        callback = status;
+        decoder = new ChunkDecoder(name);
+        mode = EntryMode.Upload;
+    }
+
+    public TransferState(Stream f, long total, long size, object payload, TransferCallback status) {
+        source = f;
+        length = total;
+        chunkSize = size;
+        state = payload;
+        callback = status;
+        mode = EntryMode.Download;
+    }
+
+    public ChunkDecoder GetDecoder() {
+        return decoder;
+    }
+    public EntryMode GetMode() {
+        return mode;
+    }
+
+    public TransferCallback GetCallback() {
+        return callback;
+    }
+
+    public Stream GetSource() {
+        return source;
+    }
+
+    public string GetLabel() {
+        return label;
+    }
+
+    public long GetChunkSize() {
+        return chunkSize;
+    }
+
+    public long GetLength() {
+        return length;
+    }
+
+    public byte[] GetBuffer() {
+        return buffer;
+    }
+
+    public void SetBuffer(byte[] f) {
+        buffer = f;
+    }
+    public int GetIndex() {
+        return index;
+    }
+
+    public void SetIndex(int value) {
+        index = value;
+    }
+    public long GetOffset() {
+        return offset;
+    }
+
+    public void SetOffset(long value) {
+        offset = value;
+    }
+
+    public object GetState() {
+        return state;
+    }
+
+    public void SetState(object payload) {
+        state = payload;
+    }
+}
+
+/// <summary>
+/// Walks one folder or a folder tree and reports matching files through events. Error handlers
+/// decide whether an exception is swallowed or rethrown.
+/// </summary>
+internal sealed class DirectoryWalker {
+    /// <summary>
+    /// Every file found is tested against this filter.
+    /// </summary>
+    private IValidator fileFilter;
+    /// <summary>
+    /// May be null, in which case every subfolder is walked.
+    /// </summary>
+    private IValidator directoryFilter;
+    /// <summary>
+    /// Shared across the whole recursion and reset only by Walk. Any event handler may clear it,
+    /// and each loop checks it after a callback so a stop takes effect at once.
+    /// </summary>
+    private bool continueRunning;
+    public MessageEventHandler EntryFilter;
+    public SocketEventHandler FileFound;
+    public SocketReadHandler DirectoryFound;
+    public TransferCompleteHandler DirectoryErrorHandler;
+    public TransferEventHandler FileErrorHandler;
+
+    public DirectoryWalker(string filter) {
+        fileFilter = new PathFilter(filter);
+    }
+
+    public DirectoryWalker(string filter, string directory_filter) {
+        fileFilter = new PathFilter(filter);
+        directoryFilter = new PathFilter(directory_filter);
+    }
+
+    public DirectoryWalker(IValidator filter) {
+        fileFilter = filter;
+    }
+
+    public DirectoryWalker(IValidator filter, IValidator dir_filter) {
+        fileFilter = filter;
+        directoryFilter = dir_filter;
+    }
+
+    /// <summary>
+    /// Returns whether a handler was attached. When it returns false the caller rethrows, so
+    /// without a handler a directory error ends the walk with the original exception.
+    /// </summary>
+    private bool RaiseDirectoryError(string dir, Exception ex) {
+        TransferCompleteHandler handler = DirectoryErrorHandler;
+        bool flag = handler != null;
+        if (flag) {
+            TransferEventArgs args = new TransferEventArgs(dir, ex);
+            handler(this, args);
+            continueRunning = args.gvm();
+        }
+
+        return flag;
+    }
+
+    /// <summary>
+    /// With a handler attached the exception is swallowed, and the walk continues or stops as the
+    /// handler's arguments say.
+    /// </summary>
+    private bool RaiseFileError(string file, Exception ex) {
+        TransferEventHandler handler = FileErrorHandler;
+        bool flag = handler != null;
+        if (flag) {
+            TransferEventArgs args = new TransferEventArgs(file, ex);
+            FileErrorHandler(this, args);
+            continueRunning = args.gvm();
+        }
+
+        return flag;
+    }
+
+    private void RaiseFileFound(string file) {
+        SocketEventHandler handler = FileFound;
+        if(handler != null) {
+            SocketEventArgs args = new SocketEventArgs(file);
+            handler(this, args);
+            continueRunning = args.gvh();
+        }
+    }
+
+    /// <summary>
+    /// Raised once per folder, before its files, with whether any file passed the filter; a handler
+    /// can stop the walk here.
+    /// </summary>
+    private void RaiseEntryFilter(string directory, bool has_matches) {
+        MessageEventHandler handler = EntryFilter;
+        if(handler != null) {
+            MessageEventArgs args = new MessageEventArgs(directory, has_matches);
+            handler(this, args);
+            continueRunning = args.gvh();
+        }
+    }
+
+    /// <summary>
+    /// Entry point. It re-arms continueRunning, so a walker stopped by a handler can be reused.
+    /// </summary>
+    public void Walk(string directory, bool recursive) {
+        continueRunning = true;
+        WalkDirectory(directory, recursive);
+    }
+
+    /// <summary>
+    /// Checks files first, then subfolders, depth first. An exception from the file pass goes to
+    /// the directory error handler; if it is handled, the subfolder pass still runs while
+    /// continueRunning is set.
+    /// </summary>
+    private void WalkDirectory(string directory, bool recursive) {
+        try {
+            string[] array = Directory.GetFiles(directory);
+            bool hasMatches = false;
+            for(int i = 0; i < array.Length; i++) {
+                if(!fileFilter.IsValid(array[i])) {
+                    // Rejected files are nulled in place rather than removed, so the second loop
+                    // skips nulls instead of working on a new array.
+                    array[i] = null;
+                } else {
+                    hasMatches = true;
+                }
+            }
+
+            // The filter event fires even when no file matched, so handlers see every folder
+            // visited.
+            RaiseEntryFilter(directory, hasMatches);
+            if(continueRunning) {
+                if(hasMatches) {
+                    string[] array2 = array;
+                    for(int i = 0; i < array2.Length; i++) {
+                        string text = array2[i];
+                        try {
+                            if(text != null) {
+                                RaiseFileFound(text);
+                                if(!continueRunning) {
+                                    break;
+                                }
+                            }
+                        } catch(Exception ex) {
+                            // A file error with no file handler is rethrown into the outer catch,
+                            // where it is offered to the directory error handler as an error of
+                            // this folder.
+                            if(!RaiseFileError(text, ex)) {
+                                throw;
+                            }
+                        }
+                    }
+                }
+            }
+        } catch(Exception ex2) {
+            if(!RaiseDirectoryError(directory, ex2)) {
+                throw;
+            }
+        }
+
+        if(continueRunning) {
+            if(recursive) {
+                try {
+                    string[] directories = Directory.GetDirectories(directory);
+                    foreach(string text2 in directories) {
+                        // Subfolders always recurse with recursive set to true, since only
+                        // recursive walks reach this point.
+                        if(directoryFilter == null || directoryFilter.IsValid(text2)) {
+                            WalkDirectory(text2, true);
+                            if(!continueRunning) {
+                                break;
+                            }
+                        }
+                    }
+                } catch(Exception ex3) {
+                    // A failure while listing subfolders is reported against the parent folder.
+                    if(!RaiseDirectoryError(directory, ex3)) {
+                        throw;
+                    }
+                }
+            }
+        }
+    }
+}
+
+/// <summary>
+/// Reads archive entries one at a time from a forward-only stream. OpenEntry parses the next local
+/// header and picks the read delegate. Read then decrypts if needed and returns stored or
+/// decompressed bytes, updating the CRC as it goes. When the entry's data ends, CompleteCloseEntry
+/// checks the CRC and clears the entry so the next OpenEntry can start.
+/// </summary>
+internal sealed class ArchiveEntryStream : ZipStreamBase {
+    /// <summary>
+    /// The delegate swaps implementations as the entry moves from unopened, to first read, to body
+    /// reads, so Read needs no state flags.
+    /// </summary>
+    private delegate int ReadHandler(byte[] buffer, int offset, int count);
+    /// <summary>
+    /// Set to null by Close and used as the closed marker: OpenEntry, SkipToEntryEnd and BodyRead
+    /// throw when it is null.
+    /// </summary>
+    private Crc32 crc = new Crc32();
+    private ArchiveEntry entry;
+    private ArchiveEntryStream.ReadHandler readHandler;
+    /// <summary>
+    /// The uncompressed byte count of the current entry, taken from the header or the data
+    /// descriptor. eja holds the matching stored byte count and is counted down as data is
+    /// consumed.
+    /// </summary>
+    private long size;
+    /// <summary>
+    /// Method 0 copies bytes straight through and method 8 goes through base.Read; BodyRead handles
+    /// no other value.
+    /// </summary>
+    private int method;
+    /// <summary>
+    /// Flag value 1 marks encryption. Flag value 8 means the CRC and sizes follow the data in a
+    /// descriptor instead of appearing in the header.
+    /// </summary>
+    private int flags;
+    /// <summary>
+    /// Needed only for encrypted entries; InitialRead throws if it is still null then.
+    /// </summary>
+    private string password;
+
+    public ArchiveEntryStream(Stream input) : base(input, new StreamOptions(true)) {
+        readHandler = ReadNotAvailable;
+    }
+
+    public string GetPassword() {
+        return password;
+    }
+
+    public void SetPassword(string key) {
+        password = key;
+    }
+
+    public bool IsEntryComplete() {
+        return entry != null && entry.gsm();
+    }
+
+    /// <summary>
+    /// Any entry still open is skipped to its end first, so callers may open the next entry without
+    /// reading the current one. Returns null, and closes the stream, when the next signature is one
+    /// of those that end the entry list.
+    /// </summary>
+    public ArchiveEntry OpenEntry() {
+        if(crc == null) {
+            throw new InvalidOperationException(StringDecoder.Lookup(1450664990));
+        }
+
+        if(entry != null) {
+            SkipToEntryEnd();
+        }
+
+        int header = eiy.fbf();
+        switch(header) {
+            case 33639248:
+            case 101010256:
+            case 84233040:
+            case 117853008:
+            case 101075792:
+            Close();
+            return null;
+        }
+
+        // These two signatures are stepped over by reading one more value, which must then be the
+        // entry header signature.
+        if(header == 808471376 || header == 134695760) {
+            header = eiy.fbf();
+        }
+
+        // Any other value means the stream is not positioned at an entry header.
+        if(header != 67324752) {
+            throw new ArchiveException(StringDecoder.Lookup(1450665196) + string.Format(StringDecoder.Lookup(1450665171), header));
+        }
+
+        short version = (short)eiy.fbe();
+        flags = eiy.fbe();
+        method = eiy.fbe();
+        uint dosTime = (uint)eiy.fbf();
+        int crcValue = eiy.fbf();
+        eja = eiy.fbf();
+        size = eiy.fbf();
+        int nameLength = eiy.fbe();
+        int extraLength = eiy.fbe();
+        // Flag value 1 marks an encrypted entry.
+        bool encrypted = (flags & 1) == 1;
+        byte[] array = new byte[nameLength];
+        eiy.fba(array);
+        // The name bytes are decoded together with the flags, so how they become text can depend
+        // on the flag bits.
+        string text = EncodingHelper.bmq(flags, array);
+        entry = new ArchiveEntry(text, version);
+        entry.clv(flags);
+        entry.clv((CompressionMethod)method);
+        // Without the descriptor flag, the header holds the real CRC and sizes. Masking with
+        // 4294967295 turns a signed 32-bit read into its unsigned value; for example, -1 becomes
+        // 4294967295. The encryption check byte comes from the top byte of the CRC.
+        if((flags & 8) == 0) {
+            entry.cma(crcValue & 4294967295L);
+            entry.cly(size & 4294967295L);
+            entry.clz(eja & 4294967295L);
+            entry.clv((byte)(crcValue >> 24 & 255));
+        } else {
+            // With the descriptor flag, header values may be zero, so only non-zero ones are
+            // stored. The check byte then comes from the second byte of the DOS time, because the
+            // CRC is not known yet.
+            if(crcValue != 0) {
+                entry.cma(crcValue & 4294967295L);
+            }
+
+            if(size != 0L) {
+                entry.cly(size & 4294967295L);
+            }
+
+            if(eja != 0L) {
+                entry.clz(eja & 4294967295L);
+            }
+
+            entry.clv((byte)(dosTime >> 8 & 255u));
+        }
+
+        entry.clx((long)((ulong)dosTime));
+        if(extraLength > 0) {
+            byte[] array2 = new byte[extraLength];
+            eiy.fba(array2);
+            entry.clv(array2);
+        }
+
+        // Once the extra field is applied, any size the entry reports as non-negative overrides
+        // the header value.
+        entry.clx(true);
+        if(entry.gsn() >= 0L) {
+            eja = entry.gsn();
+        }
+
+        if(entry.gsl() >= 0L) {
+            size = entry.gsl();
+        }
+
+        // For stored data the stored and uncompressed counts must agree, except that an encrypted
+        // entry carries 12 extra header bytes. For example, 100 data bytes encrypted give eja 112
+        // and size 100.
+        if(method == 0 && ((!encrypted && eja != size) || (encrypted && eja - 12L != size))) {
+            throw new ArchiveException(StringDecoder.Lookup(1450665183));
+        }
+
+        // An entry that reports it cannot be read gets a handler that throws on the first Read.
+        if(entry.cmf()) {
+            readHandler = InitialRead;
+        } else {
+            readHandler = ReadNotSupported;
+        }
+
+        return entry;
+    }
+
+    /// <summary>
+    /// Reads the descriptor that follows the data when flag value 8 is set, and its signature is
+    /// required. Sizes come from hiv when entry.cmb() is true and from fbf otherwise, and they
+    /// replace the entry's counts.
+    /// </summary>
+    private void ReadDataDescriptor() {
+        if(eiy.fbf() != 134695760) {
+            throw new ArchiveException(StringDecoder.Lookup(1450665012));
+        }
+
+        entry.cma(eiy.fbf() & 4294967295L);
+        if(entry.cmb()) {
+            eja = eiy.hiv();
+            size = eiy.hiv();
+        } else {
+            eja = eiy.fbf();
+            size = eiy.fbf();
+        }
+
+        entry.clz(eja);
+        entry.cly(size);
+    }
+
+    /// <summary>
+    /// Finishes the current entry. It must run only after the entry's data is fully consumed,
+    /// because any descriptor sits right after the data. The CRC is compared only when testCrc is
+    /// true and the entry's expected value is not -1.
+    /// </summary>
+    private void CompleteCloseEntry(bool testCrc) {
+        ejg();
+        if((flags & 8) != 0) {
+            ReadDataDescriptor();
+        }
+
+        size = 0L;
+        if(testCrc && (crc.__n669eb7500afef88bcfb5c080() & 4294967295L) != entry.gso() && entry.gso() != -1L) {
+            throw new ArchiveException(StringDecoder.Lookup(1450671987));
+        }
+
+        crc.__n669eb7500afef88bcfb5c080();
+        if(method == 8) {
+            eix.fzg();
+        }
+
+        // Clearing entry marks that no entry is open, which IsEntryComplete, AvailableCount and
+        // BodyRead all rely on.
+        entry = null;
+    }
+
+    /// <summary>
+    /// Discards the rest of the current entry without checking the CRC. A method 8 entry with the
+    /// descriptor flag has no known stored size, so it is read through until Read returns 0, and
+    /// that final read already closes the entry.
+    /// </summary>
+    public void SkipToEntryEnd() {
+        if(crc == null) {
+            throw new InvalidOperationException(StringDecoder.Lookup(1450665100));
+        }
+
+        if(entry != null) {
+            if(method == 8) {
+                if((flags & 8) != 0) {
+                    byte[] array = new byte[4096];
+                    while(Read(array, 0, array.Length) > 0) {
+                    }
+
+                    return;
+                }
+
+                // For other method 8 entries, the count eix reports is removed from the remaining
+                // stored bytes, and eix's leftover count is given back to eiy's buffer so the skip
+                // below starts in the right place.
+                eja -= eix.hod();
+                eiy.fba(eiy.fbc() + eix.hoe());
+            }
+
+            // If the buffered bytes cover the rest of the entry, only the entry's bytes are
+            // dropped. For example, 500 buffered and 120 remaining leaves 380 buffered for the
+            // next header.
+            if(eiy.fbc() > eja && eja >= 0L) {
+                eiy.fba((int)(eiy.fbc() - eja));
+            } else {
+                // Otherwise the buffer is emptied and the rest is skipped through ejf; a result of
+                // 0 or less means the stream ended before the entry did.
+                eja -= eiy.fbc();
+                eiy.fba(0);
+                while(eja != 0L) {
+                    long num = ejf(eja);
+                    if(num <= 0L) {
+                        throw new ArchiveException(StringDecoder.Lookup(1450665113));
+                    }
+
+                    eja -= num;
+                }
+            }
+
+            CompleteCloseEntry(false);
+        }
+    }
+
+    /// <summary>
+    /// Returns 1 while an entry is open and 0 otherwise; it does not count bytes.
+    /// </summary>
+    public override int AvailableCount() {
+        if(entry == null) {
+            return 0;
+        }
+
+        return 1;
+    }
+
+    /// <summary>
+    /// The uncompressed size of the open entry; throws when no entry is open or the size is not
+    /// known.
+    /// </summary>
+    public override long Length {
+        get {
+            if(entry != null) {
+                if(entry.gsl() >= 0L) {
+                    return entry.gsl();
+                }
+
+                throw new ArchiveException(StringDecoder.Lookup(1450666871));
+            } else {
+                throw new InvalidOperationException(StringDecoder.Lookup(1450666792));
+            }
+        }
+    }
+
+    public override int ReadByte() {
+        byte[] array = new byte[1];
+        if(Read(array, 0, 1) <= 0) {
+            return -1;
+        }
+
+        // Masking keeps the result in the range 0 to 255, so it cannot be confused with the -1 end
+        // value.
+        return array[0] & 255;
+    }
+
+    /// <summary>
+    /// Active before any entry is opened, after a zero-length entry and after Close.
+    /// </summary>
+    private int ReadNotAvailable(byte[] buffer, int offset, int count) {
+        throw new InvalidOperationException(StringDecoder.Lookup(1450666815));
+    }
+
+    private int ReadNotSupported(byte[] buffer, int offset, int count) {
+        throw new ArchiveException(StringDecoder.Lookup(1450666981));
+    }
+
+    /// <summary>
+    /// Runs on the first Read of an entry, then replaces itself with BodyRead so that its setup
+    /// happens only once.
+    /// </summary>
+    private int InitialRead(byte[] buffer, int offset, int count) {
+        if(!IsEntryComplete()) {
+            throw new ArchiveException(StringDecoder.Lookup(1450666914) + entry.clz().ToString() + StringDecoder.Lookup(1450689595));
+        }
+
+        if(entry.clw()) {
+            if(password == null) {
+                throw new ArchiveException(StringDecoder.Lookup(1450666593));
+            }
+
+            // For encrypted entries, a decrypting transform is attached to eiy and the 12-byte
+            // header is read through it. Its last byte must equal the entry's check byte, so a
+            // wrong password is usually caught here.
+            ZipCipher cipher = new ZipCipher();
+            byte[] key = KeyDerivation.dzn(EncodingHelper.bmq(password));
+            eiy.fba(cipher.CreateDecryptor(key, null));
+            byte[] array = new byte[12];
+            eiy.fbb(array, 0, 12);
+            if(array[11] != entry.grw()) {
+                throw new ArchiveException(StringDecoder.Lookup(1450665241));
+            }
+
+            // Fewer than 12 stored bytes is tolerated only when the sizes come later in a
+            // descriptor. Otherwise the header's 12 bytes are removed from the count, so it covers
+            // only the data.
+            if(eja < 12L) {
+                if((entry.grx() & 8) == 0) {
+                    throw new ArchiveException(string.Format(StringDecoder.Lookup(1450666616), eja));
+                }
+            } else {
+                eja -= 12L;
+            }
+        } else {
+            // A null transform keeps a previous entry's decryptor from applying to this one.
+            eiy.fba((ICryptoTransform)null);
+        }
+
+        // Data is read when bytes remain or the sizes are unknown; for method 8, any buffered
+        // input is handed to eix first.
+        if(eja > 0L || (flags & 8) != 0) {
+            if(method == 8 && eiy.fbc() > 0) {
+                eiy.fba(eix);
+            }
+
+            readHandler = BodyRead;
+            return BodyRead(buffer, offset, count);
+        }
+
+        // An entry with no data returns 0 at once and leaves reads unavailable.
+        readHandler = ReadNotAvailable;
+        return 0;
+    }
+
+    /// <summary>
+    /// Checks the arguments, then delegates to whichever handler the entry's state has selected.
+    /// </summary>
+    public override int Read(byte[] buffer, int offset, int count) {
+        if(buffer == null) {
+            throw new ArgumentNullException(StringDecoder.Lookup(1450657667));
+        }
+
+        if(offset < 0) {
+            throw new ArgumentOutOfRangeException(StringDecoder.Lookup(1450691715), StringDecoder.Lookup(1450668169));
+        }
+
+        if(count < 0) {
+            throw new ArgumentOutOfRangeException(StringDecoder.Lookup(1450673107), StringDecoder.Lookup(1450668169));
+        }
+
+        if(buffer.Length - offset < count) {
+            throw new ArgumentException(StringDecoder.Lookup(1450666545));
+        }
+
+        return readHandler(buffer, offset, count);
+    }
+
+    /// <summary>
+    /// Reads from the open entry and finishes it on the read that reaches its end, so that read
+    /// also performs the CRC check.
+    /// </summary>
+    private int BodyRead(byte[] buffer, int offset, int count) {
+        if(crc == null) {
+            throw new InvalidOperationException(StringDecoder.Lookup(1450665100));
+        }
+
+        if(entry == null || count <= 0) {
+            return 0;
+        }
+
+        if(offset + count > buffer.Length) {
+            throw new ArgumentException(StringDecoder.Lookup(1450666520));
+        }
+
+        bool finished = false;
+        switch(method) {
+            case 0:
+            // Stored data is clamped to the remaining stored count; for example, with 100 left and
+            // a count of 4096, at most 100 bytes are read.
+            if(count > eja && eja >= 0L) {
+                count = (int)eja;
+            }
+
+            if(count > 0) {
+                count = eiy.fbb(buffer, offset, count);
+                if(count > 0) {
+                    eja -= count;
+                    size -= count;
+                }
+            }
+
+            // Reaching 0 remaining ends the entry; a negative read before that means the stream
+            // ended early.
+            if(eja == 0L) {
+                finished = true;
+            } else {
+                if(count < 0) {
+                    throw new ArchiveException(StringDecoder.Lookup(1450666624));
+                }
+            }
+            break;
+            case 8:
+            // A non-positive result must coincide with eix reporting that it has finished;
+            // otherwise the data ended early.
+            count = base.Read(buffer, offset, count);
+            if(count <= 0) {
+                if(!eix.fzn()) {
+                    throw new ArchiveException(StringDecoder.Lookup(1450666689));
+                }
+
+                eiy.fba(eix.hoe());
+                // When the sizes came from the header, the consumed and produced counts eix
+                // reports must both equal them.
+                if((flags & 8) == 0 && (eix.hod() != eja || eix.hoc() != size)) {
+                    throw new ArchiveException(StringDecoder.Lookup(1450666718) + eja + StringDecoder.Lookup(1450690362) + size + StringDecoder.Lookup(1450666676) + eix.hod() + StringDecoder.Lookup(1450690362) + eix.hoc());
+                }
+
+                eix.fzg();
+                finished = true;
+            }
+            break;
+        }
+
+        // Only bytes actually returned go into the CRC, so the checksum always matches what the
+        // caller received.
+        if(count > 0) {
+            crc.__n669eb7500afef88bcfb5c080(buffer, offset, count);
+        }
+
+        if(finished) {
+            CompleteCloseEntry(true);
+        }
+
+        return count;
+    }
+
+    /// <summary>
+    /// Clears the entry and the CRC, so later OpenEntry, SkipToEntryEnd and body reads fail at once
+    /// with InvalidOperationException.
+    /// </summary>
+    public override void Close() {
+        readHandler = ReadNotAvailable;
+        crc = null;
+        entry = null;
+        base.Close();
+    }
+}
+
+/// <summary>
+/// Turns file-system paths into archive entry names. It strips an optional base path, the root, and
+/// leading and trailing slashes, and replaces characters an entry name must not hold with '_'.
+/// </summary>
+internal sealed class PathSanitizer : ITextTransform {
+    /// <summary>
+    /// Stored lowercased by SetBasePath and matched against a lowercased copy of each name, so the
+    /// prefix test ignores case.
+    /// </summary>
+    private string basePath;
+
+    private static readonly char[] invalidEntryChars;
+
+    private static readonly char[] invalidPathChars;
+
+    /// <summary>
+    /// Builds two sets from the platform's invalid path characters: the path set adds '?' and '*',
+    /// and the entry set also adds backslash and ':'.
+    /// </summary>
+    static PathSanitizer() {
+        char[] invalid = Path.GetInvalidPathChars();
+        int num = invalid.Length + 2;
+        invalidPathChars = new char[num];
+        Array.Copy(invalid, 0, invalidPathChars, 0, invalid.Length);
+        invalidPathChars[num - 1] = '*';
+        invalidPathChars[num - 2] = '?';
+        num = invalid.Length + 4;
+        invalidEntryChars = new char[num];
+        Array.Copy(invalid, 0, invalidEntryChars, 0, invalid.Length);
+        invalidEntryChars[num - 1] = ':';
+        invalidEntryChars[num - 2] = '\\';
+        invalidEntryChars[num - 3] = '*';
+        invalidEntryChars[num - 4] = '?';
+    }
+
+    /// <summary>
+    /// Encodes name as an entry name and makes sure it ends with the trailing marker. Throws when
+    /// nothing is left after encoding, such as for a name made only of slashes.
+    /// </summary>
+    public string Decode(string name) {
+        name = Encode(name);
+        if(name.Length > 0) {
+            if(!name.EndsWith(StringDecoder.Lookup(1450680657))) {
+                name += StringDecoder.Lookup(1450680657);
+            }
+        } else {
+            throw new ArchiveException(StringDecoder.Lookup(1450669237));
+        }
+
+        return name;
+    }
+
+    public string Encode(string name) {
+        if(name == null) {
+            return string.Empty;
+        }
+
+        string text = name.ToLower();
+        // The prefix is tested on the lowercased text but removed from the original, so the rest
+        // of the name keeps its case. For example, base C:\Data with name C:\Data\x leaves \x.
+        if(basePath != null && text.IndexOf(basePath) == 0) {
+            name = name.Substring(basePath.Length);
+        }
+
+        name = name.Replace(StringDecoder.Lookup(1450676811), StringDecoder.Lookup(1450680657));
+        name = PathRootStripper.StripRootPath(name);
+        // Slashes are trimmed at both ends, so '/a/b/' becomes 'a/b'.
+        while(name.Length > 0 && name[0] == '/') {
+            name = name.Remove(0, 1);
+        }
+
+        while(name.Length > 0 && name[name.Length - 1] == '/') {
+            name = name.Remove(name.Length - 1, 1);
+        }
+
+        // Each pass removes only the first character of the match and then searches again, so
+        // repeated runs shrink until none remain.
+        for(int num = name.IndexOf(StringDecoder.Lookup(1450666650)); num >= 0; num = name.IndexOf(StringDecoder.Lookup(1450666650))) {
+            name = name.Remove(num, 1);
+        }
+
+        name = ReplaceInvalidChars(name, '_');
+        return name;
+    }
+
+    public string GetBasePath() {
+        return basePath;
+    }
+
+    public void SetBasePath(string s) {
+        basePath = s;
+        if(basePath != null) {
+            basePath = basePath.ToLower();
+        }
+    }
+
+    /// <summary>
+    /// Replaces every character from the entry set with replacement, building a copy only when one
+    /// is found. Throws PathTooLongException when the name is longer than 65535 characters.
+    /// </summary>
+    private static string ReplaceInvalidChars(string name, char replacement) {
+        int num = name.IndexOfAny(invalidEntryChars);
+        if(num >= 0) {
+            StringBuilder stringBuilder = new StringBuilder(name);
+            while(num >= 0) {
+                stringBuilder[num] = replacement;
+                if(num >= name.Length) {
+                    num = -1;
+                } else {
+                    num = name.IndexOfAny(invalidEntryChars, num + 1);
+                }
+            }
+
+            name = stringBuilder.ToString();
+        }
+
+        if(name.Length > 65535) {
+            throw new PathTooLongException();
+        }
+
+        return name;
+    }
+
+    /// <summary>
+    /// Relaxed mode checks only the path set, so it allows backslash, colon and a leading '/'.
+    /// Strict mode uses the entry set and also rejects a leading '/'. A null name is never valid.
+    /// </summary>
+    public static bool IsValidName(string name, bool relaxed) {
+        bool flag = name != null;
+        if(flag) {
+            if(relaxed) {
+                flag = name.IndexOfAny(invalidPathChars) < 0;
+            } else {
+                flag = (name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0);
+            }
+        }
+
+        return flag;
+    }
+
+    /// <summary>
+    /// The same test as IsValidName in strict mode.
+    /// </summary>
+    public static bool IsSafePath(string name) {
+        bool result = name != null && name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0;
+        return result;
+    }
+}

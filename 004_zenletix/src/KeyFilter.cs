@@ -1,0 +1,3 @@
+using System.Windows.Forms;
+
+internal delegate bool KeyFilter(Keys key);

@@ -1,0 +1,359 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// A small popup shown beside the caret that steps through a stack of item lists.
+/// </summary>
+internal sealed class MenuPopup : PopupFormBase
+{
+	#region Fields
+
+	/// <summary>
+	/// Turns mouse wheel movement into whole steps
+	/// </summary>
+	private MouseWheelAccumulator wheelAccumulator = new MouseWheelAccumulator();
+
+	private Stack<MenuPopup.PopupLevel> levels = new Stack<MenuPopup.PopupLevel>();
+
+	#endregion
+
+	/// <summary>
+	/// This initializes the popup.
+	/// </summary>
+	/// <param name="a">The main form on which the popup is displayed</param>
+	/// <param name="e">The editor host the popup belongs to</param>
+	public MenuPopup(Form a, EditorHost e) : base(a, e)
+	{
+		this.SetStyle(ControlStyles.UserPaint, true);
+		this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
+	}
+
+	#region Methods: public
+
+	/// <summary>
+	/// This displays the popup, or redraws it when it is already shown.
+	/// </summary>
+	public void RefreshState()
+	{
+		// if the popup was just opened
+		if (!this.Visible)
+		{
+			// if there is a list to show
+			if (this.levels.Count > 0)
+			{
+				this.ShowPopup();
+			}
+		}
+		else
+		{
+			this.Refresh();
+		}
+	}
+
+	#endregion
+
+	#region Methods: protected
+
+	/// <summary>
+	/// This manages the Up and Down keys.
+	/// </summary>
+	/// <param name="a">The key that was pressed</param>
+	protected override bool ProcessKeys(Keys a)
+	{
+		// if this popup isn't visible
+		if (!this.Visible)
+		{
+			// nothing to do
+			return false;
+		}
+
+		// determine how to handle the key
+		switch (a)
+		{
+			case Keys.Down:
+			{
+				// if there are items in the list
+				if (this.GetCurrentItems() != null && this.GetCurrentItems().GetCount() > 0)
+				{
+					// focus moves down one
+					this.SetSelectedIndex((this.GetSelectedIndex() + 1) % this.GetCurrentItems().GetCount());
+
+					// update the view
+					this.Refresh();
+				}
+
+				return true;
+			}
+			case Keys.Up:
+			{
+				// if there are items in the list
+				if (this.GetCurrentItems() != null && this.GetCurrentItems().GetCount() > 0)
+				{
+					// focus moves up one
+					this.SetSelectedIndex((this.GetSelectedIndex() + this.GetCurrentItems().GetCount() - 1) % this.GetCurrentItems().GetCount());
+
+					// update the view
+					this.Refresh();
+				}
+
+				return true;
+			}
+			default:
+			{
+				return base.ProcessKeys(a);
+			}
+		}
+	}
+
+	/// <summary>
+	/// This keeps the popup beside the caret and drops the lists that are closed.
+	/// </summary>
+	protected override void OnCaretMoved(object a, EventArgs e)
+	{
+		// where the caret is
+		TextPosition caret = this.host.GetEditor().GetCaret().GetPosition();
+
+		// the caret's horizontal position
+		int x = this.host.GetEditor().GetTextView().GetLayout().GetColumnX(caret.GetLine(), caret.GetColumn());
+
+		// the bottom of the caret's line as shown, less the scrolling
+		int lineBottom = (this.host.GetEditor().GetLineMap().ToDisplayLine(caret.GetLine()) + 1) * this.host.GetEditor().GetTextView().GetLayout().GetLineHeight();
+		int y = lineBottom - this.host.GetEditor().GetTextView().GetScrollOffset().Y;
+
+		// room for one more line if the settings ask for it
+		int gap = this.host.GetSettings().PlaceBelowLine() ? this.host.GetEditor().GetTextView().GetLayout().GetLineHeight() : 0;
+
+		var hpi = this.host.GetEditor().PointToScreen(new Point(x, y + gap));
+		if (hpi.Y != this.Location.Y)
+		{
+			this.Location = hpi;
+		}
+
+		// close the lists that are done
+		while (this.GetCurrentItems() != null && this.GetCurrentItems().IsClosed())
+		{
+			this.PopLevel();
+		}
+	}
+
+	/// <summary>
+	/// This handles mouse input.
+	/// </summary>
+	/// <param name="a">The mouse that was pressed</param>
+	protected override void OnMouseDown(MouseEventArgs a)
+	{
+		// default
+		base.OnMouseDown(a);
+
+		// return focus to the editor
+		this.host.GetEditor().GetTextView().Focus();
+
+		// if this is the previous item click
+		if (PopupRenderer.PreviousButtonBounds.Contains(a.X, a.Y))
+		{
+			// move back one item
+			this.SetSelectedIndex((this.GetSelectedIndex() + this.GetCurrentItems().GetCount() - 1) % this.GetCurrentItems().GetCount());
+			this.Refresh();
+		}
+
+		// if this is the next item click
+		if (PopupRenderer.NextButtonBounds.Contains(a.X, a.Y))
+		{
+			// move on to the next item
+			this.SetSelectedIndex((this.GetSelectedIndex() + 1) % this.GetCurrentItems().GetCount());
+			this.Refresh();
+		}
+	}
+
+	/// <summary>
+	/// This moves the highlight to another item as the mouse wheel is turned.
+	/// </summary>
+	/// <param name="a">The mouse that scrolled</param>
+	public void HandleHover(MouseEventArgs a)
+	{
+		// if there is no current list
+		if (this.GetCurrentItems() == null || this.GetCurrentItems().GetCount() <= 0)
+		{
+			// nothing to do
+			return;
+		}
+
+		// determine how many notches to scroll
+		var bba = this.wheelAccumulator.ComputeWheelLines(a);
+
+		// the wheel may be set to run the other way
+		if (this.host.GetSettings().InvertWheel())
+		{
+			bba = -bba;
+		}
+
+		// if the mouse scrolled down
+		if (bba > 0)
+		{
+			this.SetSelectedIndex((this.GetSelectedIndex() + 1) % this.GetCurrentItems().GetCount());
+		}
+		else if (bba < 0)
+		{
+			this.SetSelectedIndex((this.GetSelectedIndex() + this.GetCurrentItems().GetCount() - 1) % this.GetCurrentItems().GetCount());
+		}
+
+		// update the view
+		this.Refresh();
+	}
+
+	/// <summary>
+	/// This displays the popup.
+	/// </summary>
+	/// <param name="a">The drawing context in which to draw</param>
+	protected override void OnPaint(PaintEventArgs a)
+	{
+		// the position counter, shown only when there is more than one item
+		string prev = null;
+
+		// the text of the highlighted item
+		string curr;
+
+		// if there is a current list to display
+		if (this.GetCurrentItems() != null && this.GetCurrentItems().GetCount() >= 1)
+		{
+			// if there is more than one item in the list
+			if (this.GetCurrentItems().GetCount() > 1)
+			{
+				// get the position of the highlighted item
+				prev = this.host.FormatCounter(this.GetSelectedIndex() + 1, this.GetCurrentItems().GetCount());
+			}
+
+			// get the text of the highlighted item
+			curr = this.GetCurrentItems().GetText(this.GetSelectedIndex());
+		}
+		else
+		{
+			curr = StringDecoder.Lookup(1450704803);
+		}
+
+		// measure what is to be drawn
+		this.size = PopupRenderer.Measure(this, a.Graphics, this.Font, prev, curr);
+
+		// if the popup no longer fits
+		if (this.size != this.Size)
+		{
+			// size and place the popup again
+			this.PositionPopup();
+		}
+		else
+		{
+			PopupRenderer.Draw(this, a.Graphics, this.Font, prev, curr);
+		}
+	}
+
+	/// <summary>
+	/// This paints the background of the control.
+	/// </summary>
+	/// <param name="a">The drawing context to draw on</param>
+	protected override void OnPaintBackground(PaintEventArgs a)
+	{
+		a.Graphics.FillRectangle(SystemBrushes.Info, a.ClipRectangle);
+	}
+
+	#endregion
+
+	#region Methods: private
+
+	/// <summary>
+	/// This gets the index of the highlighted item in the current list.
+	/// </summary>
+	/// <returns>The zero-based index of the current item</returns>
+	private int GetSelectedIndex()
+	{
+		return this.levels.Peek().Index;
+	}
+
+	/// <summary>
+	/// This sets the highlighted item of the current list.
+	/// </summary>
+	/// <param name="a">The zero-based index of the item to select</param>
+	private void SetSelectedIndex(int a)
+	{
+		this.levels.Peek().Index = a;
+	}
+
+	/// <summary>
+	/// This gets the list being displayed.
+	/// </summary>
+	/// <returns>The current list, or null when there is none</returns>
+	private IRecordWriter GetCurrentItems()
+	{
+		return this.levels.Count == 0 ? null : this.levels.Peek().Items;
+	}
+
+	/// <summary>
+	/// This adds a new list to the top of the stack.
+	/// </summary>
+	/// <param name="a">The new list to add</param>
+	/// <param name="e">The text the list is loaded for</param>
+	public void PushLevel(IRecordWriter a, string e)
+	{
+		// default: load the list
+		a.Load(e, this.host.GetEditor().GetTextView());
+
+		// if the list has items
+		if (a.GetCount() > 0)
+		{
+			this.levels.Push(new MenuPopup.PopupLevel(a));
+		}
+	}
+
+	/// <summary>
+	/// This pops the top-most list off the stack.
+	/// </summary>
+	private void PopLevel()
+	{
+		this.levels.Pop();
+
+		// if there are no lists left
+		if (this.levels.Count == 0)
+		{
+			// dispose
+			this.Close();
+		}
+		else
+		{
+			// redraw the layers
+			this.Refresh();
+		}
+	}
+
+	#endregion
+
+	#region Class
+
+	/// <summary>
+	/// One list on the stack.
+	/// </summary>
+	private sealed class PopupLevel
+	{
+		/// <summary>
+		/// This initializes a new list level.
+		/// </summary>
+		/// <param name="a">The list</param>
+		public PopupLevel(IRecordWriter a)
+		{
+			Index = Math.Max(a.GetInitialIndex(), 0);
+			Items = a;
+		}
+
+		/// <summary>
+		/// This is the index of the currently highlighted item.
+		/// </summary>
+		public int Index;
+
+		/// <summary>
+		/// This is the list itself.
+		/// </summary>
+		public IRecordWriter Items;
+	}
+
+	#endregion
+}

@@ -1,0 +1,135 @@
+/*
+ * Defines a two-point shape whose options panel offers a pair of image toggle buttons and an
+ * option box. A shape is built either fresh, with both named points at one location and the
+ * caller's panel, or from XML, where a new panel is created and its option box state and selected
+ * index are restored from two attributes. WriteSettings writes those attributes back under the
+ * same keys. Hit testing relies on an outline that the panel computes from the two points, so the
+ * panel held in the panel field must be the one the shape was built with.
+ */
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.XPath;
+
+internal sealed partial class RadioChoiceField : ShapeBase {
+    private readonly RadioChoicePanel panel;
+
+    /// <summary>
+    /// Both points start at the same location, and CommitPoint later moves the second. The
+    /// optionPanel argument must be a RadioChoicePanel, or the cast below throws
+    /// InvalidCastException.
+    /// </summary>
+    public RadioChoiceField(IViewOptions options, Color color, int width, PointF location, OptionPanel optionPanel) : base(options, color, width, optionPanel) {
+        this.czr(StringDecoder.Lookup(1450685157), location);
+        this.czr(StringDecoder.Lookup(1450685169), location);
+        panel = (RadioChoicePanel)optionPanel;
+    }
+
+    public RadioChoiceField(IViewOptions options, XPathNavigator navigator) : base(options, navigator, CreateChoicePanel()) {
+        panel = (RadioChoicePanel)czk;
+        // GetAttribute yields an empty string for a missing attribute, so bool.Parse and int.Parse
+        // throw FormatException on XML lacking either attribute.
+        panel.OptionBox.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
+        panel.gda(int.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450689835), string.Empty)));
+    }
+
+    public override string GetTypeName() {
+        return StringDecoder.Lookup(1450689809);
+    }
+
+    protected override void WriteSettings(XmlTextWriter writer) {
+        writer.WriteAttributeString(StringDecoder.Lookup(1450688390), panel.OptionBox.Checked.ToString());
+        writer.WriteAttributeString(StringDecoder.Lookup(1450689835), panel.gda().ToString());
+    }
+
+    protected override void ReadSettings(XmlTextWriter writer) {
+    }
+
+    public static string GetCaption() {
+        return StringDecoder.Lookup(1450689821);
+    }
+
+    public static OptionPanel CreateChoicePanel() {
+        return new RadioChoicePanel();
+    }
+
+    protected override ShapeBase.ShapeState CreateState() {
+        return new RadioChoiceState(this);
+    }
+
+    public override bool HitTest(PointF point) {
+        PointF start = gwb()[StringDecoder.Lookup(1450685157)];
+        PointF end = gwb()[StringDecoder.Lookup(1450685169)];
+        // The outline is built from the first point and two values derived from both points, then
+        // tested against the given point.
+        return ShapeBase.czr(point, GetOutline(start, ShapeBase.gwf(start, end), ShapeBase.gwg(start, end)));
+    }
+
+    private PointF[] GetOutline(PointF start, int size, double angle) {
+        return panel.gda(start, size, angle, gwa());
+    }
+
+    public override bool CommitPoint(PointF point) {
+        // Moves only the second point; the first stays where construction placed it.
+        this.__n9919364e6fbc5c5631fa90e6(StringDecoder.Lookup(1450685169), point);
+        return false;
+    }
+
+    private sealed partial class RadioChoicePanel : OptionForm {
+        private readonly RadioButton secondButton;
+        private readonly RadioButton firstButton;
+        private readonly List<RadioButton> buttons = new List<RadioButton>();
+
+        public RadioChoicePanel() {
+            firstButton = new RadioButton();
+            firstButton.Image = AppIcons.GetBitmap02();
+            buttons.Add(firstButton);
+            secondButton = new RadioButton();
+            secondButton.Image = AppIcons.GetBitmap03();
+            buttons.Add(secondButton);
+            GroupBox group = new GroupBox();
+            group.SuspendLayout();
+            this.SuspendLayout();
+            int index = 0;
+            // Uses the same key as the XML attribute; with no stored value the first button starts
+            // selected.
+            int selected = this.ReadSetting<int>(StringDecoder.Lookup(1450689835), 0);
+            foreach (RadioButton button in buttons) {
+                if (index == selected) {
+                    button.Checked = true;
+                }
+                button.AutoSize = true;
+                button.Appearance = Appearance.Button;
+                button.FlatStyle = FlatStyle.Flat;
+                button.FlatAppearance.BorderSize = 0;
+                button.FlatAppearance.CheckedBackColor = SystemColors.ControlDark;
+                // The post-increment runs after the selection check above, so button 0 sits at
+                // (32, 24) and button 1 at (32, 84), 60 pixels apart.
+                button.Location = new Point(32, 24 + 60 * index++);
+                button.Padding = new Padding(6);
+                button.TabStop = false;
+                button.Click += new EventHandler(gda);
+                group.Controls.Add(button);
+            }
+            group.Dock = DockStyle.Top;
+            group.TabStop = false;
+            group.Text = StringDecoder.Lookup(1450689792);
+            group.AutoSize = true;
+            this.Padding = new Padding(12);
+            this.Controls.Add(group);
+            group.ResumeLayout(false);
+            group.PerformLayout();
+            this.ResumeLayout(false);
+        }
+    }
+
+    public sealed class RadioChoiceState : ShapeBase.ShapeState {
+        private readonly RadioChoiceField owner;
+
+        public RadioChoiceState(RadioChoiceField field) : base(field) {
+            owner = field;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed class ScrollAdjuster : ShortcutAwareCommand
+{
+	public override void Execute(EditContext context)
+	{
+		context.SetSelecting(false);
+		VScrollBar scrollBar = context.GetView().GetVerticalScrollBar();
+		int minimum = context.GetView().GetVerticalScrollBar().Minimum;
+		Point caret = context.GetCaretPosition();
+		scrollBar.Value = Math.Max(minimum, checked(caret.Y - context.GetTextMetrics().GetLineHeight()));
+	}
+}

@@ -1,0 +1,3 @@
+using System.Windows.Forms;
+
+internal delegate void SocketEventHandler(object sender, SocketEventArgs e);

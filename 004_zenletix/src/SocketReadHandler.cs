@@ -1,0 +1,3 @@
+using System.Windows.Forms;
+
+internal delegate void SocketReadHandler(object sender, SocketEventArgs e);

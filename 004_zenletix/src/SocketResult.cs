@@ -1,0 +1,10 @@
+using System.Windows.Forms;
+
+internal enum SocketResult
+{
+	Ok,
+	TimeOut,
+	LengthExceeded,
+	SocketClosed,
+	UnKnownError
+}

@@ -1,0 +1,3 @@
+using System.Windows.Forms;
+
+internal delegate void SourceChangedHandler(SourceView source, TargetView target, string name);

@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+
+internal sealed class StreamCopier {
+	public static void CopyStream(Stream source, Stream destination) {
+		if (source == null) {
+			throw new ArgumentNullException(StringDecoder.Lookup(1450655875));
+		}
+		if (destination == null) {
+			throw new ArgumentNullException(StringDecoder.Lookup(1450655890));
+		}
+		using (destination) {
+			using (BufferedReader reader = new BufferedReader(source)) {
+				int value = reader.ReadByte();
+				while (value != -1) {
+					destination.WriteByte((byte)value);
+					value = reader.ReadByte();
+				}
+			}
+		}
+	}
+
+	public static void CopyStreamEncoded(Stream source, Stream destination, int level) {
+		if (source == null) {
+			throw new ArgumentNullException(StringDecoder.Lookup(1450655875));
+		}
+		if (destination == null) {
+			throw new ArgumentNullException(StringDecoder.Lookup(1450655890));
+		}
+		using (source) {
+			using (BufferedWriter writer = new BufferedWriter(destination, level)) {
+				for (int value = source.ReadByte(); value != -1; value = source.ReadByte()) {
+					writer.WriteByte((byte)value);
+				}
+			}
+		}
+	}
+}

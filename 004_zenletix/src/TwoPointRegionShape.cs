@@ -1,0 +1,102 @@
+using System;
+using System.Drawing;
+using System.Xml;
+using System.Xml.XPath;
+using ObmeNex.Views.Core;
+
+internal sealed class TwoPointRegionShape : ShapeBase
+{
+    private readonly FillOptionsPanel optionsPanel;
+
+    public TwoPointRegionShape(IViewOptions options, Color color, int width, PointF point, OptionPanel panel)
+      : base(options, color, width, panel)
+    {
+      this.czr(StringDecoder.Lookup(1450685157), point);
+      this.czr(StringDecoder.Lookup(1450685169), point);
+      this.optionsPanel = (FillOptionsPanel) panel;
+    }
+
+    public TwoPointRegionShape(IViewOptions options, XPathNavigator navigator)
+      : base(options, navigator, CreateOptions())
+    {
+      this.optionsPanel = (FillOptionsPanel) this.czk;
+      this.optionsPanel.fdc.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
+      this.optionsPanel.bwd.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450683656), string.Empty));
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public override string __n9919364e6fbc5c5631fa90e6()
+    {
+      return StringDecoder.Lookup(1450690988);
+    }
+
+    protected override void WriteAttributes(XmlTextWriter writer)
+    {
+      writer.WriteAttributeString(StringDecoder.Lookup(1450683656), this.optionsPanel.bwd.Checked.ToString());
+      writer.WriteAttributeString(StringDecoder.Lookup(1450688390), this.optionsPanel.fdc.Checked.ToString());
+    }
+
+    protected override void WriteContent(XmlTextWriter writer)
+    {
+    }
+
+    public static string GetTitle()
+    {
+      return StringDecoder.Lookup(1450691004);
+    }
+
+    public static OptionPanel CreateOptions()
+    {
+      return new FillOptionsPanel();
+    }
+
+    protected override ShapeBase.ShapeState CreateState()
+    {
+      return new TwoPointRegionShape.HandleState(this);
+    }
+
+    public override bool HitTest(PointF point)
+    {
+      PointF start = this.gwb()[StringDecoder.Lookup(1450685157)];
+      PointF end = this.gwb()[StringDecoder.Lookup(1450685169)];
+      float outerLeft = Math.Min(start.X, end.X) - (float) (this.gwa() / 2);
+      float outerTop = Math.Min(start.Y, end.Y) - (float) (this.gwa() / 2);
+      float outerRight = Math.Max(start.X, end.X) + (float) (this.gwa() / 2);
+      float outerBottom = Math.Max(start.Y, end.Y) + (float) (this.gwa() / 2);
+      float innerLeft = Math.Min(start.X, end.X) + (float) (this.gwa() / 2);
+      float innerTop = Math.Min(start.Y, end.Y) + (float) (this.gwa() / 2);
+      float innerRight = Math.Max(start.X, end.X) - (float) (this.gwa() / 2);
+      float innerBottom = Math.Max(start.Y, end.Y) - (float) (this.gwa() / 2);
+      PointF[] outer = new PointF[4];
+      PointF[] inner = new PointF[4];
+      outer[0] = new PointF(outerLeft, outerTop);
+      outer[1] = new PointF(outerLeft, outerBottom);
+      outer[2] = new PointF(outerRight, outerBottom);
+      outer[3] = new PointF(outerRight, outerTop);
+      inner[0] = new PointF(innerLeft, innerTop);
+      inner[1] = new PointF(innerLeft, innerBottom);
+      inner[2] = new PointF(innerRight, innerBottom);
+      inner[3] = new PointF(innerRight, innerTop);
+      if (ShapeBase.czr(point, outer))
+        return !ShapeBase.czr(point, inner);
+      else
+        return false;
+    }
+
+    public override bool HandleDrag(PointF point)
+    {
+      this.__n9919364e6fbc5c5631fa90e6(StringDecoder.Lookup(1450685169), point);
+      return false;
+    }
+
+    public sealed class HandleState : ShapeBase.ShapeState
+    {
+      private readonly TwoPointRegionShape shape;
+
+      public HandleState(TwoPointRegionShape owner)
+        : base(owner)
+      {
+        this.shape = owner;
+      }
+    }
+}

@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
+
+/// <summary>
+/// This class stores a named value with its size and kind
+/// </summary>
+internal sealed class TypedValue
+{
+	/// <summary>
+	/// This initializes a new value
+	/// </summary>
+	/// <param name="a">The name of the value</param>
+	/// <param name="e">The size of the value</param>
+	/// <param name="as">The kind of the value</param>
+	public TypedValue(string a, long e, EntryKind @as)
+	{
+		// default
+		this.name = a;
+		this.kind = @as;
+		size = e;
+	}
+
+	/// <summary>
+	/// This gets the name of the value.
+	/// </summary>
+	/// <returns>The name of the value</returns>
+	public string Name()
+	{
+		return this.name;
+	}
+
+	/// <summary>
+	/// This gets the size of the value.
+	/// </summary>
+	/// <returns>The size</returns>
+	public long Size()
+	{
+		return this.size;
+	}
+
+	/// <summary>
+	/// This gets the kind of the value.
+	/// </summary>
+	/// <returns>The kind of the value</returns>
+	public EntryKind Kind()
+	{
+		return this.kind;
+	}
+
+	/// <summary>
+	/// This is the name of the value.
+	/// </summary>
+	private string name = string.Empty;
+
+	/// <summary>
+	/// This is the kind of the value.
+	/// </summary>
+	private EntryKind kind;
+
+	/// <summary>
+	/// This is the size of the value.
+	/// </summary>
+	private long size;
+}
+
+internal sealed class RtfExporter
+{
+	/// <summary>
+	/// The index of each color already in the color table
+	/// </summary>
+	private static Dictionary<string, int> colorTable;
+
+	/// <summary>
+	/// The last index given out in the color table
+	/// </summary>
+	private static int colorTableNext;
+
+	/// <summary>
+	/// The entries of the color table
+	/// </summary>
+	private static StringBuilder rtColors;
+
+	/// <summary>
+	/// This converts the selected text to RTF using a color table
+	/// </summary>
+	/// <param name="a">The editing context to convert</param>
+	public static string Export(EditContext a)
+	{
+		colorTable = new Dictionary<string, int>();
+		colorTableNext = 0;
+		rtColors = new StringBuilder();
+
+		StringBuilder ret = new StringBuilder();
+		ret.Append(StringDecoder.Lookup(1450704824));
+		AppendFontTable(a.GetDocument(), ret);
+		ret.Append('\n');
+
+		string text = BuildBody(a);
+
+		AppendColorTable(a.GetDocument(), ret);
+		ret.Append('\n');
+		ret.Append(StringDecoder.Lookup(1450704488));
+		ret.Append(text);
+		ret.Append(StringDecoder.Lookup(1450704450));
+
+		string table = ret.ToString();
+
+		return table;
+	}
+
+	/// <summary>
+	/// This adds the color table
+	/// </summary>
+	/// <param name="a">The document being converted</param>
+	private static void AppendColorTable(IDocument a, StringBuilder buffer)
+	{
+		buffer.Append(StringDecoder.Lookup(1450704458));
+		buffer.Append(rtColors.ToString());
+		buffer.Append(StringDecoder.Lookup(1450704450));
+	}
+
+	/// <summary>
+	/// This adds the font table
+	/// </summary>
+	/// <param name="a">The document--to get the font name</param>
+	private static void AppendFontTable(IDocument a, StringBuilder buffer)
+	{
+		buffer.Append(StringDecoder.Lookup(1450704477));
+		buffer.Append(string.Concat(StringDecoder.Lookup(1450704429), a.GetStyle().GetFont().Name, StringDecoder.Lookup(1450704401)));
+		buffer.Append(StringDecoder.Lookup(1450704450));
+	}
+
+	/// <summary>
+	/// This writes the selected text with its colors and styles
+	/// </summary>
+	/// <param name="a">The editing context to convert</param>
+	private static string BuildBody(EditContext a)
+	{
+		StringBuilder e = new StringBuilder();
+
+		// the font size goes out with the first run
+		bool first = true;
+		Color lastColor = Color.Black;
+		bool underlined = false;
+		bool bold = false;
+
+		// a control word was written and text must be set apart from it
+		bool pendingSpace = false;
+
+		foreach (ISelection range in a.GetSelectionSet().GetSelections())
+		{
+			int start = a.GetDocument().GetOffset(range.GetStart());
+			int end = a.GetDocument().GetOffset(range.GetEnd());
+
+			for (int line = range.GetStart().GetLine(); line <= range.GetEnd().GetLine(); line++)
+			{
+				LineInfo info = a.GetDocument().GetLineInfo(line);
+				int offset = info.GetStartOffset();
+				if (info.GetRuns() == null)
+				{
+					continue;
+				}
+
+				foreach (StyledRun run in info.GetRuns())
+				{
+					switch (run.GetKind())
+					{
+						case SegmentKind.TextChar:
+							if (range.Contains(offset))
+							{
+								e.Append(' ');
+							}
+							offset = offset + 1;
+							break;
+						case SegmentKind.LineBreakChar:
+							if (range.Contains(offset))
+							{
+								e.Append(StringDecoder.Lookup(1450704410));
+							}
+							offset = offset + 1;
+							pendingSpace = true;
+							break;
+						case SegmentKind.Text:
+							Color hpi = run.GetColor();
+
+							// if any of the run lies inside the selection
+							if (offset + run.GetText().Length > start && offset < end)
+							{
+								string key = hpi.R + StringDecoder.Lookup(1450689586) + hpi.G + StringDecoder.Lookup(1450689586) + hpi.B;
+								if (!colorTable.ContainsKey(key))
+								{
+									colorTable[key] = colorTableNext = colorTableNext + 1;
+									rtColors.Append(StringDecoder.Lookup(1450704613) + hpi.R + StringDecoder.Lookup(1450704624) + hpi.G + StringDecoder.Lookup(1450704637) + hpi.B + StringDecoder.Lookup(1450690362));
+								}
+
+								if (hpi != lastColor || first)
+								{
+									e.Append(StringDecoder.Lookup(1450704585) + colorTable[key].ToString());
+									lastColor = hpi;
+									pendingSpace = true;
+								}
+
+								if (underlined != run.IsUnderlined())
+								{
+									if (run.IsUnderlined())
+									{
+										e.Append(StringDecoder.Lookup(1450704595));
+									}
+									else
+									{
+										e.Append(StringDecoder.Lookup(1450704604));
+									}
+									underlined = run.IsUnderlined();
+									pendingSpace = true;
+								}
+
+								if (bold != run.IsBold())
+								{
+									if (run.IsBold())
+									{
+										e.Append(StringDecoder.Lookup(1450704550));
+									}
+									else
+									{
+										e.Append(StringDecoder.Lookup(1450704559));
+									}
+									bold = run.IsBold();
+									pendingSpace = true;
+								}
+
+								if (first)
+								{
+									e.Append(StringDecoder.Lookup(1450704569) + (a.GetTextStyle().GetFont().Size * 2f));
+									first = false;
+								}
+
+								if (pendingSpace)
+								{
+									e.Append(' ');
+									pendingSpace = false;
+								}
+
+								// only the part inside the selection
+								string text = run.GetText();
+								if (offset + text.Length > end)
+								{
+									text = text.Substring(0, end - offset);
+								}
+								if (offset < start)
+								{
+									text = text.Substring(start - offset);
+								}
+
+								e.Append(text.Replace(StringDecoder.Lookup(1450676811), StringDecoder.Lookup(1450704518)).Replace(StringDecoder.Lookup(1450704527), StringDecoder.Lookup(1450704535)).Replace(StringDecoder.Lookup(1450704450), StringDecoder.Lookup(1450704224)));
+							}
+							offset = offset + run.GetLength();
+							break;
+					}
+				}
+
+				// if the selection goes on past this line
+				if (offset < end)
+				{
+					e.Append(StringDecoder.Lookup(1450704233));
+				}
+				e.Append('\n');
+			}
+		}
+
+		return e.ToString();
+	}
+}

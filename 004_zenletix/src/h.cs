@@ -1,0 +1,49 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal partial class DocumentOpener : ShortcutAwareCommand
+{
+    public override void Execute(EditContext context)
+    {
+        if (context.GetSelection().IsActive())
+        {
+            this.OpenDocument(context);
+        }
+        else if (context.CanModify(context.GetCaret().Offset()))
+        {
+            if (context.GetCaret().Offset() < context.GetDocument().Length())
+            {
+                context.BeginUpdate();
+                int num = context.GetDocument().GetLineIndex(context.GetCaret().Offset());
+                LineInfo line = context.GetDocument().GetLine(num);
+                if (checked(line.Offset() + line.Length()) == context.GetCaret().Offset())
+                {
+                    if (checked(num + 1) < context.GetDocument().LineCount())
+                    {
+                        LineInfo nextLine = context.GetDocument().GetLine(checked(num + 1));
+                        context.GetDocument().Remove(context.GetCaret().Offset(), checked(nextLine.Offset() - context.GetCaret().Offset()));
+                        context.GetDocument().Record(new CaretCommand(SelectionScope.PositionToEnd, new TextPosition(0, num)));
+                    }
+                }
+                else
+                {
+                    context.GetDocument().Remove(context.GetCaret().Offset(), 1);
+                }
+                context.ScrollToCaret();
+                context.EndUpdate();
+            }
+        }
+    }
+}
+internal sealed class ScrollPositioner : ShortcutAwareCommand
+{
+    public override void Execute(EditContext context)
+    {
+        context.CanModify(false);
+        VScrollBar scrollBar = context.GetView().VerticalScrollBar();
+        int maximum = context.GetView().VerticalScrollBar().Maximum;
+        Point point = context.GetScrollPosition();
+        scrollBar.Value = Math.Min(maximum, checked(point.Y + context.GetMetrics().ScrollStep()));
+    }
+}
