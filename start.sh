@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Builds the program and starts it, with an optional argument; under Xvfb when there is no display.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build zenletix.csproj -c Release -nologo -v quiet
+exe=bin/Release/net48/zenletix.exe
+if [ ! -f "$exe" ]; then
+    echo "The start (004_zenletix/src/Launcher.cs) is not in the build yet: see README.md, 'Left out of the build'." >&2
+    exit 1
+fi
+export MONO_IOMAP=all
+if [ -n "${DISPLAY:-}" ]; then
+    exec mono "$exe" "$@"
+fi
+exec xvfb-run -a mono "$exe" "$@"
