@@ -53,7 +53,7 @@ return new Point(x, y);
 /// Subtracts the view origin, then divides by the zoom. At 150%, (20,35) maps back to (10,20). The
 /// content origin is not used here, so the two mappings reverse each other only when it is (0,0).
 /// </summary>
-public PointF ToLogicalPoint(Point point) {
+public PointF ToCanvasPoint(Point point) {
 float x = (point.X - GetViewOrigin().X) / GetZoomFactor();
 float y = (point.Y - GetViewOrigin().Y) / GetZoomFactor();
 return new PointF(x, y);

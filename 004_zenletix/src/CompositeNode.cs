@@ -11,10 +11,10 @@ sealed class CompositeNode : IRefreshable {
     public void AddChild(IRefreshable element) {
         this.listOfElements.AddLast(element);
     }
-    public void UpdateLocation() {
+    public void Apply() {
         LinkedListNode<IRefreshable> current = this.listOfElements.First;
         while (current != null) {
-            current.Value.UpdateLocation();
+            current.Value.Apply();
             current = current.Next;
         }
     }
@@ -28,11 +28,11 @@ sealed class CompositeNode : IRefreshable {
     public override String ToString() {
         String info = this.name;
         foreach (IRefreshable element in this.listOfElements) {
-            info = info + Environment.NewLine + element.Name;
+            info = info + Environment.NewLine + element.GetDescription();
         }
         return info;
     }
-    public String Name {
-        get { return this.name; }
+    public String GetDescription() {
+        return this.name;
     }
 }

@@ -3,8 +3,8 @@ using System.Drawing;
 internal interface IImageOptions
 {
 	void SetColor(Color color);
-	void SetIndex(int index);
+	void OnZoomChanged(int zoom);
 	void SetBitmap(Bitmap bitmap);
-	void SetDepth(int depth);
-	void SetSize(Size size);
+	void SetLevel(int level);
+	void SetCanvasSize(Size size);
 }

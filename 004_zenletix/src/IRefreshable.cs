@@ -1,4 +1,6 @@
 internal interface IRefreshable
 {
 	void RestorePosition();
+	void Apply();
+	string GetDescription();
 }

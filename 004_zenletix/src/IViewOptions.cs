@@ -3,13 +3,16 @@ using System.Windows.Forms;
 
 internal interface IViewOptions
 {
-	void SetEnabled(bool enabled);
-	Bitmap RenderImage(ShapeBase shape);
-	void AttachControl(Control control);
-	void DetachControl(Control control);
-	void ApplyImageSettings(IImageOptions options);
-	void RemoveImageSettings(IImageOptions options);
-	void SetState(bool visible, bool active);
-	void ApplyRefresh(IRefreshable target);
-	void SetCursor(Cursor cursor);
+	void SetShapeCreationAllowed(bool enabled);
+	Bitmap GetLayerSnapshot(ShapeBase shape);
+	void AddCanvasControl(Control control);
+	void RemoveCanvasControl(Control control);
+	void AddOptionListener(IImageOptions options);
+	void RemoveOptionListener(IImageOptions options);
+	void UpdateHistoryButtons(bool undoEmpty, bool redoEmpty);
+	void PushCommand(IRefreshable target);
+	void SetCanvasCursor(Cursor cursor);
+	BrushCache GetView();
+	int GetZoom();
+	Size GetContentSize();
 }

@@ -16,7 +16,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 	private string filePath;
 	private Color currentColor;
 	private LinkedList<ShapeBase> shapes = new LinkedList<ShapeBase>();
-	private readonly HistoryManager history;
+	private readonly UndoRedoStack history;
 	private RectangleF cropBoundsBefore;
 	private RectangleF cropBoundsAfter;
 	private PointF dragStart;
@@ -61,7 +61,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 		InitializeComponent();
 		var b = new System.Threading.Thread(CheckForUpdates);
 		b.Start();
-		history = new HistoryManager(this);
+		history = new UndoRedoStack(this);
 		trayIcon.Visible = false;
 		fileNameTextBox.Text = StringDecoder.Lookup(1450684737);
 		SettingsForm.AddEnabledToggled(OnEnabledToggled);
@@ -2603,6 +2603,23 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 			owner = a;
 			item = e;
 		}
+
+		public void
+        Apply() {
+			owner.shapes.AddLast(item);
+			owner.InvalidateCanvas();
+		}
+
+		public void
+        RestorePosition() {
+			owner.shapes.Remove(item);
+			owner.InvalidateCanvas();
+		}
+
+		public string
+        GetDescription() {
+			return "Add " + item.GetDisplayName();
+		}
 	}
 
     private sealed class
@@ -2657,6 +2674,17 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 			item = e;
 			var b = a.shapes.Find(e).Previous;
 			previous = b != null ? b.Value : null;
+		}
+
+		public abstract void
+        Apply();
+
+		public abstract string
+        Description { get; }
+
+		public string
+        GetDescription() {
+			return Description;
 		}
 
 		public void
