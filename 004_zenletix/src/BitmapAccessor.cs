@@ -40,6 +40,24 @@ internal sealed class BitmapAccessor
         return Color.FromArgb(pixel->Alpha, pixel->Red, pixel->Green, pixel->Blue);
     }
 
+    /// <summary>
+    /// The pixel at column x of row y; rows lie stride bytes apart from the first scan line.
+    /// </summary>
+    public unsafe Color ReadPixel(int x, int y)
+    {
+        Pixel2* at = (Pixel2*) (basePointer + y * stride) + x;
+        return Color.FromArgb(at->Alpha, at->Red, at->Green, at->Blue);
+    }
+
+    public unsafe void WritePixel(int x, int y, Color color)
+    {
+        Pixel2* at = (Pixel2*) (basePointer + y * stride) + x;
+        at->Alpha = color.A;
+        at->Red = color.R;
+        at->Green = color.G;
+        at->Blue = color.B;
+    }
+
     public unsafe void Unlock()
     {
         bitmap.UnlockBits(data);

@@ -1,6 +1,6 @@
 /*
  * Draws straight guide lines on a Graphics device context with one native pen, made at
- * construction and released by Dispose. Push records a line and draws it; RestoreAll draws every
+ * construction and released by Dispose. fsq(graphics, line) records a line and draws it; fsq(graphics) draws every
  * recorded line again, newest first, and empties the stack.
  */
 using System;
@@ -14,13 +14,13 @@ internal sealed class GuideRenderer : IDisposable {
         pen = NativeMethods.bvv(0, 1, 8421504);
     }
 
-    public void RestoreAll(Graphics graphics) {
+    public void fsq(Graphics graphics) {
         while (lines.Count > 0) {
             DrawLine(graphics, lines.Pop());
         }
     }
 
-    public void Push(Graphics graphics, GuideLine line) {
+    public void fsq(Graphics graphics, GuideLine line) {
         lines.Push(line);
         DrawLine(graphics, line);
     }

@@ -92,7 +92,7 @@ internal sealed class ImageWarper
                 PointF topHit = Intersect(new LineEquation(point, verticalSlope), new LineEquation(topRightF, topSlope));
                 if (topHit == PointF.Empty)
                 {
-                    topHit = topRightF;
+                    topHit = topLeftF;
                 }
 
                 PointF bottomHit = Intersect(new LineEquation(point, verticalSlope), new LineEquation(bottomLeftF, bottomSlope));
@@ -141,9 +141,9 @@ internal sealed class ImageWarper
                             int sampleX = sx + i, sampleY = sy + j;
                             // Samples outside the source are stored as transparent black with
                             // alpha 0.
-                            if (sampleX > 0 && sampleY > 0 && sampleX < sourceWidth && sampleY < sourceHeight)
+                            if (sampleX >= 0 && sampleY >= 0 && sampleX < sourceWidth && sampleY < sourceHeight)
                             {
-                                Color color = reader.fsl(sampleX, sampleY);
+                                Color color = reader.ReadPixel(sampleX, sampleY);
                                 buffer[i, j, 0] = color.R;
                                 buffer[i, j, 1] = color.G;
                                 buffer[i, j, 2] = color.B;
@@ -178,8 +178,6 @@ internal sealed class ImageWarper
                             buffer[0, row, 2] = buffer[0, row, 2] * invFracX + buffer[half, row, 2] * fracX;
                             buffer[0, row, 3] = buffer[0, row, 3] * invFracX + buffer[half, row, 3] * fracX;
                         }
-
-                        buffer[0, row, 3] = buffer[0, row, 3] * invFracX + buffer[half, row, 3] * fracX;
                     }
 
                     // The column-0 results are then blended across rows into buffer[0, 0] in the
@@ -199,12 +197,11 @@ internal sealed class ImageWarper
                         buffer[0, 0, 3] = buffer[0, 0, 3] * invFracY + buffer[0, half, 3] * fracY;
                     }
 
-                    buffer[0, 0, 3] = buffer[0, 0, 3] * invFracY + buffer[0, half, 3] * fracY;
                     // Output pixels whose blended alpha is zero are never written and keep the new
                     // bitmap's initial value; channels are clamped to 0 to 255.
                     if (buffer[0, 0, 3] > 0d)
                     {
-                        target.fsl(x, y,
+                        target.WritePixel(x, y,
                             Color.FromArgb((int) System.Math.Max(0d, System.Math.Min(buffer[0, 0, 3], 255d)),
                                 (int) System.Math.Max(0d, System.Math.Min(buffer[0, 0, 0], 255d)),
                                 (int) System.Math.Max(0d, System.Math.Min(buffer[0, 0, 1], 255d)),
@@ -319,11 +316,11 @@ internal sealed class ImageWarper
         }
 
         double angle = System.Math.Atan((to.Y - from.Y) / (to.X - from.X));
-        if (to.X < 0f)
+        if (to.X < from.X)
         {
             if (angle > 0d)
             {
-                return angle + System.Math.PI / 2d;
+                return angle + System.Math.PI;
             }
 
             return angle - System.Math.PI;

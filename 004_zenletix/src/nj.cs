@@ -228,7 +228,23 @@ internal sealed class RegionSelectForm : Form
                 endY += height;
             }
         }
+        SaveSelection();
         return true;
+    }
+
+    /// <summary>
+    /// Writes the selected part of the screen to the file the editor opens after a selection
+    /// (ImageEditorForm.OnOverlayTimerTick). It is taken from the screen, not from the frozen
+    /// screenshot: this form has closed by now, and a picked window has been brought to the front.
+    /// </summary>
+    private void SaveSelection()
+    {
+        Bitmap selection = new Bitmap(GetSelectionWidth(), GetSelectionHeight(), PixelFormat.Format32bppArgb);
+        Graphics graphics = Graphics.FromImage(selection);
+        graphics.CopyFromScreen(GetSelectionLeft(), GetSelectionTop(), 0, 0, selection.Size, CopyPixelOperation.SourceCopy);
+        graphics.Dispose();
+        selection.Save(StringDecoder.Lookup(1450686326), ImageFormat.Png);
+        selection.Dispose();
     }
 
     public int GetSelectionLeft()
@@ -347,6 +363,8 @@ internal sealed class RegionSelectForm : Form
 
     private void DrawCoordinates(Graphics graphics)
     {
+        // The coordinates are screen coordinates; the form's pixel (0, 0) is the screen's Location.
+        graphics.TranslateTransform(-Location.X, -Location.Y);
         string text = string.Format(StringDecoder.Lookup(1450689760), endX, endY);
         Font font = new Font(StringDecoder.Lookup(1450684544), 12f, GraphicsUnit.Pixel);
         SizeF sizeF = graphics.MeasureString(text, font);
@@ -376,8 +394,8 @@ internal sealed class RegionSelectForm : Form
         InterpolationMode interpolationMode = buffer.Graphics.InterpolationMode;
         buffer.Graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
         Point origin = new Point(0, 0);
-        Point position = Cursor.Position;
-        Rectangle bounds = Screen.PrimaryScreen.Bounds;
+        Point position = PointToClient(Cursor.Position);
+        Rectangle bounds = ClientRectangle;
         int rightX = bounds.Width - 160 - 50;
         int bottomY = bounds.Height - 160 - 50;
         Point topLeft = new Point(50, 50);
