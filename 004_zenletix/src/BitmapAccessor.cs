@@ -32,6 +32,8 @@ internal sealed class BitmapAccessor
 
         data = bitmap.LockBits(bounds, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
         basePointer = (byte*) data.Scan0.ToPointer();
+        // ReadPixel steps before it reads, so its walk starts one pixel before the first.
+        pixel = (Pixel2*) basePointer - 1;
     }
 
     public unsafe Color ReadPixel()
