@@ -18,7 +18,7 @@ internal sealed class UndoRedoStack
     /// <summary>
     /// Both descriptions fall back to the same fixed text when their stack is empty.
     /// </summary>
-    public string GetUndoDescription()
+    public string GetUndoText()
     {
         if (this.undoStack.Count <= 0)
         {
@@ -27,7 +27,7 @@ internal sealed class UndoRedoStack
         return this.undoStack.Peek().GetDescription();
     }
 
-    public string GetRedoDescription()
+    public string GetRedoText()
     {
         if (this.redoStack.Count <= 0)
         {
@@ -66,7 +66,7 @@ internal sealed class UndoRedoStack
     /// reverses it with RestorePosition. Clearing the redo stack drops undone commands, because
     /// they no longer follow from the current state.
     /// </summary>
-    public void RecordAction(IRefreshable command)
+    public void Push(IRefreshable command)
     {
         this.undoStack.Push(command);
         this.redoStack.Clear();
