@@ -11,6 +11,15 @@ internal sealed class AboutForm : Form {
     private LinkLabel llWebsite;
     private Label lInfoEnd;
 
+    public AboutForm() {
+        this.InitializeComponent();
+    }
+
+    /// <summary>Shows the exception that ended the program in the info box.</summary>
+    public AboutForm(Exception exception) : this() {
+        this.tbInfo.Text = exception.ToString();
+    }
+
     protected override void Dispose(Boolean disposing) {
         if (disposing && (this.components != null)) {
             this.components.Dispose();

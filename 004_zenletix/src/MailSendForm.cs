@@ -224,7 +224,7 @@ internal sealed class MailSendForm : Form {
         this.UpdateStatus();
     }
 
-    private void Settings_EnabledToggled(Object sender, SettingsForm.ValueEventArgs<String> e) {
+    private void Settings_EnabledToggled(Object sender, SettingsForm.ValueEventArgs<Boolean> e) {
         this.UpdateStatus();
     }
 
@@ -233,14 +233,14 @@ internal sealed class MailSendForm : Form {
     }
 
     protected override void OnShown(EventArgs e) {
-        SettingsForm.AddEnabledToggled(new EventHandler<SettingsForm.ValueEventArgs<String>>(this.Settings_EnabledToggled));
+        SettingsForm.AddEnabledToggled(new EventHandler<SettingsForm.ValueEventArgs<Boolean>>(this.Settings_EnabledToggled));
         SettingsForm.AddFontSizeChanged(new EventHandler<SettingsForm.ValueEventArgs<String>>(this.Settings_FontSizeChanged));
         base.OnShown(e);
         this.UpdateStatus();
     }
 
     protected override void OnClosing(CancelEventArgs e) {
-        SettingsForm.RemoveEnabledToggled(new EventHandler<SettingsForm.ValueEventArgs<String>>(this.Settings_EnabledToggled));
+        SettingsForm.RemoveEnabledToggled(new EventHandler<SettingsForm.ValueEventArgs<Boolean>>(this.Settings_EnabledToggled));
         SettingsForm.RemoveFontSizeChanged(new EventHandler<SettingsForm.ValueEventArgs<String>>(this.Settings_FontSizeChanged));
         RegistryKey key = Registry.CurrentUser.CreateSubKey(Defaults.LabelText);
         if (this.cbAccount.Text.Length > 0) {

@@ -28,7 +28,7 @@ internal sealed class UpdateForm : Form {
     public static Boolean IsUpdateAvailable() {
         Boolean update = false;
         try {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("http://www.updates.example/version.xml");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(global::zenletix.Properties.Settings.Default.UpdateFeedUrl);
             HttpWebResponse response = (HttpWebResponse)request.GetResponse();
             Stream feedStream = response.GetResponseStream();
             XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };

@@ -22,6 +22,15 @@ namespace zenletix.Properties {
                 return ((string)(this["zenletix_jira_JiraSoapServiceService"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.updates.example/version.xml")]
+        public string UpdateFeedUrl {
+            get {
+                return ((string)(this["UpdateFeedUrl"]));
+            }
+        }
     }
 }
 
