@@ -7,9 +7,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class TrackBarControl : TrackBar
+    public class TrackBarControl : TrackBar, ISupportInitialize
     {
         private readonly TrackBarProperties properties;
+        private int initLevel;
+        private object pendingEditValue;
 
         public TrackBarControl()
         {
@@ -23,11 +25,36 @@ namespace DevExpress.XtraEditors
             get { return properties; }
         }
 
-        /// <summary>The value as the editor's edit value.</summary>
+        /// <summary>
+        /// The value as the editor's edit value. Set during initialization (between BeginInit and
+        /// EndInit, while the range may not be set yet) it is applied at EndInit.
+        /// </summary>
         public object EditValue
         {
-            get { return Value; }
-            set { Value = Convert.ToInt32(value); }
+            get { return pendingEditValue ?? Value; }
+            set
+            {
+                if (initLevel > 0)
+                    pendingEditValue = value;
+                else
+                    Value = Convert.ToInt32(value);
+            }
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+            initLevel++;
+            BeginInit();
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+            EndInit();
+            if (--initLevel > 0 || pendingEditValue == null)
+                return;
+            int value = Convert.ToInt32(pendingEditValue);
+            pendingEditValue = null;
+            Value = Math.Max(Minimum, Math.Min(Maximum, value));
         }
 
         public event EventHandler EditValueChanged;
@@ -43,9 +70,9 @@ namespace DevExpress.XtraEditors
     /// <summary>Stands for RepositoryItemTrackBar: the track bar's range.</summary>
     public class TrackBarProperties : ISupportInitialize
     {
-        private readonly TrackBar owner;
+        private readonly TrackBarControl owner;
 
-        public TrackBarProperties(TrackBar owner)
+        public TrackBarProperties(TrackBarControl owner)
         {
             this.owner = owner;
         }
