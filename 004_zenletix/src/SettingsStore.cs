@@ -12,6 +12,7 @@ internal static class SettingsStore
     {
         RegistryKey settings = Registry.CurrentUser.CreateSubKey(Defaults.LabelText);
         object value = settings.GetValue(key);
+        settings.Close();
         if (value == null)
             return defaultValue;
         return (T)Convert.ChangeType(value, typeof(T));
