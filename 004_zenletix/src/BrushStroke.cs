@@ -33,14 +33,14 @@ internal sealed partial class BrushStroke : ShapeBase
         last_stamp = point;
         last_width = width;
 
-        Tile stamp = new Tile(rect, TileState.Render(this, rect.Size, stampedImage.Refresh()));
+        Tile stamp = new Tile(rect, TileState.Render(this, rect.Size, stampedImage.GetView()));
         history.Add(stamp);
 
-        TileState.Render(stampedImage.Refresh(), stamp, stampedImage.Refresh());
+        TileState.Render(stampedImage.GetView(), stamp, stampedImage.GetView());
     }
 
     public BrushStroke(IViewOptions stampedImage, XPathNavigator stamp_xml) 
-        : base(stampedImage, stamp_xml, GetPanel()) 
+        : base(stampedImage, stamp_xml, CreateOptions()) 
     {
         history = new List<Tile>();
 
@@ -60,7 +60,7 @@ internal sealed partial class BrushStroke : ShapeBase
             stamppanel.primaryRadio.Checked = false;
         }
 
-        last_width = GetStampWidth();
+        last_width = GetPenSize();
 
         XPathNodeIterator iterator = stamp_xml.Clone().Select(StringDecoder.Lookup(1450693410));
 
@@ -72,13 +72,13 @@ internal sealed partial class BrushStroke : ShapeBase
             int height = int.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450693436), string.Empty));
 
             RectangleF rect = new RectangleF(x: X, y: Y, width: width, height: height);
-            history.Add(new Tile(rect, TileState.Render(this, rect.Size, stampedImage.Refresh())));
+            history.Add(new Tile(rect, TileState.Render(this, rect.Size, stampedImage.GetView())));
         }
     }
 
     private int GetStampWidth()
     {
-        return Math.Max(2 * GetLineWidth(), 8);
+        return Math.Max(2 * GetPenSize(), 8);
     }
 
     private Bitmap GetStampImage()
@@ -109,7 +109,7 @@ internal sealed partial class BrushStroke : ShapeBase
         return StringDecoder.Lookup(1450683594);
     }
 
-    protected override void WriteXmlAttributes(XmlTextWriter op_xml)
+    protected override void WriteAttributes(XmlTextWriter op_xml)
     {
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450693447), stamppanel.primaryRadio.Checked ? StringDecoder.Lookup(1450693462) : StringDecoder.Lookup(1450693380));
     }
@@ -139,7 +139,7 @@ internal sealed partial class BrushStroke : ShapeBase
         SurfaceInvalidator.Refresh();
     }
 
-    public static OptionPanel GetPanel()
+    public static OptionPanel CreateOptions()
     {
         return new ModeSelectorPanel();
     }
@@ -155,23 +155,22 @@ internal sealed partial class BrushStroke : ShapeBase
         foreach (Tile tile in history)
         {
             RectangleF rect = tile.Bounds;
-            rect.Width = tile.Bounds.Width * GetLineWidth() / last_width;
-            rect.Height = tile.Bounds.Height * GetLineWidth() / last_width;
+            rect.Width = tile.Bounds.Width * GetPenSize() / last_width;
+            rect.Height = tile.Bounds.Height * GetPenSize() / last_width;
 
             tile.Bounds = rect;
             tile.Image = TileState.Render(this, rect.Size, SurfaceInvalidator.Refresh());
         }
     }
 
-    public override void SetSpacing(int width)
+    public override void SetPenSize(int width)
     {
+        base.SetPenSize(width);
         if (IsCompleted() || isNew)
         {
             UpdateTiles();
             last_width = width;
         }
-
-        base.SetSpacing(width);
     }
 
     public override bool ContainsPoint(PointF point)
@@ -191,12 +190,12 @@ internal sealed partial class BrushStroke : ShapeBase
 
     public override bool MoveEnd(PointF point)
     {
-        double distance = DistanceTo(last_stamp, point);
+        double distance = GetDistance(last_stamp, point);
         int dots_number = (int)(distance / GetStampWidth());
 
         if (dots_number > 0)
         {
-            double angle = AngleTo(last_stamp, point);
+            double angle = GetAngle(last_stamp, point);
             PointF current_point = last_stamp;
 
             Bitmap stamp_image = GetStampImage();

@@ -33,7 +33,7 @@ sealed partial class CircleZoomElement : LinkShape
     public CircleZoomElement(IViewOptions parent, XPathNavigator xpn)
         : base(parent, xpn, CreateOptions2(), true)
     {
-        spotLightOptions = (ZoomOptionsPanel) Settings;
+        spotLightOptions = (ZoomOptionsPanel) tempPanel;
         // Attribute names must match those written by WriteXmlAttributes. GetAttribute returns an
         // empty string for a missing attribute, so int.Parse and bool.Parse throw in that case.
         spotLightOptions.ZoomTrack.Value = int.Parse(xpn.GetAttribute("spotLightScale", string.Empty));
@@ -50,7 +50,7 @@ sealed partial class CircleZoomElement : LinkShape
         return new ZoomElementHandle(this);
     }
 
-    protected override void WriteXmlAttributes(XmlTextWriter writer)
+    protected override void WriteAttributes(XmlTextWriter writer)
     {
         writer.WriteAttributeString("useShapeColor", spotLightOptions.OptionBox.Checked.ToString());
         writer.WriteAttributeString("spotLightScale", spotLightOptions.ZoomTrack.Value.ToString());
@@ -58,8 +58,8 @@ sealed partial class CircleZoomElement : LinkShape
 
     private void UpdateSpotLight(object sender, EventArgs e)
     {
-        UpdateShape();
-        parent.Invalidate();
+        ResetCache();
+        View.RefreshCanvas();
     }
 
     private Bitmap CreateSpotBitmap(RectangleF rect, Image inputImage)
@@ -132,7 +132,7 @@ sealed partial class CircleZoomElement : LinkShape
         return "SpotLight";
     }
 
-    protected override void UpdateShape()
+    protected override void ResetCache()
     {
         // The cached image is only discarded here; when nothing is cached there is nothing to do.
         if (image == null)

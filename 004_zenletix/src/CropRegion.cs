@@ -26,40 +26,35 @@ internal sealed class CropRegion : ShapeBase
 
     public CropRegion(IViewOptions view, bool constrain, OptionPanel optionPanel) : base(view, Color.Black, 20, optionPanel)
     {
-        System.Drawing.Size size = view.GetSurface().Size;
+        System.Drawing.Size size = view.GetBackgroundBitmap().Size;
         int width = size.Width;
         int height = size.Height;
-        this.InitPoint(POINT_A, new PointF(-width / 2, -height / 2));
-        this.InitPoint(POINT_B, new PointF(width / 2, height / 2));
-        this.IsInteractive = constrain;
+        this.SetPoint(POINT_A, new PointF(-width / 2, -height / 2));
+        this.SetPoint(POINT_B, new PointF(width / 2, height / 2));
+        this.IsInteractive(constrain);
         m_constraintHost = (ConstraintHost)optionPanel;
     }
 
     public CropRegion(IViewOptions view, XPathNavigator nav, bool constrain) : base(view, nav, CreateHost())
     {
-        m_constraintHost = this.ControlView as ConstraintHost;
-        this.IsInteractive = constrain;
+        m_constraintHost = this.tempPanel as ConstraintHost;
+        this.IsInteractive(constrain);
     }
 
     public static string DefaultKey = StringDecoder.Lookup(1450691921);
 
-    protected override void WriteXml(XmlTextWriter xmlWrite)
+    protected override void WriteAttributes(XmlTextWriter xmlWrite)
     {
     }
 
-    protected override void ReadXml(XmlTextWriter xmlWrite)
+    protected override void WriteContent(XmlTextWriter xmlWrite)
     {
     }
 
-    public override bool IsInteractive
+    public override void IsInteractive(bool value)
     {
-        get
         {
-            return base.IsInteractive;
-        }
-        set
-        {
-            base.IsInteractive = value;
+            base.IsInteractive(value);
             m_constraintHost = OverlayForm.GetInstance().GetCustomPanel() as ConstraintHost;
 
             if (m_constraintHost == null)
@@ -82,7 +77,7 @@ internal sealed class CropRegion : ShapeBase
     {
         PointF adjustedPoint = GetControlPoint(POINT_B, GetPoints()[POINT_B], null);
         SetPoint(POINT_B, adjustedPoint);
-        View.Invalidate();
+        View.RefreshCanvas();
     }
 
     protected override ShapeBase.ShapeState CreateState()
@@ -90,14 +85,14 @@ internal sealed class CropRegion : ShapeBase
         return new RegionMemento(this);
     }
 
-    public override string TypeName
+    public override string GetDisplayName()
     {
-        get { return StringDecoder.Lookup(1450691964); }
+        return StringDecoder.Lookup(1450691964);
     }
 
-    public override bool UpdateCursor(PointF tlPos)
+    public override bool ContainsPoint(PointF tlPos)
     {
-        float scale = View.GetSurface().GetRelativeScaleFactor();
+        float scale = View.GetView().GetZoomFactor();
 
         PointF pA = GetPoints()[POINT_A];
         PointF pB = GetPoints()[POINT_B];
@@ -120,14 +115,14 @@ internal sealed class CropRegion : ShapeBase
             cursor = Cursors.SizeNS;
         }
 
-        View.SetCursor(cursor);
+        View.SetCanvasCursor(cursor);
 
         return true;
     }
 
     public override bool DragTo(PointF tlPos)
     {
-        if (this.IsInteractive)
+        if (this.IsInteractive())
         {
             PointF lastA = GetPoints()[POINT_A];
             PointF lastB = GetPoints()[POINT_B];
@@ -195,7 +190,7 @@ internal sealed class CropRegion : ShapeBase
 
     public void CenterOnImage()
     {
-        System.Drawing.Size sz = View.GetSurface().Size;
+        System.Drawing.Size sz = View.GetBackgroundBitmap().Size;
         int width = sz.Width / 2;
         int height = sz.Height / 2;
 
@@ -205,7 +200,7 @@ internal sealed class CropRegion : ShapeBase
 
     public RectangleF GetBounds()
     {
-        return GetRect(GetPoints()[POINT_A], GetPoints()[POINT_B]);
+        return GetRectangle(GetPoints()[POINT_A], GetPoints()[POINT_B]);
     }
 
     public PointF GetExtent()

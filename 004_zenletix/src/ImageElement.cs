@@ -24,12 +24,12 @@ sealed partial class ImageElement : ShapeBase {
     private Image srcImage;
 
     public ImageElement(IViewOptions parent, XPathNavigator e)
-        : base(parent, e, CreateState()) {
+        : base(parent, e, CreateOptions()) {
 
         // The panel from CreateState is handed to the base constructor; this cast assumes canvas
         // is that panel and throws if it is any other type.
-        panel = (ImageOptionsPanel)this.canvas;
-        panel.AddChanged(new EventHandler<EventArgs>(this.c_OnChanged));
+        panel = (ImageOptionsPanel)this.tempPanel;
+        panel.AddChangedHandler(new EventHandler<EventArgs>(this.c_OnChanged));
         // All three attributes must be present, because Boolean.Parse throws on a missing one; the
         // names pair with WriteAttributes, so a save followed by a load restores the same check
         // states.
@@ -69,18 +69,18 @@ sealed partial class ImageElement : ShapeBase {
     /// ImageOptionsPanel, the as-cast yields null and the AddChanged call throws.
     /// </summary>
     private void resize(OptionPanel c, PointF newPosition) {
-        this.setPropertyValue("top-left", newPosition);
-        this.setPropertyValue("bottom-right", newPosition);
+        this.SetPoint("top-left", newPosition);
+        this.SetPoint("bottom-right", newPosition);
         panel = c as ImageOptionsPanel;
-        panel.AddChanged(new EventHandler<EventArgs>(this.c_OnChanged));
+        panel.AddChangedHandler(new EventHandler<EventArgs>(this.c_OnChanged));
     }
 
-    public static OptionPanel CreateState() {
+    public static OptionPanel CreateOptions() {
         return new ImageOptionsPanel();
     }
 
-    public override string ElementKind {
-        get {
+    public override string GetDisplayName() {
+        {
             return "image";
         }
     }
@@ -131,7 +131,7 @@ sealed partial class ImageElement : ShapeBase {
         }
 
         if (panel.TileRadio.Checked) {
-            DragPoint("bottom-right", this.getControlPoints()["bottom-right"]);
+            DragHandle("bottom-right", this.GetPoints()["bottom-right"]);
         }
     }
 
@@ -140,17 +140,17 @@ sealed partial class ImageElement : ShapeBase {
     /// unchanged; otherwise the dragged corner is moved so the box keeps the picture's
     /// width-to-height ratio.
     /// </summary>
-    public override void DragPoint(string handle, PointF e) {
+    public override void DragHandle(string handle, PointF e) {
         if (panel.StretchRadio.Checked) {
             return;
         }
 
         if (panel.OriginalSizeRadio.Checked) {
-            base.DragPoint(handle, e);
+            base.DragHandle(handle, e);
             return;
         }
 
-        PointF opposite = handle.Equals("bottom-right") ? this.getControlPoints()["top-left"] : this.getControlPoints()["bottom-right"];
+        PointF opposite = handle.Equals("bottom-right") ? this.GetPoints()["top-left"] : this.GetPoints()["bottom-right"];
         float ratio = (float)this.GetImage().Width / (float)this.GetImage().Height;
         // r is the ratio the raw drag asks for; the 0.0001 floor avoids a division by zero when
         // the drag is level with the opposite corner.
@@ -163,19 +163,19 @@ sealed partial class ImageElement : ShapeBase {
         if (ratio < r) {
             float x = e.X;
             float y = opposite.Y + Math.Sign(e.Y - opposite.Y) * Math.Abs(x - opposite.X) / ratio;
-            base.DragPoint(handle, new PointF(x, y));
+            base.DragHandle(handle, new PointF(x, y));
         } else {
             float y = e.Y;
             float x = opposite.X + Math.Sign(e.X - opposite.X) * Math.Abs(y - opposite.Y) * ratio;
-            base.DragPoint(handle, new PointF(x, y));
+            base.DragHandle(handle, new PointF(x, y));
         }
     }
 
-    public override bool HitTestRect(PointF e) {
+    public override bool ContainsPoint(PointF e) {
         // Builds a rectangle from the two corners and tests the point against its four corners as
         // a polygon.
-        RectangleF r = GetRectangleFromPoints(this.getControlPoints()["top-left"], this.getControlPoints()["bottom-right"]);
-        bool ret = IsInPolygon(e, new PointF[] {
+        RectangleF r = GetRectangle(this.GetPoints()["top-left"], this.GetPoints()["bottom-right"]);
+        bool ret = IsPointInPolygon(e, new PointF[] {
             r.Location,
             new PointF(r.Right, r.Y),
             new PointF(r.Right, r.Bottom),
@@ -184,7 +184,7 @@ sealed partial class ImageElement : ShapeBase {
         return ret;
     }
 
-    public override bool IsHitAt(PointF e) {
+    public override bool IntersectsPoint(PointF e) {
         return false;
     }
 
@@ -192,7 +192,7 @@ sealed partial class ImageElement : ShapeBase {
     /// Only a new element asks for a file. Cancelling, or a failure while opening or decoding the
     /// file, leaves srcImage unset, so HasImage reports false.
     /// </summary>
-    public override void AfterCreate() {
+    public override void OnFinish() {
         if (copied) {
             return;
         }
@@ -219,20 +219,20 @@ sealed partial class ImageElement : ShapeBase {
     /// override for StretchRadio does not block it; a picture must already be set.
     /// </summary>
     private void copyOriginalSize() {
-        PointF p = this.getControlPoints()["top-left"];
+        PointF p = this.GetPoints()["top-left"];
         p.X += SurfaceInvalidator.GetInstance().GetZoom() * this.GetImage().Width;
         p.Y += SurfaceInvalidator.GetInstance().GetZoom() * this.GetImage().Height;
-        base.DragPoint("bottom-right", p);
+        base.DragHandle("bottom-right", p);
     }
 
-    public override bool HasImage() {
+    public override bool IsLargeEnough() {
         if (this.GetImage() != null) {
             return true;
         }
         return false;
     }
 
-    protected override ShapeState CreateHandle() {
+    protected override ShapeState CreateState() {
 
         return new ImageElementHandle(this);
     }

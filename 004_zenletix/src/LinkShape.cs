@@ -45,7 +45,7 @@ internal class LinkShape : ShapeBase
         return StringDecoder.Lookup(1450683669);
     }
 
-    protected override void WriteXmlAttributes(XmlTextWriter op_xml)
+    protected override void WriteAttributes(XmlTextWriter op_xml)
     {
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450683656), ((FillOptionsPanel)options).FillBox.Checked.ToString());
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450688390), options.OptionBox.Checked.ToString());
@@ -75,14 +75,14 @@ internal class LinkShape : ShapeBase
         PointF start = GetPoints()[StringDecoder.Lookup(1450685157)];
         PointF end = GetPoints()[StringDecoder.Lookup(1450685169)];
 
-        RectangleF bounds = RectangleFromPoints(start, end);
-        bounds.Inflate(GetLineWidth() / 2, GetLineWidth() / 2);
+        RectangleF bounds = GetRectangle(start, end);
+        bounds.Inflate(GetPenSize() / 2, GetPenSize() / 2);
 
         bool fillChecked = options is FillOptionsPanel && ((FillOptionsPanel)options).FillBox.Checked;
         PointF center = new PointF(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
 
         return EllipseContains(center, bounds.Width / 2f, bounds.Height / 2f, point)
-            && (fillChecked || isFilled || !EllipseContains(center, (bounds.Width - 2 * GetLineWidth()) / 2f, (bounds.Height - 2 * GetLineWidth()) / 2f, point));
+            && (fillChecked || isFilled || !EllipseContains(center, (bounds.Width - 2 * GetPenSize()) / 2f, (bounds.Height - 2 * GetPenSize()) / 2f, point));
     }
 
     public override bool IsLargeEnough()
@@ -90,12 +90,12 @@ internal class LinkShape : ShapeBase
         PointF start = GetPoints()[StringDecoder.Lookup(1450685157)];
         PointF end = GetPoints()[StringDecoder.Lookup(1450685169)];
 
-        return Math.Abs(start.X - end.X) > GetLineWidth() && Math.Abs(start.Y - end.Y) > GetLineWidth();
+        return Math.Abs(start.X - end.X) > GetPenSize() && Math.Abs(start.Y - end.Y) > GetPenSize();
     }
 
     public override bool MoveEnd(PointF point)
     {
-        UpdatePoint(StringDecoder.Lookup(1450685169), point);
+        SetPoint(StringDecoder.Lookup(1450685169), point);
         return false;
     }
 

@@ -22,29 +22,29 @@ internal sealed partial class RadioChoiceField : ShapeBase {
     /// InvalidCastException.
     /// </summary>
     public RadioChoiceField(IViewOptions options, Color color, int width, PointF location, OptionPanel optionPanel) : base(options, color, width, optionPanel) {
-        this.czr(StringDecoder.Lookup(1450685157), location);
-        this.czr(StringDecoder.Lookup(1450685169), location);
+        this.SetPoint(StringDecoder.Lookup(1450685157), location);
+        this.SetPoint(StringDecoder.Lookup(1450685169), location);
         panel = (RadioChoicePanel)optionPanel;
     }
 
     public RadioChoiceField(IViewOptions options, XPathNavigator navigator) : base(options, navigator, CreateChoicePanel()) {
-        panel = (RadioChoicePanel)czk;
+        panel = (RadioChoicePanel)tempPanel;
         // GetAttribute yields an empty string for a missing attribute, so bool.Parse and int.Parse
         // throw FormatException on XML lacking either attribute.
         panel.OptionBox.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
         panel.gda(int.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450689835), string.Empty)));
     }
 
-    public override string GetTypeName() {
+    public override string GetDisplayName() {
         return StringDecoder.Lookup(1450689809);
     }
 
-    protected override void WriteSettings(XmlTextWriter writer) {
+    protected override void WriteAttributes(XmlTextWriter writer) {
         writer.WriteAttributeString(StringDecoder.Lookup(1450688390), panel.OptionBox.Checked.ToString());
         writer.WriteAttributeString(StringDecoder.Lookup(1450689835), panel.gda().ToString());
     }
 
-    protected override void ReadSettings(XmlTextWriter writer) {
+    protected override void WriteContent(XmlTextWriter writer) {
     }
 
     public static string GetCaption() {
@@ -59,21 +59,21 @@ internal sealed partial class RadioChoiceField : ShapeBase {
         return new RadioChoiceState(this);
     }
 
-    public override bool HitTest(PointF point) {
-        PointF start = gwb()[StringDecoder.Lookup(1450685157)];
-        PointF end = gwb()[StringDecoder.Lookup(1450685169)];
+    public override bool ContainsPoint(PointF point) {
+        PointF start = GetPoints()[StringDecoder.Lookup(1450685157)];
+        PointF end = GetPoints()[StringDecoder.Lookup(1450685169)];
         // The outline is built from the first point and two values derived from both points, then
         // tested against the given point.
-        return ShapeBase.czr(point, GetOutline(start, ShapeBase.gwf(start, end), ShapeBase.gwg(start, end)));
+        return ShapeBase.IsPointInPolygon(point, GetOutline(start, ShapeBase.GetDistance(start, end), ShapeBase.GetAngle(start, end)));
     }
 
     private PointF[] GetOutline(PointF start, int size, double angle) {
-        return panel.gda(start, size, angle, gwa());
+        return panel.gda(start, size, angle, GetPenSize());
     }
 
-    public override bool CommitPoint(PointF point) {
+    public override bool MoveEnd(PointF point) {
         // Moves only the second point; the first stays where construction placed it.
-        this.__n9919364e6fbc5c5631fa90e6(StringDecoder.Lookup(1450685169), point);
+        this.SetPoint(StringDecoder.Lookup(1450685169), point);
         return false;
     }
 

@@ -22,7 +22,7 @@ sealed class ScaleEffect : ShapeBase {
 
     public ScaleEffect( IViewOptions pane, XPathNavigator nav )
         : base( pane, nav, CreateOptions() ) {
-        _brushOptions = _toolOptions as ScaleOptions;
+        _brushOptions = tempPanel as ScaleOptions;
 
         _brushOptions.AddChangedHandler( new EventHandler<EventArgs>( _brushOptions_ValueChanged ) );
     }
@@ -32,15 +32,15 @@ sealed class ScaleEffect : ShapeBase {
         SurfaceInvalidator.Invalidate();
     }
 
-    public override string GetName() {
+    public override string GetDisplayName() {
         return StringDecoder.Lookup( 1450692131 );
     }
 
-    protected override void WriteSettings( XmlTextWriter Out ) {
+    protected override void WriteAttributes( XmlTextWriter Out ) {
         Out.WriteAttributeString( StringDecoder.Lookup( 1450692157 ), _brushOptions.sizeSlider.Value.ToString() );
     }
 
-    protected override void WriteExtraSettings( XmlTextWriter Out ) {
+    protected override void WriteContent( XmlTextWriter Out ) {
     }
 
     public static string TypeKey() {
@@ -92,9 +92,9 @@ sealed class ScaleEffect : ShapeBase {
         base.SetColor( color );
     }
 
-    public override void SetLevel( int level ) {
+    public override void SetPenSize( int level ) {
         ResetCache();
-        base.SetLevel( level );
+        base.SetPenSize( level );
     }
 
     public override void SetImage( Bitmap image ) {
@@ -107,18 +107,18 @@ sealed class ScaleEffect : ShapeBase {
         base.SetAmount( amount );
     }
 
-    public override bool HitTest( PointF pt ) {
-        RectangleF rc = ShapeBase.GetBounds( GetPoints()[StringDecoder.Lookup( 1450685157 )], GetPoints()[StringDecoder.Lookup( 1450685169 )] );
+    public override bool ContainsPoint( PointF pt ) {
+        RectangleF rc = ShapeBase.GetRectangle( GetPoints()[StringDecoder.Lookup( 1450685157 )], GetPoints()[StringDecoder.Lookup( 1450685169 )] );
         PointF[] corners = new PointF[4];
         corners[0] = rc.Location;
         corners[1] = new PointF( rc.X + rc.Width, rc.Y );
         corners[2] = new PointF( rc.X + rc.Width, rc.Y + rc.Height );
         corners[3] = new PointF( rc.X, rc.Y + rc.Height );
-        return ShapeBase.ContainsPoint( pt, corners );
+        return ShapeBase.IsPointInPolygon( pt, corners );
     }
 
-    public override bool HandleMouseDown( PointF pt ) {
-        MovePoint( StringDecoder.Lookup( 1450685169 ), pt );
+    public override bool MoveEnd( PointF pt ) {
+        SetPoint( StringDecoder.Lookup( 1450685169 ), pt );
         return false;
     }
 

@@ -23,12 +23,12 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 	    return this.current;
     }
 
-	public override string GetTypeName()
+	public override string GetDisplayName()
 	{
 		return "fbb9";
 	}
 
-	protected override ShapeBase.ShapeState CreateHandle()
+	protected override ShapeBase.ShapeState CreateState()
 	{
 		return new ImageHandle(this); 
 	}
@@ -104,8 +104,8 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 
 	    job.topLeft = new Point((this.tilt < 0) ? (this.original.Width - iWidthTo) : 0, (this.tilt > 0) ? 0 : (-1 * iHeightDif));
 		job.topRight = new Point((this.tilt < 0) ? this.original.Width : iWidthTo, (this.tilt > 0) ? iHeightDif : 0);
-		job.bottomRight = new Point((this.tilt < 0) ? (this.original.Width - iWidthTo) : 0, (this.tilt > 0) ? this.original.Height : (this.original.Height + iHeightDif));
-		job.bottomLeft = new Point((this.tilt < 0) ? this.original.Width : iWidthTo, (this.tilt > 0) ? (this.original.Height - iHeightDif) : this.original.Height);
+		job.bottomLeft = new Point((this.tilt < 0) ? (this.original.Width - iWidthTo) : 0, (this.tilt > 0) ? this.original.Height : (this.original.Height + iHeightDif));
+		job.bottomRight = new Point((this.tilt < 0) ? this.original.Width : iWidthTo, (this.tilt > 0) ? (this.original.Height - iHeightDif) : this.original.Height);
     
 		job.frame = new Bitmap(this.original); 
 		job.id = ++this.jobCounter;

@@ -11,29 +11,29 @@ internal sealed class TwoPointRegionShape : ShapeBase
     public TwoPointRegionShape(IViewOptions options, Color color, int width, PointF point, OptionPanel panel)
       : base(options, color, width, panel)
     {
-      this.czr(StringDecoder.Lookup(1450685157), point);
-      this.czr(StringDecoder.Lookup(1450685169), point);
+      this.SetPoint(StringDecoder.Lookup(1450685157), point);
+      this.SetPoint(StringDecoder.Lookup(1450685169), point);
       this.optionsPanel = (FillOptionsPanel) panel;
     }
 
     public TwoPointRegionShape(IViewOptions options, XPathNavigator navigator)
       : base(options, navigator, CreateOptions())
     {
-      this.optionsPanel = (FillOptionsPanel) this.czk;
-      this.optionsPanel.fdc.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
-      this.optionsPanel.bwd.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450683656), string.Empty));
+      this.optionsPanel = (FillOptionsPanel) this.tempPanel;
+      this.optionsPanel.OptionBox.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
+      this.optionsPanel.FillBox.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450683656), string.Empty));
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public override string __n9919364e6fbc5c5631fa90e6()
+    public override string GetDisplayName()
     {
       return StringDecoder.Lookup(1450690988);
     }
 
     protected override void WriteAttributes(XmlTextWriter writer)
     {
-      writer.WriteAttributeString(StringDecoder.Lookup(1450683656), this.optionsPanel.bwd.Checked.ToString());
-      writer.WriteAttributeString(StringDecoder.Lookup(1450688390), this.optionsPanel.fdc.Checked.ToString());
+      writer.WriteAttributeString(StringDecoder.Lookup(1450683656), this.optionsPanel.FillBox.Checked.ToString());
+      writer.WriteAttributeString(StringDecoder.Lookup(1450688390), this.optionsPanel.OptionBox.Checked.ToString());
     }
 
     protected override void WriteContent(XmlTextWriter writer)
@@ -55,18 +55,18 @@ internal sealed class TwoPointRegionShape : ShapeBase
       return new TwoPointRegionShape.HandleState(this);
     }
 
-    public override bool HitTest(PointF point)
+    public override bool ContainsPoint(PointF point)
     {
       PointF start = this.gwb()[StringDecoder.Lookup(1450685157)];
       PointF end = this.gwb()[StringDecoder.Lookup(1450685169)];
-      float outerLeft = Math.Min(start.X, end.X) - (float) (this.gwa() / 2);
-      float outerTop = Math.Min(start.Y, end.Y) - (float) (this.gwa() / 2);
-      float outerRight = Math.Max(start.X, end.X) + (float) (this.gwa() / 2);
-      float outerBottom = Math.Max(start.Y, end.Y) + (float) (this.gwa() / 2);
-      float innerLeft = Math.Min(start.X, end.X) + (float) (this.gwa() / 2);
-      float innerTop = Math.Min(start.Y, end.Y) + (float) (this.gwa() / 2);
-      float innerRight = Math.Max(start.X, end.X) - (float) (this.gwa() / 2);
-      float innerBottom = Math.Max(start.Y, end.Y) - (float) (this.gwa() / 2);
+      float outerLeft = Math.Min(start.X, end.X) - (float) (this.GetPenSize() / 2);
+      float outerTop = Math.Min(start.Y, end.Y) - (float) (this.GetPenSize() / 2);
+      float outerRight = Math.Max(start.X, end.X) + (float) (this.GetPenSize() / 2);
+      float outerBottom = Math.Max(start.Y, end.Y) + (float) (this.GetPenSize() / 2);
+      float innerLeft = Math.Min(start.X, end.X) + (float) (this.GetPenSize() / 2);
+      float innerTop = Math.Min(start.Y, end.Y) + (float) (this.GetPenSize() / 2);
+      float innerRight = Math.Max(start.X, end.X) - (float) (this.GetPenSize() / 2);
+      float innerBottom = Math.Max(start.Y, end.Y) - (float) (this.GetPenSize() / 2);
       PointF[] outer = new PointF[4];
       PointF[] inner = new PointF[4];
       outer[0] = new PointF(outerLeft, outerTop);
@@ -77,15 +77,15 @@ internal sealed class TwoPointRegionShape : ShapeBase
       inner[1] = new PointF(innerLeft, innerBottom);
       inner[2] = new PointF(innerRight, innerBottom);
       inner[3] = new PointF(innerRight, innerTop);
-      if (ShapeBase.czr(point, outer))
-        return !ShapeBase.czr(point, inner);
+      if (ShapeBase.IsPointInPolygon(point, outer))
+        return this.optionsPanel.FillBox.Checked || !ShapeBase.IsPointInPolygon(point, inner);
       else
         return false;
     }
 
-    public override bool HandleDrag(PointF point)
+    public override bool MoveEnd(PointF point)
     {
-      this.__n9919364e6fbc5c5631fa90e6(StringDecoder.Lookup(1450685169), point);
+      this.SetPoint(StringDecoder.Lookup(1450685169), point);
       return false;
     }
 
