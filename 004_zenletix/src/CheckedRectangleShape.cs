@@ -93,5 +93,20 @@ internal sealed class CheckedRectangleShape : ShapeBase
         {
             this.shape = endPoint;
         }
+
+        /// <summary>Fills the band that ContainsPoint tests.</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            PointF point = this.shape.GetPoints()[StringDecoder.Lookup(1450685157)];
+            PointF tf2 = this.shape.GetPoints()[StringDecoder.Lookup(1450685169)];
+            int width = ShapeBase.GetDistance(point, tf2);
+            double angle = ShapeBase.GetAngle(point, tf2);
+            float half = this.shape.GetPenSize() / 2f;
+            PointF[] band = new PointF[] { ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y - half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y - half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y + half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y + half)) };
+            using (Brush brush = new SolidBrush(GetPaintColor()))
+            {
+                graphics.FillPolygon(brush, ToDisplay(band, view));
+            }
+        }
     }
 }

@@ -195,5 +195,23 @@ sealed partial class CircleZoomElement : LinkShape
         {
             this.owner = owner;
         }
+
+        /// <summary>Draws the magnified layers under the circle; the picture is kept until the shape changes.</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            PointF a = owner.GetPoints()[StringDecoder.Lookup(1450685157)];
+            PointF b = owner.GetPoints()[StringDecoder.Lookup(1450685169)];
+            if (owner.image == null)
+            {
+                owner.spotLightOptions.ColorSpot = owner.spotLightOptions.OptionBox.Checked ? owner.GetColor() : Color.White;
+                owner.image = owner.CreateSpotBitmap(ShapeBase.GetRectangle(a, b), owner.View.GetLayerSnapshot(owner));
+            }
+            graphics.DrawImage(owner.image, ToScreenRectangle(a, b, view));
+        }
+
+        protected override bool CastsShadow()
+        {
+            return false;
+        }
     }
 }

@@ -313,6 +313,40 @@ internal sealed class CropRegion : ShapeBase
         {
             m_region = region;
         }
+
+        /// <summary>Shades everything outside the crop rectangle and frames it; with the crop tool on, marks its edges.</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            Rectangle crop = ToScreenRectangle(m_region.GetPoints()[POINT_A], m_region.GetPoints()[POINT_B], view);
+            using (Region outside = new Region(new Rectangle(-100000, -100000, 200000, 200000)))
+            using (Brush shade = new SolidBrush(Color.FromArgb(96, Color.Black)))
+            {
+                outside.Exclude(crop);
+                graphics.FillRegion(shade, outside);
+            }
+            using (Pen pen = new Pen(m_region.IsInteractive() ? Color.White : Color.Gray))
+            {
+                pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                graphics.DrawRectangle(pen, crop);
+            }
+            if (!m_region.IsInteractive())
+                return;
+            int size = m_region.GetGrabDistance();
+            Point[] grips = new Point[] {
+                new Point(crop.Left, crop.Top + crop.Height / 2), new Point(crop.Right, crop.Top + crop.Height / 2),
+                new Point(crop.Left + crop.Width / 2, crop.Top), new Point(crop.Left + crop.Width / 2, crop.Bottom) };
+            foreach (Point grip in grips)
+            {
+                Rectangle r = new Rectangle(grip.X - size / 2, grip.Y - size / 2, size, size);
+                graphics.FillRectangle(Brushes.White, r);
+                graphics.DrawRectangle(Pens.Black, r);
+            }
+        }
+
+        protected override bool CastsShadow()
+        {
+            return false;
+        }
     }
     #endregion
 }

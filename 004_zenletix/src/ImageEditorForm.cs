@@ -371,9 +371,9 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         toolBindings[linkToolButton] = new ToolBinding(a++, CreateLinkShape, LinkShape.CreateOptions, LinkShape.GetLabel());
         toolBindings[regionToolButton] = new ToolBinding(a++, CreateRegionShape, TwoPointRegionShape.CreateOptions, TwoPointRegionShape.GetTitle());
         toolBindings[textToolButton] = new ToolBinding(a++, CreateTextAnnotation, TextAnnotation.CreateSettings, TextAnnotation.GetDisplayName());
-        toolBindings[lineToolButton] = new ToolBinding(a++, CreateLineShape, LineShape.CreateOptions, LineShape.GetTitle());
+        toolBindings[lineToolButton] = new ToolBinding(a++, CreateLineShape, RadioChoiceField.CreateChoicePanel, RadioChoiceField.GetCaption());
         toolBindings[brushToolButton] = new ToolBinding(a++, CreateBrushStroke, BrushStroke.CreateOptions, BrushStroke.GetDefaultName());
-        toolBindings[imageToolButton] = new ToolBinding(a++, CreateImageShape, ImageShape.CreateOptions, ImageShape.GetTitle());
+        toolBindings[imageToolButton] = new ToolBinding(a++, CreateImageShape, ImageElement.CreateOptions, ImageElement.GetCategory());
         toolBindings[scaleToolButton] = new ToolBinding(a++, CreateScaleEffect, ScaleEffect.CreateOptions, ScaleEffect.TypeKey());
         toolBindings[rectangleToolButton] = new ToolBinding(a++, CreateRectangleShape, RectangleShape.CreateOptions, RectangleShape.GetTitle());
         toolBindings[cropToolButton] = new ToolBinding(a++, CreateNoShape, CropRegion.CreateHost, CropRegion.GetDefaultKey());
@@ -1379,7 +1379,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         Image a = Clipboard.GetImage();
         if (a == null) return;
         PointF e = view.ToCanvasPoint(new Point(canvasHost.Width / 2, canvasHost.Height / 2));
-        ShapeBase b = new ImageShape(a, this, GetDrawingColor(), penSizeTrackBar.Value, e, ImageShape.CreateOptions());
+        ShapeBase b = new ImageElement(a, this, GetDrawingColor(), penSizeTrackBar.Value, e, ImageElement.CreateOptions());
         IRefreshable c = new AddItemCommand(this, b);
         shapes.AddLast(b);
         history.Push(c);
@@ -2418,7 +2418,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 
 	private ShapeBase
     CreateLineShape(PointF a, OptionPanel e) {
-		return new LineShape(this, GetDrawingColor(), penSizeTrackBar.Value, a, e);
+		return new RadioChoiceField(this, GetDrawingColor(), penSizeTrackBar.Value, a, e);
 	}
 
 	private ShapeBase
@@ -2428,7 +2428,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 
 	private ShapeBase
     CreateImageShape(PointF a, OptionPanel e) {
-		return new ImageShape(this, GetDrawingColor(), penSizeTrackBar.Value, a, e);
+		return new ImageElement(this, GetDrawingColor(), penSizeTrackBar.Value, a, e);
 	}
 
 	private ShapeBase

@@ -317,6 +317,65 @@ sealed partial class ImageElement : ShapeBase {
         public ImageElementHandle(ImageElement owner)
             : base(owner) {
             this.owner = owner;
+            owner.View.AddOptionListener(this);
+        }
+
+        private Bitmap scaled;
+
+        /// <summary>Draws the picture stretched over the element's box; without a picture, a dashed box.</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view) {
+            Rectangle r = ToScreenRectangle(owner.GetPoints()["top-left"], owner.GetPoints()["bottom-right"], view);
+            if (owner.GetImage() == null) {
+                using (Pen pen = new Pen(Color.Gray)) {
+                    pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                    graphics.DrawRectangle(pen, r);
+                }
+                return;
+            }
+            if (r.Width < 1 || r.Height < 1) {
+                return;
+            }
+            if (scaled == null || scaled.Size != r.Size) {
+                Invalidate();
+                scaled = new Bitmap(r.Width, r.Height);
+                using (Graphics g = Graphics.FromImage(scaled)) {
+                    g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+                    g.DrawImage(owner.GetImage(), new Rectangle(0, 0, r.Width, r.Height));
+                }
+            }
+            graphics.DrawImage(scaled, r.Location);
+        }
+
+        protected override bool CastsShadow() {
+            return false;
+        }
+
+        /// <summary>Drops the picture scaled for the last display size.</summary>
+        public override void Invalidate() {
+            if (scaled != null) {
+                scaled.Dispose();
+                scaled = null;
+            }
+        }
+
+        public void SetColor(Color color) {
+            Invalidate();
+        }
+
+        public void SetLevel(int penSize) {
+            Invalidate();
+        }
+
+        public void SetCanvasSize(Size size) {
+            Invalidate();
+        }
+
+        public void OnZoomChanged(int zoom) {
+            Invalidate();
+        }
+
+        public void SetBitmap(Bitmap bitmap) {
+            Invalidate();
         }
     }
 }

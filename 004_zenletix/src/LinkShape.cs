@@ -17,6 +17,11 @@ internal class LinkShape : ShapeBase
         options = (OptionForm)panel;
     }
 
+    public LinkShape(IViewOptions view, Color color, int width, PointF point, OptionPanel panel)
+        : this(view, color, width, point, false, panel)
+    {
+    }
+
     public LinkShape(IViewOptions view, XPathNavigator shape_xml)
         : base(view, shape_xml, CreateOptions())
     {
@@ -107,6 +112,22 @@ internal class LinkShape : ShapeBase
             : base(shape)
         {
             owner = shape;
+        }
+
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            Rectangle r = ToScreenRectangle(owner.GetPoints()[StringDecoder.Lookup(1450685157)], owner.GetPoints()[StringDecoder.Lookup(1450685169)], view);
+            bool fill = owner.isFilled || (owner.options is FillOptionsPanel && ((FillOptionsPanel)owner.options).FillBox.Checked);
+            if (fill)
+            {
+                using (Brush brush = new SolidBrush(GetPaintColor()))
+                    graphics.FillEllipse(brush, r);
+            }
+            else
+            {
+                using (Pen pen = new Pen(GetPaintColor(), GetPaintWidth(view)))
+                    graphics.DrawEllipse(pen, r);
+            }
         }
     }
 }

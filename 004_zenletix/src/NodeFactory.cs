@@ -22,19 +22,19 @@ sealed class NodeFactory
 					realElement = new ScaleEffect(a, e);
 					break;
 				case "bfaa":
-					realElement = new EllipseShape(a, e);
+					realElement = new PenShape(a, e);
 					break;
 				case "ajfb":
 					realElement = new LinkShape(a, e);
 					break;
 				case "9fbd3":
-					realElement = new ImageShape(a, e);
+					realElement = new ImageElement(a, e);
 					break;
 				case "affb":
-                    realElement = new LineShape(a, e);
+                    realElement = new RadioChoiceField(a, e);
 					break;
 				case "ccbc3":
-                    realElement = new HighlightShape(a, e);
+                    realElement = new MarkerShape(a, e);
 					break;
 				case "dffa":
 					realElement = new BrushStroke(a, e);
@@ -49,5 +49,25 @@ sealed class NodeFactory
 		}
 
 		return realElement;
+	}
+
+	/// <summary>
+	/// The ctype under which CreateNode rebuilds the shape; null for a shape it does not know.
+	/// </summary>
+	public static string GetTypeKey(ShapeBase shape)
+	{
+		Type type = shape.GetType();
+		if (type == typeof(RectangleShape)) return "aaaa";
+		if (type == typeof(CropRegion)) return "affb3";
+		if (type == typeof(ScaleEffect)) return "django";
+		if (type == typeof(PenShape)) return "bfaa";
+		if (type == typeof(LinkShape)) return "ajfb";
+		if (type == typeof(ImageElement)) return "9fbd3";
+		if (type == typeof(RadioChoiceField)) return "affb";
+		if (type == typeof(MarkerShape)) return "ccbc3";
+		if (type == typeof(BrushStroke)) return "dffa";
+		if (type == typeof(TwoPointRegionShape)) return "efbfaa";
+		if (type == typeof(TextAnnotation)) return "abma";
+		return null;
 	}
 }

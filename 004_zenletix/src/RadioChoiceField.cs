@@ -131,5 +131,15 @@ internal sealed partial class RadioChoiceField : ShapeBase {
         public RadioChoiceState(RadioChoiceField field) : base(field) {
             owner = field;
         }
+
+        /// <summary>Fills the outline the panel computes (a band, or a band with an arrow head).</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view) {
+            PointF start = owner.GetPoints()[StringDecoder.Lookup(1450685157)];
+            PointF end = owner.GetPoints()[StringDecoder.Lookup(1450685169)];
+            PointF[] outline = owner.GetOutline(start, ShapeBase.GetDistance(start, end), ShapeBase.GetAngle(start, end));
+            using (Brush brush = new SolidBrush(GetPaintColor())) {
+                graphics.FillPolygon(brush, ToDisplay(outline, view));
+            }
+        }
     }
 }

@@ -159,5 +159,27 @@ sealed class ScaleEffect : ShapeBase {
             : base( owner ) {
             _owner = owner;
         }
+
+        private Bitmap _snapshot;
+
+        /// <summary>
+        /// Draws the layers under the region, pixelated by the slider value. The result is kept in
+        /// the shape's _cursorImage until the shape changes (ResetCache) or the layers below do.
+        /// </summary>
+        protected override void DrawShape( Graphics graphics, BrushCache view ) {
+            PointF a = _owner.GetPoints()[StringDecoder.Lookup( 1450685157 )];
+            PointF b = _owner.GetPoints()[StringDecoder.Lookup( 1450685169 )];
+            Bitmap snapshot = _owner.View.GetLayerSnapshot( _owner );
+            if( _owner._cursorImage == null || snapshot != _snapshot ) {
+                _owner.ResetCache();
+                _owner._cursorImage = _owner.RenderScaled( ShapeBase.GetRectangle( a, b ), snapshot );
+                _snapshot = snapshot;
+            }
+            graphics.DrawImage( _owner._cursorImage, ToScreenRectangle( a, b, view ) );
+        }
+
+        protected override bool CastsShadow() {
+            return false;
+        }
     }
 }

@@ -53,6 +53,21 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 	    {
 		    this.owner = parent;
 	    }
+
+
+		/// <summary>Draws the current picture centred on the canvas origin, scaled to the view.</summary>
+		protected override void DrawShape(Graphics graphics, BrushCache view)
+		{
+			Bitmap picture = this.owner.GetCurrentBitmap();
+			PointF topLeft = new PointF(-picture.Width / 2f, -picture.Height / 2f);
+			PointF bottomRight = new PointF(picture.Width / 2f, picture.Height / 2f);
+			graphics.DrawImage(picture, ToScreenRectangle(topLeft, bottomRight, view));
+		}
+
+		protected override bool CastsShadow()
+		{
+			return false;
+		}
    }
 
     private sealed partial class TransformJob

@@ -98,5 +98,20 @@ internal sealed class TwoPointRegionShape : ShapeBase
       {
         this.shape = owner;
       }
+
+      protected override void DrawShape(Graphics graphics, BrushCache view)
+      {
+        Rectangle r = ToScreenRectangle(this.shape.GetPoints()[StringDecoder.Lookup(1450685157)], this.shape.GetPoints()[StringDecoder.Lookup(1450685169)], view);
+        if (this.shape.optionsPanel.FillBox.Checked)
+        {
+          using (Brush brush = new SolidBrush(GetPaintColor()))
+            graphics.FillRectangle(brush, r);
+        }
+        else
+        {
+          using (Pen pen = new Pen(GetPaintColor(), GetPaintWidth(view)))
+            graphics.DrawRectangle(pen, r);
+        }
+      }
     }
 }
