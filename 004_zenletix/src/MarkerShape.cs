@@ -37,7 +37,7 @@ internal sealed class MarkerShape : PenShape
 
     protected override Color GetStrokeColor(Color color)
     {
-        return Color.FromArgb(Math.Min(color.A, MarkerAlpha), color);
+        return Color.FromArgb(Math.Min((int)color.A, MarkerAlpha), color);
     }
 
     protected override float GetStrokeWidth()

@@ -150,6 +150,12 @@ sealed class ScaleEffect : ShapeBase {
             Controls.Add( width );
             ResumeLayout( false );
         }
+
+        /// <summary>Keeps the slider value for the next panel and reports the change.</summary>
+        void OnSettingChanged( object sender, EventArgs e ) {
+            WriteSetting<int>( StringDecoder.Lookup( 1450692208 ), sizeSlider.Value );
+            RaiseChanged();
+        }
     }
 
     public sealed class ScaleState : ShapeState {

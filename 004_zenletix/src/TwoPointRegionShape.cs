@@ -57,8 +57,8 @@ internal sealed class TwoPointRegionShape : ShapeBase
 
     public override bool ContainsPoint(PointF point)
     {
-      PointF start = this.gwb()[StringDecoder.Lookup(1450685157)];
-      PointF end = this.gwb()[StringDecoder.Lookup(1450685169)];
+      PointF start = this.GetPoints()[StringDecoder.Lookup(1450685157)];
+      PointF end = this.GetPoints()[StringDecoder.Lookup(1450685169)];
       float outerLeft = Math.Min(start.X, end.X) - (float) (this.GetPenSize() / 2);
       float outerTop = Math.Min(start.Y, end.Y) - (float) (this.GetPenSize() / 2);
       float outerRight = Math.Max(start.X, end.X) + (float) (this.GetPenSize() / 2);
