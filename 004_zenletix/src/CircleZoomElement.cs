@@ -33,7 +33,7 @@ sealed partial class CircleZoomElement : LinkShape
     public CircleZoomElement(IViewOptions parent, XPathNavigator xpn)
         : base(parent, xpn, CreateOptions2(), true)
     {
-        spotLightOptions = (ZoomOptionsPanel) Settings;
+        spotLightOptions = (ZoomOptionsPanel) tempPanel;
         // Attribute names must match those written by WriteXmlAttributes. GetAttribute returns an
         // empty string for a missing attribute, so int.Parse and bool.Parse throw in that case.
         spotLightOptions.ZoomTrack.Value = int.Parse(xpn.GetAttribute("spotLightScale", string.Empty));
@@ -50,7 +50,7 @@ sealed partial class CircleZoomElement : LinkShape
         return new ZoomElementHandle(this);
     }
 
-    protected override void WriteXmlAttributes(XmlTextWriter writer)
+    protected override void WriteAttributes(XmlTextWriter writer)
     {
         writer.WriteAttributeString("useShapeColor", spotLightOptions.OptionBox.Checked.ToString());
         writer.WriteAttributeString("spotLightScale", spotLightOptions.ZoomTrack.Value.ToString());
@@ -58,8 +58,8 @@ sealed partial class CircleZoomElement : LinkShape
 
     private void UpdateSpotLight(object sender, EventArgs e)
     {
-        UpdateShape();
-        parent.Invalidate();
+        ResetCache();
+        View.RefreshCanvas();
     }
 
     private Bitmap CreateSpotBitmap(RectangleF rect, Image inputImage)
@@ -132,7 +132,7 @@ sealed partial class CircleZoomElement : LinkShape
         return "SpotLight";
     }
 
-    protected override void UpdateShape()
+    protected override void ResetCache()
     {
         // The cached image is only discarded here; when nothing is cached there is nothing to do.
         if (image == null)
@@ -194,6 +194,24 @@ sealed partial class CircleZoomElement : LinkShape
             : base(owner)
         {
             this.owner = owner;
+        }
+
+        /// <summary>Draws the magnified layers under the circle; the picture is kept until the shape changes.</summary>
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            PointF a = owner.GetPoints()[StringDecoder.Lookup(1450685157)];
+            PointF b = owner.GetPoints()[StringDecoder.Lookup(1450685169)];
+            if (owner.image == null)
+            {
+                owner.spotLightOptions.ColorSpot = owner.spotLightOptions.OptionBox.Checked ? owner.GetColor() : Color.White;
+                owner.image = owner.CreateSpotBitmap(ShapeBase.GetRectangle(a, b), owner.View.GetLayerSnapshot(owner));
+            }
+            graphics.DrawImage(owner.image, ToScreenRectangle(a, b, view));
+        }
+
+        protected override bool CastsShadow()
+        {
+            return false;
         }
     }
 }

@@ -17,6 +17,11 @@ internal class LinkShape : ShapeBase
         options = (OptionForm)panel;
     }
 
+    public LinkShape(IViewOptions view, Color color, int width, PointF point, OptionPanel panel)
+        : this(view, color, width, point, false, panel)
+    {
+    }
+
     public LinkShape(IViewOptions view, XPathNavigator shape_xml)
         : base(view, shape_xml, CreateOptions())
     {
@@ -45,7 +50,7 @@ internal class LinkShape : ShapeBase
         return StringDecoder.Lookup(1450683669);
     }
 
-    protected override void WriteXmlAttributes(XmlTextWriter op_xml)
+    protected override void WriteAttributes(XmlTextWriter op_xml)
     {
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450683656), ((FillOptionsPanel)options).FillBox.Checked.ToString());
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450688390), options.OptionBox.Checked.ToString());
@@ -75,14 +80,14 @@ internal class LinkShape : ShapeBase
         PointF start = GetPoints()[StringDecoder.Lookup(1450685157)];
         PointF end = GetPoints()[StringDecoder.Lookup(1450685169)];
 
-        RectangleF bounds = RectangleFromPoints(start, end);
-        bounds.Inflate(GetLineWidth() / 2, GetLineWidth() / 2);
+        RectangleF bounds = GetRectangle(start, end);
+        bounds.Inflate(GetPenSize() / 2, GetPenSize() / 2);
 
         bool fillChecked = options is FillOptionsPanel && ((FillOptionsPanel)options).FillBox.Checked;
         PointF center = new PointF(bounds.X + bounds.Width / 2f, bounds.Y + bounds.Height / 2f);
 
         return EllipseContains(center, bounds.Width / 2f, bounds.Height / 2f, point)
-            && (fillChecked || isFilled || !EllipseContains(center, (bounds.Width - 2 * GetLineWidth()) / 2f, (bounds.Height - 2 * GetLineWidth()) / 2f, point));
+            && (fillChecked || isFilled || !EllipseContains(center, (bounds.Width - 2 * GetPenSize()) / 2f, (bounds.Height - 2 * GetPenSize()) / 2f, point));
     }
 
     public override bool IsLargeEnough()
@@ -90,12 +95,12 @@ internal class LinkShape : ShapeBase
         PointF start = GetPoints()[StringDecoder.Lookup(1450685157)];
         PointF end = GetPoints()[StringDecoder.Lookup(1450685169)];
 
-        return Math.Abs(start.X - end.X) > GetLineWidth() && Math.Abs(start.Y - end.Y) > GetLineWidth();
+        return Math.Abs(start.X - end.X) > GetPenSize() && Math.Abs(start.Y - end.Y) > GetPenSize();
     }
 
     public override bool MoveEnd(PointF point)
     {
-        UpdatePoint(StringDecoder.Lookup(1450685169), point);
+        SetPoint(StringDecoder.Lookup(1450685169), point);
         return false;
     }
 
@@ -107,6 +112,22 @@ internal class LinkShape : ShapeBase
             : base(shape)
         {
             owner = shape;
+        }
+
+        protected override void DrawShape(Graphics graphics, BrushCache view)
+        {
+            Rectangle r = ToScreenRectangle(owner.GetPoints()[StringDecoder.Lookup(1450685157)], owner.GetPoints()[StringDecoder.Lookup(1450685169)], view);
+            bool fill = owner.isFilled || (owner.options is FillOptionsPanel && ((FillOptionsPanel)owner.options).FillBox.Checked);
+            if (fill)
+            {
+                using (Brush brush = new SolidBrush(GetPaintColor()))
+                    graphics.FillEllipse(brush, r);
+            }
+            else
+            {
+                using (Pen pen = new Pen(GetPaintColor(), GetPaintWidth(view)))
+                    graphics.DrawEllipse(pen, r);
+            }
         }
     }
 }

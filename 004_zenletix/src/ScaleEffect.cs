@@ -22,7 +22,7 @@ sealed class ScaleEffect : ShapeBase {
 
     public ScaleEffect( IViewOptions pane, XPathNavigator nav )
         : base( pane, nav, CreateOptions() ) {
-        _brushOptions = _toolOptions as ScaleOptions;
+        _brushOptions = tempPanel as ScaleOptions;
 
         _brushOptions.AddChangedHandler( new EventHandler<EventArgs>( _brushOptions_ValueChanged ) );
     }
@@ -32,15 +32,15 @@ sealed class ScaleEffect : ShapeBase {
         SurfaceInvalidator.Invalidate();
     }
 
-    public override string GetName() {
+    public override string GetDisplayName() {
         return StringDecoder.Lookup( 1450692131 );
     }
 
-    protected override void WriteSettings( XmlTextWriter Out ) {
+    protected override void WriteAttributes( XmlTextWriter Out ) {
         Out.WriteAttributeString( StringDecoder.Lookup( 1450692157 ), _brushOptions.sizeSlider.Value.ToString() );
     }
 
-    protected override void WriteExtraSettings( XmlTextWriter Out ) {
+    protected override void WriteContent( XmlTextWriter Out ) {
     }
 
     public static string TypeKey() {
@@ -92,9 +92,9 @@ sealed class ScaleEffect : ShapeBase {
         base.SetColor( color );
     }
 
-    public override void SetLevel( int level ) {
+    public override void SetPenSize( int level ) {
         ResetCache();
-        base.SetLevel( level );
+        base.SetPenSize( level );
     }
 
     public override void SetImage( Bitmap image ) {
@@ -107,18 +107,18 @@ sealed class ScaleEffect : ShapeBase {
         base.SetAmount( amount );
     }
 
-    public override bool HitTest( PointF pt ) {
-        RectangleF rc = ShapeBase.GetBounds( GetPoints()[StringDecoder.Lookup( 1450685157 )], GetPoints()[StringDecoder.Lookup( 1450685169 )] );
+    public override bool ContainsPoint( PointF pt ) {
+        RectangleF rc = ShapeBase.GetRectangle( GetPoints()[StringDecoder.Lookup( 1450685157 )], GetPoints()[StringDecoder.Lookup( 1450685169 )] );
         PointF[] corners = new PointF[4];
         corners[0] = rc.Location;
         corners[1] = new PointF( rc.X + rc.Width, rc.Y );
         corners[2] = new PointF( rc.X + rc.Width, rc.Y + rc.Height );
         corners[3] = new PointF( rc.X, rc.Y + rc.Height );
-        return ShapeBase.ContainsPoint( pt, corners );
+        return ShapeBase.IsPointInPolygon( pt, corners );
     }
 
-    public override bool HandleMouseDown( PointF pt ) {
-        MovePoint( StringDecoder.Lookup( 1450685169 ), pt );
+    public override bool MoveEnd( PointF pt ) {
+        SetPoint( StringDecoder.Lookup( 1450685169 ), pt );
         return false;
     }
 
@@ -150,6 +150,12 @@ sealed class ScaleEffect : ShapeBase {
             Controls.Add( width );
             ResumeLayout( false );
         }
+
+        /// <summary>Keeps the slider value for the next panel and reports the change.</summary>
+        void OnSettingChanged( object sender, EventArgs e ) {
+            WriteSetting<int>( StringDecoder.Lookup( 1450692208 ), sizeSlider.Value );
+            RaiseChanged();
+        }
     }
 
     public sealed class ScaleState : ShapeState {
@@ -158,6 +164,28 @@ sealed class ScaleEffect : ShapeBase {
         public ScaleState( ScaleEffect owner )
             : base( owner ) {
             _owner = owner;
+        }
+
+        private Bitmap _snapshot;
+
+        /// <summary>
+        /// Draws the layers under the region, pixelated by the slider value. The result is kept in
+        /// the shape's _cursorImage until the shape changes (ResetCache) or the layers below do.
+        /// </summary>
+        protected override void DrawShape( Graphics graphics, BrushCache view ) {
+            PointF a = _owner.GetPoints()[StringDecoder.Lookup( 1450685157 )];
+            PointF b = _owner.GetPoints()[StringDecoder.Lookup( 1450685169 )];
+            Bitmap snapshot = _owner.View.GetLayerSnapshot( _owner );
+            if( _owner._cursorImage == null || snapshot != _snapshot ) {
+                _owner.ResetCache();
+                _owner._cursorImage = _owner.RenderScaled( ShapeBase.GetRectangle( a, b ), snapshot );
+                _snapshot = snapshot;
+            }
+            graphics.DrawImage( _owner._cursorImage, ToScreenRectangle( a, b, view ) );
+        }
+
+        protected override bool CastsShadow() {
+            return false;
         }
     }
 }

@@ -1,13 +1,10 @@
 /*
- * Streams entries into a ZIP archive, parses length-prefixed binary records out of a byte buffer,
- * keeps an undo/redo history of commands, and defines a two-point band shape with a checkbox
- * option. ZipEntryWriter needs calls in this order: PutNextEntry, then Write calls, then
+ * Streams entries into a ZIP archive and parses length-prefixed binary records out of a byte
+ * buffer. ZipEntryWriter needs calls in this order: PutNextEntry, then Write calls, then
  * CloseEntry or the next PutNextEntry, and finally Finish, which writes the central directory from
  * the list that CloseEntry builds. BufferReaderBase.Create reads the 2-byte type at a buffer
  * offset and picks a record class; every record class reads its fields relative to the payload
- * that follows the 4-byte record header. UndoRedoStack moves commands between its two stacks and
- * tells the view whether each stack is empty. CheckedRectangleShape saves its checkbox state as an
- * XML attribute and hit-tests against a rotated rectangle laid along its two points.
+ * that follows the 4-byte record header.
  */
 using System;
 using System.Collections.Generic;
@@ -956,98 +953,5 @@ internal class FieldReaderBase : BufferReaderBase
     public ushort GetFormatIndex()
     {
         return this.GetUInt16(4);
-    }
-}
-
-/// <summary>
-/// A shape defined by a start point and an end point, hit-tested as a band as wide as the line
-/// thickness, with an OptionForm whose checkbox state is saved as an XML attribute.
-/// </summary>
-internal sealed class CheckedRectangleShape : ShapeBase
-{
-    private readonly OptionForm optionForm;
-
-    public CheckedRectangleShape(IViewOptions drawingSpace, Color color, int thickness, PointF position, OptionPanel style) : base(drawingSpace, color, thickness, style)
-    {
-        // Both points start at the given position; HandleClick later moves only the second one.
-        this.AddPoint(StringDecoder.Lookup(1450685157), position);
-        this.AddPoint(StringDecoder.Lookup(1450685169), position);
-        // The style must be an OptionForm, or the cast throws InvalidCastException.
-        this.optionForm = (OptionForm) style;
-    }
-
-    public CheckedRectangleShape(IViewOptions drawingSpace, XPathNavigator node) : base(drawingSpace, node, CreateControls())
-    {
-        this.optionForm = this.Options as OptionForm;
-        // GetAttribute returns an empty string when the attribute is missing, and bool.Parse then
-        // throws FormatException. WriteAttributes writes the same attribute as True or False,
-        // which bool.Parse reads back.
-        this.optionForm.OptionBox.Checked = bool.Parse(node.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
-    }
-
-    public override string GetShapeName()
-    {
-        return StringDecoder.Lookup(1450688403);
-    }
-
-    public static string GetElementName()
-    {
-        return StringDecoder.Lookup(1450688103);
-    }
-
-    protected override void WriteAttributes(XmlTextWriter writer)
-    {
-        writer.WriteAttributeString(StringDecoder.Lookup(1450688390), this.optionForm.OptionBox.Checked.ToString());
-    }
-
-    protected override void WriteChildren(XmlTextWriter writer)
-    {
-    }
-
-    public static OptionPanel CreateControls()
-    {
-        return new OptionForm();
-    }
-
-    protected override ShapeBase.ShapeState CreateMemento()
-    {
-        return new CheckedRectangleShape.CheckedShapeMemento(this);
-    }
-
-    /// <summary>
-    /// Builds the band's four corners as a rectangle starting at the first point, with width equal
-    /// to the distance between the points and height equal to the thickness. It then rotates the
-    /// corners about the first point by GetAngle's result. Before rotation, points (0,0) and (10,0)
-    /// with thickness 4 give corners (0,-2), (10,-2), (10,2) and (0,2).
-    /// </summary>
-    public override bool HitTest(PointF pt)
-    {
-        PointF point = this.GetPoints()[StringDecoder.Lookup(1450685157)];
-        PointF tf2 = this.GetPoints()[StringDecoder.Lookup(1450685169)];
-        int width = ShapeBase.GetDistance(point, tf2);
-        double num2 = ShapeBase.GetAngle(point, tf2);
-        return ShapeBase.IsPointInPolygon(pt, new PointF[] { (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y - (this.GetThickness() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y - (this.GetThickness() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y + (this.GetThickness() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y + (this.GetThickness() / 2))) });
-    }
-
-    /// <summary>
-    /// Moves the end point to the click position.
-    /// </summary>
-    public override bool HandleClick(PointF pt)
-    {
-        this.MovePoint(StringDecoder.Lookup(1450685169), pt);
-        return false;
-    }
-
-    /// <summary>
-    /// Memento returned by CreateMemento; it keeps a reference to the shape it was created for.
-    /// </summary>
-    public sealed class CheckedShapeMemento : ShapeBase.ShapeState
-    {
-        private readonly CheckedRectangleShape shape;
-
-        public CheckedShapeMemento(CheckedRectangleShape endPoint) : base(endPoint)
-        {
-            this.shape = endPoint;
-        }
     }
 }
