@@ -203,6 +203,12 @@ internal sealed class CropRegion : ShapeBase
         return GetRectangle(GetPoints()[POINT_A], GetPoints()[POINT_B]);
     }
 
+    public void SetBounds(RectangleF bounds)
+    {
+        SetPoint(POINT_A, bounds.Location);
+        SetPoint(POINT_B, new PointF(bounds.Right, bounds.Bottom));
+    }
+
     public PointF GetExtent()
     {
         return new PointF(Math.Max(Math.Abs(GetPoints()[POINT_A].X), Math.Abs(GetPoints()[POINT_B].X)),

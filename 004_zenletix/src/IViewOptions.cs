@@ -15,4 +15,6 @@ internal interface IViewOptions
 	BrushCache GetView();
 	int GetZoom();
 	Size GetContentSize();
+	Bitmap GetBackgroundBitmap();
+	void RefreshCanvas();
 }

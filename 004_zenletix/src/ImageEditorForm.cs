@@ -2579,6 +2579,23 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 			oldBounds = e;
 			newBounds = a2;
 		}
+
+		public void
+        Apply() {
+			owner.cropRegion.SetBounds(newBounds);
+			owner.InvalidateCanvas();
+		}
+
+		public void
+        RestorePosition() {
+			owner.cropRegion.SetBounds(oldBounds);
+			owner.InvalidateCanvas();
+		}
+
+		public string
+        GetDescription() {
+			return "Crop";
+		}
 	}
 
     private sealed class
@@ -2592,6 +2609,25 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
             from = a2;
             to = by;
             item = e;
+        }
+
+        public void
+        Apply() {
+            item.HitTest(from);
+            item.DragTo(to);
+            owner.InvalidateCanvas();
+        }
+
+        public void
+        RestorePosition() {
+            item.HitTest(to);
+            item.DragTo(from);
+            owner.InvalidateCanvas();
+        }
+
+        public string
+        GetDescription() {
+            return "Move " + item.GetDisplayName();
         }
     }
 
@@ -2640,6 +2676,23 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
             from = by;
             to = cb;
             item = e;
+        }
+
+        public void
+        Apply() {
+            item.DragHandle(handle, to);
+            owner.InvalidateCanvas();
+        }
+
+        public void
+        RestorePosition() {
+            item.DragHandle(handle, from);
+            owner.InvalidateCanvas();
+        }
+
+        public string
+        GetDescription() {
+            return "Resize " + item.GetDisplayName();
         }
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Xml;
 using System.Xml.XPath;
-using ObmeNex.Views.Core;
 
 internal sealed class TwoPointRegionShape : ShapeBase
 {
