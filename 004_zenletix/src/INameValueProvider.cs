@@ -2,5 +2,5 @@ using System.Collections.Specialized;
 
 internal interface INameValueProvider
 {
-	NameValueCollection GetValues(string name);
+	NameValueCollection DecodeLoadUrl(string name);
 }

@@ -383,10 +383,10 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
     InitReportSources() {
 		ReportSource a = ReportSourceRegistry.GetInstance().FindSource(startupArgument);
 		if (a == null) {
-            shareTargetComboBox.Items.Add(new DocumentReportSource());
+            shareTargetComboBox.Items.Add(new DocumentFormFactory());
 	        shareTargetComboBox.Items.Add(new QbFormFactory());
-	        shareTargetComboBox.Items.Add(new TextReportSource());
-	        shareTargetComboBox.Items.Add(new ImageReportSource());
+	        shareTargetComboBox.Items.Add(new ViewFormFactory());
+	        shareTargetComboBox.Items.Add(new ImageFormFactory());
 			int b = 0;
 			try {
 				b = SettingsStore.Read<int>(StringDecoder.Lookup(1450684543), 0);

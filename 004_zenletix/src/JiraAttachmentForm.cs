@@ -717,11 +717,11 @@ internal sealed partial class JiraAttachmentForm : Form
                 Cookie cookie = new Cookie(StringDecoder.Lookup(1450680871), _sessionId,
                     StringDecoder.Lookup(1450680645),
                     _baseUrl.Substring(0, _baseUrl.LastIndexOf(StringDecoder.Lookup(1450680657))));
-                response = WebHelper.SendPost(url, StringDecoder.Lookup(1450687440), fields, cookie);
+                response = WebHelper.PostFormWithCookie(url, StringDecoder.Lookup(1450687440), fields, cookie);
             }
             else
             {
-                response = WebHelper.SendPost(url, StringDecoder.Lookup(1450687440), fields);
+                response = WebHelper.PostForm(url, StringDecoder.Lookup(1450687440), fields);
             }
             StreamReader reader = new StreamReader(response.GetResponseStream());
             reader.ReadToEnd();

@@ -9,7 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-sealed class MailMessage {
+sealed class SavedMailMessage {
 static Dictionary<string, int> headerKinds;
 string subject;
 string[] lines;
@@ -35,7 +35,7 @@ Dictionary<string, string> headers;
 /// Reading starts at the stream's current position. Load runs here, so parse errors such as a bad
 /// date surface from the constructor.
 /// </summary>
-public MailMessage(FileStream stream) {
+public SavedMailMessage(FileStream stream) {
 Load(stream);
 }
 public string GetSubject() {

@@ -46,7 +46,7 @@ internal sealed class UrlParser : INameValueProvider
                     string queryStringFull = id2Match.Groups[3].Value;
                     char[] andSplit = new char[1];
                     andSplit[0] = '&';
-                    string[] unparsedArgs = queryStringFull.Split(andSplit, 2);
+                    string[] unparsedArgs = queryStringFull.Split(andSplit);
                     foreach (string unparsedArg in unparsedArgs)
                     {
                         string argument = unparsedArg;

@@ -14,6 +14,6 @@ internal sealed class ViewFormFactory : ReportSource {
     public override Form CreateForm(string path, List<string> files, NameValueCollection parameters) {
         // A path with no backslash makes LastIndexOf return -1, so the whole path is used.
         string fileName = path.Substring(path.LastIndexOf('\\') + 1);
-        return new PhotoUploadForm(fileName, path);
+        return new UploadForm(fileName, path);
     }
 }

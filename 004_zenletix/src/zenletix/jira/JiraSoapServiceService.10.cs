@@ -8,14 +8,6 @@ using System.Xml.Serialization;
 namespace zenletix.jira {
     #pragma warning disable 1591
 
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.4927")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteRoleActor))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteCustomFieldValue))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteFieldValue))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemotePermissionMapping))]
-    [System.Xml.Serialization.SoapIncludeAttribute(typeof(AbstractRemoteEntity))]
-    [System.Web.Services.WebServiceBindingAttribute(Name="jirasoapservice-v2SoapBinding", Namespace="https://studio.atlassian.com/rpc/soap/jirasoapservice-v2")]
     internal partial class JiraSoapServiceService : System.Web.Services.Protocols.SoapHttpClientProtocol {
 
         public void addWorklogAndAutoAdjustRemainingEstimateAsync(string in0, string in1, RemoteWorklog in2, object userState) {

@@ -50,14 +50,9 @@ namespace zenletix.jira {
             remove { updateProjectCompletedHandler -= value; }
         }
 
-        /// <summary>
-        /// Unlike the other events, this one is backed by the field gen rather than a field named
-        /// after the operation. The handlers for getProjectByKeyCompleted are therefore whatever
-        /// gen holds. Any other use of gen would mix its delegates with these subscribers.
-        /// </summary>
         public event getProjectByKeyCompletedEventHandler getProjectByKeyCompleted {
-            add { gen += value; }
-            remove { gen -= value; }
+            add { getProjectByKeyCompletedHandler += value; }
+            remove { getProjectByKeyCompletedHandler -= value; }
         }
 
         /// <summary>

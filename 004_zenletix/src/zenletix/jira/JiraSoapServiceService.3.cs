@@ -297,37 +297,37 @@ namespace zenletix.jira {
 
         public event addPermissionToCompletedEventHandler addPermissionToCompleted {
             add {
-                this.addPermissionToCompleted = ((addPermissionToCompletedEventHandler)(System.Delegate.Combine(this.addPermissionToCompleted, value)));
+                this.addPermissionToCompletedHandler = ((addPermissionToCompletedEventHandler)(System.Delegate.Combine(this.addPermissionToCompletedHandler, value)));
             }
             remove {
-                this.addPermissionToCompleted = ((addPermissionToCompletedEventHandler)(System.Delegate.Remove(this.addPermissionToCompleted, value)));
+                this.addPermissionToCompletedHandler = ((addPermissionToCompletedEventHandler)(System.Delegate.Remove(this.addPermissionToCompletedHandler, value)));
             }
         }
 
         public event deletePermissionFromCompletedEventHandler deletePermissionFromCompleted {
             add {
-                this.deletePermissionFromCompleted = ((deletePermissionFromCompletedEventHandler)(System.Delegate.Combine(this.deletePermissionFromCompleted, value)));
+                this.deletePermissionFromCompletedHandler = ((deletePermissionFromCompletedEventHandler)(System.Delegate.Combine(this.deletePermissionFromCompletedHandler, value)));
             }
             remove {
-                this.deletePermissionFromCompleted = ((deletePermissionFromCompletedEventHandler)(System.Delegate.Remove(this.deletePermissionFromCompleted, value)));
+                this.deletePermissionFromCompletedHandler = ((deletePermissionFromCompletedEventHandler)(System.Delegate.Remove(this.deletePermissionFromCompletedHandler, value)));
             }
         }
 
         public event deletePermissionSchemeCompletedEventHandler deletePermissionSchemeCompleted {
             add {
-                this.deletePermissionSchemeCompleted = ((deletePermissionSchemeCompletedEventHandler)(System.Delegate.Combine(this.deletePermissionSchemeCompleted, value)));
+                this.deletePermissionSchemeCompletedHandler = ((deletePermissionSchemeCompletedEventHandler)(System.Delegate.Combine(this.deletePermissionSchemeCompletedHandler, value)));
             }
             remove {
-                this.deletePermissionSchemeCompleted = ((deletePermissionSchemeCompletedEventHandler)(System.Delegate.Remove(this.deletePermissionSchemeCompleted, value)));
+                this.deletePermissionSchemeCompletedHandler = ((deletePermissionSchemeCompletedEventHandler)(System.Delegate.Remove(this.deletePermissionSchemeCompletedHandler, value)));
             }
         }
 
         public event createIssueWithSecurityLevelCompletedEventHandler createIssueWithSecurityLevelCompleted {
             add {
-                this.createIssueWithSecurityLevelCompleted = ((createIssueWithSecurityLevelCompletedEventHandler)(System.Delegate.Combine(this.createIssueWithSecurityLevelCompleted, value)));
+                this.createIssueWithSecurityLevelCompletedHandler = ((createIssueWithSecurityLevelCompletedEventHandler)(System.Delegate.Combine(this.createIssueWithSecurityLevelCompletedHandler, value)));
             }
             remove {
-                this.createIssueWithSecurityLevelCompleted = ((createIssueWithSecurityLevelCompletedEventHandler)(System.Delegate.Remove(this.createIssueWithSecurityLevelCompleted, value)));
+                this.createIssueWithSecurityLevelCompletedHandler = ((createIssueWithSecurityLevelCompletedEventHandler)(System.Delegate.Remove(this.createIssueWithSecurityLevelCompletedHandler, value)));
             }
         }
     }

@@ -36,9 +36,9 @@ namespace zenletix.jira {
         }
         
         private void OnaddPermissionToOperationCompleted(object arg) {
-            if ((this.addPermissionToCompleted != null)) {
+            if ((this.addPermissionToCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.addPermissionToCompleted(this, new addPermissionToCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.addPermissionToCompletedHandler(this, new addPermissionToCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -69,9 +69,9 @@ namespace zenletix.jira {
         }
         
         private void OndeletePermissionFromOperationCompleted(object arg) {
-            if ((this.deletePermissionFromCompleted != null)) {
+            if ((this.deletePermissionFromCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.deletePermissionFromCompleted(this, new deletePermissionFromCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.deletePermissionFromCompletedHandler(this, new deletePermissionFromCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -96,9 +96,9 @@ namespace zenletix.jira {
         }
         
         private void OndeletePermissionSchemeOperationCompleted(object arg) {
-            if ((this.deletePermissionSchemeCompleted != null)) {
+            if ((this.deletePermissionSchemeCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.deletePermissionSchemeCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.deletePermissionSchemeCompletedHandler(this, new System.ComponentModel.AsyncCompletedEventArgs(invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -127,9 +127,9 @@ namespace zenletix.jira {
         }
         
         private void OncreateIssueWithSecurityLevelOperationCompleted(object arg) {
-            if ((this.createIssueWithSecurityLevelCompleted != null)) {
+            if ((this.createIssueWithSecurityLevelCompletedHandler != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.createIssueWithSecurityLevelCompleted(this, new createIssueWithSecurityLevelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.createIssueWithSecurityLevelCompletedHandler(this, new createIssueWithSecurityLevelCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

@@ -77,6 +77,10 @@ namespace zenletix.jira {
         private getPermissionSchemesCompletedEventHandler getPermissionSchemesCompletedHandler;
         private getAllPermissionsCompletedEventHandler getAllPermissionsCompletedHandler;
         private createPermissionSchemeCompletedEventHandler createPermissionSchemeCompletedHandler;
+        private addPermissionToCompletedEventHandler addPermissionToCompletedHandler;
+        private deletePermissionFromCompletedEventHandler deletePermissionFromCompletedHandler;
+        private deletePermissionSchemeCompletedEventHandler deletePermissionSchemeCompletedHandler;
+        private createIssueWithSecurityLevelCompletedEventHandler createIssueWithSecurityLevelCompletedHandler;
         private addAttachmentsToIssueCompletedEventHandler addAttachmentsToIssueCompletedHandler;
         private getAttachmentsFromIssueCompletedEventHandler getAttachmentsFromIssueCompletedHandler;
         private deleteIssueCompletedEventHandler deleteIssueCompletedHandler;

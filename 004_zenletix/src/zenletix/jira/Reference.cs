@@ -12,7 +12,7 @@ namespace zenletix.jira {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Xml.Serialization.SoapTypeAttribute(Namespace="http://beans.soap.rpc.jira.atlassian.com")]
     [System.Xml.Serialization.SoapIncludeAttribute(typeof(RemoteWorklogImpl))]
-    internal class RemoteWorklog
+    public class RemoteWorklog
     {
         
         private string authorField;
