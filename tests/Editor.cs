@@ -1,0 +1,50 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+// One editor window, made as Launcher makes it, for every test of the editor; its private handlers
+// are called as the form's events call them.
+public sealed class EditorFixture
+{
+    internal readonly ImageEditorForm Form = new ImageEditorForm();
+
+    public EditorFixture()
+    {
+        Form.Show();
+    }
+
+    public object Call(string name, params object[] args)
+    {
+        return Invoke(Form, name, args);
+    }
+
+    public T Field<T>(string name)
+    {
+        return (T) typeof(ImageEditorForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+    }
+
+    public static object Invoke(object target, string name, params object[] args)
+    {
+        return target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly).Invoke(target, args);
+    }
+
+    // A press, a drag and a release on the canvas, in canvas pixels.
+    public void Drag(int x1, int y1, int x2, int y2)
+    {
+        object canvas = Field<object>("canvas");
+        Call("OnCanvasMouseMove", canvas, new MouseEventArgs(MouseButtons.None, 0, x1, y1, 0));
+        Call("OnCanvasMouseDown", canvas, new MouseEventArgs(MouseButtons.Left, 1, x1, y1, 0));
+        Call("OnCanvasMouseMove", canvas, new MouseEventArgs(MouseButtons.Left, 0, (x1 + x2) / 2, (y1 + y2) / 2, 0));
+        Call("OnCanvasMouseMove", canvas, new MouseEventArgs(MouseButtons.Left, 0, x2, y2, 0));
+        Call("OnCanvasMouseUp", canvas, new MouseEventArgs(MouseButtons.Left, 1, x2, y2, 0));
+    }
+
+    public void Keys(Keys keys)
+    {
+        Call("OnKeyUp", Form, new KeyEventArgs(keys));
+    }
+}
+
+[CollectionDefinition("editor")]
+public sealed class EditorCollection : ICollectionFixture<EditorFixture> { }

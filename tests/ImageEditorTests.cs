@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+[Collection("editor")]
+public class ImageEditorTests
+{
+    private readonly EditorFixture editor;
+
+    public ImageEditorTests(EditorFixture editor)
+    {
+        this.editor = editor;
+        editor.Call("OnClearClick", null, null);
+        editor.Call("OnPenToolClick", null, null);
+    }
+
+    private LinkedList<ShapeBase> Shapes
+    {
+        get { return editor.Field<LinkedList<ShapeBase>>("shapes"); }
+    }
+
+    [Fact]
+    public void DrawingAShapeCanBeUndoneAndRedone()
+    {
+        editor.Drag(40, 40, 120, 90);
+        Assert.Single(Shapes);
+        ShapeBase drawn = Shapes.First.Value;
+        Assert.Contains(drawn.GetDisplayName(), editor.Field<UndoRedoStack>("history").GetUndoText());
+        editor.Keys(Keys.Control | Keys.Z);
+        Assert.Empty(Shapes);
+        editor.Keys(Keys.Control | Keys.Y);
+        Assert.Same(drawn, Shapes.First.Value);
+    }
+
+    [Fact]
+    public void DeleteRemovesTheSelectedShapeAndUndoPutsItBackInItsPlace()
+    {
+        editor.Drag(40, 40, 120, 90);
+        editor.Drag(60, 150, 160, 180);
+        ShapeBase first = Shapes.First.Value;
+        editor.Drag(80, 65, 80, 65);
+        editor.Keys(Keys.Delete);
+        Assert.Single(Shapes);
+        editor.Keys(Keys.Control | Keys.Z);
+        Assert.Same(first, Shapes.First.Value);
+        Assert.Equal(2, Shapes.Count);
+    }
+
+    [Fact]
+    public void AnOpenedImageBecomesTheBackgroundAndTheCopiedRendering()
+    {
+        var picture = new Bitmap(64, 48);
+        using (Graphics g = Graphics.FromImage(picture))
+            g.Clear(Color.Blue);
+        var stream = new MemoryStream();
+        picture.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+        stream.Position = 0;
+        editor.Call("OpenFile", stream, "shot.png");
+        Assert.Equal(new Size(64, 48), editor.Form.GetBackgroundBitmap().Size);
+        var rendered = (Bitmap) editor.Form.GetRenderedImage();
+        Assert.Equal(Color.Blue.ToArgb(), rendered.GetPixel(rendered.Width / 2, rendered.Height / 2).ToArgb());
+    }
+}
