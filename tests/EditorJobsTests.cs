@@ -52,7 +52,7 @@ public class EditorJobsTests
     }
 
     [Fact]
-    public void FitZoomsALargePictureDownAndActualSizeBackToFullSize()
+    public void FitZoomsALargePictureDownAndASmallerOneOpenedNextToFullSize()
     {
         var stream = new MemoryStream();
         new Bitmap(2400, 1800).Save(stream, ImageFormat.Png);
@@ -61,6 +61,11 @@ public class EditorJobsTests
         editor.Call("OnFitClick", null, null);
         Assert.InRange(editor.Form.GetZoom(), 20, 99);
         editor.Call("OnActualSizeClick", null, null);
+        Assert.Equal(100, editor.Form.GetZoom());
+        stream = new MemoryStream();
+        new Bitmap(120, 90).Save(stream, ImageFormat.Png);
+        stream.Position = 0;
+        editor.Call("OpenFile", stream, "small.png");
         Assert.Equal(100, editor.Form.GetZoom());
     }
 

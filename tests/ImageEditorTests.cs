@@ -62,4 +62,16 @@ public class ImageEditorTests
         var rendered = (Bitmap) editor.Form.GetRenderedImage();
         Assert.Equal(Color.Blue.ToArgb(), rendered.GetPixel(rendered.Width / 2, rendered.Height / 2).ToArgb());
     }
+
+    [Fact]
+    public void AHandleClickedInPlaceDoesNotFollowTheMouseAfterwards()
+    {
+        editor.Call("OnRectangleToolClick", null, null);
+        editor.Drag(40, 40, 120, 90);
+        ShapeBase drawn = Shapes.First.Value;
+        var before = new Dictionary<string, PointF>(drawn.GetPoints());
+        editor.Drag(120, 90, 120, 90);
+        editor.Call("OnCanvasMouseMove", editor.Field<object>("canvas"), new MouseEventArgs(MouseButtons.None, 0, 200, 160, 0));
+        Assert.Equal(before, drawn.GetPoints());
+    }
 }

@@ -540,6 +540,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 
 	private void
     SetBackground(Bitmap a) {
+        cropRegion = null;
         backgroundImage = new TransformableImage(this, a);
 		FitZoom(canvasHost.Width, canvasHost.Height);
         UpdateCanvasSize();
@@ -732,11 +733,8 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
     private void
     OnCanvasMouseUp(object a, MouseEventArgs e) {
         ClearSnapshots(a, e);
-        if (selectedShape != null) {
+        if (selectedShape != null && !dragStart.Equals(view.ToCanvasPoint(e.Location))) {
             dragEnd = view.ToCanvasPoint(e.Location);
-            if (dragStart.Equals(dragEnd)) {
-                return;
-			}
 			IRefreshable c;
             if (activeHandle == null) {
                 c = new MoveItemCommand(this, selectedShape, dragStart, dragEnd);
