@@ -74,4 +74,14 @@ public class ImageEditorTests
         editor.Call("OnCanvasMouseMove", editor.Field<object>("canvas"), new MouseEventArgs(MouseButtons.None, 0, 200, 160, 0));
         Assert.Equal(before, drawn.GetPoints());
     }
+
+    // Mono's X11 clipboard gives no image back to the same process (GetImage is null), so only the
+    // copy side is checked here; the clipboard timer's ContainsImage must still work after a copy.
+    [Fact]
+    public void CopyPutsTheRenderingOnTheClipboard()
+    {
+        editor.Drag(40, 40, 120, 90);
+        editor.Keys(Keys.Control | Keys.C);
+        Assert.True(Clipboard.ContainsImage());
+    }
 }

@@ -1353,7 +1353,6 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
     CopyToClipboard() {
         var a = RenderImage();
         Clipboard.SetImage(a);
-        a.Dispose();
 	}
 
 	private void
