@@ -109,4 +109,25 @@ public class EditorJobsTests
         Assert.True(UpdateForm.IsUpdateAvailable());
         listener.Stop();
     }
+
+    [Fact]
+    public void TiltingInTheAdjustPanelRewarpsTheBackground()
+    {
+        var stream = new MemoryStream();
+        var picture = new Bitmap(80, 60);
+        using (Graphics g = Graphics.FromImage(picture))
+            g.Clear(Color.Green);
+        picture.Save(stream, ImageFormat.Png);
+        stream.Position = 0;
+        editor.Call("OpenFile", stream, "tilt.png");
+        DisplayMonitor.GetInstance().SetHueOffset(0.5f);
+        DisplayMonitor.GetInstance().SetIntensity(0.5f);
+        var waited = System.Diagnostics.Stopwatch.StartNew();
+        while (editor.Form.GetBackgroundBitmap().GetPixel(0, 0).A != 0 && waited.ElapsedMilliseconds < 10000)
+            Application.DoEvents();
+        int corner = editor.Form.GetBackgroundBitmap().GetPixel(0, 0).A;
+        DisplayMonitor.GetInstance().SetHueOffset(0f);
+        DisplayMonitor.GetInstance().SetIntensity(1f);
+        Assert.Equal(0, corner);
+    }
 }
