@@ -90,7 +90,7 @@ namespace ObmeNex.Views.Image
 
 			widthSpinEdit.Value = OriginalWidth;
 			heightSpinEdit.Value = OriginalHeight;
-			OriginalAspect = OriginalWidth / OriginalHeight;
+			OriginalAspect = (double)OriginalWidth / OriginalHeight;
 			UpdateSummary();
 		}
 

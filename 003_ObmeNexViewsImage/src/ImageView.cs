@@ -393,20 +393,21 @@ namespace ObmeNex.Views.Image
 
         private void cropBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            using (Zenletix zenletix = new Zenletix() { BackColor = BackColor, Image = this.currentImage })
+            using (ImageEditorForm zenletix = new ImageEditorForm() { BackColor = BackColor })
             {
-                zenletix.SetCropTool();
+                zenletix.SetPendingImage(this.currentImage);
+                zenletix.SelectImageTool();
 
                 if (zenletix.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
 
-                    Image cropedImage = zenletix.GetCroppedImage();
+                    Image cropedImage = zenletix.GetRenderedImage();
                     // Only a non-null cropped result replaces the image; cancelling or a null
                     // result leaves the current picture as it was, and the view is refit only
                     // after a replacement.
                     if (cropedImage != null)
                     {
-                        this.Image = zenletix.GetCroppedImage();
+                        this.Image = zenletix.GetRenderedImage();
                         imageZoom1.ZoomFit();
                     }
                 }

@@ -5,6 +5,7 @@ internal sealed class IconViewer : ImageViewer {
         private System.ComponentModel.Container components;
         
         public override void Open(string file) {
+            this.OpenFilePath = file;
             System.Drawing.Icon icon = new System.Drawing.Icon(file);
             this.DisplayImage(icon.ToBitmap());
         }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ObmeNex.Views.Core;
+using ArchiveException = ICSharpCode.SharpZipLib.SharpZipBaseException;
 
 /// <summary>
 /// Shows the preview picture stored inside an Apple Pages document.
@@ -34,7 +35,7 @@ internal sealed class ImageArchiveViewer : ImageViewer
 			string previewpath = System.IO.Path.Combine(thmpath, "Preview.jpg");
 			if(System.IO.Directory.Exists(thmpath) && System.IO.File.Exists(previewpath))
 			{
-				DisplayImage(Image.FromFile(previewpath));
+				base.Open(previewpath);
 			}
 			else
 			{

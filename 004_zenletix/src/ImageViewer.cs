@@ -9,15 +9,16 @@ using System.Runtime.InteropServices;
 using ObmeNex.Views.Core;
 using System.IO;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views;
-using DevExpress.XtraGrid.Columns;
 
 [SupportedExtensions(new string[] { "JPEG", "JPG", "PNG", "GIF", "BMP", "TIFF", "TIF" })]
 [ExtensionsGroupName("Pictures")]
 internal class ImageViewer : ObmeNex.Views.Core.Viewer
 {
+    public ImageViewer()
+    {
+        InitializeComponent();
+    }
+
     #region --- Dispose ---
 
     [DebuggerNonUserCode()]
@@ -273,18 +274,18 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
         
         Image temporaryImage = this.currentImage;
         
-        ImageDialogHelper.SaveImage(temporaryImage, OpenFilePath);
+        ObmeNex.Views.Image.ImageSaver.SaveImageDetectFormat(temporaryImage, OpenFilePath);
 
     }
 
     public override void SaveAs()
     {
         saveFileDialog.FileName = Path.GetFileNameWithoutExtension(OpenFilePath);
-        saveFileDialog.Filter = ImageDialogHelper.GetFilter(OpenFilePath);
+        saveFileDialog.Filter = ObmeNex.Views.Image.ImageSaver.GetSaveDialogFilter(OpenFilePath);
 
         if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
         {
-            ImageDialogHelper.SaveImage(this.currentImage, saveFileDialog.FileName);
+            ObmeNex.Views.Image.ImageSaver.SaveImageDetectFormat(this.currentImage, saveFileDialog.FileName);
         }
     }
 
@@ -403,14 +404,14 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
     void rotateLeftButton_ItemClick(object sender, ItemClickEventArgs e)
     {
         Image temporaryImage = (Image)currentImage.Clone();
-        Image rotatedImage = RotateImage(temporaryImage, 90.0, false);
+        Image rotatedImage = RotateImage(temporaryImage, -90.0, false);
         this.DisplayImage(rotatedImage);
     }
 
     void rotateRightButton_ItemClick(object sender, ItemClickEventArgs e)
     {
         Image temporaryImage = (Image)currentImage.Clone();
-        Image rotatedImage = RotateImage(temporaryImage, -90.0, false);
+        Image rotatedImage = RotateImage(temporaryImage, 90.0, false);
 
         this.DisplayImage(rotatedImage);
     }
@@ -454,10 +455,10 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
 
             if (cropOptionsDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Image temporaryImage = cropOptionsDialog.GetEditedImage();
+                Image temporaryImage = cropOptionsDialog.GetRenderedImage();
                 if (temporaryImage != null)
                 {
-                    this.DisplayImage(cropOptionsDialog.GetEditedImage());
+                    this.DisplayImage(cropOptionsDialog.GetRenderedImage());
                     ImageView.ZoomFit();
                 }
 

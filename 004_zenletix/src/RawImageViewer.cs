@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using ObmeNex.Views.Core;
 using System.IO;
 using DevExpress.XtraBars;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views;
-using DevExpress.XtraGrid.Columns;
 
 
 [SupportedExtensions(new string[] { "ARW", "CF2", "CR2", "CRW", "DNG", "ERF", "MEF", "MRW", "NEF", "ORF", "PEF", "RAF", "RAW", "SR2", "X3F" })]
@@ -24,7 +20,7 @@ internal sealed class RawImageViewer : ImageViewer
     private static System.Diagnostics.Process CreateConverterProcess(string sourceFilePath)
     {
         System.Diagnostics.Process si = new System.Diagnostics.Process();
-        string filePath = Path.Combine(System.Windows.Forms.Application.StartupPath, "dcraw.exe");
+        string filePath = "dcraw";
         si.StartInfo.FileName = filePath;
         si.StartInfo.Arguments = "-c -e -w \"" + sourceFilePath + "\"";
 
@@ -39,6 +35,7 @@ internal sealed class RawImageViewer : ImageViewer
         si.StartInfo.RedirectStandardOutput = true;
         si.StartInfo.RedirectStandardError = true;
         si.Start();
+        si.BeginErrorReadLine();
 
         Bitmap loadedImage = new Bitmap(si.StandardOutput.BaseStream);
 

@@ -38,6 +38,11 @@ internal sealed class ScaleDialog : DevExpress.XtraEditors.XtraForm
 	private DevExpress.XtraEditors.SpinEdit vert_resolution;
 	private System.Windows.Forms.PictureBox pictureBox1;
 
+	public ScaleDialog()
+	{
+		InitializeComponent();
+	}
+
 	private void horz_Event(object sender, System.EventArgs e)
 	{
 		calc_considering_zoom();
@@ -82,7 +87,7 @@ internal sealed class ScaleDialog : DevExpress.XtraEditors.XtraForm
 	{
 		horz_resolution.Value = (decimal) GetSourceWidth();
 		vert_resolution.Value = (decimal) GetSourceHeight();
-		m_aspect_ratio = GetSourceWidth()/GetSourceHeight();
+		m_aspect_ratio = (double)GetSourceWidth()/GetSourceHeight();
 		calc_considering_zoom();
 	}
 
@@ -418,7 +423,7 @@ internal sealed class ScaleDialog : DevExpress.XtraEditors.XtraForm
 		this.groupBox2_labelControl1.Name = "groupBox2_labelControl1";
 		this.groupBox2_labelControl1.Size = new System.Drawing.Size(46, 13);
 		this.groupBox2_labelControl1.TabIndex = 2;
-		this.groupBox2_labelControl1.Text = "Source:";
+		this.groupBox2_labelControl1.Text = "Destination:";
 		// 
 		// groupBox2_labelControl3
 		// 
@@ -434,7 +439,7 @@ internal sealed class ScaleDialog : DevExpress.XtraEditors.XtraForm
 		this.groupBox2_labelControl2.Name = "groupBox2_labelControl2";
 		this.groupBox2_labelControl2.Size = new System.Drawing.Size(61, 13);
 		this.groupBox2_labelControl2.TabIndex = 0;
-		this.groupBox2_labelControl2.Text = "Destination:";
+		this.groupBox2_labelControl2.Text = "Source:";
 		// 
 		// pictureBox1
 		// 
