@@ -115,6 +115,8 @@ namespace ImageZoom
             set
             {
                 menuEnabled = value;
+                if (ContextMenuStrip != null)
+                    ContextMenuStrip.Dispose();
                 ContextMenuStrip = value ? CreateMenu() : null;
             }
         }
