@@ -256,7 +256,6 @@ using DevExpress.XtraEditors;
                 if (viewers.Controls.Count > 0)
                 {
                     Viewer disposeMe = (Viewer)viewers.Controls[0];
-                    disposeMe.Close();
 
                     viewers.Controls.Remove(disposeMe);
                     disposeMe.Dispose();
