@@ -84,4 +84,30 @@ public class ImageEditorTests
         editor.Keys(Keys.Control | Keys.C);
         Assert.True(Clipboard.ContainsImage());
     }
+
+    [Fact]
+    public void BringToFrontMovesTheSelectedShapeOnTopAndUndoPutsItBack()
+    {
+        editor.Drag(40, 40, 120, 90);
+        editor.Drag(60, 150, 160, 180);
+        ShapeBase first = Shapes.First.Value;
+        editor.Drag(80, 65, 80, 65);
+        editor.Call("OnBringToFrontClick", null, null);
+        Assert.Same(first, Shapes.Last.Value);
+        editor.Keys(Keys.Control | Keys.Z);
+        Assert.Same(first, Shapes.First.Value);
+    }
+
+    [Fact]
+    public void OpacityAndPenSizeApplyToTheSelectedShape()
+    {
+        editor.Drag(40, 40, 120, 90);
+        ShapeBase drawn = Shapes.First.Value;
+        editor.Field<TrackBar>("opacityTrackBar").Value = 100;
+        editor.Call("OnOpacityChanged", null, null);
+        editor.Field<TrackBar>("penSizeTrackBar").Value = 16;
+        editor.Call("OnPenSizeChanged", null, null);
+        Assert.Equal(100, drawn.GetColor().A);
+        Assert.Equal(16, drawn.GetPenSize());
+    }
 }
