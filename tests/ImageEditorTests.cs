@@ -110,4 +110,22 @@ public class ImageEditorTests
         Assert.Equal(100, drawn.GetColor().A);
         Assert.Equal(16, drawn.GetPenSize());
     }
+
+    [Fact]
+    public void ACropHandleDraggedWithTheCropToolCanBeUndone()
+    {
+        var stream = new MemoryStream();
+        new Bitmap(200, 100).Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+        stream.Position = 0;
+        editor.Call("OpenFile", stream, "crop.png");
+        editor.Call("OnCropToolClick", null, null);
+        CropRegion crop = editor.Field<CropRegion>("cropRegion");
+        RectangleF before = crop.GetBounds();
+        Rectangle screen = ShapeBase.ShapeState.ToScreenRectangle(new PointF(before.Left, before.Top), new PointF(before.Right, before.Bottom), editor.Form.GetView());
+        editor.Drag(screen.Right, screen.Bottom, screen.Right - 30, screen.Bottom - 20);
+        Assert.NotEqual(before, crop.GetBounds());
+        editor.Keys(Keys.Control | Keys.Z);
+        Assert.Equal(before, crop.GetBounds());
+        editor.Call("OnPenToolClick", null, null);
+    }
 }
