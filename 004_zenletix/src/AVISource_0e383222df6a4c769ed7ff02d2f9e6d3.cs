@@ -81,16 +81,16 @@ sealed internal class ExtendedTimestamp : IByteWriter {
             using ( BinaryRecordStream reader = new BinaryRecordStream( memory ) ) {
                 flags = (ExtendedTimestamp.TimestampFlags) (byte) reader.ReadByte();
                 if ( ( flags & ExtendedTimestamp.TimestampFlags.ModificationTime ) != 0 && count >= 5 ) {
-                    int seconds = reader.cxp();
-                    modificationTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime() + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
+                    int seconds = reader.ReadInt32();
+                    modificationTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc ) + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
                 }
-                if ( ( flags & ExtendedTimestamp.TimestampFlags.AccessTime ) != 0 ) {
-                    int seconds = reader.cxp();
-                    accessTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime() + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
+                if ( ( flags & ExtendedTimestamp.TimestampFlags.AccessTime ) != 0 && reader.Position + 4 <= reader.Length ) {
+                    int seconds = reader.ReadInt32();
+                    accessTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc ) + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
                 }
-                if ( ( flags & ExtendedTimestamp.TimestampFlags.CreateTime ) != 0 ) {
-                    int seconds = reader.cxp();
-                    createTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime() + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
+                if ( ( flags & ExtendedTimestamp.TimestampFlags.CreateTime ) != 0 && reader.Position + 4 <= reader.Length ) {
+                    int seconds = reader.ReadInt32();
+                    createTime = ( new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc ) + new global::System.TimeSpan( 0, 0, 0, seconds, 0 ) ).ToLocalTime();
                 }
             }
         }
@@ -99,19 +99,19 @@ sealed internal class ExtendedTimestamp : IByteWriter {
     public byte[] GetData() {
         using ( global::System.IO.MemoryStream memory = new global::System.IO.MemoryStream() ) {
             using ( BinaryRecordStream writer = new BinaryRecordStream( memory ) ) {
-                writer.cxj( false );
+                writer.SetOwnsStream( false );
                 writer.WriteByte( (byte) flags );
                 if ( ( flags & ExtendedTimestamp.TimestampFlags.ModificationTime ) != 0 ) {
-                    global::System.TimeSpan span = modificationTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime();
-                    writer.cxt( (int) span.TotalSeconds );
+                    global::System.TimeSpan span = modificationTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc );
+                    writer.WriteInt32( (int) span.TotalSeconds );
                 }
                 if ( ( flags & ExtendedTimestamp.TimestampFlags.AccessTime ) != 0 ) {
-                    global::System.TimeSpan span = accessTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime();
-                    writer.cxt( (int) span.TotalSeconds );
+                    global::System.TimeSpan span = accessTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc );
+                    writer.WriteInt32( (int) span.TotalSeconds );
                 }
                 if ( ( flags & ExtendedTimestamp.TimestampFlags.CreateTime ) != 0 ) {
-                    global::System.TimeSpan span = createTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0 ).ToUniversalTime();
-                    writer.cxt( (int) span.TotalSeconds );
+                    global::System.TimeSpan span = createTime.ToUniversalTime() - new global::System.DateTime( 1970, 1, 1, 0, 0, 0, global::System.DateTimeKind.Utc );
+                    writer.WriteInt32( (int) span.TotalSeconds );
                 }
                 return memory.ToArray();
             }

@@ -7,6 +7,7 @@
  */
 using System;
 using System.IO;
+using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 
 internal sealed class BinaryRecordStream : Stream
 {
@@ -36,6 +37,18 @@ internal sealed class BinaryRecordStream : Stream
     public void SetOwnsStream(bool owner)
     {
         this._isOwner = owner;
+    }
+
+    /// <summary>
+    /// ZIP records are little-endian, the one byte order this stream reads and writes, so only
+    /// false is accepted; true throws NotSupportedException.
+    /// </summary>
+    public void SetBigEndian(bool bigEndian)
+    {
+        if (bigEndian)
+        {
+            throw new NotSupportedException();
+        }
     }
 
     #region Overrides
@@ -319,21 +332,21 @@ internal sealed class BinaryRecordStream : Stream
             throw new ArgumentNullException(StringDecoder.Lookup(1450668049));
         }
         int num = 0;
-        if ((entry.GetFlags() & 8) != 0)
+        if ((entry.Flags & 8) != 0)
         {
             this.WriteInt32(134695760);
-            this.WriteInt32((int)entry.GetCrc());
+            this.WriteInt32((int)entry.Crc);
             num = num + 8;
-            if (entry.IsZip64())
+            if (entry.LocalHeaderRequiresZip64)
             {
-                this.WriteInt64(entry.GetCompressedSize());
-                this.WriteInt64(entry.GetSize());
+                this.WriteInt64(entry.CompressedSize);
+                this.WriteInt64(entry.Size);
                 num = num + 16;
             }
             else
             {
-                this.WriteInt32((int)entry.GetCompressedSize());
-                this.WriteInt32((int)entry.GetSize());
+                this.WriteInt32((int)entry.CompressedSize);
+                this.WriteInt32((int)entry.Size);
                 num = num + 8;
             }
         }
@@ -351,14 +364,14 @@ internal sealed class BinaryRecordStream : Stream
         {
             throw new ArchiveException(StringDecoder.Lookup(1450665012));
         }
-        data.SetCrc((long)this.ReadInt32());
+        data.Crc = (long)this.ReadInt32();
         if (zip64)
         {
-            data.SetCompressedSize(this.ReadInt64());
-            data.SetSize(this.ReadInt64());
+            data.CompressedSize = this.ReadInt64();
+            data.Size = this.ReadInt64();
             return;
         }
-        data.SetCompressedSize((long)this.ReadInt32());
-        data.SetSize((long)this.ReadInt32());
+        data.CompressedSize = (long)this.ReadInt32();
+        data.Size = (long)this.ReadInt32();
     }
 }

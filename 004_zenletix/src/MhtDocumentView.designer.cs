@@ -53,23 +53,23 @@ internal sealed class FileTimestamps : IByteWriter {
 	public void Deserialize(byte[] dstsBytes, int offset, int length) {
 		using (global::System.IO.MemoryStream ms = new global::System.IO.MemoryStream(dstsBytes, offset, length, false)) {
 			using (BinaryRecordStream br = new BinaryRecordStream(ms)) {
-				br.ReadInt();
+				br.ReadInt32();
 				
 				while ((br.Position < br.Length)) {
-					int tag = br.ReadShort();
-					int size = br.ReadShort();
+					int tag = br.ReadUInt16();
+					int size = br.ReadUInt16();
 					if ((tag == 1)) {
 						if ((size >= 24)) {
 							// Creation time
-							long ticks = br.ReadLong();
+							long ticks = br.ReadInt64();
 							this._createTime = global::System.DateTime.FromFileTime(ticks);
 							
 							// Last write time
-							ticks = br.ReadLong();
+							ticks = br.ReadInt64();
 							this._modifyTime = global::System.DateTime.FromFileTime(ticks);
 							
 							// Last access time
-							ticks = br.ReadLong();
+							ticks = br.ReadInt64();
 							this._accessTime = global::System.DateTime.FromFileTime(ticks);
 						}
 						break;
@@ -90,20 +90,20 @@ internal sealed class FileTimestamps : IByteWriter {
 			using (BinaryRecordStream bw = new BinaryRecordStream(ms)) {
 				bw.SetBigEndian(false);
 				
-				bw.WriteInt(0);
+				bw.WriteInt32(0);
 				
-				bw.WriteShort(1);
+				bw.WriteInt16(1);
 				
-				bw.WriteShort(24);
+				bw.WriteInt16(24);
 
 				// Creation time
-				bw.WriteLong(this._createTime.ToFileTime());
+				bw.WriteInt64(this._createTime.ToFileTime());
 
 				// Last write time
-				bw.WriteLong(this._modifyTime.ToFileTime());
+				bw.WriteInt64(this._modifyTime.ToFileTime());
 
 				// Last access time
-				bw.WriteLong(this._accessTime.ToFileTime());
+				bw.WriteInt64(this._accessTime.ToFileTime());
 
 				byte[] buf = ms.ToArray();
 				

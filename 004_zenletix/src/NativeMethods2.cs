@@ -9,4 +9,12 @@ internal static class NativeMethods2
 		[DllImport("kernel32.dll", EntryPoint = "CreateMutex")]
 		public static extern IntPtr CreateMutex(IntPtr attributes, bool initialOwner, string name);
 	}
+
+	/// <summary>
+	/// Takes the program's single-instance mutex, named after the assembly, and returns its handle.
+	/// </summary>
+	public static IntPtr ahr()
+	{
+		return NativeMutex.CreateMutex(IntPtr.Zero, true, typeof(NativeMethods2).Assembly.GetName().Name);
+	}
 }

@@ -106,9 +106,9 @@ reported = true;
 lastReport = DateTime.Now;
 args = new LogEventArgs(name, processed, target);
 handler.Invoke(sender, args);
-// The value of args.gvi() after the handler runs decides whether copying continues. False ends the
+// The value of args.ContinueRunning after the handler runs decides whether copying continues. False ends the
 // loop without a flush.
-copying = args.gvi();
+copying = args.ContinueRunning;
 }
 }
 // The closing report is sent only when bytes arrived after the last timed report, so the final

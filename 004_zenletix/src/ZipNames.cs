@@ -1,0 +1,20 @@
+/*
+ * The zip, tar and stream classes name SharpZipLib's types under names of their own. These aliases
+ * point those names at the package (ICSharpCode.SharpZipLib 1.4.2) for every file of the program.
+ * ArchiveException is aliased in each file that throws it, as ImageArchiveViewer.cs has its own.
+ * CompressionMethod.cs declares the same enum as the package and stays out of the build.
+ */
+global using ArchiveEntry = ICSharpCode.SharpZipLib.Zip.ZipEntry;
+global using CompressionMethod = ICSharpCode.SharpZipLib.Zip.CompressionMethod;
+global using Crc32 = ICSharpCode.SharpZipLib.Checksum.Crc32;
+global using DataDescriptor = ICSharpCode.SharpZipLib.Zip.DescriptorData;
+global using Deflater = ICSharpCode.SharpZipLib.Zip.Compression.Deflater;
+global using EncodingHelper = ICSharpCode.SharpZipLib.Zip.ZipStrings;
+global using EntryEncryptor = ICSharpCode.SharpZipLib.Zip.ZipExtraData;
+global using FlushMode = ICSharpCode.SharpZipLib.Zip.UseZip64;
+global using BufferedReader = ICSharpCode.SharpZipLib.BZip2.BZip2InputStream;
+global using BufferedWriter = ICSharpCode.SharpZipLib.BZip2.BZip2OutputStream;
+global using LogEventArgs = ICSharpCode.SharpZipLib.Core.ProgressEventArgs;
+global using MessageEventArgs = ICSharpCode.SharpZipLib.Core.DirectoryEventArgs;
+global using SocketEventArgs = ICSharpCode.SharpZipLib.Core.ScanEventArgs;
+global using TransferEventArgs = ICSharpCode.SharpZipLib.Core.ScanFailureEventArgs;
