@@ -156,11 +156,11 @@ internal sealed class ArchiveEntry2
 	{
 		return this.transferEncoding;
 	}
-	public string GetText()
+	public string GetContentType()
 	{
 		return this.contentType;
 	}
-	public EntryFlag GetKind()
+	public EntryFlag GetFlag()
 	{
 		return this.ParseKind(this.headerText);
 	}
@@ -184,7 +184,7 @@ internal sealed class ArchiveEntry2
 	/// If Encoding.GetEncoding rejects the stored charset, the catch decodes with Encoding.Default
 	/// instead.
 	/// </summary>
-	public string GetDecodedText()
+	public string GetText()
 	{
 		string result;
 		try
@@ -198,7 +198,7 @@ internal sealed class ArchiveEntry2
 		}
 		return result;
 	}
-	public ArrayList GetEntries()
+	public ArrayList GetChildren()
 	{
 		return this.entries;
 	}

@@ -81,7 +81,7 @@ internal sealed class Document
 	public Document()
 	{
 		root = new DocumentNode();
-		root.fxp(ProductInfo.dbv());
+		root.fxp(ProductInfo.GenerateBoundary());
 		root.fxg(System.DateTime.Now);
 		root.fxh(StringDecoder.Lookup(1450697216));
 	}

@@ -18,7 +18,7 @@ internal sealed class HeaderCollection : IEnumerable
 	{
 		this.items = new ArrayList();
 	}
-	public void AddPair(string name, string value)
+	public void ewp(string name, string value)
 	{
 		this.items.Add(new HeaderValue(name, value));
 	}
@@ -57,18 +57,18 @@ internal sealed class HeaderCollection : IEnumerable
 	{
 		this.items.Clear();
 	}
-	public bool ContainsName(string name)
+	public bool hgv(string name)
 	{
 		using (IDisposable enumerator = this.items.GetEnumerator() as IDisposable)
 		{
 		}
-		return false;
+		return this.hgw(name) != null;
 	}
 	public bool Contains(HeaderValue item)
 	{
 		return this.items.Contains(item);
 	}
-	public HeaderValue Find(string name)
+	public HeaderValue hgw(string name)
 	{
 		foreach (HeaderValue headerValue in this.items)
 		{
@@ -117,7 +117,7 @@ internal sealed class HeaderCollection : IEnumerable
 		// the header block.
 		this.items.Clear();
 		LineReader lineReader = new LineReader(stream);
-		string text = lineReader.ReadLine();
+		string text = lineReader.ReadLineString();
 		while (text != null)
 		{
 			bool flag = text == string.Empty;
@@ -126,7 +126,7 @@ internal sealed class HeaderCollection : IEnumerable
 				break;
 			}
 			string text2 = text;
-			text = lineReader.ReadLine();
+			text = lineReader.ReadLineString();
 			while (text != null)
 			{
 				// A line starting with either continuation prefix belongs to the previous field
@@ -137,7 +137,7 @@ internal sealed class HeaderCollection : IEnumerable
 					break;
 				}
 				text2 += text;
-				text = lineReader.ReadLine();
+				text = lineReader.ReadLineString();
 			}
 			string text3 = text2;
 			// Splitting at the first colon only keeps any colons inside the value intact, while a
@@ -149,16 +149,16 @@ internal sealed class HeaderCollection : IEnumerable
 			bool flag3 = array.Length != 2;
 			if (!flag3)
 			{
-				this.AddPair(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
+				this.ewp(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
 			}
 		}
 	}
-	public string BuildText(string encoding)
+	public string hgy(string encoding)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		foreach (HeaderValue headerValue in this)
 		{
-			stringBuilder.Append(headerValue.GetName() + StringDecoder.Lookup(1450673120) + this.EncodeValue(headerValue.GetValue()) + StringDecoder.Lookup(1450688158));
+			stringBuilder.Append(headerValue.GetName() + StringDecoder.Lookup(1450673120) + this.EncodeValue(headerValue.cuo(), encoding) + StringDecoder.Lookup(1450688158));
 		}
 		return stringBuilder.ToString();
 	}
@@ -166,7 +166,7 @@ internal sealed class HeaderCollection : IEnumerable
 	/// Plain ASCII is returned unchanged. A non-ASCII value without the delimiter from
 	/// StringDecoder.Lookup(1450684923) is encoded whole as one MIME word.
 	/// </summary>
-	private string EncodeValue(string value)
+	private string EncodeValue(string value, string encoding)
 	{
 		bool flag = MailEncoding.IsAscii(value);
 		string result;
@@ -179,7 +179,7 @@ internal sealed class HeaderCollection : IEnumerable
 			bool flag2 = value.IndexOf(StringDecoder.Lookup(1450684923)) <= -1;
 			if (flag2)
 			{
-				result = MailEncoding.EncodeMimeWord(value, StringDecoder.Lookup(1450649552));
+				result = MailEncoding.EncodeMimeWord(value, encoding);
 			}
 			else
 			{
@@ -207,7 +207,7 @@ internal sealed class HeaderCollection : IEnumerable
 					bool flag5 = !MailEncoding.IsAscii(text3);
 					if (flag5)
 					{
-						string str2 = MailEncoding.EncodeMimeWord(text3, StringDecoder.Lookup(1450649552));
+						string str2 = MailEncoding.EncodeMimeWord(text3, encoding);
 						text = str + StringDecoder.Lookup(1450684923) + str2 + StringDecoder.Lookup(1450684923) + text2;
 						// The resume index is shifted by the growth of the replaced text. With
 						// delimiters at 3 and 5 and one enclosed character encoded to 12, i
@@ -229,7 +229,7 @@ internal sealed class HeaderCollection : IEnumerable
 				}
 				else
 				{
-					result = MailEncoding.EncodeMimeWord(text, StringDecoder.Lookup(1450649552));
+					result = MailEncoding.EncodeMimeWord(text, encoding);
 				}
 			}
 		}

@@ -327,7 +327,7 @@ internal sealed class MailEncoding {
         /// <returns></returns>
         public static string EncodeMimeWord(string text, string charset) {
             if (!IsAscii(text)) {
-                string eText = "=?" + charset + "?";
+                string eText = "=?" + charset + "?B?";
                 // Convert to base64
                 eText = eText + System.Convert.ToBase64String(System.Text.Encoding.GetEncoding(charset).GetBytes(text));
                 eText = eText + "?=";

@@ -236,7 +236,7 @@ internal sealed class ManifestReader {
       ArrayList all = new ArrayList();
       this.CollectEntries(this.GetEntries(), all);
       foreach (ArchiveEntry2 entry in all) {
-         if (entry.GetContentType().ToUpper().IndexOf(StringDecoder.Lookup(1450660134)) > -1 && entry.GetFlag() != EntryFlag.None) {
+         if (entry.GetContentType().ToUpper().IndexOf(StringDecoder.Lookup(1450660134)) > -1 && entry.GetFlag() != EntryFlag.First) {
             return entry.GetText();
          }
       }
@@ -284,7 +284,7 @@ internal sealed class ManifestReader {
       ArrayList all = new ArrayList();
       this.CollectEntries(this.GetEntries(), all);
       foreach (ArchiveEntry2 entry in all) {
-         if (entry.GetFlag() == EntryFlag.None || entry.GetFlag() == EntryFlag.Inline) {
+         if (entry.GetFlag() == EntryFlag.First || entry.GetFlag() == EntryFlag.Second) {
             result.Add(entry);
          }
       }

@@ -166,7 +166,7 @@ internal sealed class MimeMessage
 
 	public string GetContentType()
 	{
-		return headers.hgy(StringDecoder.Lookup(1450649552));
+		return ManifestReader.GetValueFromStream(StringDecoder.Lookup(1450651252), ToMemoryStream());
 	}
 
 	public string GetMessageId()
