@@ -128,4 +128,19 @@ public class ImageEditorTests
         Assert.Equal(before, crop.GetBounds());
         editor.Call("OnPenToolClick", null, null);
     }
+
+    [Fact]
+    public void TheTextToolTakesWhatIsTypedInItsBox()
+    {
+        editor.Call("OnTextToolClick", null, null);
+        editor.Drag(40, 40, 200, 90);
+        var note = (TextAnnotation) Shapes.Last.Value;
+        LostFocusTextBox box = null;
+        foreach (Control control in editor.Field<Control>("canvas").Controls)
+            box = control as LostFocusTextBox ?? box;
+        box.Text = "call the team";
+        editor.Drag(300, 300, 300, 300);
+        Assert.Equal("call the team", note.GetText());
+        editor.Call("OnPenToolClick", null, null);
+    }
 }
