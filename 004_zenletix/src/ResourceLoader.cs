@@ -5,7 +5,7 @@ using System.Reflection;
 internal sealed class ResourceLoader {
 	public static Icon LoadIcon(string name) {
 		Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(StringDecoder.Lookup(1450655779) + name);
-		return new Icon(stream);
+		return Icon.FromHandle(((Bitmap)Image.FromStream(stream)).GetHicon());
 	}
 
 	public static Image LoadImage(string name) {

@@ -28,6 +28,10 @@ using TorrentParser;
 
 internal sealed class TorrentViewer : ObmeNex.Views.Core.Viewer
 {
+    public TorrentViewer()
+    {
+        InitializeComponent();
+    }
 
 
     protected override void Dispose(bool disposing)
@@ -107,6 +111,7 @@ internal sealed class TorrentViewer : ObmeNex.Views.Core.Viewer
         {
             thisList.Add(parser.get_Files(i));
         }
+        br.Close();
         this.gridControl.DataSource = thisList;
 
     }

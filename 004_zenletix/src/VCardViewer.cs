@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using LumiSoft.Net.Mime.vCard;
 
 using ObmeNex.Views.Core;
-using AltaNo.Internationalization;
 using System.Diagnostics;
-using ObmeNex.Views.Helpers;
 using Strings = AltaNo.Transit.Strings;
 
 /// <summary>
@@ -269,7 +267,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalEmailLabel.Size = new Size(150,20);
         generalEmailLabel.Location = new Point(0,80);
         generalEmailLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalEmailLabel.Text = Strings.FirstName;
+        generalEmailLabel.Text = Strings.EmailAddress;
 
         generalEmailLink = new LinkLabel();
         generalEmailLink.Size = new Size(300,20);
@@ -281,7 +279,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalHomePhoneLabel.Size = new Size(150,20);
         generalHomePhoneLabel.Location = new Point(0,100);
         generalHomePhoneLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalHomePhoneLabel.Text = Strings.MiddleName;
+        generalHomePhoneLabel.Text = Strings.HomeNumber;
 
         generalHomePhoneValue = new Label();
         generalHomePhoneValue.Size = new Size(300,20);
@@ -292,7 +290,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalPagerLabel.Size = new Size(150,20);
         generalPagerLabel.Location = new Point(0,120);
         generalPagerLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalPagerLabel.Text = Strings.LastName;
+        generalPagerLabel.Text = Strings.Pager;
 
         generalPagerValue = new Label();
         generalPagerValue.Size = new Size(300,20);
@@ -303,7 +301,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalMobileLabel.Size = new Size(150,20);
         generalMobileLabel.Location = new Point(0,140);
         generalMobileLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalMobileLabel.Text = Strings.Nickname;
+        generalMobileLabel.Text = Strings.MobileNumber;
 
         generalMobileValue = new Label();
         generalMobileValue.Size = new Size(300,20);
@@ -314,7 +312,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalHomePageLabel.Size = new Size(150,20);
         generalHomePageLabel.Location = new Point(0,160);
         generalHomePageLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalHomePageLabel.Text = Strings.EmailAddress;
+        generalHomePageLabel.Text = Strings.WebSite;
 
         generalHomePageLink = new LinkLabel();
         generalHomePageLink.Size = new Size(300,20);
@@ -326,7 +324,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalWorkPhoneLabel.Size = new Size(150,20);
         generalWorkPhoneLabel.Location = new Point(0,180);
         generalWorkPhoneLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalWorkPhoneLabel.Text = Strings.MobileNumber;
+        generalWorkPhoneLabel.Text = Strings.WorkNumber;
 
         generalWorkPhoneValue = new Label();
         generalWorkPhoneValue.Size = new Size(300,20);
@@ -337,7 +335,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalWorkFaxLabel.Size = new Size(150,20);
         generalWorkFaxLabel.Location = new Point(0,200);
         generalWorkFaxLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalWorkFaxLabel.Text = Strings.HomeNumber;
+        generalWorkFaxLabel.Text = Strings.Fax;
 
         generalWorkFaxValue = new Label();
         generalWorkFaxValue.Size = new Size(300,20);
@@ -348,7 +346,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalJobTitleLabel.Size = new Size(150,20);
         generalJobTitleLabel.Location = new Point(0,220);
         generalJobTitleLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalJobTitleLabel.Text = Strings.WorkNumber;
+        generalJobTitleLabel.Text = Strings.Occupation;
 
         generalJobTitleValue = new Label();
         generalJobTitleValue.Size = new Size(300,20);
@@ -359,7 +357,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalDepartmentLabel.Size = new Size(150,20);
         generalDepartmentLabel.Location = new Point(0,240);
         generalDepartmentLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalDepartmentLabel.Text = Strings.WebSite;
+        generalDepartmentLabel.Text = Strings.Department;
 
         generalDepartmentValue = new Label();
         generalDepartmentValue.Size = new Size(300,20);
@@ -370,7 +368,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalUnitLabel.Size = new Size(150,20);
         generalUnitLabel.Location = new Point(0,260);
         generalUnitLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalUnitLabel.Text = Strings.Occupation;
+        generalUnitLabel.Text = Strings.Unit;
 
         generalUnitValue = new Label();
         generalUnitValue.Size = new Size(300,20);
@@ -381,7 +379,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalCompanyLabel.Size = new Size(150,20);
         generalCompanyLabel.Location = new Point(0,280);
         generalCompanyLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalCompanyLabel.Text = Strings.Department; 
+        generalCompanyLabel.Text = Strings.Organization; 
 
         generalCompanyValue = new Label();
         generalCompanyValue.Size = new Size(300,20);
@@ -392,7 +390,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         generalWorkPageLabel.Size = new Size(150,20);
         generalWorkPageLabel.Location = new Point(0,300);
         generalWorkPageLabel.TextAlign = ContentAlignment.MiddleRight;
-        generalWorkPageLabel.Text = Strings.Organization;
+        generalWorkPageLabel.Text = Strings.WebSite;
 
         generalWorkPageLink = new LinkLabel();
         generalWorkPageLink.Size = new Size(300,20);
@@ -616,7 +614,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         homeRegionLabel.Size = new Size(100,20);
         homeRegionLabel.Location = new Point(0,140);
         homeRegionLabel.TextAlign = ContentAlignment.MiddleRight;
-        homeRegionLabel.Text = "Country";
+        homeRegionLabel.Text = "Region";
 
         homeRegionBox = new TextBox();
         homeRegionBox.Size = new Size(130,20);
@@ -626,7 +624,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         homePostalCodeLabel.Size = new Size(100,20);
         homePostalCodeLabel.Location = new Point(0,165);
         homePostalCodeLabel.TextAlign = ContentAlignment.MiddleRight;
-        homePostalCodeLabel.Text = "Region";
+        homePostalCodeLabel.Text = Strings.PostalCode;
 
         homePostalCodeBox = new TextBox();
         homePostalCodeBox.Size = new Size(130,20);
@@ -636,7 +634,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         homeCountryLabel.Size = new Size(100,20);
         homeCountryLabel.Location = new Point(0,190);
         homeCountryLabel.TextAlign = ContentAlignment.MiddleRight;
-        homeCountryLabel.Text = Strings.PostalCode;
+        homeCountryLabel.Text = "Country";
 
         homeCountryBox = new TextBox();
         homeCountryBox.Size = new Size(130,20);
@@ -706,7 +704,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workDepartmentLabel.Size = new Size(70,20);
         workDepartmentLabel.Location = new Point(240,85);
         workDepartmentLabel.TextAlign = ContentAlignment.MiddleRight;
-        workDepartmentLabel.Text = Strings.Telephone;
+        workDepartmentLabel.Text = Strings.Department;
 
         workDepartmentBox = new TextBox();
         workDepartmentBox.Size = new Size(130,20);
@@ -716,7 +714,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workUnitLabel.Size = new Size(70,20);
         workUnitLabel.Location = new Point(240,110);
         workUnitLabel.TextAlign = ContentAlignment.MiddleRight;
-        workUnitLabel.Text = Strings.Fax;
+        workUnitLabel.Text = Strings.Unit;
 
         workUnitBox = new TextBox();
         workUnitBox.Size = new Size(130,20);
@@ -736,7 +734,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workPhoneLabel.Size = new Size(70,20);
         workPhoneLabel.Location = new Point(240,140);
         workPhoneLabel.TextAlign = ContentAlignment.MiddleRight;
-        workPhoneLabel.Text = Strings.Department;
+        workPhoneLabel.Text = Strings.Telephone;
 
         workPhoneBox = new TextBox();
         workPhoneBox.Size = new Size(130,20);
@@ -746,7 +744,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workRegionLabel.Size = new Size(100,20);
         workRegionLabel.Location = new Point(0,165);
         workRegionLabel.TextAlign = ContentAlignment.MiddleRight;
-        workRegionLabel.Text = Strings.Country;
+        workRegionLabel.Text = Strings.Region;
 
         workRegionBox = new TextBox();
         workRegionBox.Size = new Size(130,20);
@@ -756,7 +754,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workFaxLabel.Size = new Size(70,20);
         workFaxLabel.Location = new Point(240,165);
         workFaxLabel.TextAlign = ContentAlignment.MiddleRight;
-        workFaxLabel.Text = Strings.Organization;
+        workFaxLabel.Text = Strings.Fax;
 
         workFaxBox = new TextBox();
         workFaxBox.Size = new Size(130,20);
@@ -766,7 +764,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workPostalCodeLabel.Size = new Size(100,20);
         workPostalCodeLabel.Location = new Point(0,190);
         workPostalCodeLabel.TextAlign = ContentAlignment.MiddleRight;
-        workPostalCodeLabel.Text = Strings.Region;
+        workPostalCodeLabel.Text = Strings.PostalCode;
 
         workPostalCodeBox = new TextBox();
         workPostalCodeBox.Size = new Size(130,20);
@@ -776,7 +774,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workPagerLabel.Size = new Size(70,20);
         workPagerLabel.Location = new Point(240,190);
         workPagerLabel.TextAlign = ContentAlignment.MiddleRight;
-        workPagerLabel.Text = Strings.WebSite;
+        workPagerLabel.Text = Strings.Pager;
 
         workPagerBox = new TextBox();
         workPagerBox.Size = new Size(130,20);
@@ -786,7 +784,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workCountryLabel.Size = new Size(100,20);
         workCountryLabel.Location = new Point(0,215);
         workCountryLabel.TextAlign = ContentAlignment.MiddleRight;
-        workCountryLabel.Text = "Title";
+        workCountryLabel.Text = Strings.Country;
 
         workCountryBox = new TextBox();
         workCountryBox.Size = new Size(130,20);
@@ -796,7 +794,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
         workPageLabel.Size = new Size(100,20);
         workPageLabel.Location = new Point(0,250);
         workPageLabel.TextAlign = ContentAlignment.MiddleRight;
-        workPageLabel.Text = "Note";
+        workPageLabel.Text = Strings.WebSite;
 
         workPageBox = new TextBox();
         workPageBox.Size = new Size(355,20);

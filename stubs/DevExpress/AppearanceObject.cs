@@ -1,6 +1,6 @@
 // Stands for DevExpress.Utils' AppearanceObject and AppearanceOptions: the look settings of a
-// DevExpress control, of which the font is used; a font takes effect on the control once
-// Options.UseFont is set, as in DevExpress.
+// DevExpress control, of which the font and fore colour are used; each takes effect on the control
+// once its Options.UseFont / Options.UseForeColor is set, as in DevExpress.
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -11,6 +11,7 @@ namespace DevExpress.Utils
         private readonly Control owner;
         private readonly AppearanceOptions options;
         private Font font;
+        private Color foreColor = Color.Empty;
 
         public AppearanceObject(Control owner)
         {
@@ -28,6 +29,16 @@ namespace DevExpress.Utils
             }
         }
 
+        public Color ForeColor
+        {
+            get { return foreColor.IsEmpty ? owner.ForeColor : foreColor; }
+            set
+            {
+                foreColor = value;
+                ApplyForeColor();
+            }
+        }
+
         public AppearanceOptions Options
         {
             get { return options; }
@@ -40,6 +51,14 @@ namespace DevExpress.Utils
             else
                 owner.ResetFont();
         }
+
+        internal void ApplyForeColor()
+        {
+            if (options.UseForeColor && !foreColor.IsEmpty)
+                owner.ForeColor = foreColor;
+            else
+                owner.ResetForeColor();
+        }
     }
 
     /// <summary>Which of the appearance's settings are used.</summary>
@@ -47,6 +66,7 @@ namespace DevExpress.Utils
     {
         private readonly AppearanceObject appearance;
         private bool useFont;
+        private bool useForeColor;
 
         public AppearanceOptions(AppearanceObject appearance)
         {
@@ -60,6 +80,16 @@ namespace DevExpress.Utils
             {
                 useFont = value;
                 appearance.Apply();
+            }
+        }
+
+        public bool UseForeColor
+        {
+            get { return useForeColor; }
+            set
+            {
+                useForeColor = value;
+                appearance.ApplyForeColor();
             }
         }
     }

@@ -11,6 +11,16 @@ namespace ObmeNex.Views.Core
 {
     public class Viewer : UserControl
     {
+        private DevExpress.Utils.AppearanceObject appearance;
+
+        /// <summary>
+        /// The look of the viewer (fore colour, font), as on a DevExpress user control.
+        /// </summary>
+        public DevExpress.Utils.AppearanceObject Appearance
+        {
+            get { return appearance ?? (appearance = new DevExpress.Utils.AppearanceObject(this)); }
+        }
+
         /// <summary>
         /// The path of the document that the viewer shows; set by Open.
         /// </summary>
