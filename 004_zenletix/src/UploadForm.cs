@@ -3,7 +3,7 @@
  * constructor loads a saved token from the registry. The Upload click gets a token through
  * FlickrAuthForm when none is held, saves it, locks the controls and starts UploadWorker on a
  * separate thread. The worker uploads the picture and appends the link. On FlickrException it
- * reports the error and deletes the saved token. Either way it ends by marshalling CambiandoEstado
+ * reports the error and forgets the token; on any other error it reports it. Either way it ends by marshalling CambiandoEstado
  * to the UI thread, which turns Cancel into Close.
  */
 using System;
@@ -205,7 +205,7 @@ internal sealed class UploadForm : Form
         // rather than the text box.
         _description = comentTexBox.Text;
         t = new Thread(UploadWorker);
-        textBox.Text += @"Uploading picture to Flickr\nPlease wait...";
+        textBox.Text += "Uploading picture to Flickr\nPlease wait...";
         
         t.Start();
     }
@@ -220,14 +220,18 @@ internal sealed class UploadForm : Form
             }
             catch (FlickrException e)
             {
-                textBox.Text += "\n" + @"Instant Upload Error: " + e.Message +  @"Please try again.";
-                // Opened writable because DeleteValue needs it; only the registry copy is removed,
-                // while the static authToken keeps its value.
+                textBox.Invoke(new MethodInvoker(() => textBox.Text += "\n" + @"Instant Upload Error: " + e.Message +  @"Please try again."));
+                // Opened writable because DeleteValue needs it; the static copy is dropped too.
+                authToken = null;
                 RegistryKey da = Registry.CurrentUser.OpenSubKey(Defaults.LabelText, true);
                 if (da != null) da.DeleteValue("FlickrToken");
             }
+            catch (Exception e)
+            {
+                textBox.Invoke(new MethodInvoker(() => textBox.Text += "\n" + e.Message));
+            }
         }
-        // Runs after both success and FlickrException, so the dialog can be closed afterwards in
+        // Runs after success and after any error, so the dialog can be closed afterwards in
         // either case.
         Invoke(new MethodInvoker(CambiandoEstado));
     }
