@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using DevExpress.XtraTab;
-using DevExpress.XtraTabbedMdi;
 using DevExpress.XtraEditors;
 using O2S.Components.PDFView4NET.Text;
 using O2S.Components.PDFRender4NET;
@@ -68,6 +67,7 @@ internal sealed class PdfViewer : global::ObmeNex.Views.Core.Viewer {
 
     public override void PrintNow() {
         base.PrintNow();
+        this.OpenRenderFile();
         this.printDocument.Print();
     }
 
@@ -132,7 +132,7 @@ internal sealed class PdfViewer : global::ObmeNex.Views.Core.Viewer {
         bool searchNextPage = true;
         while (searchNextPage) {
             searchNextPage = false;
-            if (this.lastPage == lastPageIndex) {
+            if (this.lastPage == lastPageIndex && (this.textResults == null || this.lastIndex >= this.textResults.Count - 1)) {
                 this.ResetSearch();
                 XtraMessageBox.Show(StringDecoder.Lookup(1450663562), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;

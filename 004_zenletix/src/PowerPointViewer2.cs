@@ -147,10 +147,10 @@ sealed class PowerPointViewer2 : PowerPointViewer
         }
         SlideEx slide = GetSlideAtPosition(m_Presentation, item.Index + 1);
         exportFileDialog.FileName = Path.GetFileNameWithoutExtension(OpenFilePath);
-        exportFileDialog.Filter = ImageDialogHelper.GetSaveFilter(OpenFilePath);
+        exportFileDialog.Filter = ObmeNex.Views.Image.ImageSaver.GetSaveDialogFilter(OpenFilePath);
         if (exportFileDialog.ShowDialog() == DialogResult.OK)
         {
-            ImageDialogHelper.SaveImage(slide.GetThumbnail(1, 1), exportFileDialog.FileName);
+            ObmeNex.Views.Image.ImageSaver.SaveImageDetectFormat(slide.GetThumbnail(1, 1), exportFileDialog.FileName);
         }
     }
 
