@@ -32,6 +32,11 @@ internal sealed class CsvViewer : Viewer
     private GridView gridView1;
     private SaveFileDialog spreadScriptSaveFileDialog;
 
+    public CsvViewer()
+    {
+        this.InitializeComponent();
+    }
+
     [DebuggerNonUserCode]
     protected override void Dispose(bool disposing)
     {
@@ -174,17 +179,17 @@ internal sealed class CsvViewer : Viewer
     
     public override void Print()
     {
-        // Print runs the base PrintNow hook, then prints through the grid control's own Print
+        // Print runs the base Print hook, then prints through the grid control's own Print
         // method.
-        base.PrintNow();
+        base.Print();
         this.gridControl1.Print();
     }
 
     public override void PrintNow()
     {
-        // PrintNow runs the base Print hook, then renders the grid into a new document and shows
+        // PrintNow runs the base PrintNow hook, then renders the grid into a new document and shows
         // the print dialog for it.
-        base.Print();
+        base.PrintNow();
         PrintableComponentLink link = new PrintableComponentLink(new DevExpress.XtraPrinting.PrintingSystem());
         link.Component = this.gridControl1;
         link.CreateDocument();

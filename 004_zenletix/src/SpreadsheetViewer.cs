@@ -8,6 +8,7 @@ using System.Data;
 using DevExpress.XtraGrid;
 
 using DevExpress.XtraPrintingLinks;
+using ExcelDataReader;
 using ObmeNex.Views.Core;
 
 /// <summary>
@@ -30,16 +31,16 @@ internal sealed class SpreadsheetViewer : Viewer
         base.Open(Path);
         System.IO.FileStream _FStream = System.IO.File.Open(Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
         bool isXlsx = System.IO.Path.GetExtension(OpenFilePath).ToLower() == ".xlsx";
-        IStreamLoader excelReader;
+        IExcelDataReader excelReader;
         if (isXlsx)
         {
-            excelReader=ReaderFactory.CreateBinaryLoader(_FStream);
+            excelReader=ExcelReaderFactory.CreateOpenXmlReader(_FStream);
         }
         else
         {
-            excelReader=ReaderFactory.CreateTextLoader(_FStream);
+            excelReader=ExcelReaderFactory.CreateBinaryReader(_FStream);
         }
-        _dsWorkBook = excelReader.ReadDataSet();
+        _dsWorkBook = excelReader.AsDataSet();
         RenderTabs();
         RenderTables(0);
     }
