@@ -3,6 +3,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
+// Windows Forms under Mono is not safe across threads: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // One editor window, made as Launcher makes it, for every test of the editor; its private handlers
 // are called as the form's events call them.
 public sealed class EditorFixture
