@@ -1,0 +1,10 @@
+/// <summary>
+/// A part's kind of content (DocumentNode.hnk): HighImportance for the plain text body, View for the
+/// HTML body, Other for anything else.
+/// </summary>
+internal enum NodeType
+{
+	HighImportance,
+	View,
+	Other
+}
