@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
+using ICSharpCode.SharpZipLib.Zip.Compression;
 using Xunit;
 
 // Header names and separators are hidden strings: StringDecoder.Lookup gives placeholders
@@ -69,5 +70,34 @@ public class RestTests
         Assert.StartsWith(L(1450649362) + " " + L(1450649572), header);
         Assert.Equal(L(1450697216), ProductInfo.FindHeaderField(L(1450649596), header));
         Assert.Equal(header, Document.LoadFromBytes(fresh.GetBytes()).GetText());
+    }
+
+    [Fact]
+    public void RawDeflateFromSharpZipLibInflatesThroughBitReaderAndSlidingWindow()
+    {
+        Random random = new Random(7);
+        MemoryStream plain = new MemoryStream();
+        for (int i = 0; i < 3000; i++)
+        {
+            byte[] line = Encoding.ASCII.GetBytes("line " + (i % 97) + " of the sample text\n");
+            plain.Write(line, 0, line.Length);
+            if (i % 500 == 0)
+            {
+                byte[] noise = new byte[5000];
+                random.NextBytes(noise);
+                plain.Write(noise, 0, noise.Length);
+            }
+        }
+        // Level 0 gives stored blocks; a short text and a long one with random runs give coded blocks.
+        foreach (byte[] data in new[] { Encoding.ASCII.GetBytes("abcabcabcabc hello hello"), plain.ToArray() })
+        foreach (int level in new[] { 0, 1, 6, 9 })
+        {
+            MemoryStream packed = new MemoryStream();
+            var deflate = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(packed, new Deflater(level, true));
+            deflate.Write(data, 0, data.Length);
+            deflate.Finish();
+            byte[] unpacked = RawInflater.Inflate(packed.ToArray());
+            Assert.Equal(data, unpacked);
+        }
     }
 }
