@@ -384,7 +384,7 @@ internal sealed class SourceView : IDisposable
 		if(flag2)
 		{
 			bool flag3 = false;
-			Stream stream = File.Create(text2);
+			Stream stream = new FileStream(text2, FileMode.Create, FileAccess.Write, FileShare.Read);
 			bool flag4 = this.convertLineEndings;
 			if(flag4)
 			{
@@ -425,6 +425,7 @@ internal sealed class SourceView : IDisposable
 						}
 						num2++;
 					}
+					streamWriter.Write(Encoding.ASCII.GetString(array, num, chunkLength - num));
 				}
 				else
 				{

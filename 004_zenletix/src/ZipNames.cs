@@ -18,3 +18,4 @@ global using LogEventArgs = ICSharpCode.SharpZipLib.Core.ProgressEventArgs;
 global using MessageEventArgs = ICSharpCode.SharpZipLib.Core.DirectoryEventArgs;
 global using SocketEventArgs = ICSharpCode.SharpZipLib.Core.ScanEventArgs;
 global using TransferEventArgs = ICSharpCode.SharpZipLib.Core.ScanFailureEventArgs;
+global using ExtractionException = ICSharpCode.SharpZipLib.Tar.TarException;
