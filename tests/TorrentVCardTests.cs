@@ -55,7 +55,7 @@ public class TorrentVCardTests
     }
 
     [Fact]
-    public void TorrentParserListsTheFilesAsTorrentViewerReadsThem()
+    public void TorrentViewerListsTheTorrentsFiles()
     {
         string path = TempFile(".torrent");
         var info = Dict("name", "album", "piece length", 16384L, "pieces", "01234567890123456789",
@@ -64,14 +64,11 @@ public class TorrentVCardTests
                 Dict("length", 5000000000L, "path", new object[] { "disc 1", "01 Intro.flac" }) });
         File.WriteAllText(path, Bencode(Dict("announce", "http://tracker.example/announce", "info", info)), new UTF8Encoding(false));
 
-        // The calls of TorrentViewer.Open.
-        var files = new List<TorrentFile>();
-        using (var br = new BinaryReader(new FileStream(path, FileMode.Open)))
-        {
-            Parser parser = new Parser(br);
-            for (int i = 0; i <= parser.FileCount - 1; i++)
-                files.Add(parser.get_Files(i));
-        }
+        Assert.Equal(typeof(TorrentViewer), BaseDocumentForm.FindViewerType(path));
+        var viewer = new TorrentViewer();
+        viewer.Open(path);
+        var grid = (DevExpress.XtraGrid.GridControl) typeof(TorrentViewer).GetField("gridControl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(viewer);
+        var files = (List<TorrentFile>) grid.DataSource;
 
         Assert.Equal(2, files.Count);
         Assert.Equal("album/cover.jpg", files[0].Path);
