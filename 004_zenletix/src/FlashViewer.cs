@@ -8,6 +8,11 @@ internal sealed class FlashViewer : Viewer
 	private System.ComponentModel.IContainer components = null;
 	private AxShockwaveFlash flash1;
 
+	public FlashViewer()
+	{
+		InitializeComponent();
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing)

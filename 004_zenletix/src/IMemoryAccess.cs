@@ -4,7 +4,7 @@ internal interface IMemoryAccess
 {
 	byte ReadByte(long position);
 	void WriteByte(long position, byte value);
-	void WriteBytes(long position, byte[] values);
+	void InsertBytes(long position, byte[] values);
 	void DeleteBytes(long position, long count);
 	void AddRefreshed(EventHandler handler);
 	void RemoveRefreshed(EventHandler handler);
