@@ -1,8 +1,10 @@
 /// <summary>
 /// Reads entries 6 bytes apart, counted from GetColumn(): a UInt16 at 4+6*(column−GetColumn()), and
-/// a value at offset 6 converted with NumberConverter.eld. Offsets beyond GetRecordSize() return 0.
+/// a value at offset 6 converted with NumberConverter.eld. Entries that would read past the record return 0.
 /// </summary>
 sealed class BinaryTableReader : FieldReaderBase {
+public BinaryTableReader(byte[] bytes, uint offset) : base(bytes, offset) {
+}
 public ushort ReadLastUInt16() {
 return GetUInt16(GetRecordSize() - 2);
 }
@@ -15,7 +17,7 @@ return GetUInt16(offset);
 }
 public double ReadDoubleEntry(ushort column) {
 int offset = 6 + 6 * (column - GetColumn());
-if (offset > GetRecordSize()) {
+if (offset > GetRecordSize() - 4) {
 return 0d;
 }
 return NumberConverter.eld(GetUInt32(offset));

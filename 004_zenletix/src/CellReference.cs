@@ -23,12 +23,12 @@ class CellReference
 		int column;
 		int row;
 		ParseCell(items[0], out column, out row);
-		SetEndColumn(column);
-		SetStartColumn(row);
+		SetStartColumn(column);
+		SetStartRow(row);
 
 		ParseCell(items[1], out column, out row);
-		SetEndRow(column);
-		SetStartRow(row);
+		SetEndColumn(column);
+		SetEndRow(row);
 	}
 
 	public static void ParseCell(string coordinate, out int column, out int row)

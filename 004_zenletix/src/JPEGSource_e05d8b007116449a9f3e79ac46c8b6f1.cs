@@ -93,8 +93,11 @@ sealed internal class PackageContents {
 
 sealed internal class NameReader : FieldReaderBase {
 
+    public NameReader( byte[] bytes, uint offset ) : base( bytes, offset ) {
+    }
+
     public uint ReadNameOffset() {
-        return gyh( 6 );
+        return GetUInt32( 6 );
     }
 
     public string ReadName( StringTableReader table ) {
@@ -117,8 +120,11 @@ static internal class EncodingUtil {
 
 sealed internal class HeaderReader : BufferReaderBase {
 
+    public HeaderReader( byte[] bytes, uint offset ) : base( bytes, offset ) {
+    }
+
     public ushort ReadWord() {
-        return gyg( 0 );
+        return GetUInt16( 0 );
     }
 
 }
@@ -206,39 +212,39 @@ sealed internal class RecordView2 {
 sealed internal partial class WordTable : BufferReaderBase {
 
     public ushort GetWordAt0() {
-        return gyg( 0 );
+        return GetUInt16( 0 );
     }
 
     public ushort GetWordAt2() {
-        return gyg( 2 );
+        return GetUInt16( 2 );
     }
 
     public ushort GetWordAt4() {
-        return gyg( 4 );
+        return GetUInt16( 4 );
     }
 
     public ushort GetWordAt6() {
-        return gyg( 6 );
+        return GetUInt16( 6 );
     }
 
     public WordTable.WordKind GetKind() {
-        return (WordTable.WordKind) gyg( 8 );
+        return (WordTable.WordKind) GetUInt16( 8 );
     }
 
     public ushort GetWordAt10() {
-        return gyg( 10 );
+        return GetUInt16( 10 );
     }
 
     public ushort GetWordAt12() {
-        return gyg( 12 );
+        return GetUInt16( 12 );
     }
 
     public ushort GetWordAt14() {
-        return gyg( 14 );
+        return GetUInt16( 14 );
     }
 
     public ushort GetWordAt16() {
-        return gyg( 16 );
+        return GetUInt16( 16 );
     }
 
 }

@@ -32,14 +32,14 @@ internal sealed class NamedRecord {
 
     public int GetWidth() {
         if (source != null) {
-            return source.GetEndRow() - source.GetEndColumn() + 1;
+            return source.GetEndColumn() - source.GetStartColumn() + 1;
         }
         return -1;
     }
 
     public int GetHeight() {
         if (source != null) {
-            return source.GetStartRow() - source.GetStartColumn() + 1;
+            return source.GetEndRow() - source.GetStartRow() + 1;
         }
         return -1;
     }

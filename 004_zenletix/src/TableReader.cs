@@ -1,13 +1,15 @@
 sealed class TableReader : FieldReaderBase
 {
-	public ushort ReadLastWord() { return this.ByteSwapTwoBytes(this.ActualOverlay() - 2); }
+	public TableReader(byte[] bytes, uint offset) : base(bytes, offset) { }
+
+	public ushort ReadLastWord() { return this.GetUInt16(this.GetRecordSize() - 2); }
 
 	public ushort ReadEntry(ushort index)
 	{
-		int offset = 4 + 6 * (index - this.GetFirstIndex());
-		if (offset > this.ActualOverlay() - 2)
+		int offset = 4 + 2 * (index - this.GetColumn());
+		if (offset > this.GetRecordSize() - 2)
 			return 0;
 
-		return this.ByteSwapTwoBytes(offset);
+		return this.GetUInt16(offset);
 	}
 }

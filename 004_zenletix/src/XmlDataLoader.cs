@@ -115,9 +115,9 @@ sealed class XmlDataLoader
 					for (; i < records.Count; i++)
 					{
 						NamedRecord record = records[i];
-						if (record.GetName() == anchorName)
+						if (record.GetTooltip() == anchorName)
 						{
-							record.SetLink(reader.GetAttribute(StringDecoder.Lookup(1450667798)));
+							record.SetNote(reader.GetAttribute(StringDecoder.Lookup(1450667798)));
 							records[i] = record;
 							break;
 						}

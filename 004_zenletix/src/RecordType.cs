@@ -1,0 +1,43 @@
+/// <summary>
+/// The 2-byte type codes of the Excel BIFF records that BufferReaderBase.Create tells apart.
+/// </summary>
+internal enum RecordType : ushort
+{
+    BofV2 = 0x0009,
+    BofV3 = 0x0209,
+    BofV4 = 0x0409,
+    Bof = 0x0809,
+    Eof = 0x000A,
+    InterfaceHdr = 0x00E1,
+    Sst = 0x00FC,
+    Index = 0x020B,
+    Row = 0x0208,
+    DbCell = 0x00D7,
+    BlankOld = 0x0001,
+    Blank = 0x0201,
+    MulBlank = 0x00BE,
+    LabelOld = 0x0004,
+    RString = 0x00D6,
+    Label = 0x0204,
+    LabelSst = 0x00FD,
+    IntegerOld = 0x0002,
+    Integer = 0x0202,
+    NumberOld = 0x0003,
+    Number = 0x0203,
+    MulRk = 0x00BD,
+    Rk = 0x027E,
+    Formula = 0x0006,
+    FormulaV4 = 0x0406,
+    String = 0x0207,
+    Continue = 0x003C,
+    Dimensions = 0x0200,
+    BoundSheet = 0x0085,
+    Window1 = 0x003D,
+    CodePage = 0x0042,
+    FnGroupCount = 0x009C,
+    Record1904 = 0x0022,
+    BookBool = 0x00DA,
+    Backup = 0x0040,
+    HideObj = 0x008D,
+    UseSelfs = 0x0160
+}
