@@ -16,6 +16,10 @@ using System.Security.Cryptography;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
+using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
+using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
+using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
+using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
 
 /// <summary>
 /// Reads a position from the context before the base action runs, then reports the span from that
@@ -28,116 +32,6 @@ internal sealed class SessionSaveHandler : ActionBase {
         base.__nf26acd8a937add344acea9c8(context);
         context.atw(false);
         context.glf().ehp(start, context.glg().gkk());
-    }
-}
-
-/// <summary>
-/// Holds the progress of one chunked transfer. The first constructor sets up an upload (label and
-/// decoder, no total length) and the second a download (total length, no decoder). Callers advance
-/// it through SetIndex, SetOffset and SetBuffer.
-/// </summary>
-internal sealed class TransferState {
-    private EntryMode mode;
-    private Stream source;
-    private string label = string.Empty;
-    private object state;
-    private TransferCallback callback;
-    /// <summary>
-    /// The chunk index starts at 1, not 0.
-    /// </summary>
-    private int index = 1;
-    private long offset;
-    /// <summary>
-    /// The default of 1000 is always replaced by the size each constructor receives.
-    /// </summary>
-    private long chunkSize = 1000L;
-    /// <summary>
-    /// Only the download constructor sets the total; for uploads it stays 0.
-    /// </summary>
-    private long length;
-    private byte[] buffer;
-    /// <summary>
-    /// Null for downloads, since only the upload constructor creates it.
-    /// </summary>
-    private ChunkDecoder decoder;
-
-    /// <summary>
-    /// The name parameter goes to the ChunkDecoder, while the label comes from content_type.
-    /// </summary>
-    public TransferState(Stream stream, long size, string name, string content_type, object payload, TransferCallback status) {
-        source = stream;
-        chunkSize = size;
-        label = content_type;
-        state = payload;
-        callback = status;
-        decoder = new ChunkDecoder(name);
-        mode = EntryMode.Upload;
-    }
-
-    public TransferState(Stream f, long total, long size, object payload, TransferCallback status) {
-        source = f;
-        length = total;
-        chunkSize = size;
-        state = payload;
-        callback = status;
-        mode = EntryMode.Download;
-    }
-
-    public ChunkDecoder GetDecoder() {
-        return decoder;
-    }
-    public EntryMode GetMode() {
-        return mode;
-    }
-
-    public TransferCallback GetCallback() {
-        return callback;
-    }
-
-    public Stream GetSource() {
-        return source;
-    }
-
-    public string GetLabel() {
-        return label;
-    }
-
-    public long GetChunkSize() {
-        return chunkSize;
-    }
-
-    public long GetLength() {
-        return length;
-    }
-
-    public byte[] GetBuffer() {
-        return buffer;
-    }
-
-    public void SetBuffer(byte[] f) {
-        buffer = f;
-    }
-    public int GetIndex() {
-        return index;
-    }
-
-    public void SetIndex(int value) {
-        index = value;
-    }
-    public long GetOffset() {
-        return offset;
-    }
-
-    public void SetOffset(long value) {
-        offset = value;
-    }
-
-    public object GetState() {
-        return state;
-    }
-
-    public void SetState(object payload) {
-        state = payload;
     }
 }
 

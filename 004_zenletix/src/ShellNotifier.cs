@@ -45,7 +45,7 @@ internal class ShellNotifier : IDisposable
     /// <returns>An instance of either ShellNotifier or ApplicationAssociationRegistrar.</returns>
     public static ShellNotifier Create(string progId, string applicationName)
     {
-        if (Environment.OSVersion.Version.Major >= 6)
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
         {
             return ApplicationAssociationRegistrar.CreateModern(progId, applicationName);
         }

@@ -229,7 +229,7 @@ using DevExpress.XtraEditors;
             if (sent != _bytes.Length)
                 throw new Exception("Couldn't sent all bytes required");
             if (_transfer_stats != null)
-                _transfer_stats.LogReceive(data, (long)_bytes.Length);
+                _transfer_stats.LogSend(data, (long)_bytes.Length);
             this.OnWriteEvent();
         }
 
@@ -293,9 +293,9 @@ using DevExpress.XtraEditors;
                     if (_transfer_stats != null)
                     {
                         if (stream is MemoryStream && stream.Length < 200)
-                            _transfer_stats.LogSend(_socket_encoding.GetString(((MemoryStream)stream).ToArray()), _bytes_received);
+                            _transfer_stats.LogReceive(_socket_encoding.GetString(((MemoryStream)stream).ToArray()), _bytes_received);
                         else
-                            _transfer_stats.LogSend("<stream " + _bytes_received.ToString() + " bytes>", _bytes_received);
+                            _transfer_stats.LogReceive("<stream " + _bytes_received.ToString() + " bytes>", _bytes_received);
                     }
                 }
             }
@@ -305,7 +305,7 @@ using DevExpress.XtraEditors;
                 if (x is System.Net.Sockets.SocketException)
                 {
                     System.Net.Sockets.SocketException _socketexception = (System.Net.Sockets.SocketException)x;
-                    if (_socketexception.ErrorCode == 10060)
+                    if (_socketexception.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut)
                         return SocketResult.TimeOut;
                 }
             }
@@ -340,7 +340,7 @@ using DevExpress.XtraEditors;
                     this.OnWriteEvent();
                 }
                 if (_transfer_stats != null)
-                    _transfer_stats.LogSend("<stream " + _expected_bytes_received.ToString() + " bytes>", _expected_bytes_received);
+                    _transfer_stats.LogReceive("<stream " + _expected_bytes_received.ToString() + " bytes>", _expected_bytes_received);
             }
             catch (Exception x)
             {
@@ -348,7 +348,7 @@ using DevExpress.XtraEditors;
                 if (x is System.Net.Sockets.SocketException)
                 {
                     System.Net.Sockets.SocketException _socketexception = (System.Net.Sockets.SocketException)x;
-                    if (_socketexception.ErrorCode == 10060)
+                    if (_socketexception.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut)
                         return SocketResult.TimeOut;
                 }
             }
@@ -382,7 +382,7 @@ using DevExpress.XtraEditors;
                 if (_expected_bytes_received_temp > MaxStreamLength)
                     return SocketResult.LengthExceeded;
                 if (_transfer_stats != null)
-                    _transfer_stats.LogSend("<stream " + _expected_bytes_received_temp.ToString() + " bytes>", _expected_bytes_received_temp);
+                    _transfer_stats.LogReceive("<stream " + _expected_bytes_received_temp.ToString() + " bytes>", _expected_bytes_received_temp);
 
             }
             catch (Exception x)
@@ -390,7 +390,7 @@ using DevExpress.XtraEditors;
                 if (x is System.Net.Sockets.SocketException)
                 {
                     System.Net.Sockets.SocketException _socketexception = (System.Net.Sockets.SocketException)x;
-                    if (_socketexception.ErrorCode == 10060)
+                    if (_socketexception.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut)
                         return SocketResult.TimeOut;
                 }
                 return SocketResult.UnKnownError;
@@ -428,9 +428,9 @@ using DevExpress.XtraEditors;
             if (_transfer_stats != null)
             {
                 if (stream is MemoryStream && stream.Length < 200)
-                    _transfer_stats.LogReceive(_socket_encoding.GetString(((MemoryStream)stream).ToArray()), bytes_returned);
+                    _transfer_stats.LogSend(_socket_encoding.GetString(((MemoryStream)stream).ToArray()), bytes_returned);
                 else
-                    _transfer_stats.LogReceive("<stream " + bytes_returned.ToString() + " bytes>", bytes_returned);
+                    _transfer_stats.LogSend("<stream " + bytes_returned.ToString() + " bytes>", bytes_returned);
             }
         }
         #endregion
@@ -460,7 +460,7 @@ using DevExpress.XtraEditors;
                     if (_nowBytesRead > 0)
                     {
                         AppendBuffer(state.GetReadBuffer(), _nowBytesRead);
-                        if (state.GetReadState() == SocketResult.Ok)
+                        if (state.GetMode() == EntryMode.Upload)
                             SaveBuffer(state);
                         else
                             Send(state);
@@ -514,10 +514,10 @@ using DevExpress.XtraEditors;
                 if (state.GetStream().Length < 200 && state.GetStream() is MemoryStream)
                 {
                     MemoryStream _temp = (MemoryStream)state.GetStream();
-                    _transfer_stats.LogSend(_socket_encoding.GetString(_temp.ToArray()), state.GetBytesTransferred());
+                    _transfer_stats.LogReceive(_socket_encoding.GetString(_temp.ToArray()), state.GetBytesTransferred());
                 }
                 else
-                    _transfer_stats.LogSend("<stream " + state.GetBytesTransferred().ToString() + " bytes>", state.GetBytesTransferred());
+                    _transfer_stats.LogReceive("<stream " + state.GetBytesTransferred().ToString() + " bytes>", state.GetBytesTransferred());
             }
             if (state.GetCallback() != null)
                 state.GetCallback()(TransferStatus.Ok, state.GetBytesTransferred(), null, state.GetUserState());
@@ -545,7 +545,7 @@ using DevExpress.XtraEditors;
                     return;
                 }
                 if (_transfer_stats != null)
-                    _transfer_stats.LogSend("<stream " + state.GetBytesTransferred().ToString() + " bytes>", state.GetBytesTransferred());
+                    _transfer_stats.LogReceive("<stream " + state.GetBytesTransferred().ToString() + " bytes>", state.GetBytesTransferred());
                 if (state.GetCallback() != null)
                     state.GetCallback()(TransferStatus.Ok, state.GetBytesTransferred(), null, state.GetUserState());
                 return;
@@ -586,10 +586,10 @@ using DevExpress.XtraEditors;
                         if (stream is MemoryStream && stream.Length < 200)
                         {
                             MemoryStream _temp = (MemoryStream)stream;
-                            _transfer_stats.LogReceive(_socket_encoding.GetString(_temp.ToArray()), stream.Length);
+                            _transfer_stats.LogSend(_socket_encoding.GetString(_temp.ToArray()), stream.Length);
                         }
                         else
-                            _transfer_stats.LogReceive("<stream " + stream.Position.ToString() + " bytes>", stream.Length);
+                            _transfer_stats.LogSend("<stream " + stream.Position.ToString() + " bytes>", stream.Length);
                     }
                     if (AsyncCompletedCallback != null)
                         AsyncCompletedCallback(TransferStatus.Ok, stream.Position, null, UserData);
