@@ -10,10 +10,8 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
-using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraRichEdit.Commands;
-using DevExpress.XtraRichEdit.Layout;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 namespace DevExpress.XtraRichEdit.UI {

@@ -5,7 +5,6 @@
  */
 using System.Drawing;
 using System.Windows.Forms;
-using ObmeNex.Views.Core.Office;
 using System;
 
 internal sealed class FormatHelper
@@ -51,6 +50,38 @@ internal sealed class FormatHelper
             returnValue = global::DevExpress.XtraRichEdit.DocumentFormat.PlainText;
 
         return returnValue;
+    }
+
+    /// <summary>
+    /// The save dialog's filter of the formats a document can be saved in, the given format first.
+    /// </summary>
+    public static String GetFilter(DevExpress.XtraRichEdit.DocumentFormat current)
+    {
+        DevExpress.XtraRichEdit.DocumentFormat[] formats = { DevExpress.XtraRichEdit.DocumentFormat.Rtf, DevExpress.XtraRichEdit.DocumentFormat.PlainText };
+        String filter = GetFormatDescription(current) + " (*" + GetExtension(current) + ")|*" + GetExtension(current);
+        foreach (DevExpress.XtraRichEdit.DocumentFormat format in formats)
+        {
+            if (format != current)
+                filter += "|" + GetFormatDescription(format) + " (*" + GetExtension(format) + ")|*" + GetExtension(format);
+        }
+        return filter;
+    }
+
+    /// <summary>
+    /// The file name extension of a format, as GetFormatFromPath reads it back.
+    /// </summary>
+    public static String GetExtension(DevExpress.XtraRichEdit.DocumentFormat docFormat)
+    {
+        if (docFormat == DevExpress.XtraRichEdit.DocumentFormat.OpenXml)
+            return ".docx";
+        else if (docFormat == DevExpress.XtraRichEdit.DocumentFormat.Rtf)
+            return ".rtf";
+        else if (docFormat == DevExpress.XtraRichEdit.DocumentFormat.OpenDocument)
+            return ".odt";
+        else if (docFormat == DevExpress.XtraRichEdit.DocumentFormat.PlainText)
+            return ".txt";
+        else
+            return ".doc";
     }
 
     public static void SaveImage(Image image, String fileName)

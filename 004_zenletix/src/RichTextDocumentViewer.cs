@@ -8,7 +8,6 @@ using DevExpress.Utils.Commands;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Commands;
 using ObmeNex.Views.Core;
-using ObmeNex.Views.Core.Office;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -20,6 +19,11 @@ using System.Windows.Forms;
 internal sealed class RichTextDocumentViewer : RtfViewer
 {
     private IContainer components = null;
+
+    public RichTextDocumentViewer()
+    {
+        InitializeComponent();
+    }
 
     protected override void Dispose(bool disposing)
     {
@@ -143,7 +147,6 @@ internal sealed class RichTextDocumentViewer : RtfViewer
         try
         {
             int pageCount = this.View.Editor.Views.PrintLayoutView.PageCount;
-            MessageBox.Show(pageCount.ToString());
             GoToPageCommand command = new GoToPageCommand(this.View.Editor);
             ICommandUIState state = command.CreateDefaultCommandUIState();
             // The target page is the print-layout page count, read again from the view just before

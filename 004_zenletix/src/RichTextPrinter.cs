@@ -20,7 +20,7 @@ internal sealed class RichTextPrinter
     /// <summary>
     /// Scale applied to every page and margin bound before it goes into the native rectangles.
     /// </summary>
-    private static int lTwipsPerInch = Convert.ToInt32(14);
+    private static double lTwipsPerInch = 14.4;
 
     [DllImport("user32.dll", EntryPoint = "SendMessage", SetLastError = true)]
     private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wp, IntPtr lp);

@@ -6,6 +6,11 @@ using ObmeNex.Views.Core;
     {
         private System.ComponentModel.IContainer components;
 
+        public WordTemplateView()
+        {
+            InitializeComponent();
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

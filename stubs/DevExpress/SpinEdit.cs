@@ -165,6 +165,24 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Stands for EditorButton: a button of a button edit (here the spin buttons).</summary>
     public class EditorButton
     {
+        public EditorButton()
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        /// <summary>Which predefined button it is (a combo box's drop-down arrow).</summary>
+        public ButtonPredefines Kind { get; private set; }
+    }
+
+    public enum ButtonPredefines
+    {
+        Glyph,
+        Combo,
+        Ellipsis
     }
 
     /// <summary>Stands for EditorButtonCollection: an editor's buttons.</summary>

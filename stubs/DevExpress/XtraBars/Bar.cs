@@ -49,7 +49,21 @@ namespace DevExpress.XtraBars
 
         internal void InsertLink(int index, LinkPersistInfo link)
         {
-            Items.Insert(index, link.Item.CreateLink());
+            // A link that begins a group has a separator before it.
+            int position = ItemIndexOfLink(index);
+            if (link.BeginGroup && index > 0)
+                Items.Insert(position++, new ToolStripSeparator());
+            Items.Insert(position, link.Item.CreateLink());
+        }
+
+        /// <summary>The index among the strip's items of the link at index, past the separators before it.</summary>
+        private int ItemIndexOfLink(int index)
+        {
+            int separators = 0;
+            for (int i = 0; i < index && i < linksPersistInfo.Count; i++)
+                if (linksPersistInfo[i].BeginGroup && i > 0)
+                    separators++;
+            return Math.Min(Items.Count, index + separators);
         }
 
         /// <summary>Docks the bar in host on the given side, with the strip turned to fit it.</summary>
@@ -115,17 +129,32 @@ namespace DevExpress.XtraBars
             Item = item;
         }
 
+        public LinkPersistInfo(BarItem item, bool beginGroup)
+        {
+            Item = item;
+            BeginGroup = beginGroup;
+        }
+
+        /// <summary>Whether a separator comes before the link.</summary>
+        public bool BeginGroup { get; private set; }
+
         public BarItem Item { get; private set; }
     }
 
     /// <summary>Stands for LinksInfo: a bar's links, each shown as a button on the bar.</summary>
     public class LinkPersistInfoCollection : Collection<LinkPersistInfo>
     {
-        private readonly Bar bar;
+        private readonly Action<int, LinkPersistInfo> insertLink;
 
         public LinkPersistInfoCollection(Bar bar)
         {
-            this.bar = bar;
+            insertLink = bar.InsertLink;
+        }
+
+        /// <summary>Links whose owner (a sub item) shows each inserted link through insertLink.</summary>
+        internal LinkPersistInfoCollection(Action<int, LinkPersistInfo> insertLink)
+        {
+            this.insertLink = insertLink;
         }
 
         public void AddRange(LinkPersistInfo[] links)
@@ -137,7 +166,7 @@ namespace DevExpress.XtraBars
         protected override void InsertItem(int index, LinkPersistInfo item)
         {
             base.InsertItem(index, item);
-            bar.InsertLink(index, item);
+            insertLink(index, item);
         }
     }
 

@@ -12,7 +12,10 @@ namespace DevExpress.XtraBars
 {
     public class BarItem : Component
     {
-        private readonly List<ToolStripButton> links = new List<ToolStripButton>();
+        private readonly List<ToolStripItem> links = new List<ToolStripItem>();
+        private BarManager manager;
+        private bool enabled = true;
+        private DevExpress.Utils.SuperToolTip superTip;
         private string caption = "";
         private Image glyph;
         private BarItemPaintStyle paintStyle;
@@ -56,7 +59,44 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
 
         /// <summary>The bar manager that owns the item.</summary>
-        public BarManager Manager { get; internal set; }
+        public BarManager Manager
+        {
+            get { return manager; }
+            internal set
+            {
+                manager = value;
+                OnManagerChanged();
+            }
+        }
+
+        /// <summary>The larger image (ribbons); the bars show Glyph.</summary>
+        public Image LargeGlyph { get; set; }
+
+        /// <summary>The tool tip of the item's links.</summary>
+        public DevExpress.Utils.SuperToolTip SuperTip
+        {
+            get { return superTip; }
+            set
+            {
+                superTip = value;
+                UpdateLinks();
+            }
+        }
+
+        /// <summary>Whether the item's links can be clicked.</summary>
+        public bool Enabled
+        {
+            get { return enabled; }
+            set
+            {
+                enabled = value;
+                UpdateLinks();
+            }
+        }
+
+        protected virtual void OnManagerChanged()
+        {
+        }
 
         /// <summary>Raised when a link of the item is clicked.</summary>
         public event ItemClickEventHandler ItemClick;
@@ -75,25 +115,40 @@ namespace DevExpress.XtraBars
         }
 
         /// <summary>Makes a new button that shows this item on a bar.</summary>
-        internal ToolStripButton CreateLink()
+        internal ToolStripItem CreateLink()
         {
-            ToolStripButton link = new ToolStripButton();
-            link.Click += delegate(object sender, EventArgs e) { PerformClick(); };
+            ToolStripItem link = CreateLinkItem();
             links.Add(link);
             UpdateLink(link);
             return link;
         }
 
-        private void UpdateLinks()
+        /// <summary>Makes the tool strip item of one link: a button that raises ItemClick.</summary>
+        protected virtual ToolStripItem CreateLinkItem()
         {
-            foreach (ToolStripButton link in links)
+            ToolStripButton link = new ToolStripButton();
+            link.Click += delegate(object sender, EventArgs e) { PerformClick(); };
+            return link;
+        }
+
+        /// <summary>The tool strip items of the item's links.</summary>
+        protected IEnumerable<ToolStripItem> Links
+        {
+            get { return links; }
+        }
+
+        protected void UpdateLinks()
+        {
+            foreach (ToolStripItem link in links)
                 UpdateLink(link);
         }
 
-        private void UpdateLink(ToolStripButton link)
+        /// <summary>Shows the item's state on one link.</summary>
+        protected virtual void UpdateLink(ToolStripItem link)
         {
             link.Text = caption;
-            link.ToolTipText = caption;
+            link.ToolTipText = SuperTip != null ? SuperTip.ToString() : caption;
+            link.Enabled = enabled;
             link.Image = glyph;
             switch (paintStyle)
             {
@@ -115,7 +170,7 @@ namespace DevExpress.XtraBars
         {
             if (disposing)
             {
-                foreach (ToolStripButton link in links)
+                foreach (ToolStripItem link in links)
                     link.Dispose();
                 links.Clear();
             }
@@ -124,7 +179,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Stands for BarButtonItem: a bar item shown as a push button.</summary>
-    public class BarButtonItem : BarItem
+    public partial class BarButtonItem : BarItem
     {
     }
 

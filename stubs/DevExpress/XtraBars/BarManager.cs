@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraBars
 {
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : DevExpress.XtraEditors.Container.ComponentEditorContainer, ISupportInitialize
     {
         private readonly BarCollection bars;
         private readonly BarItemCollection items;
@@ -22,7 +22,15 @@ namespace DevExpress.XtraBars
             items = new BarItemCollection(this);
         }
 
+        private readonly BarAndDockingController controller = new BarAndDockingController();
+
         public bool AllowCustomization { get; set; }
+
+        /// <summary>The controller that holds the bars' look and feel.</summary>
+        public BarAndDockingController GetController()
+        {
+            return controller;
+        }
 
         public bool AllowQuickCustomization { get; set; }
 
