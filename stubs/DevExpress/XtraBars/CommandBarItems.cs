@@ -177,7 +177,6 @@ namespace DevExpress.XtraBars
 
         protected override void UpdateLink(ToolStripItem link)
         {
-            bool enabled = link.Enabled;
             base.UpdateLink(link);
             ToolStripComboBox box = link as ToolStripComboBox;
             if (box == null)
