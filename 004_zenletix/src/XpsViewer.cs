@@ -55,7 +55,7 @@ internal sealed class XpsViewer : ObmeNex.Views.Core.Viewer {
         }
         
         public override void ZoomOut() {
-            base.ZoomIn();
+            base.ZoomOut();
             this.GetDocumentViewer().DecreaseZoom();
         }
         
