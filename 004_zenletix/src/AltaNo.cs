@@ -119,7 +119,7 @@ sealed partial class RowPainter : ControlBase, IDisposable {
                                 int next;
 
                                 switch (kind) {
-                                        case SegmentKind.Symbol:
+                                        case SegmentKind.Space:
                                                 next = x + symbolWidth;
                                                 if (next >= limit) return PicksLeft(limit, x, next) ? column : column + 1;
 

@@ -13,7 +13,7 @@ internal sealed class EmbeddedDefinitionLoader : IXmlReaderFactory
 	public EmbeddedDefinitionLoader()
 	{
 		Assembly assembly = Assembly.GetExecutingAssembly();
-		string resourceNamespace = GetType().Namespace;
+		string resourceNamespace = assembly.GetName().Name;
 		Stream indexStream = assembly.GetManifestResourceStream(string.Format("{0}.DEFINITIONS_INDEX", resourceNamespace));
 		if (indexStream != null)
 		{
@@ -31,7 +31,7 @@ internal sealed class EmbeddedDefinitionLoader : IXmlReaderFactory
 	public XmlTextReader OpenDefinitionReader(ConfigKey key)
 	{
 		Assembly assembly = Assembly.GetExecutingAssembly();
-		string resourceNamespace = GetType().Namespace;
+		string resourceNamespace = assembly.GetName().Name;
 		Stream definitionStream = assembly.GetManifestResourceStream(string.Format("{0}.RESOURCE_{1}", resourceNamespace, key.FileName));
 		XmlTextReader reader = new XmlTextReader(definitionStream);
 		reader.XmlResolver = null;

@@ -14,7 +14,7 @@ internal sealed class TemplateRepository : IXmlReaderFactory
 
         if (stream != null)
         {
-            m_graphicsItems = ConfigKey.GetGraphicsList(stream);
+            m_graphicsItems = ConfigKey.ReadList(stream);
         }
         else
         {
@@ -31,10 +31,15 @@ internal sealed class TemplateRepository : IXmlReaderFactory
         }
     }
 
+    ICollection<ConfigKey> IXmlReaderFactory.GetDefinitions()
+    {
+        return Entries;
+    }
+
     public XmlTextReader OpenDefinitionReader(ConfigKey gfxItem)
     {
         Assembly asm = typeof(ConfigKey).Assembly;
-        XmlTextReader toReturn = new XmlTextReader(asm.GetManifestResourceStream(StringDecoder.Lookup(1450697001) + gfxItem.GetResourceFilename()));
+        XmlTextReader toReturn = new XmlTextReader(asm.GetManifestResourceStream(StringDecoder.Lookup(1450697001) + gfxItem.FileName));
         return toReturn;
     }
 

@@ -105,14 +105,14 @@ internal sealed class RtfExporter
 				{
 					switch (run.GetKind())
 					{
-						case SegmentKind.TextChar:
+						case SegmentKind.Space:
 							if (range.Contains(offset))
 							{
 								e.Append(' ');
 							}
 							offset = offset + 1;
 							break;
-						case SegmentKind.LineBreakChar:
+						case SegmentKind.Tab:
 							if (range.Contains(offset))
 							{
 								e.Append(StringDecoder.Lookup(1450704410));
