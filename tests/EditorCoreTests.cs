@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Xml;
 using Xunit;
 
@@ -37,5 +38,32 @@ public class EditorCoreTests
             reader.Close();
         }
         Assert.Null(ConfigRegistry.GetInstance().Find("SYNTAX_NAME_NONE").Key);
+    }
+
+    [Fact]
+    public void TooltipTextIsMeasuredStackedAndDrawnInItsFinalArea()
+    {
+        using (var bitmap = new Bitmap(300, 200))
+        using (Graphics g = Graphics.FromImage(bitmap))
+        using (var font = new Font(FontFamily.GenericSansSerif, 12f))
+        {
+            g.Clear(Color.White);
+            var first = new TextContentMeasurer(g, font, "first line");
+            var second = new TextContentMeasurer(g, font, "second");
+            second.SetTextColor(Color.Black);
+            first.SetTextColor(Color.Black);
+            var stack = new StackLayout(g, false, first, second);
+            stack.SetAvailableSize(new SizeF(300, 200));
+            SizeF size = stack.GetMeasuredSize();
+            Assert.True(size.Height >= first.GetMeasuredSize().Height + second.GetMeasuredSize().Height - 1);
+            Assert.True(size.Width >= first.GetMeasuredSize().Width);
+            stack.SetFinalSize(size);
+            stack.Draw(new PointF(0, 0));
+            bool inked = false;
+            for (int x = 0; x < (int)size.Width && !inked; x++)
+                for (int y = 0; y < (int)size.Height && !inked; y++)
+                    inked = bitmap.GetPixel(x, y).R < 128;
+            Assert.True(inked);
+        }
     }
 }

@@ -27,6 +27,13 @@ internal abstract class ContentMeasurer {
             this.Measure();
         }
         
+        /// <summary>
+        /// Sets the area the content is given to draw in.
+        /// </summary>
+        public void SetFinalSize(System.Drawing.SizeF area) {
+            this.m_MeasureArea = area;
+        }
+        
         protected virtual void Draw() {
         }
         

@@ -8,21 +8,26 @@ internal sealed class StackLayout : ContentMeasurer {
    private bool horizontal;
    private float[] offsets;
    private ContentMeasurer[] children;
-   public override void Arrange(PointF location) {
+   public StackLayout(Graphics graphics, bool horizontal, params ContentMeasurer[] children) : base(graphics) {
+      this.horizontal = horizontal;
+      this.children = children;
+      this.offsets = new float[children.Length];
+   }
+   public override void Draw(PointF location) {
       bool vertical = !this.horizontal;
       checked {
          int i;
          if (!vertical) {
             i = 0;
             while (i < this.children.Length) {
-               this.children[i].Arrange(new PointF(location.X + this.offsets[i], location.Y));
+               this.children[i].Draw(new PointF(location.X + this.offsets[i], location.Y));
                i++;
             }
          }
          else {
             i = 0;
             while (i < this.children.Length) {
-               this.children[i].Arrange(new PointF(location.X, location.Y + this.offsets[i]));
+               this.children[i].Draw(new PointF(location.X, location.Y + this.offsets[i]));
                i++;
             }
          }
@@ -32,8 +37,8 @@ internal sealed class StackLayout : ContentMeasurer {
    /// <summary>
    /// Calculates all children's layout.
    /// </summary>
-   protected override void CalculateLayout() {
-      base.CalculateLayout();
+   protected override void Measure() {
+      base.Measure();
       float length = 0f;
       float thickness = 0f;
       SizeF available = this.GetAvailableSize();

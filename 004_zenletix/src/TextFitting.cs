@@ -42,7 +42,7 @@ internal static class TextFitting {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 meauser.SetAvailableSize(maxSize);
                 usedSize = meauser.GetMeasuredSize();
-                meauser.SetAvailableSize(usedSize);
+                meauser.SetFinalSize(usedSize);
                 usedSize += (new System.Drawing.SizeF(4,2));
                 // If our content is smaller than small control, resize it.
                 size = System.Drawing.Size.Ceiling(usedSize);
@@ -91,7 +91,7 @@ internal static class TextFitting {
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 meauser.SetAvailableSize(maxSize);
                 usedSize = meauser.GetMeasuredSize();
-                meauser.SetAvailableSize(usedSize);
+                meauser.SetFinalSize(usedSize);
                 usedSize += (new System.Drawing.SizeF(4,2));
                 // If our content is smaller than small control, resize it.
                 size = System.Drawing.Size.Ceiling(usedSize);
