@@ -66,4 +66,59 @@ public class EditorCoreTests
             Assert.True(inked);
         }
     }
+
+    private struct CountedItem
+    {
+        public int value;
+        public int count;
+        public override string ToString() { return value + "/" + count; }
+    }
+
+    // Keeps each node's subtree size, the way the line table keeps line counts.
+    private sealed class CountingComparer : ISortComparer<CountedItem>
+    {
+        public int Compare(CountedItem a, CountedItem b) { return a.value.CompareTo(b.value); }
+        public bool AreEquivalent(CountedItem a, CountedItem b) { return a.value == b.value; }
+        public void Attach(TreeNode<CountedItem> node) { for (; node != null; node = node.Parent) Replace(node); }
+        public void Detach(TreeNode<CountedItem> node) { }
+        public void Replace(TreeNode<CountedItem> node)
+        {
+            node.Value.count = 1 + (node.Left != null ? node.Left.Value.count : 0) + (node.Right != null ? node.Right.Value.count : 0);
+        }
+    }
+
+    private static int BlackHeight(TreeNode<CountedItem> node)
+    {
+        if (node == null) return 1;
+        if (node.IsMarked) Assert.False((node.Left != null && node.Left.IsMarked) || (node.Right != null && node.Right.IsMarked));
+        int left = BlackHeight(node.Left);
+        Assert.Equal(left, BlackHeight(node.Right));
+        return left + (node.IsMarked ? 0 : 1);
+    }
+
+    [Fact]
+    public void NodeTreeStaysOrderedBalancedAndCounted()
+    {
+        var tree = new NodeTree<CountedItem, CountingComparer>(new CountingComparer());
+        for (int i = 0; i < 200; i++) tree.Add(new CountedItem { value = (i * 37) % 200 });
+        var it = tree.GetNodeEnumerator();
+        var removed = new List<int>();
+        while (it.MoveNext())
+            if (it.Current.value % 3 == 0) { removed.Add(it.Current.value); }
+        foreach (int value in removed)
+        {
+            var find = tree.GetNodeEnumerator();
+            while (find.MoveNext() && find.Current.value != value) { }
+            tree.Remove(find);
+        }
+        Assert.Equal(200 - removed.Count, tree.Count);
+        Assert.Equal(tree.Count, tree.Root.Value.count);
+        BlackHeight(tree.Root);
+        Assert.False(tree.Root.IsMarked);
+        var values = new List<int>();
+        var all = tree.GetNodeEnumerator();
+        while (all.MoveNext()) values.Add(all.Current.value);
+        Assert.Equal(tree.Count, values.Count);
+        for (int i = 1; i < values.Count; i++) Assert.True(values[i - 1] < values[i] && values[i] % 3 != 0);
+    }
 }
