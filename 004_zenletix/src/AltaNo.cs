@@ -169,7 +169,7 @@ sealed partial class RowPainter : ControlBase, IDisposable {
         }
 }
 
-internal class DocumentOpener : ShortcutAwareCommand {
+internal partial class DocumentOpener : ShortcutAwareCommand {
         internal static void OpenDocument(EditContext context) {
             Debug.Assert(context.GetSelection().HasRanges());
 
@@ -191,7 +191,7 @@ internal sealed partial class TextDocument : IDocument {
 
                 this.Notify(new ChangeArgs(this, 0, 0, text));
 
-                buffer.Load(text);
+                buffer.Append(text);
                 editor.ReplaceAll(text);
 
                 history.Clear();
@@ -209,7 +209,7 @@ internal sealed partial class TextDocument : IDocument {
                         ILineInfo item = items[index];
 
                         int start = item.Row();
-                        int end = item.Row() + item.RowCount();
+                        int end = item.Row() + item.Column();
 
                         if (change.GetOffset() <= start) {
                                 start -= removed;
@@ -230,7 +230,7 @@ internal sealed partial class TextDocument : IDocument {
                                 Debug.Assert(start < end);
 
                                 item.Row(start);
-                                item.RowCount(end - start);
+                                item.Column(end - start);
                         }
                 }
         }

@@ -8,8 +8,8 @@ internal interface IDocument
 	void Register(bool enabled);
 	void Register(ITextEditor editor);
 	void Register(ISearchProvider provider);
-	int Lookup(int position);
-	int Resolve(int position);
+	int GetLineIndex(int position);
+	int GetVisibleLine(int position);
 	int GetOffset(int line, int column);
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	void SubscribeRanked(EventHandler<RankedItem> handler);
@@ -25,8 +25,8 @@ internal interface IDocument
 	void UnsubscribeInsert(EventHandler<InsertAction> handler);
 	void SetText(string text);
 	int GetLength();
-	void Register(int position, string text);
-	void Register(int position, int length, string text);
+	void Insert(int position, string text);
+	void Replace(int position, int length, string text);
 	string Register(ILineInfo line);
 	int Register(TextPosition position);
 	void Register(CaretCommand command);
@@ -42,9 +42,22 @@ internal interface IDocument
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	void SubscribeLookup(NetworkEventHandler handler);
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	void SubscribeResolve(NetworkEventHandler handler);
+	void UnsubscribeLookup(NetworkEventHandler handler);
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	void SubscribeLookup(EventHandler handler);
 	[MethodImpl(MethodImplOptions.Synchronized)]
-	void SubscribeResolve(EventHandler handler);
+	void UnsubscribeLookup(EventHandler handler);
+	IEditorOptions GetSettings();
+	bool IsReadOnly();
+	ITextEditor GetFormatter();
+	char GetChar(int offset);
+	string GetText(int offset, int length);
+	string GetText();
+	void Remove(int offset, int length);
+	int GetLineCount();
+	LineInfo GetLine(int index);
+	TextPosition GetPosition(int offset);
+	UndoManager GetUndoStack();
+	List<CaretCommand> GetUpdateQueue();
+	void CommitUpdate();
 }

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 internal interface IShortcuts
 {
-	Keys[] GetShortcuts();
-	void SetShortcuts(Keys[] keys);
-	void ApplyShortcuts(EditContext context);
+	Keys[] ShortcutKeys { get; set; }
+	void Execute(EditContext context);
 }

@@ -8,22 +8,22 @@ internal partial class DocumentOpener : ShortcutAwareCommand
     {
         if (context.GetSelection().IsActive())
         {
-            this.OpenDocument(context);
+            OpenDocument(context);
         }
         else if (context.CanModify(context.GetCaret().Offset()))
         {
-            if (context.GetCaret().Offset() < context.GetDocument().Length())
+            if (context.GetCaret().Offset() < context.GetDocument().GetLength())
             {
                 context.BeginUpdate();
                 int num = context.GetDocument().GetLineIndex(context.GetCaret().Offset());
                 LineInfo line = context.GetDocument().GetLine(num);
-                if (checked(line.Offset() + line.Length()) == context.GetCaret().Offset())
+                if (checked(line.GetOffset() + line.GetLength()) == context.GetCaret().Offset())
                 {
-                    if (checked(num + 1) < context.GetDocument().LineCount())
+                    if (checked(num + 1) < context.GetDocument().GetLineCount())
                     {
                         LineInfo nextLine = context.GetDocument().GetLine(checked(num + 1));
-                        context.GetDocument().Remove(context.GetCaret().Offset(), checked(nextLine.Offset() - context.GetCaret().Offset()));
-                        context.GetDocument().Record(new CaretCommand(SelectionScope.PositionToEnd, new TextPosition(0, num)));
+                        context.GetDocument().Remove(context.GetCaret().Offset(), checked(nextLine.GetOffset() - context.GetCaret().Offset()));
+                        context.GetDocument().Register(new CaretCommand(SelectionScope.PositionToEnd, new TextPosition(0, num)));
                     }
                 }
                 else
