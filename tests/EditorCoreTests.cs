@@ -121,4 +121,27 @@ public class EditorCoreTests
         Assert.Equal(tree.Count, values.Count);
         for (int i = 1; i < values.Count; i++) Assert.True(values[i - 1] < values[i] && values[i] % 3 != 0);
     }
+    private sealed class LoggedEdit : EditCommandBase
+    {
+        private readonly string name;
+        private readonly List<string> log;
+        public LoggedEdit(string name, List<string> log) { this.name = name; this.log = log; }
+        public override void Undo() { log.Add("undo " + name); }
+        public override void Redo() { log.Add("redo " + name); }
+    }
+
+    [Fact]
+    public void CompositeCommandRedoesInPushOrderAndUndoesInReverse()
+    {
+        var log = new List<string>();
+        var stack = new Stack<EditCommandBase>();
+        stack.Push(new LoggedEdit("kept", log));
+        stack.Push(new LoggedEdit("a", log));
+        stack.Push(new LoggedEdit("b", log));
+        var batch = new CompositeCommand(stack, 2);
+        Assert.Single(stack);
+        batch.Undo();
+        batch.Redo();
+        Assert.Equal(new[] { "undo b", "undo a", "redo a", "redo b" }, log);
+    }
 }

@@ -130,7 +130,7 @@ sealed class UndoManager
 
         if (this.Document != null)   
         {
-            this.undoStack.Push(new ViewStateRecord(this, Document.GetEditorPanel().GetController().GetCaretPosition())); 
+            this.undoStack.Push(new ViewStateRecord(this, Document.GetEditorPanel().GetController().GetPosition())); 
             this.batchCount++;
         } 
 
@@ -188,6 +188,18 @@ sealed class UndoManager
         {
             this.owner = a;
             this.position = caret;
+        }
+
+        public override void Undo()
+        {
+            EditorController caret = this.owner.Document.GetEditorPanel().GetController();
+            this.redoPosition = caret.GetPosition();
+            caret.SetPosition(this.position);
+        }
+
+        public override void Redo()
+        {
+            this.owner.Document.GetEditorPanel().GetController().SetPosition(this.redoPosition);
         }
     }
 }

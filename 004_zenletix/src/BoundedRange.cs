@@ -1,0 +1,30 @@
+/// <summary>
+/// The other half of BoundedRange (AltaNo.cs): a selected range from start to end in a document,
+/// measured in document offsets.
+/// </summary>
+sealed partial class BoundedRange
+{
+	private IDocument document;
+	private TextPosition start;
+	private TextPosition end;
+
+	public TextPosition GetStart()
+	{
+		return start;
+	}
+
+	public TextPosition GetEnd()
+	{
+		return end;
+	}
+
+	public int GetLength()
+	{
+		return document.Register(end) - document.Register(start);
+	}
+
+	public bool HasIndex(int index)
+	{
+		return index >= document.Register(start) && index < document.Register(end);
+	}
+}
