@@ -176,7 +176,7 @@ internal partial class DocumentOpener : ShortcutAwareCommand {
             if (context.GetSelection().IsEmpty()) {
             } else {
                 context.ViewReady();
-                    context.GetCaret().MoveTo(context.GetSelection().GetRanges()[0].GetStart());
+                    context.GetCaret().SetPosition(context.GetSelection().GetRanges()[0].GetStart());
                     context.GetSelection().Collapse();
                 context.CursorUpdated();
                 context.WindowCaptionUpdated();

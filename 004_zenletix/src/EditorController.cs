@@ -34,7 +34,7 @@ sealed partial class EditorController : IDisposable {
     /// (-1,-1) marks the pixel point as not yet computed; ShowCaret computes it when X is negative.
     /// </summary>
     Point m_CaretPoint = new Point(-1, -1);
-    Selection m_Selection = null;
+    ChangeTracker m_Selection = null;
     int m_PreferredColumn = -1;
 
     /// <summary>
@@ -115,7 +115,7 @@ sealed partial class EditorController : IDisposable {
         OnChanged(EventArgs.Empty);
     }
 
-    public int CountForPosition() {
+    public int Offset() {
         return m_Context.GetDocument().GetOffset(GetPosition());
     }
 
@@ -160,10 +160,10 @@ sealed partial class EditorController : IDisposable {
         while (!s_CaretCreated) {
             switch (m_EditMode) {
                 case EditMode.InsertMode:
-                    s_CaretCreated = m_Caret.CreateAt(2, m_Context.GetView().GetLineHeight());
+                    s_CaretCreated = m_Caret.CreateAt(2, m_Context.GetLayout().GetLineHeight());
                     break;
                 case EditMode.OverwriteMode:
-                    s_CaretCreated = m_Caret.CreateAt(m_Context.GetView().GetCharWidth(), m_Context.GetView().GetLineHeight());
+                    s_CaretCreated = m_Caret.CreateAt(m_Context.GetLayout().GetCharWidth(), m_Context.GetLayout().GetLineHeight());
                     break;
             }
         }
@@ -173,7 +173,7 @@ sealed partial class EditorController : IDisposable {
             m_CaretPoint = ComputeCaretPoint();
         }
         m_Caret.MoveTo(m_CaretPoint.X, m_CaretPoint.Y);
-        m_Caret.Hide();
+        m_Caret.Show();
     }
 
     private void HideCaret() {
@@ -181,18 +181,18 @@ sealed partial class EditorController : IDisposable {
         // second call does nothing.
         if (s_CaretCreated) {
             s_CaretCreated = false;
-            m_Caret.Show();
+            m_Caret.Hide();
             m_Caret.Destroy();
         }
     }
 
     public Point ComputeCaretPoint() {
-        int width = m_Context.GetView().GetTextWidth(m_Row, m_Column);
-        Rectangle bounds = m_Context.GetView().GetTextBounds();
+        int width = m_Context.GetLayout().GetTextWidth(m_Row, m_Column);
+        Rectangle bounds = m_Context.GetLayout().GetTextBounds();
         int x = checked(bounds.X + width);
-        bounds = m_Context.GetView().GetTextBounds();
-        int y = checked(bounds.Y + m_Context.GetDocument().GetDisplayLineIndex(m_Row) * m_Context.GetView().GetLineHeight());
-        Point scroll = m_Context.GetView().GetScroller().GetScrollPosition();
+        bounds = m_Context.GetLayout().GetTextBounds();
+        int y = checked(bounds.Y + m_Context.GetDocument().GetVisibleLine(m_Row) * m_Context.GetLayout().GetLineHeight());
+        Point scroll = m_Context.GetLayout().GetScroller().GetScrollPosition();
         return new Point(x, checked(y - scroll.Y));
     }
 
@@ -223,7 +223,7 @@ sealed partial class EditorController : IDisposable {
                 m_WaitingForUpdate = false;
             }
 
-            List<GridCell> cells = m_Context.GetDocument().GetGrid().GetCells(m_Row, m_Column);
+            List<GridCell> cells = m_Context.GetDocument().GetGrid().GetSpansInRange(m_Row, m_Column);
             bool flagged = false;
             foreach (GridCell cell in cells) {
                 flagged |= cell.IsFlagged();
@@ -247,11 +247,11 @@ sealed partial class EditorController : IDisposable {
         if (m_ModeChanged != null) {
             m_ModeChanged.Invoke(this, e);
         }
-        m_Caret.Show();
+        m_Caret.Hide();
         m_Caret.Destroy();
         s_CaretCreated = false;
         ShowCaret();
-        m_Caret.Hide();
+        m_Caret.Show();
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ sealed class EditorPanel: Panel
   
     private void OnDocumentUpdated(object sender, EventArgs e)
     {
-        this.GetController().UpdateCaret();
+        this.GetController().UpdateCaretPosition();
     }
 
 	protected override void OnResize(EventArgs eventargs)
@@ -162,7 +162,7 @@ sealed class EditorPanel: Panel
 	{
 		if (!this.host.IsUpdating())
 		{
-			this.GetController().UpdateCaret();
+			this.GetController().UpdateCaretPosition();
 					
 			if (!this.pendingAnchor.IsEmpty)
 			{
@@ -329,7 +329,7 @@ sealed class EditorPanel: Panel
 
 	public void SyncSelection()
 	{       
-		this.SetMouseAnchor(this.view.GetController().GetCaretLine(), this.view.GetController().GetCaretColumn()); 
+		this.SetMouseAnchor(this.view.GetController().GetRow(), this.view.GetController().GetColumn()); 
 	}
 	
 	public void SetMouseAnchor(int i, int j)
@@ -437,7 +437,7 @@ sealed class EditorPanel: Panel
         this.view.Focus(); 
         this.view.GetChangeTracker().Reset();  
 
-        this.view.GetController().SetCaretPosition(new TextPosition(c, ii)); 
+        this.view.GetController().SetPosition(new TextPosition(c, ii)); 
 
         this.view.ScrollToCaret();
         this.SyncSelection(); 
@@ -472,7 +472,7 @@ sealed class EditorPanel: Panel
 
                     if ((xpos == -1) && (ypos == -1))
                     {
-                        Point pt = this.GetController().GetCaretLocation();
+                        Point pt = this.GetController().ComputeCaretPoint();
                         this.mouseListeners(this, new MouseEventArgs(MouseButtons.None, 0, pt.X, pt.Y + this.view.GetLayout().GetLineHeight(), 0));
                     }
                     else
@@ -489,7 +489,7 @@ sealed class EditorPanel: Panel
   
     protected override void OnEnter(EventArgs e)
     {
-        this.GetController().UpdateCaret(); 
+        this.GetController().UpdateCaretPosition(); 
 
         base.OnEnter(e); 
     }

@@ -41,11 +41,16 @@ internal sealed partial class GridCell : GridPosition, IComparable
             text = StringDecoder.Lookup(1450704176);
         SetStyle(style);
         m_text = text;
-        row = start.Row + Math.Min(startColumn, start.Column);
+        row = start.Row() + Math.Min(startColumn, start.Column());
         // Length is the end position minus the start position; a start of 40 and an end of 52 give
         // 12.
-        column = end.Row + Math.Min(endColumn, end.Column) - row;
+        column = end.Row() + Math.Min(endColumn, end.Column()) - row;
         m_flagged = flagged;
+    }
+
+    public GridCell(IDocument document, int startLine, int startColumn, int endLine, int endColumn)
+        : this(document, startLine, startColumn, endLine, endColumn, null, null, false)
+    {
     }
 
     private static void ComputePosition(IDocument document, int offset, out int line, out int lineColumn)
@@ -109,24 +114,20 @@ internal sealed partial class GridCell : GridPosition, IComparable
         return m_endColumn;
     }
 
-    public override int Row
+    public override void Row(int value)
     {
-        get { return base.Row; }
-        set
         {
-            base.Row = value;
+            base.Row(value);
             // Moving the start invalidates both cached ends, since the end is start plus length.
             m_startLine = -1;
             m_endLine = -1;
         }
     }
 
-    public override int Column
+    public override void Column(int value)
     {
-        get { return base.Column; }
-        set
         {
-            base.Column = value;
+            base.Column(value);
             // A new length changes only the end.
             m_endLine = -1;
         }

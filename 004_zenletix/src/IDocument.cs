@@ -10,6 +10,7 @@ internal interface IDocument
 	void Register(ISearchProvider provider);
 	int GetLineIndex(int position);
 	int GetVisibleLine(int position);
+	SpanManager GetGrid();
 	int GetOffset(int line, int column);
 	[MethodImpl(MethodImplOptions.Synchronized)]
 	void SubscribeRanked(EventHandler<RankedItem> handler);

@@ -10,6 +10,7 @@ internal sealed partial class TextDocument
 {
     private readonly ITextBuffer buffer = new GapBuffer();
     private readonly TextEditor editor;
+    private readonly SpanManager spans;
     private readonly UndoManager history = new UndoManager();
     private readonly List<CaretCommand> updateQueue = new List<CaretCommand>();
     private IEditorOptions settings;
@@ -31,6 +32,25 @@ internal sealed partial class TextDocument
         editor.LineCountChanged += (sender, e) => { if (lineCountChanged != null) lineCountChanged(this, e); };
         editor.LineLengthChanged += (sender, e) => { if (lineLengthChanged != null) lineLengthChanged(this, e); };
         editor.ReplaceAll(string.Empty);
+        spans = new SpanManager(this, editor);
+    }
+
+    /// <summary>The folding regions of the document.</summary>
+    public SpanManager GetGrid()
+    {
+        return spans;
+    }
+
+    /// <summary>
+    /// The display row of a document line: the lines before it that no folded region hides.
+    /// </summary>
+    public int GetVisibleLine(int line)
+    {
+        int visible = 0;
+        for (int i = 0; i < line && i < GetLineCount(); i++)
+            if (spans.AllSpansFlagged(i))
+                visible++;
+        return visible;
     }
 
     /// <summary>Throws when position is not a place in the document.</summary>

@@ -173,7 +173,7 @@ sealed class UndoManager
 	private System.Collections.Generic.Stack<EditCommandBase> redoStack = new System.Collections.Generic.Stack<EditCommandBase>();  
     private System.EventHandler undoChanged;
     private System.EventHandler redoChanged;
-	public DocumentHost Document = null; 
+	public EditorHost Document = null; 
 	internal bool isRecording = true;
     private int batchDepth = 0; 
     private int batchCount = 0;     
