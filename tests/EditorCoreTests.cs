@@ -144,4 +144,59 @@ public class EditorCoreTests
         batch.Redo();
         Assert.Equal(new[] { "undo b", "undo a", "redo a", "redo b" }, log);
     }
+
+    [Fact]
+    public void TextDocumentKeepsItsLineTableThroughEdits()
+    {
+        var d = new TextDocument();
+        d.SetText("ab\r\ncd\nef");
+        Assert.Equal(3, d.GetLineCount());
+        Assert.Equal(4, d.GetLine(1).GetOffset());
+        Assert.Equal(2, d.GetLine(1).GetLength());
+        d.Insert(1, "X\nY");
+        Assert.Equal("aX\nYb\r\ncd\nef", d.GetText());
+        Assert.Equal(4, d.GetLineCount());
+        Assert.Equal(2, d.GetLine(1).GetDelimiterLength());
+        d.Remove(2, 5);
+        Assert.Equal("aXcd\nef", d.GetText());
+        Assert.Equal(2, d.GetLineCount());
+        Assert.Equal(4, d.GetLine(0).GetLength());
+        Assert.Equal(5, d.GetLine(1).GetOffset());
+        Assert.Equal(1, d.GetPosition(6).GetLine());
+        Assert.Equal(1, d.GetPosition(6).GetColumn());
+        d.Replace(0, 2, "Z");
+        Assert.Equal("Zcd\nef", d.GetText());
+        var text = new System.Text.StringBuilder();
+        for (int i = 0; i < 3000; i++) text.Append("line ").Append(i).Append('\n');
+        d.SetText(text.ToString());
+        Assert.Equal(3001, d.GetLineCount());
+        Assert.Equal("line 2000", d.Register(d.GetLine(2000)));
+        Assert.Equal(2500, d.GetLineIndex(d.GetLine(2500).GetOffset() + 3));
+        d.Remove(0, d.GetLine(1500).GetOffset());
+        Assert.Equal(1501, d.GetLineCount());
+        Assert.Equal("line 1500", d.Register(d.GetLine(0)));
+    }
+
+    [Fact]
+    public void DeleteRemovesTheCharacterAtTheCaretOrTheSelection()
+    {
+        using (var host = new EditorHost())
+        {
+            IDocument document = host.GetDocument();
+            document.SetText("abc\ndef");
+            EditContext context = host.GetEditorPanel().GetView();
+            context.GetCaret().SetPosition(new TextPosition(1, 0));
+            new DocumentOpener().Execute(context);
+            Assert.Equal("ac\ndef", document.GetText());
+            context.GetCaret().SetPosition(new TextPosition(2, 0));
+            new DocumentOpener().Execute(context);
+            Assert.Equal("acdef", document.GetText());
+            Assert.Equal(1, document.GetLineCount());
+            context.GetSelection().SetRange(new TextPosition(3, 0), new TextPosition(1, 0));
+            new DocumentOpener().Execute(context);
+            Assert.Equal("aef", document.GetText());
+            Assert.Equal(1, context.GetCaret().Offset());
+            Assert.False(context.GetSelection().HasRanges());
+        }
+    }
 }

@@ -13,7 +13,7 @@ sealed partial class RowPainter : ControlBase, IDisposable {
                 Brush lineBrush = GetLineBackground(line);
                 Brush background = Editor.Enabled ? lineBrush : SystemBrushes.InactiveBorder;
 
-                if (line >= Editor.GetView().LineCount()) {
+                if (line >= Editor.GetDocument().GetLineCount()) {
                     g.FillRectangle(background, bounds);
 
                     if (GetOptions().ShowEndMarker()) this.DrawEndMarker(g, bounds.Left, bounds.Top);
@@ -29,11 +29,11 @@ sealed partial class RowPainter : ControlBase, IDisposable {
 
                 if (GetOptions().DrawCells()) {
                     for (;;) {
-                        List<GridCell> cells = Editor.GetView().Markup().CellsFrom(line, column - 1);
+                        List<GridCell> cells = Editor.GetDocument().GetGrid().GetSpansInRange(line, column - 1);
 
                         if (cells == null || cells.Count == 0) {
-                            if (line < Editor.GetView().LineCount())
-                                x = this.DrawText(g, line, column, Editor.GetView().GetLine(line).GetLength(), bounds, x);
+                            if (line < Editor.GetDocument().GetLineCount())
+                                x = this.DrawText(g, line, column, Editor.GetDocument().GetLine(line).GetLength(), bounds, x);
                             break;
                         }
 
@@ -53,7 +53,7 @@ sealed partial class RowPainter : ControlBase, IDisposable {
                         column = first.EndColumn();
                         line = first.EndLine();
 
-                        if (line >= Editor.GetView().LineCount()) {
+                        if (line >= Editor.GetDocument().GetLineCount()) {
                             Debug.Assert(false, StringDecoder.Lookup(1450703899));
                             break;
                         }
@@ -64,20 +64,20 @@ sealed partial class RowPainter : ControlBase, IDisposable {
                             || (first.StartColumn() >= range.FirstColumn()
                             && !(first.EndColumn() > range.LastColumn()));
 
-                        x = this.DrawCell(g, line, x, bounds, first.GetValue(), selected);
+                        x = this.DrawCell(g, line, x, bounds, first.GetText(), selected);
                     }
                 } else
-                    x = this.DrawText(g, line, 0, Editor.GetView().GetLine(line).GetLength(), bounds, x);
+                    x = this.DrawText(g, line, 0, Editor.GetDocument().GetLine(line).GetLength(), bounds, x);
 
-                if (line < Editor.GetView().LineCount()) {
+                if (line < Editor.GetDocument().GetLineCount()) {
                     LayoutMetrics lineRange = Editor.GetSelection().GetLineRange(line);
 
-                    LineInfo info = Editor.GetView().GetLine(line);
-                    ColorStyle endStyle = Editor.GetView().Markup().GetStyle(@"WhiteSmoke");
+                    LineInfo info = Editor.GetDocument().GetLine(line);
+                    ColorStyle endStyle = GetStyle(@"WhiteSmoke");
 
                     bool selectedToEnd = lineRange.LastColumn() > info.GetLength() || LayoutMetrics.FullLine.Equals(lineRange);
                     if (GetOptions().ShowLineEndMarker()) {
-                        ColorStyle markerStyle = Editor.GetView().Markup().GetStyle(@"Transparent");
+                        ColorStyle markerStyle = GetStyle(@"Transparent");
                         x += this.DrawMarker(g, markerStyle.GetForeground(), selectedToEnd ? lineBrush : background, x, bounds.Y);
 
                     } else if (selectedToEnd) {
@@ -175,11 +175,11 @@ internal partial class DocumentOpener : ShortcutAwareCommand {
 
             if (context.GetSelection().IsEmpty()) {
             } else {
-                context.ViewReady();
+                context.BeginUpdate();
                     context.GetCaret().SetPosition(context.GetSelection().GetRanges()[0].GetStart());
                     context.GetSelection().Collapse();
-                context.CursorUpdated();
-                context.WindowCaptionUpdated();
+                context.ScrollToCaret();
+                context.EndUpdate();
             }
         }
 }

@@ -103,6 +103,7 @@ internal sealed partial class EditContext : Control
         {
             controller.Dispose();
             changeTracker.Dispose();
+            if (painter != null) painter.Dispose();
         }
         base.Dispose(disposing);
     }

@@ -116,7 +116,7 @@ sealed partial class EditorController : IDisposable {
     }
 
     public int Offset() {
-        return m_Context.GetDocument().GetOffset(GetPosition());
+        return m_Context.GetDocument().Register(GetPosition());
     }
 
     public void Dispose() {
@@ -215,11 +215,11 @@ sealed partial class EditorController : IDisposable {
         if (m_Context.GetHost().IsUpdating()) {
             if (!m_WaitingForUpdate) {
                 m_WaitingForUpdate = true;
-                m_Context.GetDocument().AddUpdated(new EventHandler(Document_Updated));
+                m_Context.GetDocument().SubscribeLookup(new EventHandler(Document_Updated));
             }
         } else {
             if (m_WaitingForUpdate) {
-                m_Context.GetDocument().RemoveUpdated(new EventHandler(Document_Updated));
+                m_Context.GetDocument().UnsubscribeLookup(new EventHandler(Document_Updated));
                 m_WaitingForUpdate = false;
             }
 

@@ -19,9 +19,9 @@ sealed class EditorPanel: Panel
 
 		this.ResizeRedraw = true;
 
-		this.GetLineIndex().AddChangedHandler(new EventHandler(this.OnDocumentUpdated));
-		this.GetLineIndex().AddChangedHandler(new NetworkEventHandler(this.OnTextChanged));
-		this.GetLineIndex().AddUpdateEndedHandler(new EventHandler(this.OnUpdateEnded)); 
+		this.GetLineIndex().SubscribeEvent(new EventHandler(this.OnDocumentUpdated));
+		this.GetLineIndex().SubscribeStatus(new NetworkEventHandler(this.OnTextChanged));
+		this.GetLineIndex().SubscribeLookup(new EventHandler(this.OnUpdateEnded)); 
 	}
 
     public EditContext GetView()
@@ -77,9 +77,9 @@ sealed class EditorPanel: Panel
 		    {    
 			    this.disposed = true;
 
-			    this.GetLineIndex().RemoveChangedHandler(new EventHandler(this.OnDocumentUpdated));
-			    this.GetLineIndex().RemoveChangedHandler(new NetworkEventHandler(this.OnTextChanged));
-			    this.GetLineIndex().RemoveUpdateEndedHandler(new EventHandler(this.OnUpdateEnded));
+			    this.GetLineIndex().UnsubscribeEvent(new EventHandler(this.OnDocumentUpdated));
+			    this.GetLineIndex().UnsubscribeStatus(new NetworkEventHandler(this.OnTextChanged));
+			    this.GetLineIndex().UnsubscribeLookup(new EventHandler(this.OnUpdateEnded));
 
 			    this.host = null;
 
@@ -221,7 +221,7 @@ sealed class EditorPanel: Panel
 		{
 			LineInfo line = this.GetLineIndex().GetLine(i);
 			
-		    if (!this.GetLineIndex().GetFolding().IsLineVisible(i)) continue;
+		    if (!this.GetLineIndex().GetGrid().AllSpansFlagged(i)) continue;
 
 			if (this.lineWidths[i] > 0)
 			{
@@ -365,7 +365,7 @@ sealed class EditorPanel: Panel
 	public void ScrollToLine(int ii)
 	{
 		ii = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, ii));
-		ii = this.GetLineIndex().ToVisibleLine(ii);
+		ii = this.GetLineIndex().GetVisibleLine(ii);
 
 		int firstLine = this.view.GetLayout().GetTopLine();
 
@@ -402,7 +402,7 @@ sealed class EditorPanel: Panel
 	public void EnsureLineVisible(int ii, int rad)
 	{
 		ii = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, ii));
-        ii = this.GetLineIndex().ToVisibleLine(ii);
+        ii = this.GetLineIndex().GetVisibleLine(ii);
 
 		ii = ii - this.view.GetLayout().GetVisibleLines() / 2;
 
@@ -424,7 +424,7 @@ sealed class EditorPanel: Panel
     { 
         ii = Math.Min(ii, this.GetLineIndex().GetLineCount() - 1);
         LineInfo line = this.GetLineIndex().GetLine(ii);
-        string txt = this.GetLineIndex().GetLineText(line);
+        string txt = this.GetLineIndex().Register(line);
 
         int indent = txt.Length - txt.TrimStart().Length;
 

@@ -58,7 +58,7 @@ internal sealed partial class GridCell : GridPosition, IComparable
         // An offset past the end of the text gives a line one beyond GetLineCount() and column 1.
         // A negative offset gives -1 for both, which leaves the cached line at -1, so it is
         // recomputed on every call.
-        if (offset > document.GetTextLength())
+        if (offset > document.GetLength())
         {
             line = document.GetLineCount() + 1;
             lineColumn = 1;
@@ -70,7 +70,7 @@ internal sealed partial class GridCell : GridPosition, IComparable
         }
         else
         {
-            line = document.GetLineOfOffset(offset);
+            line = document.GetLineIndex(offset);
             // The column is the distance from the line's starting offset.
             lineColumn = offset - document.GetLine(line).GetOffset();
         }

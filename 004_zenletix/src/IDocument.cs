@@ -61,4 +61,6 @@ internal interface IDocument
 	UndoManager GetUndoStack();
 	List<CaretCommand> GetUpdateQueue();
 	void CommitUpdate();
+	int FromVisibleLine(int visibleLine);
+	ISearchProvider GetHighlighter();
 }

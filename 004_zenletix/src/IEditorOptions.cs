@@ -46,4 +46,15 @@ internal interface IEditorOptions
 	void SetOption(TextDirection value);
 	bool GetEnabled();
 	void SetEnabled(bool value);
+	bool IsVirtualSpaceEnabled();
+	bool IsWheelInverted();
+	bool IsCtrlWheelZoomEnabled();
+	bool IsRulerVisible();
+	int GetTabSize();
+	bool ShowEndMarker();
+	bool ShowGuides();
+	bool DrawCells();
+	bool ShowLineEndMarker();
+	bool ExtendSelection();
+	StyleKey GetStyleKey();
 }

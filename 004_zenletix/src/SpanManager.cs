@@ -284,7 +284,7 @@ internal sealed class SpanManager
         if (count != m_spans.Count)
         {
             m_document.Register(new CaretCommand(SelectionScope.WholeTextArea));
-            m_document.Refresh();
+            m_document.CommitUpdate();
         }
     }
 
@@ -295,9 +295,9 @@ internal sealed class SpanManager
         // text and flag.
         foreach (GridCell span in m_spans)
         {
-            builder.Append(span.Row);
+            builder.Append(span.Row());
             builder.Append(StringDecoder.Lookup(1450704244));
-            builder.Append(span.Column);
+            builder.Append(span.Column());
             builder.Append(StringDecoder.Lookup(1450704244));
             builder.Append(span.GetText());
             builder.Append(StringDecoder.Lookup(1450704244));
@@ -327,7 +327,7 @@ internal sealed class SpanManager
                 {
                     // A span with the same offset and length only takes the stored flag and keeps
                     // its text; otherwise a new cell is appended to m_spans.
-                    if (span.Row == offset && span.Column == length)
+                    if (span.Row() == offset && span.Column() == length)
                     {
                         span.SetFlag(flagged);
                         found = true;

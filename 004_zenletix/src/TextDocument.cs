@@ -53,6 +53,20 @@ internal sealed partial class TextDocument
         return visible;
     }
 
+    /// <summary>The document line shown at a display row: the reverse of GetVisibleLine.</summary>
+    public int FromVisibleLine(int visibleLine)
+    {
+        int line = 0;
+        while (line < GetLineCount() && GetVisibleLine(line + 1) <= visibleLine)
+            line++;
+        return Math.Min(line, Math.Max(0, GetLineCount() - 1));
+    }
+
+    public ISearchProvider GetHighlighter()
+    {
+        return editor.GetHighlighter();
+    }
+
     /// <summary>Throws when position is not a place in the document.</summary>
     internal static void ValidatePosition(IDocument document, TextPosition position)
     {

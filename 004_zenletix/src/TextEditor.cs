@@ -42,6 +42,11 @@ sealed partial class TextEditor
         return lines.ItemAt(offset).GetIndex();
     }
 
+    public ISearchProvider GetHighlighter()
+    {
+        return highlighter;
+    }
+
     public void SetHighlighter(ISearchProvider provider)
     {
         highlighter = provider;

@@ -44,6 +44,6 @@ internal sealed class ScrollPositioner : ShortcutAwareCommand
         VScrollBar scrollBar = context.GetView().GetVerticalScrollBar();
         int maximum = context.GetView().GetVerticalScrollBar().Maximum;
         Point point = context.GetScrollPosition();
-        scrollBar.Value = Math.Min(maximum, checked(point.Y + context.GetMetrics().ScrollStep()));
+        scrollBar.Value = Math.Min(maximum, checked(point.Y + context.GetLayout().GetLineHeight()));
     }
 }

@@ -1,0 +1,43 @@
+using System.Drawing;
+
+/// <summary>
+/// The other half of StyledRun (AltaNo.cs): a run of one line in one highlighting style, from
+/// column start for length characters; a run of one space or one tab is drawn as such.
+/// </summary>
+internal partial class StyledRun
+{
+    private IDocument textSource;
+    private LineInfo container;
+    private int start;
+    private int length;
+    private ColorStyle style;
+    private bool endsLine;
+
+    public int GetLength()
+    {
+        return length;
+    }
+
+    public ColorStyle GetStyle()
+    {
+        return style;
+    }
+
+    public SegmentKind GetKind()
+    {
+        if (length == 1)
+        {
+            char c = textSource.GetChar(container.GetOffset() + start);
+            if (c == ' ') return SegmentKind.Space;
+            if (c == '\t') return SegmentKind.Tab;
+        }
+        return SegmentKind.Text;
+    }
+
+    /// <summary>The font of the style, or null when the style uses the plain font.</summary>
+    public Font GetFont(StyleKey key)
+    {
+        if (!style.IsBold() && !style.IsItalic()) return null;
+        return key.GetFont(style.IsBold(), style.IsItalic());
+    }
+}

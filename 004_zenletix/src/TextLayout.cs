@@ -1,0 +1,106 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The geometry of a text area: line height and character width of its font, the text bounds, the
+/// x position of a column (tabs expanded to the tab size) and the lines the scroll offset shows.
+/// </summary>
+internal sealed class TextLayout
+{
+    private const TextFormatFlags MeasureFlags = TextFormatFlags.NoPadding | TextFormatFlags.NoPrefix;
+
+    private readonly EditContext context;
+
+    public TextLayout(EditContext context)
+    {
+        this.context = context;
+    }
+
+    public int GetLineHeight()
+    {
+        return context.Font.Height;
+    }
+
+    public int GetCharWidth()
+    {
+        return Math.Max(1, TextRenderer.MeasureText("x", context.Font, Size.Empty, MeasureFlags).Width);
+    }
+
+    /// <summary>One horizontal scroll unit in pixels (the scroll bar counts pixels).</summary>
+    public int GetScrollUnitWidth()
+    {
+        return 1;
+    }
+
+    public Rectangle GetTextArea()
+    {
+        return context.ClientRectangle;
+    }
+
+    public Rectangle GetTextBounds()
+    {
+        return context.ClientRectangle;
+    }
+
+    public int GetVisibleWidth()
+    {
+        return GetTextArea().Width;
+    }
+
+    /// <summary>The number of whole rows the text area shows.</summary>
+    public int GetVisibleLines()
+    {
+        return GetTextArea().Height / GetLineHeight();
+    }
+
+    /// <summary>The display row at the top of the text area.</summary>
+    public int GetTopLine()
+    {
+        return context.GetScrollOffset().Y / GetLineHeight();
+    }
+
+    /// <summary>How many pixels of the top row are scrolled out of view.</summary>
+    public int GetTopLineOffset()
+    {
+        return context.GetScrollOffset().Y % GetLineHeight();
+    }
+
+    /// <summary>The document line at the top of the text area.</summary>
+    public int GetFirstLine()
+    {
+        return context.GetDocument().FromVisibleLine(GetTopLine());
+    }
+
+    public EditContext GetScroller()
+    {
+        return context;
+    }
+
+    public int GetTextWidth(int line, int column)
+    {
+        return GetTextX(line, column);
+    }
+
+    public int GetTextX(int line, int column)
+    {
+        return GetTextX(context.GetDocument().GetLine(line), column);
+    }
+
+    /// <summary>The x of a column from the left of the text, tabs going to the next tab stop.</summary>
+    public int GetTextX(LineInfo line, int column)
+    {
+        IDocument document = context.GetDocument();
+        string text = document.GetText(line.GetOffset(), Math.Min(column, line.GetLength()));
+        int tabWidth = document.GetSettings().GetTabSize() * GetCharWidth();
+        int x = 0;
+        string[] parts = text.Split('\t');
+        for (int index = 0; index < parts.Length; index++)
+        {
+            if (index > 0) x = (x / tabWidth + 1) * tabWidth;
+            if (parts[index].Length > 0)
+                x += TextRenderer.MeasureText(parts[index], context.Font, Size.Empty, MeasureFlags).Width;
+        }
+        return x;
+    }
+}
