@@ -157,11 +157,12 @@ internal class CodeFileViewer : Viewer
     public override void Copy()
     {
         base.Copy();
-        if (!string.IsNullOrEmpty(CodeEditor.ActiveView.Context.Selection.SelectedText)) { Clipboard.SetText(CodeEditor.ActiveView.Context.Selection.SelectedText); }
+        if (!string.IsNullOrEmpty(CodeEditor.GetSelectedText())) { Clipboard.SetText(CodeEditor.GetSelectedText()); }
     }
     public override void Paste()
     {
-        base.Copy();
+        base.Paste();
+        if (Clipboard.ContainsText()) { CodeEditor.InsertText(Clipboard.GetText()); }
     }
     #endregion
     #region Zoom
@@ -174,7 +175,7 @@ internal class CodeFileViewer : Viewer
     public override void ZoomOut()
     {
         base.ZoomOut();
-        CodeEditor.Font = new Font(CodeEditor.Font.Name, CodeEditor.Font.Size - 1F);
+        CodeEditor.Font = new Font(CodeEditor.Font.Name, Math.Max(6F, CodeEditor.Font.Size - 1F));
     }
 
     public override void ZoomReset()

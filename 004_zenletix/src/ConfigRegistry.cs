@@ -11,6 +11,8 @@ internal sealed class ConfigRegistry
 	private readonly Dictionary<string, KeyValuePair<ConfigKey, IXmlReaderFactory>> definitions =
 		new Dictionary<string, KeyValuePair<ConfigKey, IXmlReaderFactory>>();
 
+	private readonly Dictionary<string, Configuration2> loaded = new Dictionary<string, Configuration2>();
+
 	private ConfigRegistry()
 	{
 	}
@@ -32,5 +34,32 @@ internal sealed class ConfigRegistry
 		KeyValuePair<ConfigKey, IXmlReaderFactory> found;
 		definitions.TryGetValue(name, out found);
 		return found;
+	}
+
+	/// <summary>The definition of this name, loaded once (ConfigLoader); a ConfigException when none has it.</summary>
+	public Configuration2 Load(string name)
+	{
+		Configuration2 config;
+		if (!loaded.TryGetValue(name, out config))
+		{
+			KeyValuePair<ConfigKey, IXmlReaderFactory> found = Find(name);
+			if (found.Key == null)
+				throw new ConfigException(name);
+			config = ConfigLoader.LoadConfig(found.Key, found.Value.OpenDefinitionReader(found.Key));
+			loaded[name] = config;
+		}
+		return config;
+	}
+
+	/// <summary>The definition that lists this file extension (with its dot), or null.</summary>
+	public Configuration2 FindForExtension(string extension)
+	{
+		foreach (string name in definitions.Keys)
+		{
+			Configuration2 config = Load(name);
+			if (config.HasExtension(extension))
+				return config;
+		}
+		return null;
 	}
 }
