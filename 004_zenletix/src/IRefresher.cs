@@ -1,5 +1,5 @@
 internal interface IRefresher
 {
-	void SetStatus(string text);
+	void SetCaption(string text);
 	void ClearStatus();
 }

@@ -110,7 +110,7 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This keeps the popup beside the caret and drops the lists that are closed.
 	/// </summary>
-	protected override void OnCaretMoved(object a, EventArgs e)
+	protected override void HandleCaretMoved(object a, EventArgs e)
 	{
 		// where the caret is
 		TextPosition caret = this.host.GetEditor().GetCaret().GetPosition();

@@ -23,7 +23,7 @@ internal sealed class TextBlock {
                 }
             }
         } else {
-            runs.Add(new TextRun(SegmentKind.Text, document.GetLineText(speedMatches), false, Color.Black));
+            runs.Add(new TextRun(SegmentKind.Text, document.Register(speedMatches), false, Color.Black));
         }
     }
     private static StringFormat format = (StringFormat)StringFormat.GenericTypographic.Clone();
