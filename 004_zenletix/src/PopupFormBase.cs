@@ -20,7 +20,7 @@ abstract class PopupFormBase : Form {
         Size = new Size(1, 1);
     }
     protected virtual void PositionPopup() {
-        EditContext context = host.GetTextAreaControl().GetEditContext();
+        EditContext context = host.GetEditorPanel().GetEditContext();
         TextPosition caretPosition = context.GetCaret().GetPosition();
         int xPos = context.GetTextView().GetDrawingXPos(caretPosition.GetLine(), caretPosition.GetColumn());
         int rulerHeight;
@@ -35,7 +35,7 @@ abstract class PopupFormBase : Form {
         int y = drawingPosition.Y + (context.GetDocument().GetVisibleLine(caretPosition.GetLine()) * context.GetTextView().GetFontHeight());
         Point p = context.GetTextView().GetTextArea().GetVirtualTop();
         Point loc = new Point(x, y - p.Y + context.GetTextView().GetFontHeight() + rulerHeight);
-        Point screenLoc = this.host.GetTextAreaControl().PointToScreen(loc);
+        Point screenLoc = this.host.GetEditorPanel().PointToScreen(loc);
         Rectangle bounds = new Rectangle(screenLoc, this.size);
         if (!this.workingArea.Contains(bounds)) {
             if (bounds.Right > this.workingArea.Right) {
@@ -48,7 +48,7 @@ abstract class PopupFormBase : Form {
                 bounds.Y = this.workingArea.Top;
             }
             if (bounds.Bottom > this.workingArea.Bottom) {
-                bounds.Y = bounds.Y - bounds.Height - this.host.GetTextAreaControl().GetEditContext().GetTextView().GetFontHeight();
+                bounds.Y = bounds.Y - bounds.Height - this.host.GetEditorPanel().GetEditContext().GetTextView().GetFontHeight();
                 if (bounds.Bottom > this.workingArea.Bottom) {
                     bounds.Y = this.workingArea.Bottom - bounds.Height;
                 }
@@ -88,11 +88,11 @@ abstract class PopupFormBase : Form {
         if (this.parentForm != null) {
             this.parentForm.LocationChanged += new EventHandler(this.HandleOwnerMoved);
         }
-        host.GetTextAreaControl().GetVScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
-        host.GetTextAreaControl().GetHScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
-        host.GetTextAreaControl().GetEditContext().AddKeyFilter(new KeyFilter(ProcessKeys));
-        host.GetTextAreaControl().GetCaret().AddPositionChangedHandler(new EventHandler(HandleCaretMoved));
-        host.GetTextAreaControl().GetEditContext().LostFocus += new EventHandler(CloseIfUnfocused);
+        host.GetEditorPanel().GetVScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
+        host.GetEditorPanel().GetHScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
+        host.GetEditorPanel().GetEditContext().AddKeyFilter(new KeyFilter(ProcessKeys));
+        host.GetEditorPanel().GetCaret().AddPositionChangedHandler(new EventHandler(HandleCaretMoved));
+        host.GetEditorPanel().GetEditContext().LostFocus += new EventHandler(CloseIfUnfocused);
         host.Resize += new EventHandler(this.HandleOwnerMoved);
         foreach (Control c in Controls) {
             c.MouseMove += new MouseEventHandler(this.HandleMouseLeave);
@@ -117,25 +117,25 @@ abstract class PopupFormBase : Form {
     protected virtual void HandleCaretMoved(object sender, EventArgs e) {
     }
     protected void CloseIfUnfocused(object sender, EventArgs e) {
-        if (!host.GetTextAreaControl().GetEditContext().Focused && !this.ContainsFocus) {
+        if (!host.GetEditorPanel().GetEditContext().Focused && !this.ContainsFocus) {
             this.Close();
         }
     }
     protected override void OnClosed(EventArgs e) {
         base.OnClosed(e);
-        this.parentForm.LocationChanged -= new EventHandler(this.HandleOwnerMoved);
+        if (this.parentForm != null) this.parentForm.LocationChanged -= new EventHandler(this.HandleOwnerMoved);
         foreach (Control c in this.Controls) {
             c.MouseMove -= new MouseEventHandler(this.HandleMouseLeave);
         }
-        if (this.host.GetTextAreaControl().GetVScrollBar() != null) {
-            this.host.GetTextAreaControl().GetVScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
+        if (this.host.GetEditorPanel().GetVScrollBar() != null) {
+            this.host.GetEditorPanel().GetVScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
         }
-        if (this.host.GetTextAreaControl().GetHScrollBar() != null) {
-            this.host.GetTextAreaControl().GetHScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
+        if (this.host.GetEditorPanel().GetHScrollBar() != null) {
+            this.host.GetEditorPanel().GetHScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
         }
-        this.host.GetTextAreaControl().GetEditContext().LostFocus -= new EventHandler(CloseIfUnfocused);
-        this.host.GetTextAreaControl().GetCaret().RemovePositionChangedHandler(new EventHandler(HandleCaretMoved));
-        this.host.GetTextAreaControl().GetEditContext().RemoveKeyFilter(new KeyFilter(ProcessKeys));
+        this.host.GetEditorPanel().GetEditContext().LostFocus -= new EventHandler(CloseIfUnfocused);
+        this.host.GetEditorPanel().GetCaret().RemovePositionChangedHandler(new EventHandler(HandleCaretMoved));
+        this.host.GetEditorPanel().GetEditContext().RemoveKeyFilter(new KeyFilter(ProcessKeys));
         this.host.Resize -= new EventHandler(this.HandleOwnerMoved);
         this.Dispose();
     }
@@ -144,6 +144,6 @@ abstract class PopupFormBase : Form {
         this.HandleMouseLeave(this, e);
     }
     protected void HandleMouseLeave(object sender, MouseEventArgs e) {
-        this.host.GetTextAreaControl().GetEditContext().ShowHiddenCursor(false);
+        this.host.GetEditorPanel().GetEditContext().ShowHiddenCursor(false);
     }
 }

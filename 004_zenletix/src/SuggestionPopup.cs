@@ -25,7 +25,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.autoClose = autoClose;
         this.minimumWidth = minimumWidth;
         this.workingArea = Screen.GetWorkingArea(Location);
-        this.initialCursorPosition = AvBaseForm.GetTextAreaControl().GetCaret().GetOffset() + 1;
+        this.initialCursorPosition = AvBaseForm.GetEditorPanel().GetCaret().GetOffset() + 1;
         this.finalCursorPosition = this.initialCursorPosition;
         if (source.GetPreSelection() != null) {
             this.initialCursorPosition -= source.GetPreSelection().Length + 1;
@@ -70,7 +70,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         return Create(activeForm, AvBaseForm, prefill, source, stopChar, true, true);
     }
     public static SuggestionPopup Create(Form activeForm, EditorHost AvBaseForm, string prefill, IFormatter source, char stopChar, bool autoclose, bool minimumwidth) {
-        IToken[] options = source.GenerateItems(prefill, AvBaseForm.GetTextAreaControl().GetEditContext(), stopChar);
+        IToken[] options = source.GenerateItems(prefill, AvBaseForm.GetEditorPanel().GetEditContext(), stopChar);
         if (options != null && options.Length > 0) {
             SuggestionPopup newForm = new SuggestionPopup(source, options, activeForm, AvBaseForm, autoclose, minimumwidth);
             newForm.SetKeepOpen(stopChar == '\0');
@@ -89,7 +89,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.scrolling = true;
         this.list.SetFirstItem(scrollBar.Value);
         this.list.Refresh();
-        this.host.GetTextAreaControl().GetEditContext().Focus();
+        this.host.GetEditorPanel().GetEditContext().Focus();
         this.scrolling = false;
     }
     private void PositionDescriptionWindow() {
@@ -161,7 +161,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         keepOpen = value;
     }
     protected override void HandleCaretMoved(object sender, EventArgs e) {
-        int position = host.GetTextAreaControl().GetCaret().GetOffset();
+        int position = host.GetEditorPanel().GetCaret().GetOffset();
         if (position == initialCursorPosition) {
             if (this.IsKeepOpen()) {
                 Close();
@@ -209,7 +209,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.InsertSelectedItem('\0');
     }
     void TheListClickHandler(object sender, EventArgs e) {
-        this.host.GetTextAreaControl().GetEditContext().Focus();
+        this.host.GetEditorPanel().GetEditContext().Focus();
     }
     protected override void Dispose(bool disposing) {
         if (disposing) {
