@@ -5,10 +5,10 @@ internal class ClearSelectionStrategy : ShortcutAwareCommand
 {
 	public override void Execute(EditContext context)
 	{
-		if (context.Caret.Line != 0 || context.Caret.Column != 0)
+		if (context.GetCaret().GetRow() != 0 || context.GetCaret().GetColumn() != 0)
 		{
-			context.Caret.Position = new TextPosition(0, 0);
-			context.UpdateDesiredColumn();
+			context.GetCaret().SetPosition(new TextPosition(0, 0));
+			context.SetDesiredColumn();
 		}
 	}
 }

@@ -250,6 +250,11 @@ internal sealed class EditorOptions : IEditorOptions
         styleKey = new StyleKey(value);
     }
 
+    public TextDirection GetDirection()
+    {
+        return textDirection;
+    }
+
     public void SetOption(TextDirection value)
     {
         textDirection = value;

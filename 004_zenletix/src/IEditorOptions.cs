@@ -57,4 +57,5 @@ internal interface IEditorOptions
 	bool ShowLineEndMarker();
 	bool ExtendSelection();
 	StyleKey GetStyleKey();
+	TextDirection GetDirection();
 }

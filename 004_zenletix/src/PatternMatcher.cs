@@ -11,7 +11,7 @@ internal sealed class PatternMatcher
         }
         for (int i = 0; i < n; i++)
         {
-            if (document.GetCharAt(m + i) != fs[i])
+            if (document.GetChar(m + i) != fs[i])
             {
                 return false;
             }
@@ -31,7 +31,7 @@ internal sealed class PatternMatcher
         }
         for (int i = 0; i < n; i++)
         {
-            if (char.ToUpper(document.GetCharAt(m + i)) != char.ToUpper(fs[i]))
+            if (char.ToUpper(document.GetChar(m + i)) != char.ToUpper(fs[i]))
             {
                 return false;
             }
@@ -47,7 +47,7 @@ internal sealed class PatternMatcher
         }
         for (int i = 0; i < n; i++)
         {
-            if (document.GetCharAt(m + i) != fs[i])
+            if (document.GetChar(m + i) != fs[i])
             {
                 return false;
             }
@@ -67,7 +67,7 @@ internal sealed class PatternMatcher
         }
         for (int i = 0; i < n; i++)
         {
-            if (char.ToUpper(document.GetCharAt(m + i)) != char.ToUpper(fs[i]))
+            if (char.ToUpper(document.GetChar(m + i)) != char.ToUpper(fs[i]))
             {
                 return false;
             }

@@ -27,14 +27,14 @@ internal sealed class PrefixTrie {
         if (length == 0)
             return null;
         TrieNode node = root;
-        int offset = checked(line.ett() + start);
+        int offset = checked(line.GetOffset() + start);
         int index, slot;
         if (caseSensitive) {
             index = 0;
             while (index < length) {
                 // Characters sharing a low byte share a slot, such as 'A' (65) and U+0141 (321),
                 // so the stored key is checked against the text before a value is returned.
-                slot = document.__n97e4d83dd642cd23b08243bb(checked(offset + index)) % 256;
+                slot = document.GetChar(checked(offset + index)) % 256;
                 node = node.children[slot];
                 if (node == null) {
                     return null;
@@ -46,11 +46,11 @@ internal sealed class PrefixTrie {
         } else {
             index = 0;
             while (index < length) {
-                slot = char.ToUpper(document.__n97e4d83dd642cd23b08243bb(checked(offset + index))) % 256;
+                slot = char.ToUpper(document.GetChar(checked(offset + index))) % 256;
                 node = node.children[slot];
                 if (node == null) {
                     return null;
-                } else if (node.value != null && PatternMatcher.MatchesAtIgnoreCase(document, caseSensitive, offset, length, node.key)) {
+                } else if (node.value != null && PatternMatcher.MatchesAtIgnoreCase(document, !caseSensitive, offset, length, node.key)) {
                     return node.value;
                 }
                 index = checked(index + 1);

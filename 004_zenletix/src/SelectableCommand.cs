@@ -10,7 +10,7 @@ internal class SelectableCommand : ShortcutAwareCommand
     public override void Execute(EditContext context)
     {
         TextPosition position = context.GetCaret().GetPosition();
-        List<GridCell> cells = context.GetDocument().GetCellManager().GetCellsEndingAtLine(position.GetLine());
+        List<GridCell> cells = context.GetDocument().GetGrid().GetSpansEndingAt(position.GetLine());
         GridCell cellBeforeCaret = null;
         // Only cells ending on the caret's line are searched, and the first whose end column
         // equals the caret column wins.
@@ -34,7 +34,7 @@ internal class SelectableCommand : ShortcutAwareCommand
         }
         else if (position.GetLine() > 0)
         {
-            LineInfo lineAbove = context.GetDocument().GetLineSegment(position.GetLine() - 1);
+            LineInfo lineAbove = context.GetDocument().GetLine(position.GetLine() - 1);
             // The new position takes the previous line's length as its column, which places the
             // caret after that line's last character.
             position = new TextPosition(lineAbove.GetLength(), position.GetLine() - 1);

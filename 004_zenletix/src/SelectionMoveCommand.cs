@@ -3,39 +3,39 @@ using DevExpress.XtraEditors;
 
 internal sealed class SelectionMoveCommand : ShortcutAwareCommand
 {
-	public override void __nf26acd8a937add344acea9c8(EditContext context)
+	public override void Execute(EditContext context)
 	{
-		SearchMatch match = context.glt();
+		SearchMatch match = context.GetBracketMatch();
 		if(match != null)
 		{
 			TextPosition nyByCharAndLine = match.GetEnd();
-			int num = checked(nyByCharAndLine.dal() + 1);
+			int num = checked(nyByCharAndLine.GetColumn() + 1);
 			nyByCharAndLine = match.GetEnd();
-			TextPosition nyByCharAndLine2 = new TextPosition(num,nyByCharAndLine.dam());
+			TextPosition nyByCharAndLine2 = new TextPosition(num,nyByCharAndLine.GetLine());
 			nyByCharAndLine = match.GetStart();
-			int num2 = checked(nyByCharAndLine.dal() + 1);
+			int num2 = checked(nyByCharAndLine.GetColumn() + 1);
 			nyByCharAndLine = match.GetStart();
-			TextPosition nyByCharAndLine3 = new TextPosition(num2,nyByCharAndLine.dam());
-			if(nyByCharAndLine2 == context.glg().gkk())
+			TextPosition nyByCharAndLine3 = new TextPosition(num2,nyByCharAndLine.GetLine());
+			if(nyByCharAndLine2 == context.GetCaret().GetPosition())
 			{
-				if(context.glp().__n97e4d83dd642cd23b08243bb().__nb13a04e05334805c09510340() == TextDirection.Min)
+				if(context.GetSettings().GetDirection() == TextDirection.Backward)
 				{
-					context.glg().aqt(nyByCharAndLine3);
+					context.GetCaret().SetPosition(nyByCharAndLine3);
 				}
 				else
 				{
-					context.glg().aqt(new TextPosition(checked(nyByCharAndLine3.dal() - 1),nyByCharAndLine3.dam()));
+					context.GetCaret().SetPosition(new TextPosition(checked(nyByCharAndLine3.GetColumn() - 1),nyByCharAndLine3.GetLine()));
 				}
 			}
-			else if(context.glp().__n97e4d83dd642cd23b08243bb().__nb13a04e05334805c09510340() == TextDirection.Min)
+			else if(context.GetSettings().GetDirection() == TextDirection.Backward)
 			{
-				context.glg().aqt(nyByCharAndLine2);
+				context.GetCaret().SetPosition(nyByCharAndLine2);
 			}
 			else
 			{
-				context.glg().aqt(new TextPosition(checked(nyByCharAndLine2.dal() - 1),nyByCharAndLine2.dam()));
+				context.GetCaret().SetPosition(new TextPosition(checked(nyByCharAndLine2.GetColumn() - 1),nyByCharAndLine2.GetLine()));
 			}
-			context.atx();
+			context.SetDesiredColumn();
 		}
 	}
 }

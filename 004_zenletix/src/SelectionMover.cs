@@ -7,31 +7,31 @@ internal class SelectionMover : ShortcutAwareCommand
 {
 	public override void Execute(EditContext context)
 	{
-		TextPosition position = context.Caret.Position;
+		TextPosition position = context.GetCaret().GetPosition();
 		bool foundFolding = false;
 		LineInfo line;
 		List<GridCell> foldings;
 		do
 		{
-			line = context.Document.GetLine(position.Line);
-			position.Column = line.Length;
-			foldings = context.Document.FoldingManager.GetFoldingsAt(position.Line, position.Column);
+			line = context.GetDocument().GetLine(position.GetLine());
+			position.SetColumn(line.GetLength());
+			foldings = context.GetDocument().GetGrid().GetSpansInRange(position.GetLine(), position.GetColumn());
 			foundFolding = false;
 			foreach (GridCell folding in foldings)
 			{
-				if (folding.IsFolded)
+				if (folding.IsFlagged())
 				{
-					position = new TextPosition(folding.EndColumn, folding.EndLine);
+					position = new TextPosition(folding.EndColumn(), folding.EndLine());
 					foundFolding = true;
 					break;
 				}
 			}
 		} while (foundFolding);
 
-		if (position != context.Caret.Position)
+		if (position != context.GetCaret().GetPosition())
 		{
-			context.Caret.Position = position;
-			context.UpdateDesiredColumn();
+			context.GetCaret().SetPosition(position);
+			context.SetDesiredColumn();
 		}
 	}
 }

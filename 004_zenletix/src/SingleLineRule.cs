@@ -5,8 +5,8 @@ internal sealed class SingleLineRule : ShortcutAwareCommand
 {
     public override void Execute(EditContext context)
     {
-        context.GetCaret().GetSelection().ExtendTo(context.GetView().GetCaretPosition());
-        context.GetCaret().Run(new CaretCommand(SelectionScope.SingleLine, context.GetView().GetCaretOffset()));
-        context.GetCaret().Refresh();
+        context.GetSelection().ExtendTo(context.GetCaret().GetPosition());
+        context.GetDocument().Register(new CaretCommand(SelectionScope.SingleLine, context.GetCaret().GetPosition()));
+        context.GetDocument().CommitUpdate();
     }
 }

@@ -6,7 +6,7 @@ internal class SyncCaretCommand : ShortcutAwareCommand
 {
     public override void Execute(EditContext context)
     {
-        TextPosition endPosition = context.GetDocument().OffsetToPosition(context.GetDocument().GetTextLength());
+        TextPosition endPosition = context.GetDocument().GetPosition(context.GetDocument().GetLength());
         if (context.GetCaret().GetPosition() != endPosition)
         {
             context.GetCaret().SetPosition(endPosition);

@@ -8,6 +8,7 @@ internal sealed class TextSelection
 {
     private readonly EditContext context;
     private readonly List<BoundedRange> ranges = new List<BoundedRange>();
+    private TextPosition anchor = TextPosition.Empty;
 
     public TextSelection(EditContext context)
     {
@@ -18,6 +19,7 @@ internal sealed class TextSelection
     public void SetRange(TextPosition start, TextPosition end)
     {
         ranges.Clear();
+        anchor = start;
         if (end <= start)
         {
             TextPosition first = end;
@@ -25,6 +27,32 @@ internal sealed class TextSelection
             start = first;
         }
         ranges.Add(new BoundedRange(context.GetDocument(), start, end));
+    }
+
+    /// <summary>
+    /// Extends the selection from its anchor to a position; without a selection the anchor is
+    /// where the caret was (from). Shift+move commands call it.
+    /// </summary>
+    public void ExtendTo(TextPosition from, TextPosition to)
+    {
+        TextPosition start = HasRanges() && !anchor.IsEmpty() ? anchor : from;
+        SetRange(start, to);
+        context.Redraw();
+    }
+
+    /// <summary>Extends the selection to a position, from the caret when nothing is selected.</summary>
+    public void ExtendTo(TextPosition to)
+    {
+        ExtendTo(context.GetCaret().GetPosition(), to);
+    }
+
+    /// <summary>Drops the selected ranges and leaves the text as it is.</summary>
+    public void Clear()
+    {
+        if (!HasRanges()) return;
+        ranges.Clear();
+        anchor = TextPosition.Empty;
+        context.Redraw();
     }
 
     /// <summary>True when some text is selected.</summary>

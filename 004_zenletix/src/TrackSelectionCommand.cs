@@ -3,11 +3,11 @@ using DevExpress.XtraEditors;
 
 internal sealed class TrackSelectionCommand : SelectableCommand
 {
-	public override void __nf26acd8a937add344acea9c8(EditContext context)
+	public override void Execute(EditContext context)
 	{
-		TextPosition caret = context.glg().gkk();
-		base.__nf26acd8a937add344acea9c8(context);
-		context.atw(false);
-		context.glf().ehp(caret,context.glg().gkk());
+		TextPosition caret = context.GetCaret().GetPosition();
+		base.Execute(context);
+		context.SetAutoClearSelection(false);
+		context.GetSelection().ExtendTo(caret,context.GetCaret().GetPosition());
 	}
 }

@@ -8,53 +8,53 @@ internal class WrappingSelectionMover : ShortcutAwareCommand
 {
 	public override void Execute(EditContext context)
 	{
-		TextPosition position = context.Caret.Position;
+		TextPosition position = context.GetCaret().GetPosition();
 		bool foundFolding = false;
 		LineInfo line;
 		do
 		{
-			line = context.Document.GetLine(position.Line);
-			if (WordSelector.IsBlankLine(context.Document, position.Line))
+			line = context.GetDocument().GetLine(position.GetLine());
+			if (WordSelector.IsBlankLine(context.GetDocument(), position.GetLine()))
 			{
-				if (position.Column != 0)
+				if (position.GetColumn() != 0)
 				{
-					position.Column = 0;
+					position.SetColumn(0);
 				}
 				else
 				{
-					position.Column = line.Length;
+					position.SetColumn(line.GetLength());
 				}
 			}
 			else
 			{
-				int firstTextOffset = WordSelector.SkipWhitespace(context.Document, line.Offset);
-				int indentColumn = firstTextOffset - line.Offset;
-				if (position.Column == indentColumn)
+				int firstTextOffset = WordSelector.SkipWhitespace(context.GetDocument(), line.GetOffset());
+				int indentColumn = firstTextOffset - line.GetOffset();
+				if (position.GetColumn() == indentColumn)
 				{
-					position.Column = 0;
+					position.SetColumn(0);
 				}
 				else
 				{
-					position.Column = indentColumn;
+					position.SetColumn(indentColumn);
 				}
 			}
-			List<GridCell> foldings = context.Document.FoldingManager.GetFoldingsAt(position.Line, position.Column);
+			List<GridCell> foldings = context.GetDocument().GetGrid().GetSpansInRange(position.GetLine(), position.GetColumn());
 			foundFolding = false;
 			foreach (GridCell folding in foldings)
 			{
-				if (folding.IsFolded)
+				if (folding.IsFlagged())
 				{
-					position = new TextPosition(folding.StartColumn, folding.StartLine);
+					position = new TextPosition(folding.StartColumn(), folding.StartLine());
 					foundFolding = true;
 					break;
 				}
 			}
 		} while (foundFolding);
 
-		if (position != context.Caret.Position)
+		if (position != context.GetCaret().GetPosition())
 		{
-			context.Caret.Position = position;
-			context.UpdateDesiredColumn();
+			context.GetCaret().SetPosition(position);
+			context.SetDesiredColumn();
 		}
 	}
 }

@@ -1,0 +1,46 @@
+/// <summary>
+/// The key commands' side of EditContext: the desired column of up/down moves, whether a command
+/// leaves the selection standing, and the bracket that matches the one beside the caret.
+/// </summary>
+internal sealed partial class EditContext
+{
+    private static readonly BracketMatcher[] bracketMatchers =
+    {
+        new BracketMatcher('(', ')'), new BracketMatcher('[', ']'), new BracketMatcher('{', '}')
+    };
+
+    private int desiredColumn;
+
+    /// <summary>Remembers the caret column as the one later up and down moves aim for.</summary>
+    public void SetDesiredColumn()
+    {
+        desiredColumn = controller.GetColumn();
+    }
+
+    /// <summary>Sets whether the selection is cleared after the running key command.</summary>
+    public void SetAutoClearSelection(bool clearSelection)
+    {
+        autoClearSelection = clearSelection;
+    }
+
+    /// <summary>The bracket pair at the caret (the bracket beside it and its match), or null.</summary>
+    public SearchMatch GetBracketMatch()
+    {
+        IDocument document = GetDocument();
+        int offset = controller.Offset() - 1;
+        bool backward = GetSettings().GetDirection() == TextDirection.Backward;
+        if ((backward && offset < 0) || (!backward && offset + 1 >= document.GetLength()))
+        {
+            return null;
+        }
+        foreach (BracketMatcher matcher in bracketMatchers)
+        {
+            SearchMatch match = matcher.FindMatch(document, offset);
+            if (match != null)
+            {
+                return match;
+            }
+        }
+        return null;
+    }
+}
