@@ -12,16 +12,15 @@ internal sealed class DispatchCommand : ShortcutAwareCommand
             return;
         }
 
-        if (context.GetDocument().GetTextEditorProperties().GetSettings().ContainsKey(StringDecoder.Lookup(1450702906)))
+        if (context.GetDocument().GetSettings().GetSettings().ContainsKey(StringDecoder.Lookup(1450702906)))
         {
-            new InsertTabCommand().Execute(context);
+            new IndentCommand().Execute(context);
             return;
         }
 
-        if (context.GetDocument().GetTextEditorProperties().GetSettings().ContainsKey(StringDecoder.Lookup(1450702860))
-            && context.GetDocument().GetTextEditorProperties().GetSettings().ContainsKey(StringDecoder.Lookup(1450702860)))
+        if (context.GetDocument().GetSettings().GetSettings().ContainsKey(StringDecoder.Lookup(1450702860)))
         {
-            new RemoveTabCommand().Execute(context);
+            new UnindentCommand().Execute(context);
         }
     }
 }

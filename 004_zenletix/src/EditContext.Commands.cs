@@ -1,3 +1,5 @@
+using System;
+
 /// <summary>
 /// The key commands' side of EditContext: the desired column of up/down moves, whether a command
 /// leaves the selection standing, and the bracket that matches the one beside the caret.
@@ -15,6 +17,35 @@ internal sealed partial class EditContext
     public void SetDesiredColumn()
     {
         desiredColumn = controller.GetColumn();
+    }
+
+    public void SetDesiredColumn(int column)
+    {
+        desiredColumn = column;
+    }
+
+    /// <summary>Moves the caret on its line to the desired column (as far as the line reaches).</summary>
+    public void SetCaretToDesiredColumn()
+    {
+        controller.SetColumn(Math.Min(desiredColumn, GetDocument().GetLine(controller.GetRow()).GetLength()));
+    }
+
+    /// <summary>Inserts text at the caret and puts the caret after it.</summary>
+    public void InsertString(string text)
+    {
+        int offset = controller.Offset();
+        GetDocument().Insert(offset, text);
+        controller.SetPosition(GetDocument().GetPosition(offset + text.Length));
+    }
+
+    /// <summary>Overwrites the character at the caret (inserts at a line end) and moves past it.</summary>
+    public void ReplaceChar(char c)
+    {
+        int offset = controller.Offset();
+        LineInfo line = GetDocument().GetLine(controller.GetRow());
+        int length = offset < line.GetOffset() + line.GetLength() ? 1 : 0;
+        GetDocument().Replace(offset, length, c.ToString());
+        controller.SetPosition(GetDocument().GetPosition(offset + 1));
     }
 
     /// <summary>Sets whether the selection is cleared after the running key command.</summary>

@@ -43,6 +43,8 @@ internal sealed class EditorOptions : IEditorOptions
     private bool drawCells = true;
     private bool lineEndMarker;
     private bool extendSelection;
+    private bool spacesForTabs;
+    private readonly System.Collections.Generic.Dictionary<string, string> settings = new System.Collections.Generic.Dictionary<string, string>();
     private StyleKey styleKey = new StyleKey(new Font(FontFamily.GenericMonospace, 10f));
 
     public void SetOption(bool value)
@@ -253,6 +255,23 @@ internal sealed class EditorOptions : IEditorOptions
     public TextDirection GetDirection()
     {
         return textDirection;
+    }
+
+    /// <summary>True when Tab puts spaces up to the next tab stop instead of a tab character.</summary>
+    public bool UseSpacesForTabs()
+    {
+        return spacesForTabs;
+    }
+
+    public void SetUseSpacesForTabs(bool value)
+    {
+        spacesForTabs = value;
+    }
+
+    /// <summary>Named settings of the editor (the Tab dispatcher looks its keys up here).</summary>
+    public System.Collections.Generic.Dictionary<string, string> GetSettings()
+    {
+        return settings;
     }
 
     public void SetOption(TextDirection value)

@@ -58,4 +58,7 @@ internal interface IEditorOptions
 	bool ExtendSelection();
 	StyleKey GetStyleKey();
 	TextDirection GetDirection();
+	bool UseSpacesForTabs();
+	void SetUseSpacesForTabs(bool value);
+	System.Collections.Generic.Dictionary<string, string> GetSettings();
 }

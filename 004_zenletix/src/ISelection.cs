@@ -3,4 +3,6 @@ internal interface ISelection
 	void SetEnd(TextPosition position);
 	int GetLength();
 	bool HasIndex(int index);
+	TextPosition GetStart();
+	TextPosition GetEnd();
 }

@@ -22,12 +22,12 @@ internal sealed class IndentCommand : ShortcutAwareCommand
     public static string GetIndentString(IDocument document, EditContext context)
     {
         StringBuilder indent = new StringBuilder();
-        if (document.GetTextEditorProperties().UseSpacesForTabs())
+        if (document.GetSettings().UseSpacesForTabs())
         {
-            int tabSize = document.GetTextEditorProperties().GetIndentationSize();
+            int tabSize = document.GetSettings().GetTabSize();
             if (context != null)
             {
-                int column = context.GetTextView().GetVisualColumn(context.GetCaret().GetLine(), context.GetCaret().GetColumn());
+                int column = context.GetLayout().GetVisualColumn(context.GetCaret().GetRow(), context.GetCaret().GetColumn());
                 indent.Append(new string(' ', tabSize - column % tabSize));
             }
             else
@@ -49,13 +49,13 @@ internal sealed class IndentCommand : ShortcutAwareCommand
         // the offsets of lines still to come.
         for (int lineNumber = endLine; lineNumber >= startLine; lineNumber--)
         {
-            LineInfo line = document.GetLineSegment(lineNumber);
+            LineInfo line = document.GetLine(lineNumber);
             bool insert;
             // A selection that ends at column 0 of its last line leaves that line unindented,
             // since none of its characters are selected.
-            if (lineNumber == endLine && lineNumber == selection.GetEndPosition().GetLine())
+            if (lineNumber == endLine && lineNumber == selection.GetEnd().GetLine())
             {
-                insert = selection.GetEndPosition().GetColumn() != 0;
+                insert = selection.GetEnd().GetColumn() != 0;
             }
             else
             {
@@ -63,14 +63,14 @@ internal sealed class IndentCommand : ShortcutAwareCommand
             }
             if (insert)
             {
-                document.Register(line.GetOffset(), indent);
+                document.Insert(line.GetOffset(), indent);
             }
         }
     }
 
     private void InsertTabAtCaret(EditContext context)
     {
-        switch (context.GetCaret().GetCaretMode())
+        switch (context.GetCaret().GetMode())
         {
             case EditMode.InsertMode:
                 context.InsertString(GetIndentString(context.GetDocument(), context));
@@ -99,13 +99,13 @@ internal sealed class IndentCommand : ShortcutAwareCommand
             return;
         }
 
-        context.GetDocument().GetUndoStack().StartUndoGroup();
-        if (context.GetSelectionManager().HasSomethingSelected())
+        context.GetDocument().GetUndoStack().BeginBatch();
+        if (context.GetSelection().IsActive())
         {
-            foreach (ISelection selection in context.GetSelectionManager().GetSelections())
+            foreach (ISelection selection in context.GetSelection().GetRanges())
             {
-                int startLine = selection.GetStartPosition().GetLine();
-                int endLine = selection.GetEndPosition().GetLine();
+                int startLine = selection.GetStart().GetLine();
+                int endLine = selection.GetEnd().GetLine();
                 // A selection within one line is handled like a tab at the caret, and the loop
                 // stops after it.
                 if (startLine != endLine)
@@ -132,6 +132,6 @@ internal sealed class IndentCommand : ShortcutAwareCommand
         {
             this.InsertTabAtCaret(context);
         }
-        context.GetDocument().GetUndoStack().EndUndoGroup();
+        context.GetDocument().GetUndoStack().EndBatch();
     }
 }

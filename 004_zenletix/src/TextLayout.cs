@@ -82,6 +82,12 @@ internal sealed class TextLayout
         return GetTextX(line, column);
     }
 
+    /// <summary>The column a caret column shows at, tabs going to the next tab stop.</summary>
+    public int GetVisualColumn(int line, int column)
+    {
+        return GetTextX(line, column) / GetCharWidth();
+    }
+
     public int GetTextX(int line, int column)
     {
         return GetTextX(context.GetDocument().GetLine(line), column);

@@ -9,14 +9,14 @@ internal sealed class UnindentCommand : ShortcutAwareCommand
 {
     private void RemoveTabs(IDocument document, ISelection selection, int startLine, int endLine)
     {
-        document.GetUndoStack().StartUndoGroup();
+        document.GetUndoStack().BeginBatch();
         // Lines are processed from the bottom up, so each removal leaves the offsets of lines
         // above unchanged.
         for (int lineNumber = endLine; lineNumber >= startLine; lineNumber--)
         {
-            LineInfo line = document.GetLineSegment(lineNumber);
+            LineInfo line = document.GetLine(lineNumber);
             // The last line is skipped when the selection ends exactly at its start.
-            if (lineNumber == endLine && line.GetOffset() == selection.GetEndOffset())
+            if (lineNumber == endLine && line.GetOffset() == document.Register(selection.GetEnd()))
             {
                 continue;
             }
@@ -24,17 +24,17 @@ internal sealed class UnindentCommand : ShortcutAwareCommand
             if (line.GetLength() > 0)
             {
                 int removeCount = 0;
-                if (document.GetCharAt(line.GetOffset()) == '\t')
+                if (document.GetChar(line.GetOffset()) == '\t')
                 {
                     removeCount = 1;
                 }
-                else if (document.GetCharAt(line.GetOffset()) == ' ')
+                else if (document.GetChar(line.GetOffset()) == ' ')
                 {
                     // Example with tab size 4: six leading spaces remove 4, two spaces followed by
                     // a tab remove 3 characters, and one space followed by a letter removes 1.
-                    int tabSize = document.GetTextEditorProperties().GetIndentationSize();
+                    int tabSize = document.GetSettings().GetTabSize();
                     int spaces = 1;
-                    while (spaces < line.GetLength() && document.GetCharAt(line.GetOffset() + spaces) == ' ')
+                    while (spaces < line.GetLength() && document.GetChar(line.GetOffset() + spaces) == ' ')
                     {
                         spaces++;
                     }
@@ -42,7 +42,7 @@ internal sealed class UnindentCommand : ShortcutAwareCommand
                     {
                         removeCount = tabSize;
                     }
-                    else if (line.GetLength() > spaces && document.GetCharAt(line.GetOffset() + spaces) == '\t')
+                    else if (line.GetLength() > spaces && document.GetChar(line.GetOffset() + spaces) == '\t')
                     {
                         removeCount = spaces + 1;
                     }
@@ -57,17 +57,17 @@ internal sealed class UnindentCommand : ShortcutAwareCommand
                 }
             }
         }
-        document.GetUndoStack().EndUndoGroup();
+        document.GetUndoStack().EndBatch();
     }
 
     public override void Execute(EditContext context)
     {
-        if (context.GetSelectionManager().HasSomethingSelected())
+        if (context.GetSelection().IsActive())
         {
-            foreach (ISelection selection in context.GetSelectionManager().GetSelections())
+            foreach (ISelection selection in context.GetSelection().GetRanges())
             {
-                int startLine = selection.GetStartPosition().GetLine();
-                int endLine = selection.GetEndPosition().GetLine();
+                int startLine = selection.GetStart().GetLine();
+                int endLine = selection.GetEnd().GetLine();
                 context.BeginUpdate();
                 this.RemoveTabs(context.GetDocument(), selection, startLine, endLine);
                 context.GetDocument().GetUpdateQueue().Clear();
@@ -79,18 +79,18 @@ internal sealed class UnindentCommand : ShortcutAwareCommand
         }
         else
         {
-            int tabSize = context.GetDocument().GetTextEditorProperties().GetIndentationSize();
+            int tabSize = context.GetDocument().GetSettings().GetTabSize();
             int column = context.GetCaret().GetColumn();
             // Example with tab size 4: column 6 moves to 4, column 8 moves to 4 and column 2 moves
             // to 0, and Math.Max keeps the result from going below 0.
             int remainder = column % tabSize;
             if (remainder == 0)
             {
-                context.GetCaret().SetDesiredColumn(Math.Max(0, column - tabSize));
+                context.SetDesiredColumn(Math.Max(0, column - tabSize));
             }
             else
             {
-                context.GetCaret().SetDesiredColumn(Math.Max(0, column - remainder));
+                context.SetDesiredColumn(Math.Max(0, column - remainder));
             }
             context.SetCaretToDesiredColumn();
         }
