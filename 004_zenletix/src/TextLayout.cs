@@ -85,7 +85,16 @@ internal sealed class TextLayout
     /// <summary>The column a caret column shows at, tabs going to the next tab stop.</summary>
     public int GetVisualColumn(int line, int column)
     {
-        return GetTextX(line, column) / GetCharWidth();
+        IDocument document = context.GetDocument();
+        LineInfo info = document.GetLine(line);
+        int tabSize = document.GetSettings().GetTabSize();
+        int visual = 0;
+        for (int index = 0; index < column; index++)
+        {
+            bool tab = index < info.GetLength() && document.GetChar(info.GetOffset() + index) == '\t';
+            visual = tab ? (visual / tabSize + 1) * tabSize : visual + 1;
+        }
+        return visual;
     }
 
     public int GetTextX(int line, int column)
