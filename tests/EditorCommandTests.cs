@@ -91,4 +91,28 @@ public class EditorCommandTests
             Assert.True(PatternMatcher.MatchesAt(document, 7, 5, "class"));
         }
     }
+
+    [Fact]
+    public void CopyCutPasteAndSelectAllGoThroughTheClipboardController()
+    {
+        using (var host = new EditorHost())
+        {
+            IDocument document = host.GetDocument();
+            document.SetText("one two");
+            EditContext context = host.GetEditorPanel().GetView();
+            ClipboardController clipboard = context.GetClipboardHandler();
+            context.GetSelection().SetRange(new TextPosition(0, 0), new TextPosition(3, 0));
+            new ResetStateCommand().Execute(context);
+            Assert.Equal("one", System.Windows.Forms.Clipboard.GetText());
+            context.GetSelection().SetRange(new TextPosition(3, 0), new TextPosition(7, 0));
+            new SelectAllCommand().Execute(context);
+            Assert.Equal("one", document.GetText());
+            Assert.Equal(" two", System.Windows.Forms.Clipboard.GetText());
+            context.GetCaret().SetPosition(new TextPosition(0, 0));
+            new ShowStatusCommand().Execute(context);
+            Assert.Equal(" twoone", document.GetText());
+            clipboard.ShowSecondDialog(null, null);
+            Assert.Equal(" twoone", context.GetSelection().GetText());
+        }
+    }
 }

@@ -50,7 +50,7 @@ internal sealed partial class ClipboardController
 
     public bool HasSelection()
     {
-        bool hasSelection = m_context.GetSelection().HasRange() && !m_context.GetSelection().IsProtected();
+        bool hasSelection = m_context.GetSelection().IsActive() && !m_context.GetSelection().IsProtected();
         return hasSelection;
     }
 
@@ -81,7 +81,7 @@ internal sealed partial class ClipboardController
             dataObject.SetData(StringDecoder.Lookup(1450703933), false, (object)marker);
         }
 
-        if (m_context.GetDocument().GetState().GetFormatName() != StringDecoder.Lookup(1450673128))
+        if (m_context.GetDocument().GetHighlighter() != null)
         {
             dataObject.SetData(DataFormats.Rtf, (object)RtfExporter.Export(m_context));
         }
@@ -117,51 +117,51 @@ internal sealed partial class ClipboardController
         return this.CopyToClipboard(text, false);
     }
 
-    public void CutSelection(object sender, EventArgs e)
+    public void Cut(object sender, EventArgs e)
     {
-        if (m_context.GetSelection().HasRange())
+        if (m_context.GetSelection().IsActive())
         {
             if (this.CopyToClipboard(m_context.GetSelection().GetText()) && !m_context.GetSelection().IsProtected())
             {
                 m_context.BeginUpdate();
-                m_context.GetCaret().MoveTo(m_context.GetSelection().GetRanges()[0].GetStart());
-                m_context.GetSelection().Delete();
+                m_context.GetCaret().SetPosition(m_context.GetSelection().GetRanges()[0].GetStart());
+                m_context.GetSelection().Collapse();
                 m_context.EndUpdate();
             }
         }
-        else if (m_context.GetDocument().GetState().CopyLineWithoutSelection())
+        else if (m_context.GetDocument().GetSettings().CopyLineWithoutSelection())
         {
-            int lineIndex = m_context.GetDocument().GetLineIndex(m_context.GetCaret().GetPosition());
+            int lineIndex = m_context.GetDocument().GetLineIndex(m_context.GetCaret().Offset());
             LineInfo line = m_context.GetDocument().GetLine(lineIndex);
-            string text = m_context.GetDocument().GetText(line.GetStart(), line.GetLength());
-            m_context.GetSelection().SetRange(m_context.GetDocument().GetPosition(line.GetStart()), m_context.GetDocument().GetPosition(line.GetStart() + line.GetLength()));
+            string text = m_context.GetDocument().GetText(line.GetOffset(), line.GetLength());
+            m_context.GetSelection().SetRange(m_context.GetDocument().GetPosition(line.GetOffset()), m_context.GetDocument().GetPosition(line.GetOffset() + line.GetLength()));
 
             if (this.CopyToClipboard(text, true) && !m_context.GetSelection().IsProtected())
             {
                 m_context.BeginUpdate();
-                m_context.GetCaret().MoveTo(m_context.GetDocument().GetPosition(line.GetStart()));
-                m_context.GetSelection().Delete();
-                m_context.GetDocument().Execute(new CaretCommand(SelectionScope.PositionToEnd, new TextPosition(0, lineIndex)));
+                m_context.GetCaret().SetPosition(m_context.GetDocument().GetPosition(line.GetOffset()));
+                m_context.GetSelection().Collapse();
+                m_context.GetDocument().Register(new CaretCommand(SelectionScope.PositionToEnd, new TextPosition(0, lineIndex)));
                 m_context.EndUpdate();
             }
         }
     }
 
-    public void PasteText(object sender, EventArgs e)
+    public void Copy(object sender, EventArgs e)
     {
-        bool done = this.CopyToClipboard(m_context.GetSelection().GetText()) || !m_context.GetDocument().GetState().CopyLineWithoutSelection();
+        bool done = this.CopyToClipboard(m_context.GetSelection().GetText()) || !m_context.GetDocument().GetSettings().CopyLineWithoutSelection();
         if (done)
         {
             return;
         }
 
-        int lineIndex = m_context.GetDocument().GetLineIndex(m_context.GetCaret().GetPosition());
+        int lineIndex = m_context.GetDocument().GetLineIndex(m_context.GetCaret().Offset());
         LineInfo line = m_context.GetDocument().GetLine(lineIndex);
-        string text = m_context.GetDocument().GetText(line.GetStart(), line.GetLength());
+        string text = m_context.GetDocument().GetText(line.GetOffset(), line.GetLength());
         this.CopyToClipboard(text, true);
     }
 
-    public void PasteFromClipboard(object sender, EventArgs e)
+    public void Paste(object sender, EventArgs e)
     {
         if (!m_context.IsEditable())
         {
@@ -186,13 +186,13 @@ internal sealed partial class ClipboardController
                     string text = (string)dataObject.GetData(DataFormats.UnicodeText);
                     if (text.Length > 0)
                     {
-                        m_context.GetDocument().GetState().BeginBatch();
+                        m_context.GetDocument().GetUndoStack().BeginBatch();
                         try
                         {
-                            if (m_context.GetSelection().HasRange())
+                            if (m_context.GetSelection().IsActive())
                             {
-                                m_context.GetCaret().MoveTo(m_context.GetSelection().GetRanges()[0].GetStart());
-                                m_context.GetSelection().Delete();
+                                m_context.GetCaret().SetPosition(m_context.GetSelection().GetRanges()[0].GetStart());
+                                m_context.GetSelection().Collapse();
                             }
 
                             if (wholeLine)
@@ -201,18 +201,18 @@ internal sealed partial class ClipboardController
                                 m_context.GetCaret().SetColumn(0);
                                 if (!m_context.IsProtectedAt(m_context.GetCaret().GetPosition()))
                                 {
-                                    m_context.InsertText(text);
+                                    m_context.InsertString(text);
                                 }
                                 m_context.GetCaret().SetColumn(column);
                             }
                             else
                             {
-                                m_context.InsertText(text);
+                                m_context.InsertString(text);
                             }
                         }
                         finally
                         {
-                            m_context.GetDocument().GetState().EndBatch();
+                            m_context.GetDocument().GetUndoStack().EndBatch();
                         }
                     }
                 }
@@ -232,13 +232,13 @@ internal sealed partial class ClipboardController
     public void ShowFirstDialog(object sender, EventArgs e)
     {
         DocumentOpener opener = new DocumentOpener();
-        opener.Run(this.m_context);
+        opener.Execute(this.m_context);
     }
 
     public void ShowSecondDialog(object sender, EventArgs e)
     {
         SecondDialog dialog = new SecondDialog();
-        dialog.Run(this.m_context);
+        dialog.Execute(this.m_context);
     }
 
     protected void OnTextCopied(TextEventArgs e)

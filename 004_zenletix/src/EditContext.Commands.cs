@@ -12,6 +12,26 @@ internal sealed partial class EditContext
     };
 
     private int desiredColumn;
+    private ClipboardController clipboardHandler;
+
+    /// <summary>Cut, copy, paste and select all of this text area.</summary>
+    public ClipboardController GetClipboardHandler()
+    {
+        if (clipboardHandler == null) clipboardHandler = new ClipboardController(this);
+        return clipboardHandler;
+    }
+
+    /// <summary>True when the document may be edited.</summary>
+    public bool IsEditable()
+    {
+        return !GetDocument().IsReadOnly();
+    }
+
+    /// <summary>True when the text at the position may not be edited.</summary>
+    public bool IsProtectedAt(TextPosition position)
+    {
+        return !CanModify(GetDocument().Register(position));
+    }
 
     /// <summary>Remembers the caret column as the one later up and down moves aim for.</summary>
     public void SetDesiredColumn()

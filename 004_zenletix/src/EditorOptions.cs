@@ -44,6 +44,7 @@ internal sealed class EditorOptions : IEditorOptions
     private bool lineEndMarker;
     private bool extendSelection;
     private bool spacesForTabs;
+    private bool copyLineWithoutSelection = true;
     private readonly System.Collections.Generic.Dictionary<string, string> settings = new System.Collections.Generic.Dictionary<string, string>();
     private StyleKey styleKey = new StyleKey(new Font(FontFamily.GenericMonospace, 10f));
 
@@ -261,6 +262,12 @@ internal sealed class EditorOptions : IEditorOptions
     public bool UseSpacesForTabs()
     {
         return spacesForTabs;
+    }
+
+    /// <summary>True when cut and copy without a selection take the caret's whole line.</summary>
+    public bool CopyLineWithoutSelection()
+    {
+        return copyLineWithoutSelection;
     }
 
     public void SetUseSpacesForTabs(bool value)

@@ -59,6 +59,7 @@ internal interface IEditorOptions
 	StyleKey GetStyleKey();
 	TextDirection GetDirection();
 	bool UseSpacesForTabs();
+	bool CopyLineWithoutSelection();
 	void SetUseSpacesForTabs(bool value);
 	System.Collections.Generic.Dictionary<string, string> GetSettings();
 }

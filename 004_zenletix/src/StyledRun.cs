@@ -23,6 +23,27 @@ internal partial class StyledRun
         return style;
     }
 
+    public Color GetColor()
+    {
+        return style.GetForeground();
+    }
+
+    public string GetText()
+    {
+        return textSource.GetText(container.GetOffset() + start, length);
+    }
+
+    public bool IsBold()
+    {
+        return style.IsBold();
+    }
+
+    /// <summary>The highlighting styles carry bold and italic only, so no run is underlined.</summary>
+    public bool IsUnderlined()
+    {
+        return false;
+    }
+
     public SegmentKind GetKind()
     {
         if (length == 1)

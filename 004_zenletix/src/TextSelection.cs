@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 
 /// <summary>
 /// The selection of a text area: the selected ranges of the document. Collapse removes the
@@ -9,6 +11,7 @@ internal sealed class TextSelection
     private readonly EditContext context;
     private readonly List<BoundedRange> ranges = new List<BoundedRange>();
     private TextPosition anchor = TextPosition.Empty;
+    private EventHandler changed;
 
     public TextSelection(EditContext context)
     {
@@ -27,6 +30,38 @@ internal sealed class TextSelection
             start = first;
         }
         ranges.Add(new BoundedRange(context.GetDocument(), start, end));
+        OnChanged();
+    }
+
+    public void AddChangedHandler(EventHandler handler)
+    {
+        changed += handler;
+    }
+
+    private void OnChanged()
+    {
+        if (changed != null) changed(this, EventArgs.Empty);
+    }
+
+    /// <summary>The selected text, the ranges one after another.</summary>
+    public string GetText()
+    {
+        StringBuilder text = new StringBuilder();
+        IDocument document = context.GetDocument();
+        foreach (BoundedRange range in ranges)
+        {
+            int start = document.Register(range.GetStart());
+            text.Append(document.GetText(start, document.Register(range.GetEnd()) - start));
+        }
+        return text.ToString();
+    }
+
+    /// <summary>True when some selected range may not be edited.</summary>
+    public bool IsProtected()
+    {
+        foreach (BoundedRange range in ranges)
+            if (!context.CanModify(context.GetDocument().Register(range.GetStart()))) return true;
+        return false;
     }
 
     /// <summary>
@@ -52,6 +87,7 @@ internal sealed class TextSelection
         if (!HasRanges()) return;
         ranges.Clear();
         anchor = TextPosition.Empty;
+        OnChanged();
         context.Redraw();
     }
 
@@ -90,6 +126,7 @@ internal sealed class TextSelection
             if (end > start) document.Remove(start, end - start);
         }
         ranges.Clear();
+        OnChanged();
         context.Redraw();
     }
 

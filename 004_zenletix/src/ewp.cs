@@ -66,7 +66,7 @@ internal sealed class RtfExporter
 	private static void AppendFontTable(IDocument a, StringBuilder buffer)
 	{
 		buffer.Append(StringDecoder.Lookup(1450704477));
-		buffer.Append(string.Concat(StringDecoder.Lookup(1450704429), a.GetStyle().GetFont().Name, StringDecoder.Lookup(1450704401)));
+		buffer.Append(string.Concat(StringDecoder.Lookup(1450704429), a.GetSettings().GetStyleKey().DefaultFont().Name, StringDecoder.Lookup(1450704401)));
 		buffer.Append(StringDecoder.Lookup(1450704450));
 	}
 
@@ -87,15 +87,15 @@ internal sealed class RtfExporter
 		// a control word was written and text must be set apart from it
 		bool pendingSpace = false;
 
-		foreach (ISelection range in a.GetSelectionSet().GetSelections())
+		foreach (ISelection range in a.GetSelection().GetRanges())
 		{
-			int start = a.GetDocument().GetOffset(range.GetStart());
-			int end = a.GetDocument().GetOffset(range.GetEnd());
+			int start = a.GetDocument().Register(range.GetStart());
+			int end = a.GetDocument().Register(range.GetEnd());
 
 			for (int line = range.GetStart().GetLine(); line <= range.GetEnd().GetLine(); line++)
 			{
-				LineInfo info = a.GetDocument().GetLineInfo(line);
-				int offset = info.GetStartOffset();
+				LineInfo info = a.GetDocument().GetLine(line);
+				int offset = info.GetOffset();
 				if (info.GetRuns() == null)
 				{
 					continue;
@@ -106,14 +106,14 @@ internal sealed class RtfExporter
 					switch (run.GetKind())
 					{
 						case SegmentKind.Space:
-							if (range.Contains(offset))
+							if (range.HasIndex(offset))
 							{
 								e.Append(' ');
 							}
 							offset = offset + 1;
 							break;
 						case SegmentKind.Tab:
-							if (range.Contains(offset))
+							if (range.HasIndex(offset))
 							{
 								e.Append(StringDecoder.Lookup(1450704410));
 							}
@@ -170,7 +170,7 @@ internal sealed class RtfExporter
 
 								if (first)
 								{
-									e.Append(StringDecoder.Lookup(1450704569) + (a.GetTextStyle().GetFont().Size * 2f));
+									e.Append(StringDecoder.Lookup(1450704569) + (a.GetSettings().GetStyleKey().DefaultFont().Size * 2f));
 									first = false;
 								}
 
