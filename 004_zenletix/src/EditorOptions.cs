@@ -43,6 +43,9 @@ internal sealed class EditorOptions : IEditorOptions
     private bool drawCells = true;
     private bool lineEndMarker;
     private bool extendSelection;
+    private bool spacesForTabs;
+    private bool copyLineWithoutSelection = true;
+    private readonly System.Collections.Generic.Dictionary<string, string> settings = new System.Collections.Generic.Dictionary<string, string>();
     private StyleKey styleKey = new StyleKey(new Font(FontFamily.GenericMonospace, 10f));
 
     public void SetOption(bool value)
@@ -248,6 +251,34 @@ internal sealed class EditorOptions : IEditorOptions
     public void SetOption(System.Drawing.Font value)
     {
         styleKey = new StyleKey(value);
+    }
+
+    public TextDirection GetDirection()
+    {
+        return textDirection;
+    }
+
+    /// <summary>True when Tab puts spaces up to the next tab stop instead of a tab character.</summary>
+    public bool UseSpacesForTabs()
+    {
+        return spacesForTabs;
+    }
+
+    /// <summary>True when cut and copy without a selection take the caret's whole line.</summary>
+    public bool CopyLineWithoutSelection()
+    {
+        return copyLineWithoutSelection;
+    }
+
+    public void SetUseSpacesForTabs(bool value)
+    {
+        spacesForTabs = value;
+    }
+
+    /// <summary>Named settings of the editor (the Tab dispatcher looks its keys up here).</summary>
+    public System.Collections.Generic.Dictionary<string, string> GetSettings()
+    {
+        return settings;
     }
 
     public void SetOption(TextDirection value)

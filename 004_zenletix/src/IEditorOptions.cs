@@ -57,4 +57,9 @@ internal interface IEditorOptions
 	bool ShowLineEndMarker();
 	bool ExtendSelection();
 	StyleKey GetStyleKey();
+	TextDirection GetDirection();
+	bool UseSpacesForTabs();
+	bool CopyLineWithoutSelection();
+	void SetUseSpacesForTabs(bool value);
+	System.Collections.Generic.Dictionary<string, string> GetSettings();
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 
 /// <summary>
 /// The selection of a text area: the selected ranges of the document. Collapse removes the
@@ -8,6 +10,8 @@ internal sealed class TextSelection
 {
     private readonly EditContext context;
     private readonly List<BoundedRange> ranges = new List<BoundedRange>();
+    private TextPosition anchor = TextPosition.Empty;
+    private EventHandler changed;
 
     public TextSelection(EditContext context)
     {
@@ -18,6 +22,7 @@ internal sealed class TextSelection
     public void SetRange(TextPosition start, TextPosition end)
     {
         ranges.Clear();
+        anchor = start;
         if (end <= start)
         {
             TextPosition first = end;
@@ -25,6 +30,65 @@ internal sealed class TextSelection
             start = first;
         }
         ranges.Add(new BoundedRange(context.GetDocument(), start, end));
+        OnChanged();
+    }
+
+    public void AddChangedHandler(EventHandler handler)
+    {
+        changed += handler;
+    }
+
+    private void OnChanged()
+    {
+        if (changed != null) changed(this, EventArgs.Empty);
+    }
+
+    /// <summary>The selected text, the ranges one after another.</summary>
+    public string GetText()
+    {
+        StringBuilder text = new StringBuilder();
+        IDocument document = context.GetDocument();
+        foreach (BoundedRange range in ranges)
+        {
+            int start = document.Register(range.GetStart());
+            text.Append(document.GetText(start, document.Register(range.GetEnd()) - start));
+        }
+        return text.ToString();
+    }
+
+    /// <summary>True when some selected range may not be edited.</summary>
+    public bool IsProtected()
+    {
+        foreach (BoundedRange range in ranges)
+            if (!context.CanModify(context.GetDocument().Register(range.GetStart()))) return true;
+        return false;
+    }
+
+    /// <summary>
+    /// Extends the selection from its anchor to a position; without a selection the anchor is
+    /// where the caret was (from). Shift+move commands call it.
+    /// </summary>
+    public void ExtendTo(TextPosition from, TextPosition to)
+    {
+        TextPosition start = HasRanges() && !anchor.IsEmpty() ? anchor : from;
+        SetRange(start, to);
+        context.Redraw();
+    }
+
+    /// <summary>Extends the selection to a position, from the caret when nothing is selected.</summary>
+    public void ExtendTo(TextPosition to)
+    {
+        ExtendTo(context.GetCaret().GetPosition(), to);
+    }
+
+    /// <summary>Drops the selected ranges and leaves the text as it is.</summary>
+    public void Clear()
+    {
+        if (!HasRanges()) return;
+        ranges.Clear();
+        anchor = TextPosition.Empty;
+        OnChanged();
+        context.Redraw();
     }
 
     /// <summary>True when some text is selected.</summary>
@@ -62,6 +126,7 @@ internal sealed class TextSelection
             if (end > start) document.Remove(start, end - start);
         }
         ranges.Clear();
+        OnChanged();
         context.Redraw();
     }
 
