@@ -1,4 +1,3 @@
-using SevenZip;
 
 internal interface IBufferWriter
 {

@@ -1,4 +1,3 @@
-using SevenZip;
 using System.IO;
 
 internal interface IStreamHolder
