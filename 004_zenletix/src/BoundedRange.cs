@@ -27,4 +27,10 @@ sealed partial class BoundedRange
 	{
 		return index >= document.Register(start) && index < document.Register(end);
 	}
+
+	public string GetText()
+	{
+		int offset = document.Register(start);
+		return document.GetText(offset, document.Register(end) - offset);
+	}
 }

@@ -30,4 +30,10 @@ sealed partial class ChangeTracker
     {
         document.UnsubscribeLookup(new NetworkEventHandler(Document_Changed));
     }
+
+    /// <summary>True when the text of a selection may not be edited: the document is read-only.</summary>
+    public static bool IsReadOnly(IDocument document, ISelection selection)
+    {
+        return document.IsReadOnly();
+    }
 }

@@ -22,6 +22,7 @@ internal sealed partial class EditContext : Control
         SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.Selectable, true);
         controller = new EditorController(this);
         changeTracker = new ChangeTracker(host.GetDocument());
+        new GridInteraction(this).AttachHandlers();
     }
 
     public EditorHost GetHost()

@@ -35,12 +35,12 @@ sealed class GridInteraction {
 
     //********************************************************************
     private void Artboard_TextRequested( object sender, ClipboardEventArgs e ) {
-        if( !e.IsHandled() ) {
+        if( !e.HasLabel() ) {
             Point strLoc = e.GetLocation();
 
             Rectangle rc = _artboard.GetPainter().GetBounds();
             GridCell frame = _artboard.GetPainter().CellAt( strLoc.X - rc.X, strLoc.Y - rc.Y );
-            if( frame != null && frame.IsText() ) {
+            if( frame != null && frame.IsFlagged() ) {
                 StringBuilder sbDragText = new StringBuilder( frame.GetText() );
                 int cNLs = 0;
                 for( int i = 0; i < sbDragText.Length; i++ ) {
@@ -55,13 +55,13 @@ sealed class GridInteraction {
                     }
                 }
                 sbDragText.Replace( StringDecoder.Lookup( 1450697282 ), StringDecoder.Lookup( 1450697290 ) );
-                e.SetText( sbDragText.ToString() );
+                e.SetLabel( sbDragText.ToString() );
             }
             else {
-                List<TextItem> artList = _artboard.GetDocument().GetItems().FindItems( e.GetRange() );
+                List<TextItem> artList = _artboard.GetDocument().GetItems().FindItems( e.GetOwner() );
                 foreach( TextItem thisLayer in artList ) {
                     if( thisLayer.GetText() != null ) {
-                        e.SetText( thisLayer.GetText().Replace( StringDecoder.Lookup( 1450697282 ), StringDecoder.Lookup( 1450697290 ) ) );
+                        e.SetLabel( thisLayer.GetText().Replace( StringDecoder.Lookup( 1450697282 ), StringDecoder.Lookup( 1450697290 ) ) );
                         break;
                     }
                 }
@@ -90,7 +90,7 @@ sealed class GridInteraction {
     }
 
     private void Artboard_MouseUp( object sender, MouseEventArgs e ) {
-        _artboard.GetSelectionManager().MouseState.Mode = 0;
+        _artboard.GetSelection().MouseState.Mode = 0;
         _fCreateRect = false;
         _mouseDownPt = MouseUnknown;
     }
@@ -101,10 +101,10 @@ sealed class GridInteraction {
             return;
 
         if( _fTextDrag && _artboard.GetPainter().GetBounds().Contains( mousePoint.X, mousePoint.Y ) ) {
-            _artboard.GetSelectionManager().ClearSelections();
+            _artboard.GetSelection().Clear();
             TextPosition cp = _artboard.GetPainter().PositionAt( mousePoint.X - _artboard.GetPainter().GetBounds().X, mousePoint.Y - _artboard.GetPainter().GetBounds().Y );
-            _artboard.GetCaret().MoveTo( cp );
-            _artboard.UpdateView();
+            _artboard.GetCaret().SetPosition( cp );
+            _artboard.Redraw();
         }
     }
 
@@ -112,52 +112,52 @@ sealed class GridInteraction {
         Point thisPt = _artboard.PointerLocation;
 
         // Deselect all selected objects
-        _artboard.GetSelectionManager().ClearSelections();
+        _artboard.GetSelection().Clear();
 
         Rectangle rc = _artboard.GetPainter().GetBounds();
         if( !rc.Contains( thisPt.X, thisPt.Y ) )
             return;
 
         GridCell area = _artboard.GetPainter().CellAt( thisPt.X - rc.X, thisPt.Y - rc.Y );
-        if( area != null && area.IsText() ) {
-            area.SetSelected( false );
-            _artboard.GetCaretView().Show();
+        if( area != null && area.IsFlagged() ) {
+            area.SetFlag( false );
+            _artboard.GetView().UpdateScrollRanges();
         }
 
-        if( _artboard.GetCaret().GetOffset() < _artboard.GetDocument().GetLength() ) {
-            char curChar = _artboard.GetDocument().GetChar( _artboard.GetCaret().GetOffset() );
+        if( _artboard.GetCaret().Offset() < _artboard.GetDocument().GetLength() ) {
+            char curChar = _artboard.GetDocument().GetChar( _artboard.GetCaret().Offset() );
             if( curChar == '\"' ) {
-                if( _artboard.GetCaret().GetOffset() < _artboard.GetDocument().GetLength() ) {
-                    int eot = _FindFirstEqualChar( _artboard.GetDocument(), checked( _artboard.GetCaret().GetOffset() + 1 ), '\"' );
+                if( _artboard.GetCaret().Offset() < _artboard.GetDocument().GetLength() ) {
+                    int eot = _FindFirstEqualChar( _artboard.GetDocument(), checked( _artboard.GetCaret().Offset() + 1 ), '\"' );
                     _aNew = _artboard.GetCaret().GetPosition();
-                    if( eot > _artboard.GetCaret().GetOffset() && eot < _artboard.GetDocument().GetLength() )
+                    if( eot > _artboard.GetCaret().Offset() && eot < _artboard.GetDocument().GetLength() )
                         eot = checked( eot + 1 );
                     _oPoint = _artboard.GetDocument().GetPosition( eot );
                 }
             }
             else {
-                _aNew = _artboard.GetDocument().GetPosition( _FindTLOfWord( _artboard.GetDocument(), _artboard.GetCaret().GetOffset() ) );
-                _oPoint = _artboard.GetDocument().GetPosition( _FindTROfWord( _artboard.GetDocument(), _artboard.GetCaret().GetOffset() ) );
+                _aNew = _artboard.GetDocument().GetPosition( _FindTLOfWord( _artboard.GetDocument(), _artboard.GetCaret().Offset() ) );
+                _oPoint = _artboard.GetDocument().GetPosition( _FindTROfWord( _artboard.GetDocument(), _artboard.GetCaret().Offset() ) );
             }
-            _artboard.GetCaret().MoveTo( _oPoint );
+            _artboard.GetCaret().SetPosition( _oPoint );
 
-            _artboard.GetSelectionManager().ExtendSelection( _aNew, _oPoint );
+            _artboard.GetSelection().ExtendTo( _aNew, _oPoint );
         }
 
-        if( _artboard.GetSelectionManager().SelectionList.Count > 0 ) {
-            ISelection firstSelection = _artboard.GetSelectionManager().SelectionList[0];
+        if( _artboard.GetSelection().GetRanges().Count > 0 ) {
+            ISelection firstSelection = _artboard.GetSelection().GetRanges()[0];
             firstSelection.SetStart( _aNew );
             firstSelection.SetEnd( _oPoint );
-            _artboard.GetSelectionManager().SetAnchor( _aNew );
+            _artboard.GetSelection().SetAnchor( _aNew );
         }
 
-        _artboard.UpdateView();
+        _artboard.Redraw();
         _artboard.Refresh();
     }
 
     private int _FindFirstEqualChar( IDocument Text, int col, char c ) {
-        LineInfo curTileRun = Text.GetLineInfo( col );
-        int psEnd = checked( curTileRun.GetStart() + curTileRun.GetLength() );
+        LineInfo curTileRun = Text.GetLine( Text.GetLineIndex( col ) );
+        int psEnd = checked( curTileRun.GetOffset() + curTileRun.GetLength() );
         while( col < psEnd && Text.GetChar( col ) != c )
             col = checked( col + 1 );
         int nTemp = col;
@@ -170,16 +170,16 @@ sealed class GridInteraction {
     }
 
     int _FindTLOfWord( IDocument Text, int col ) {
-        LineInfo curTileRun = Text.GetLineInfo( col );
+        LineInfo curTileRun = Text.GetLine( Text.GetLineIndex( col ) );
 
         if( col > 0 ) {
             if( Char.IsWhiteSpace( Text.GetChar( col - 1 ) ) && Char.IsWhiteSpace( Text.GetChar( col ) ) ) {
-                while( col > curTileRun.GetStart() && Char.IsWhiteSpace( Text.GetChar( col - 1 ) ) )
+                while( col > curTileRun.GetOffset() && Char.IsWhiteSpace( Text.GetChar( col - 1 ) ) )
                     col--;
             }
             else if( _IsWordChar( Text.GetChar( col ) ) ||
                  ( col > 0 && Char.IsWhiteSpace( Text.GetChar( col ) ) && _IsWordChar( Text.GetChar( col - 1 ) ) ) ) {
-                while( col > curTileRun.GetStart() && _IsWordChar( Text.GetChar( col - 1 ) ) )
+                while( col > curTileRun.GetOffset() && _IsWordChar( Text.GetChar( col - 1 ) ) )
                     col--;
             }
             else if( col > 0 && !Char.IsWhiteSpace( Text.GetChar( col - 1 ) )
@@ -192,8 +192,8 @@ sealed class GridInteraction {
     }
 
     int _FindTROfWord( IDocument Text, int col ) {
-        LineInfo curTileRun = Text.GetLineInfo( col );
-        int psEnd = checked( curTileRun.GetStart() + curTileRun.GetLength() );
+        LineInfo curTileRun = Text.GetLine( Text.GetLineIndex( col ) );
+        int psEnd = checked( curTileRun.GetOffset() + curTileRun.GetLength() );
         col = Math.Min( col, checked( psEnd - 1 ) );
         if( _IsWordChar( Text.GetChar( col ) ) ) {
             while( col < psEnd && _IsWordChar( Text.GetChar( col ) ) )
@@ -215,13 +215,13 @@ sealed class GridInteraction {
     void Artboard_DoubleClick( object sender, EventArgs e ) {
         if( _fDragMode )
             return;
-        _artboard.GetSelectionManager().MouseState.Mode = 2;
+        _artboard.GetSelection().MouseState.Mode = 2;
         _fDoubleClick = true;
     }
 
     private void Artboard_MouseMove( object sender, MouseEventArgs e ) {
         _artboard.PointerLocation = e.Location;
-        int iState = _artboard.GetSelectionManager().MouseState.Mode;
+        int iState = _artboard.GetSelection().MouseState.Mode;
         switch( iState ) {
             case 1:
                 _AreaCreation();
@@ -246,7 +246,7 @@ sealed class GridInteraction {
                 if( Math.Abs( _mouseDownPt.X - e.X ) >= SystemInformation.DragSize.Width / 2 || Math.Abs( _mouseDownPt.Y - e.Y ) >= SystemInformation.DragSize.Height / 2 ) {
                     _fTextDrag = false;
 
-                    ISelection curLayer = _artboard.GetSelectionManager().FindSelectionAt( _artboard.GetCaret().GetOffset() );
+                    ISelection curLayer = _artboard.GetSelection().FindSelectionAt( _artboard.GetCaret().Offset() );
                     if( curLayer != null ) {
                         string strText = curLayer.GetText();
                         bool fCopyOnly = ChangeTracker.IsReadOnly( _artboard.GetDocument(), curLayer );
@@ -262,7 +262,7 @@ sealed class GridInteraction {
             }
             else {
                 if( e.Button == MouseButtons.Left ) {
-                    if( _fCreateRect && _artboard.GetSelectionManager().MouseState.Mode == 2 ) {
+                    if( _fCreateRect && _artboard.GetSelection().MouseState.Mode == 2 ) {
                         _AreaCreation();
                     }
                 }
@@ -275,44 +275,44 @@ sealed class GridInteraction {
         Rectangle rc = _artboard.GetPainter().GetBounds();
         TextPosition loc = _artboard.GetPainter().PositionAt( Math.Max( 0, curPt.X - rc.X ), curPt.Y - rc.Y );
 
-        loc = _artboard.GetCaret().Normalize( loc );
+        loc = _artboard.GetCaret().ClampPosition( loc );
         TextPosition oldEnd = _artboard.GetCaret().GetPosition();
-        bool fDirty = !( oldEnd == loc ) || _artboard.GetSelectionManager().MouseState.Mode == 1;
+        bool fDirty = !( oldEnd == loc ) || _artboard.GetSelection().MouseState.Mode == 1;
         if( fDirty ) {
-            if( _artboard.GetSelectionManager().MouseState.Mode == 1 ) {
-                if( loc.GetLine() < _artboard.GetSelectionManager().GetAnchor().GetLine() ) {
-                    _artboard.GetCaret().MoveTo( new TextPosition( 0, loc.GetLine() ) );
+            if( _artboard.GetSelection().MouseState.Mode == 1 ) {
+                if( loc.GetLine() < _artboard.GetSelection().GetAnchor().GetLine() ) {
+                    _artboard.GetCaret().SetPosition( new TextPosition( 0, loc.GetLine() ) );
                 }
                 else {
-                    _artboard.GetCaret().MoveTo( _artboard.GetSelectionManager().GetLineAnchor( loc.GetLine() ) );
+                    _artboard.GetCaret().SetPosition( _artboard.GetSelection().GetLineAnchor( loc.GetLine() ) );
                 }
             }
             else {
-                _artboard.GetCaret().MoveTo( loc );
+                _artboard.GetCaret().SetPosition( loc );
             }
 
-            if( !_aNew.IsEmpty() && _artboard.GetSelectionManager().GetSelections().Count > 0 && _artboard.GetSelectionManager().MouseState.Mode == 2 ) {
-                TextPosition StartCp = _artboard.GetSelectionManager().IsAfter( _aNew, _oPoint ) ? _oPoint : _aNew;
-                TextPosition EndCp = _artboard.GetSelectionManager().IsAfter( _aNew, _oPoint ) ? _aNew : _oPoint;
+            if( !_aNew.IsEmpty() && _artboard.GetSelection().GetRanges().Count > 0 && _artboard.GetSelection().MouseState.Mode == 2 ) {
+                TextPosition StartCp = _artboard.GetSelection().IsAfter( _aNew, _oPoint ) ? _oPoint : _aNew;
+                TextPosition EndCp = _artboard.GetSelection().IsAfter( _aNew, _oPoint ) ? _aNew : _oPoint;
 
-                if( _artboard.GetSelectionManager().IsAfter( EndCp, loc ) && _artboard.GetSelectionManager().IsAfter( loc, StartCp ) ) {
-                    _artboard.GetSelectionManager().SelectRange( StartCp, EndCp );
+                if( _artboard.GetSelection().IsAfter( EndCp, loc ) && _artboard.GetSelection().IsAfter( loc, StartCp ) ) {
+                    _artboard.GetSelection().SetRange( StartCp, EndCp );
                 }
-                else if( !_artboard.GetSelectionManager().IsAfter( EndCp, loc ) ) {
-                    int pEnd = _artboard.GetDocument().GetOffset( loc );
+                else if( !_artboard.GetSelection().IsAfter( EndCp, loc ) ) {
+                    int pEnd = _artboard.GetDocument().Register( loc );
                     StartCp = _artboard.GetDocument().GetPosition( _FindTLOfWord( _artboard.GetDocument(), pEnd ) );
-                    _artboard.GetSelectionManager().SelectRange( StartCp, EndCp );
+                    _artboard.GetSelection().SetRange( StartCp, EndCp );
                 }
                 else {
-                    int pEnd = _artboard.GetDocument().GetOffset( loc );
+                    int pEnd = _artboard.GetDocument().Register( loc );
                     EndCp = _artboard.GetDocument().GetPosition( _FindTROfWord( _artboard.GetDocument(), pEnd ) );
-                    _artboard.GetSelectionManager().SelectRange( StartCp, EndCp );
+                    _artboard.GetSelection().SetRange( StartCp, EndCp );
                 }
             }
             else {
-                _artboard.GetSelectionManager().ExtendSelection( oldEnd, _artboard.GetCaret().GetPosition() );
+                _artboard.GetSelection().ExtendTo( oldEnd, _artboard.GetCaret().GetPosition() );
             }
-            _artboard.UpdateView();
+            _artboard.Redraw();
         }
     }
 
@@ -331,7 +331,7 @@ sealed class GridInteraction {
 
         if( _artboard.GetPainter().GetBounds().Contains( mousePt.X, mousePt.Y ) ) {
             _fCreateRect = true;
-            _artboard.GetSelectionManager().MouseState.Mode = 2;
+            _artboard.GetSelection().MouseState.Mode = 2;
 
             _mouseButton = e.Button;
             if( _mouseButton == MouseButtons.Left && e.Clicks == 2 ) {
@@ -341,12 +341,12 @@ sealed class GridInteraction {
                     _SelectWordAtPoint();
 
                     _clickPt = new Point( e.X, e.Y );
-                    if( _artboard.GetSelectionManager().MouseState.Mode == 1 ) {
-                        if( !( _aNew.IsEmpty() || _oPoint.IsEmpty() || !( _artboard.GetSelectionManager().GetSelections().Count > 0 ) ) ) {
-                            _artboard.GetSelectionManager().GetSelections()[0].SetStart( _aNew );
-                            _artboard.GetSelectionManager().GetSelections()[0].SetEnd( _oPoint );
+                    if( _artboard.GetSelection().MouseState.Mode == 1 ) {
+                        if( !( _aNew.IsEmpty() || _oPoint.IsEmpty() || !( _artboard.GetSelection().GetRanges().Count > 0 ) ) ) {
+                            _artboard.GetSelection().GetRanges()[0].SetStart( _aNew );
+                            _artboard.GetSelection().GetRanges()[0].SetEnd( _oPoint );
 
-                            _artboard.GetSelectionManager().SetAnchor( _aNew );
+                            _artboard.GetSelection().SetAnchor( _aNew );
 
                             _aNew = TextPosition.Empty;
                             _oPoint = TextPosition.Empty;
@@ -362,12 +362,12 @@ sealed class GridInteraction {
 
             if( _mouseButton == MouseButtons.Left ) {
                 GridCell area = _artboard.GetPainter().CellAt( mousePt.X - _artboard.GetPainter().GetBounds().X, mousePt.Y - _artboard.GetPainter().GetBounds().Y );
-                if( area != null && area.IsText() ) {
-                    if( _artboard.GetSelectionManager().HasSelection() ) {
+                if( area != null && area.IsFlagged() ) {
+                    if( _artboard.GetSelection().IsActive() ) {
                         _fTextDrag = true;
                     }
 
-                    _artboard.GetSelectionManager().AddSelection( new BoundedRange( _artboard.GetPainter().GetLayout(), new TextPosition( area.GetStartColumn(), area.GetStartLine() ), new TextPosition( area.GetEndColumn(), area.GetEndLine() ) ) );
+                    _artboard.GetSelection().AddSelection( new BoundedRange( _artboard.GetDocument(), new TextPosition( area.StartColumn(), area.StartLine() ), new TextPosition( area.EndColumn(), area.EndLine() ) ) );
 
                     _artboard.Focus();
                     return;
@@ -378,35 +378,35 @@ sealed class GridInteraction {
                 else {
                     TextPosition line = _artboard.GetPainter().PositionAt( mousePt.X - _artboard.GetPainter().GetBounds().X, mousePt.Y - _artboard.GetPainter().GetBounds().Y );
                     _fTextDrag = false;
-                    int nLine = _artboard.GetDocument().GetOffset( line );
+                    int nLine = _artboard.GetDocument().Register( line );
 
-                    if( _artboard.GetSelectionManager().HasSelection() && _artboard.GetSelectionManager().ContainsOffset( nLine ) ) {
+                    if( _artboard.GetSelection().IsActive() && _artboard.GetSelection().ContainsOffset( nLine ) ) {
                         _fTextDrag = true;
                     }
                     else {
-                        _artboard.GetSelectionManager().ClearSelections();
+                        _artboard.GetSelection().Clear();
                         if( mousePt.Y > 0 && mousePt.Y < _artboard.GetPainter().GetBounds().Height ) {
                             TextPosition curLine = new TextPosition();
                             curLine.SetLine( Math.Min( checked( _artboard.GetDocument().GetLineCount() - 1 ), line.GetLine() ) );
                             curLine.SetColumn( line.GetColumn() );
-                            _artboard.GetCaret().MoveTo( curLine );
-                            _artboard.UpdateView();
+                            _artboard.GetCaret().SetPosition( curLine );
+                            _artboard.Redraw();
                         }
                     }
                 }
             }
             else if( _mouseButton == MouseButtons.Right ) {
                 TextPosition line = _artboard.GetPainter().PositionAt( mousePt.X - _artboard.GetPainter().GetBounds().X, mousePt.Y - _artboard.GetPainter().GetBounds().Y );
-                int nLine = _artboard.GetDocument().GetOffset( line );
+                int nLine = _artboard.GetDocument().Register( line );
 
-                if( !_artboard.GetSelectionManager().HasSelection() || !_artboard.GetSelectionManager().ContainsOffset( nLine ) ) {
-                    _artboard.GetSelectionManager().ClearSelections();
+                if( !_artboard.GetSelection().IsActive() || !_artboard.GetSelection().ContainsOffset( nLine ) ) {
+                    _artboard.GetSelection().Clear();
                     if( mousePt.Y > 0 && mousePt.Y < _artboard.GetPainter().GetBounds().Height ) {
                         TextPosition curLine = new TextPosition();
                         curLine.SetLine( Math.Min( checked( _artboard.GetDocument().GetLineCount() - 1 ), line.GetLine() ) );
                         curLine.SetColumn( line.GetColumn() );
-                        _artboard.GetCaret().MoveTo( curLine );
-                        _artboard.UpdateView();
+                        _artboard.GetCaret().SetPosition( curLine );
+                        _artboard.Redraw();
                     }
                 }
             }

@@ -63,4 +63,5 @@ internal interface IDocument
 	void CommitUpdate();
 	int FromVisibleLine(int visibleLine);
 	ISearchProvider GetHighlighter();
+	TextItemList GetItems();
 }

@@ -5,4 +5,6 @@ internal interface ISelection
 	bool HasIndex(int index);
 	TextPosition GetStart();
 	TextPosition GetEnd();
+	void SetStart(TextPosition position);
+	string GetText();
 }

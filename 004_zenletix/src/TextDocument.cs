@@ -67,6 +67,15 @@ internal sealed partial class TextDocument
         return editor.GetHighlighter();
     }
 
+    private TextItemList items;
+
+    /// <summary>The marked ranges with tooltips.</summary>
+    public TextItemList GetItems()
+    {
+        if (items == null) items = new TextItemList(this);
+        return items;
+    }
+
     /// <summary>Throws when position is not a place in the document.</summary>
     internal static void ValidatePosition(IDocument document, TextPosition position)
     {

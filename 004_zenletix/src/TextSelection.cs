@@ -146,4 +146,57 @@ internal sealed class TextSelection
         }
         return LayoutMetrics.None;
     }
+
+    /// <summary>Where the mouse selection started: 0 none, 1 the margin (whole lines), 2 the text.</summary>
+    public readonly MouseSelection MouseState = new MouseSelection();
+
+    internal sealed class MouseSelection
+    {
+        public int Mode;
+    }
+
+    public TextPosition GetAnchor()
+    {
+        return anchor;
+    }
+
+    public void SetAnchor(TextPosition position)
+    {
+        anchor = position;
+    }
+
+    /// <summary>Where a whole-line selection dragged down to a line ends: the start of the next line, or the end of the last.</summary>
+    public TextPosition GetLineAnchor(int line)
+    {
+        IDocument document = context.GetDocument();
+        if (line + 1 < document.GetLineCount()) return new TextPosition(0, line + 1);
+        return new TextPosition(document.GetLine(line).GetLength(), line);
+    }
+
+    /// <summary>True when a lies at or after b.</summary>
+    public bool IsAfter(TextPosition a, TextPosition b)
+    {
+        return a >= b;
+    }
+
+    /// <summary>True when a selected range holds the offset.</summary>
+    public bool ContainsOffset(int offset)
+    {
+        return FindSelectionAt(offset) != null;
+    }
+
+    /// <summary>The selected range that holds the offset, or null.</summary>
+    public ISelection FindSelectionAt(int offset)
+    {
+        foreach (BoundedRange range in ranges)
+            if (range.HasIndex(offset)) return range;
+        return null;
+    }
+
+    public void AddSelection(BoundedRange range)
+    {
+        ranges.Add(range);
+        OnChanged();
+        context.Redraw();
+    }
 }
