@@ -39,4 +39,18 @@ public class EditorMouseTests
             Assert.Equal("ond line\nth", context.GetSelection().GetText());
         }
     }
+
+    [Fact]
+    public void APopupShowsItsCaptionAndFitsIt()
+    {
+        using (var popup = new PopupForm(null))
+        {
+            popup.SetCaption("a caption");
+            Assert.True(popup.Visible);
+            Assert.Equal("a caption", popup.GetCaption());
+            Assert.True(popup.ClientSize.Width > 0 && popup.ClientSize.Height > 0);
+            popup.SetCaption(null);
+            Assert.False(popup.Visible);
+        }
+    }
 }

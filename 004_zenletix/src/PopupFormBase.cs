@@ -20,21 +20,21 @@ abstract class PopupFormBase : Form {
         Size = new Size(1, 1);
     }
     protected virtual void PositionPopup() {
-        EditContext context = host.GetEditorPanel().GetEditContext();
+        EditContext context = host.GetEditorPanel().GetView();
         TextPosition caretPosition = context.GetCaret().GetPosition();
-        int xPos = context.GetTextView().GetDrawingXPos(caretPosition.GetLine(), caretPosition.GetColumn());
+        int xPos = context.GetLayout().GetTextX(caretPosition.GetLine(), caretPosition.GetColumn());
         int rulerHeight;
-        if (!context.GetTextEditorProperties().IsHorizontalRulerShown()) {
+        if (!context.GetOptions().IsRulerVisible()) {
             rulerHeight = 0;
         } else {
-            rulerHeight = context.GetTextView().GetFontHeight();
+            rulerHeight = context.GetLayout().GetLineHeight();
         }
-        Rectangle drawingPosition = context.GetTextView().GetDrawingPosition();
+        Rectangle drawingPosition = context.GetLayout().GetTextBounds();
         int x = drawingPosition.X + xPos;
-        drawingPosition = context.GetTextView().GetDrawingPosition();
-        int y = drawingPosition.Y + (context.GetDocument().GetVisibleLine(caretPosition.GetLine()) * context.GetTextView().GetFontHeight());
-        Point p = context.GetTextView().GetTextArea().GetVirtualTop();
-        Point loc = new Point(x, y - p.Y + context.GetTextView().GetFontHeight() + rulerHeight);
+        drawingPosition = context.GetLayout().GetTextBounds();
+        int y = drawingPosition.Y + (context.GetDocument().GetVisibleLine(caretPosition.GetLine()) * context.GetLayout().GetLineHeight());
+        Point p = context.GetScrollOffset();
+        Point loc = new Point(x, y - p.Y + context.GetLayout().GetLineHeight() + rulerHeight);
         Point screenLoc = this.host.GetEditorPanel().PointToScreen(loc);
         Rectangle bounds = new Rectangle(screenLoc, this.size);
         if (!this.workingArea.Contains(bounds)) {
@@ -48,7 +48,7 @@ abstract class PopupFormBase : Form {
                 bounds.Y = this.workingArea.Top;
             }
             if (bounds.Bottom > this.workingArea.Bottom) {
-                bounds.Y = bounds.Y - bounds.Height - this.host.GetEditorPanel().GetEditContext().GetTextView().GetFontHeight();
+                bounds.Y = bounds.Y - bounds.Height - this.host.GetEditorPanel().GetView().GetLayout().GetLineHeight();
                 if (bounds.Bottom > this.workingArea.Bottom) {
                     bounds.Y = this.workingArea.Bottom - bounds.Height;
                 }
@@ -88,11 +88,11 @@ abstract class PopupFormBase : Form {
         if (this.parentForm != null) {
             this.parentForm.LocationChanged += new EventHandler(this.HandleOwnerMoved);
         }
-        host.GetEditorPanel().GetVScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
-        host.GetEditorPanel().GetHScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
-        host.GetEditorPanel().GetEditContext().AddKeyFilter(new KeyFilter(ProcessKeys));
-        host.GetEditorPanel().GetCaret().AddPositionChangedHandler(new EventHandler(HandleCaretMoved));
-        host.GetEditorPanel().GetEditContext().LostFocus += new EventHandler(CloseIfUnfocused);
+        host.GetEditorPanel().GetVerticalScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
+        host.GetEditorPanel().GetHorizontalScrollBar().ValueChanged += new EventHandler(this.HandleOwnerMoved);
+        host.GetEditorPanel().GetView().AddKeyFilter(new KeyFilter(ProcessKeys));
+        host.GetEditorPanel().GetController().AddChanged(new EventHandler(HandleCaretMoved));
+        host.GetEditorPanel().GetView().LostFocus += new EventHandler(CloseIfUnfocused);
         host.Resize += new EventHandler(this.HandleOwnerMoved);
         foreach (Control c in Controls) {
             c.MouseMove += new MouseEventHandler(this.HandleMouseLeave);
@@ -117,7 +117,7 @@ abstract class PopupFormBase : Form {
     protected virtual void HandleCaretMoved(object sender, EventArgs e) {
     }
     protected void CloseIfUnfocused(object sender, EventArgs e) {
-        if (!host.GetEditorPanel().GetEditContext().Focused && !this.ContainsFocus) {
+        if (!host.GetEditorPanel().GetView().Focused && !this.ContainsFocus) {
             this.Close();
         }
     }
@@ -127,15 +127,15 @@ abstract class PopupFormBase : Form {
         foreach (Control c in this.Controls) {
             c.MouseMove -= new MouseEventHandler(this.HandleMouseLeave);
         }
-        if (this.host.GetEditorPanel().GetVScrollBar() != null) {
-            this.host.GetEditorPanel().GetVScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
+        if (this.host.GetEditorPanel().GetVerticalScrollBar() != null) {
+            this.host.GetEditorPanel().GetVerticalScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
         }
-        if (this.host.GetEditorPanel().GetHScrollBar() != null) {
-            this.host.GetEditorPanel().GetHScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
+        if (this.host.GetEditorPanel().GetHorizontalScrollBar() != null) {
+            this.host.GetEditorPanel().GetHorizontalScrollBar().ValueChanged -= new EventHandler(this.HandleOwnerMoved);
         }
-        this.host.GetEditorPanel().GetEditContext().LostFocus -= new EventHandler(CloseIfUnfocused);
-        this.host.GetEditorPanel().GetCaret().RemovePositionChangedHandler(new EventHandler(HandleCaretMoved));
-        this.host.GetEditorPanel().GetEditContext().RemoveKeyFilter(new KeyFilter(ProcessKeys));
+        this.host.GetEditorPanel().GetView().LostFocus -= new EventHandler(CloseIfUnfocused);
+        this.host.GetEditorPanel().GetController().RemoveChanged(new EventHandler(HandleCaretMoved));
+        this.host.GetEditorPanel().GetView().RemoveKeyFilter(new KeyFilter(ProcessKeys));
         this.host.Resize -= new EventHandler(this.HandleOwnerMoved);
         this.Dispose();
     }
@@ -144,6 +144,6 @@ abstract class PopupFormBase : Form {
         this.HandleMouseLeave(this, e);
     }
     protected void HandleMouseLeave(object sender, MouseEventArgs e) {
-        this.host.GetEditorPanel().GetEditContext().ShowHiddenCursor(false);
+        this.host.GetEditorPanel().GetView().SetPointerOutside(false);
     }
 }
