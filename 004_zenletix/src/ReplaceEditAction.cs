@@ -10,17 +10,25 @@ internal sealed class ReplaceEditAction : EditCommandBase
 	private string oldText;
 	private string newText;
 
-	public void Apply()
+	public ReplaceEditAction(IDocument document, int offset, string oldText, string newText)
 	{
-		document.UndoStack.AcceptChanges = false;
-		document.Replace(offset, oldText.Length, newText);
-		document.UndoStack.AcceptChanges = true;
+		this.document = document;
+		this.offset = offset;
+		this.oldText = oldText;
+		this.newText = newText;
 	}
 
-	public void Revert()
+	public override void Redo()
 	{
-		document.UndoStack.AcceptChanges = false;
+		document.GetUndoStack().Enabled = false;
+		document.Replace(offset, oldText.Length, newText);
+		document.GetUndoStack().Enabled = true;
+	}
+
+	public override void Undo()
+	{
+		document.GetUndoStack().Enabled = false;
 		document.Replace(offset, newText.Length, oldText);
-		document.UndoStack.AcceptChanges = true;
+		document.GetUndoStack().Enabled = true;
 	}
 }

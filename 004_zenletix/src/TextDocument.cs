@@ -197,6 +197,10 @@ internal sealed partial class TextDocument
     {
         if (readOnly) return;
         ChangeArgs change = new ChangeArgs(this, offset, length, text);
+        if (history.Enabled && (length > 0 || text.Length > 0))
+            history.Record(length == 0 ? new TextSpanWriter(this, offset, text)
+                : text.Length == 0 ? (EditCommandBase)new TextSpanLengthWriter(this, offset, GetText(offset, length))
+                : new ReplaceEditAction(this, offset, GetText(offset, length), text));
         Notify(change);
         buffer.Replace(offset, length, text);
         editor.ReplaceText(offset, length, text);

@@ -6,13 +6,19 @@ internal sealed class TextSpanWriter : EditCommandBase {
         
         private string text;
         
-        public void SetTextAt() {
+        public TextSpanWriter(IDocument document, int position, string text) {
+            this.document = document;
+            this.position = position;
+            this.text = text;
+        }
+        
+        public override void Redo() {
             this.document.GetUndoStack().Enabled = false;
             this.document.Insert(this.position,this.text);
             this.document.GetUndoStack().Enabled = true;
         }
         
-        public void SetLengthAt() {
+        public override void Undo() {
             this.document.GetUndoStack().Enabled = false;
             this.document.Remove(this.position,this.text.Length);
             this.document.GetUndoStack().Enabled = true;

@@ -31,6 +31,13 @@ sealed class UndoManager
 	    this.redoChanged -= value; 
     }
      
+	/// <summary>Whether edits are recorded; the edit records turn it off while they replay.</summary>
+	public bool Enabled
+	{
+		get { return this.isRecording; }
+		set { this.isRecording = value; }
+	}
+
 	public bool CanUndo()
 	{
 		return this.undoStack.Count > 0; 
