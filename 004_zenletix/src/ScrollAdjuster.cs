@@ -6,10 +6,10 @@ internal sealed class ScrollAdjuster : ShortcutAwareCommand
 {
 	public override void Execute(EditContext context)
 	{
-		context.SetSelecting(false);
+		context.CanModify(false);
 		VScrollBar scrollBar = context.GetView().GetVerticalScrollBar();
 		int minimum = context.GetView().GetVerticalScrollBar().Minimum;
-		Point caret = context.GetCaretPosition();
-		scrollBar.Value = Math.Max(minimum, checked(caret.Y - context.GetTextMetrics().GetLineHeight()));
+		Point caret = context.GetScrollPosition();
+		scrollBar.Value = Math.Max(minimum, checked(caret.Y - context.GetLayout().GetLineHeight()));
 	}
 }
