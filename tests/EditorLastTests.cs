@@ -48,4 +48,20 @@ public class EditorLastTests
             Assert.Equal(bar.Minimum, bar.Value);
         }
     }
+
+    [Fact]
+    public void ACompletionEntryInsertsItsTextAtTheCaretAndSortsIgnoringCase()
+    {
+        using (var host = new EditorHost())
+        {
+            host.GetDocument().SetText("a.");
+            EditContext context = host.GetEditorPanel().GetView();
+            context.GetCaret().SetPosition(new TextPosition(2, 0));
+            IToken entry = new ListEntry("Length", "the count", 0);
+            Assert.False(entry.Insert(context, '\0'));
+            Assert.Equal("a.Length", host.GetDocument().GetText());
+            Assert.Equal(0, ListEntry.CompareLabels(entry, new ListEntry("length", null, 1)));
+            Assert.True(ListEntry.CompareLabels(new ListEntry("Count", null, 0), entry) < 0);
+        }
+    }
 }

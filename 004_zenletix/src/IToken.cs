@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 internal interface IToken
 {
-	void SetText(string text);
-	string GetText();
-	bool Accepts(EditContext context, char value);
+	string Text { get; set; }
+	string Description { get; }
+	bool Insert(EditContext context, char value);
 }

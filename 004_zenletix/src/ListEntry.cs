@@ -18,7 +18,7 @@ internal sealed class ListEntry : IToken {
         this.weight = theDouble;
     }
     public bool Insert(EditContext context, char current) {
-        context.InsertText(text);
+        context.InsertString(text);
         return false;
     }
     public static int CompareLabels(IToken v1, IToken v2) {
