@@ -64,4 +64,36 @@ public class EditorLastTests
             Assert.True(ListEntry.CompareLabels(new ListEntry("Count", null, 0), entry) < 0);
         }
     }
+
+    private sealed class WordFormatter : IFormatter
+    {
+        public System.Windows.Forms.ImageList GetImageList() { return null; }
+        public string GetPreSelection() { return "le"; }
+        public int GetDefaultIndex() { return -1; }
+        public CharInfo ProcessKey(char value) { return char.IsLetter(value) ? CharInfo.Normal : CharInfo.Insertion; }
+        public bool Matches(IToken token, EditContext context, int position, char value) { return token.Insert(context, value); }
+        public IToken[] GenerateItems(string text, EditContext context, char separator)
+        {
+            return new IToken[] { new ListEntry("Count", null, 0), new ListEntry("Length", "the length", 0) };
+        }
+    }
+
+    [Fact]
+    public void TheCompletionPopupSelectsTheTypedEntryAndPutsItInPlaceOfTheTypedText()
+    {
+        using (var form = new System.Windows.Forms.Form())
+        using (var host = new EditorHost())
+        {
+            host.Dock = System.Windows.Forms.DockStyle.Fill;
+            form.Controls.Add(host);
+            form.Show();
+            host.GetDocument().SetText("a.le");
+            host.GetEditorPanel().GetController().SetPosition(new TextPosition(4, 0));
+            SuggestionPopup popup = SuggestionPopup.Open(form, host, null, new WordFormatter(), '.');
+            Assert.NotNull(popup);
+            Assert.False(popup.ProcessCharKey('('));
+            Assert.Equal("a.Length", host.GetDocument().GetText());
+            Assert.False(popup.Visible);
+        }
+    }
 }

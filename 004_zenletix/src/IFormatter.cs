@@ -1,9 +1,9 @@
 internal interface IFormatter
 {
-	System.Windows.Forms.ImageList GetImages();
-	string GetName();
-	int GetIndex();
-	CharInfo GetItem(char value);
+	System.Windows.Forms.ImageList GetImageList();
+	string GetPreSelection();
+	int GetDefaultIndex();
+	CharInfo ProcessKey(char value);
 	bool Matches(IToken token, EditContext context, int position, char value);
-	IToken[] SplitTokens(string text, EditContext context, char separator);
+	IToken[] GenerateItems(string text, EditContext context, char separator);
 }

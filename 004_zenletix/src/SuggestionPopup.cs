@@ -13,7 +13,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
     private int finalCursorPosition;
     private bool autoClose = true;
     private bool minimumWidth = true;
-    private DescriptionWindow descriptionWindow = null;
+    private PopupForm descriptionWindow = null;
     private Rectangle workingArea;
     private bool keepOpen;
     private MouseWheelAccumulator wheelAccumulator = new MouseWheelAccumulator();
@@ -25,7 +25,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.autoClose = autoClose;
         this.minimumWidth = minimumWidth;
         this.workingArea = Screen.GetWorkingArea(Location);
-        this.initialCursorPosition = AvBaseForm.GetEditorPanel().GetCaret().GetOffset() + 1;
+        this.initialCursorPosition = AvBaseForm.GetEditorPanel().GetController().Offset() + 1;
         this.finalCursorPosition = this.initialCursorPosition;
         if (source.GetPreSelection() != null) {
             this.initialCursorPosition -= source.GetPreSelection().Length + 1;
@@ -50,10 +50,10 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.size = this.GetListSize();
         this.PositionPopup();
         if (this.descriptionWindow == null) {
-            this.descriptionWindow = new DescriptionWindow(activeForm);
+            this.descriptionWindow = new PopupForm(activeForm);
         }
         this.PositionDescriptionWindow();
-        this.descriptionWindow.ShowWindow();
+        this.descriptionWindow.ShowPopup();
         this.descriptionWindow.MouseMove += new MouseEventHandler(HandleMouseLeave);
         AvBaseForm.Focus();
         TheOptionsListSelectedIndexChangedHandler(this, EventArgs.Empty);
@@ -64,13 +64,13 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
             HandleCaretMoved(this, EventArgs.Empty);
         }
         scrollBar.ValueChanged += new EventHandler(this.TheScrollBarValueChangedHandler);
-        document.AddDocumentChangedHandler(new NetworkEventHandler(this.TheDocumentChangedHandler));
+        document.SubscribeStatus(new NetworkEventHandler(this.TheDocumentChangedHandler));
     }
     public static SuggestionPopup Open(Form activeForm, EditorHost AvBaseForm, string prefill, IFormatter source, char stopChar) {
         return Create(activeForm, AvBaseForm, prefill, source, stopChar, true, true);
     }
     public static SuggestionPopup Create(Form activeForm, EditorHost AvBaseForm, string prefill, IFormatter source, char stopChar, bool autoclose, bool minimumwidth) {
-        IToken[] options = source.GenerateItems(prefill, AvBaseForm.GetEditorPanel().GetEditContext(), stopChar);
+        IToken[] options = source.GenerateItems(prefill, AvBaseForm.GetEditorPanel().GetView(), stopChar);
         if (options != null && options.Length > 0) {
             SuggestionPopup newForm = new SuggestionPopup(source, options, activeForm, AvBaseForm, autoclose, minimumwidth);
             newForm.SetKeepOpen(stopChar == '\0');
@@ -89,7 +89,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.scrolling = true;
         this.list.SetFirstItem(scrollBar.Value);
         this.list.Refresh();
-        this.host.GetEditorPanel().GetEditContext().Focus();
+        this.host.GetEditorPanel().GetView().Focus();
         this.scrolling = false;
     }
     private void PositionDescriptionWindow() {
@@ -115,7 +115,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
     public void HandleWheel(MouseEventArgs e) {
         int mouseWheelLines = wheelAccumulator.ComputeWheelLines(e);
         if (mouseWheelLines == 0) return;
-        if (host.GetTextEditorProperties().IsMouseWheelScrollDown()) {
+        if (host.GetOptions().IsWheelInverted()) {
             mouseWheelLines = 0 - mouseWheelLines;
         }
         int newValue = scrollBar.Value + (scrollBar.SmallChange * mouseWheelLines);
@@ -124,10 +124,10 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
     private void TheOptionsListSelectedIndexChangedHandler(object sender, EventArgs e) {
         IToken option = list.GetSelectedItem();
         if (autoClose && option != null && option.Description != null && option.Description.Length > 0) {
-            descriptionWindow.SetDescription(option.Description);
+            descriptionWindow.SetCaption(option.Description);
             this.PositionDescriptionWindow();
         } else {
-            descriptionWindow.SetDescription(null);
+            descriptionWindow.SetCaption(null);
         }
     }
     public override bool ProcessCharKey(char chr) {
@@ -147,11 +147,11 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
     }
     private void TheDocumentChangedHandler(object sender, ChangeArgs e) {
         if (e.GetOffset() < initialCursorPosition || e.GetOffset() > finalCursorPosition) return;
-        if (!String.IsNullOrEmpty(e.GetText())) {
-            finalCursorPosition += e.GetText().Length;
+        if (!String.IsNullOrEmpty(e.GetInsertedText())) {
+            finalCursorPosition += e.GetInsertedText().Length;
         }
-        if (e.GetLength() > 0) {
-            finalCursorPosition -= e.GetLength();
+        if (e.GetRemovedLength() > 0) {
+            finalCursorPosition -= e.GetRemovedLength();
         }
     }
     public bool IsKeepOpen() {
@@ -161,7 +161,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         keepOpen = value;
     }
     protected override void HandleCaretMoved(object sender, EventArgs e) {
-        int position = host.GetEditorPanel().GetCaret().GetOffset();
+        int position = host.GetEditorPanel().GetController().Offset();
         if (position == initialCursorPosition) {
             if (this.IsKeepOpen()) {
                 Close();
@@ -209,11 +209,11 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.InsertSelectedItem('\0');
     }
     void TheListClickHandler(object sender, EventArgs e) {
-        this.host.GetEditorPanel().GetEditContext().Focus();
+        this.host.GetEditorPanel().GetView().Focus();
     }
     protected override void Dispose(bool disposing) {
         if (disposing) {
-            document.RemoveDocumentChangedHandler(new NetworkEventHandler(this.TheDocumentChangedHandler));
+            document.UnsubscribeStatus(new NetworkEventHandler(this.TheDocumentChangedHandler));
             if (this.list != null) {
                 list.Dispose();
                 this.list = null;
