@@ -39,10 +39,17 @@ internal sealed partial class EditContext
         }
     }
 
-    /// <summary>Hides the pointer while the user types over it.</summary>
+    /// <summary>Puts a typed character in at the caret and hides the pointer while the user types over it.</summary>
     protected override void OnKeyPress(KeyPressEventArgs e)
     {
         base.OnKeyPress(e);
+        if (!e.Handled && !char.IsControl(e.KeyChar))
+        {
+            TypeText(e.KeyChar.ToString());
+            ScrollToCaret();
+            Redraw();
+            e.Handled = true;
+        }
         if (!pointerHidden && ClientRectangle.Contains(PointToClient(Cursor.Position)))
         {
             Cursor.Hide();

@@ -1,0 +1,62 @@
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class EditorKeyTests
+{
+    private static bool PressKey(EditContext context, Keys keys)
+    {
+        Message msg = new Message();
+        object[] args = { msg, keys };
+        MethodInfo method = typeof(EditContext).GetMethod("ProcessCmdKey", BindingFlags.Instance | BindingFlags.NonPublic);
+        return (bool)method.Invoke(context, args);
+    }
+
+    private static void Type(EditContext context, string text)
+    {
+        MethodInfo method = typeof(EditContext).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+        foreach (char c in text)
+            method.Invoke(context, new object[] { new KeyPressEventArgs(c) });
+    }
+
+    [Fact]
+    public void TypedCharactersAndKeysEditTheTextMoveTheCaretAndCtrlZUndoes()
+    {
+        using (var host = new EditorHost())
+        {
+            IDocument document = host.GetDocument();
+            document.SetText("abc\ndef");
+            EditContext context = host.GetEditorPanel().GetView();
+
+            Assert.True(PressKey(context, Keys.Right));
+            Type(context, "XY");
+            Assert.Equal("aXYbc\ndef", document.GetText());
+            Assert.Equal(new TextPosition(3, 0), context.GetCaret().GetPosition());
+
+            Assert.True(PressKey(context, Keys.End));
+            Assert.Equal(new TextPosition(5, 0), context.GetCaret().GetPosition());
+            Assert.True(PressKey(context, Keys.Down));
+            Assert.Equal(new TextPosition(3, 1), context.GetCaret().GetPosition());
+            Assert.True(PressKey(context, Keys.Back));
+            Assert.Equal("aXYbc\nde", document.GetText());
+
+            Assert.True(PressKey(context, Keys.Home));
+            Assert.True(PressKey(context, Keys.Shift | Keys.Right));
+            Assert.True(PressKey(context, Keys.Shift | Keys.Right));
+            Assert.Equal("de", context.GetSelection().GetText());
+            Type(context, "Q");
+            Assert.Equal("aXYbc\nQ", document.GetText());
+            Assert.Equal(new TextPosition(1, 1), context.GetCaret().GetPosition());
+
+            Assert.True(PressKey(context, Keys.Control | Keys.Home));
+            Assert.True(PressKey(context, Keys.Delete));
+            Assert.Equal("XYbc\nQ", document.GetText());
+
+            Assert.True(PressKey(context, Keys.Control | Keys.Z));
+            Assert.Equal("aXYbc\nQ", document.GetText());
+            Assert.True(PressKey(context, Keys.Control | Keys.Z));
+            Assert.Equal("aXYbc\nde", document.GetText());
+            Assert.False(PressKey(context, Keys.F5));
+        }
+    }
+}
