@@ -191,4 +191,10 @@ internal sealed class EditorHost : UserControl
             panel.Invalidate(true);
         }
     }
+
+    /// <summary>The "n of m" position a popup shows for the item it highlights.</summary>
+    public string FormatCounter(int position, int count)
+    {
+        return string.Format("{0} of {1}", position, count);
+    }
 }

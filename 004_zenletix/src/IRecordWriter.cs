@@ -4,9 +4,9 @@ using System.Security.Cryptography.X509Certificates;
 
 internal interface IRecordWriter
 {
-	void Record(string text, EditContext context);
-	bool IsRecording();
-	string GetEntry(int index);
+	void Load(string text, EditContext context);
+	bool IsClosed();
+	string GetText(int index);
 	int GetCount();
-	int GetCapacity();
+	int GetInitialIndex();
 }

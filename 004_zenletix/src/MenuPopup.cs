@@ -113,19 +113,19 @@ internal sealed class MenuPopup : PopupFormBase
 	protected override void HandleCaretMoved(object a, EventArgs e)
 	{
 		// where the caret is
-		TextPosition caret = this.host.GetEditor().GetCaret().GetPosition();
+		TextPosition caret = this.host.GetEditorPanel().GetView().GetCaret().GetPosition();
 
 		// the caret's horizontal position
-		int x = this.host.GetEditor().GetTextView().GetLayout().GetColumnX(caret.GetLine(), caret.GetColumn());
+		int x = this.host.GetEditorPanel().GetView().GetLayout().GetTextX(caret.GetLine(), caret.GetColumn());
 
 		// the bottom of the caret's line as shown, less the scrolling
-		int lineBottom = (this.host.GetEditor().GetLineMap().ToDisplayLine(caret.GetLine()) + 1) * this.host.GetEditor().GetTextView().GetLayout().GetLineHeight();
-		int y = lineBottom - this.host.GetEditor().GetTextView().GetScrollOffset().Y;
+		int lineBottom = (this.host.GetEditorPanel().GetView().GetDocument().GetVisibleLine(caret.GetLine()) + 1) * this.host.GetEditorPanel().GetView().GetLayout().GetLineHeight();
+		int y = lineBottom - this.host.GetEditorPanel().GetView().GetScrollOffset().Y;
 
 		// room for one more line if the settings ask for it
-		int gap = this.host.GetSettings().PlaceBelowLine() ? this.host.GetEditor().GetTextView().GetLayout().GetLineHeight() : 0;
+		int gap = this.host.GetOptions().IsRulerVisible() ? this.host.GetEditorPanel().GetView().GetLayout().GetLineHeight() : 0;
 
-		var hpi = this.host.GetEditor().PointToScreen(new Point(x, y + gap));
+		var hpi = this.host.GetEditorPanel().GetView().PointToScreen(new Point(x, y + gap));
 		if (hpi.Y != this.Location.Y)
 		{
 			this.Location = hpi;
@@ -148,7 +148,7 @@ internal sealed class MenuPopup : PopupFormBase
 		base.OnMouseDown(a);
 
 		// return focus to the editor
-		this.host.GetEditor().GetTextView().Focus();
+		this.host.GetEditorPanel().GetView().Focus();
 
 		// if this is the previous item click
 		if (PopupRenderer.PreviousButtonBounds.Contains(a.X, a.Y))
@@ -184,7 +184,7 @@ internal sealed class MenuPopup : PopupFormBase
 		var bba = this.wheelAccumulator.ComputeWheelLines(a);
 
 		// the wheel may be set to run the other way
-		if (this.host.GetSettings().InvertWheel())
+		if (this.host.GetOptions().IsWheelInverted())
 		{
 			bba = -bba;
 		}
@@ -296,7 +296,7 @@ internal sealed class MenuPopup : PopupFormBase
 	public void PushLevel(IRecordWriter a, string e)
 	{
 		// default: load the list
-		a.Load(e, this.host.GetEditor().GetTextView());
+		a.Load(e, this.host.GetEditorPanel().GetView());
 
 		// if the list has items
 		if (a.GetCount() > 0)
