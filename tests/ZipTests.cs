@@ -57,6 +57,64 @@ public class ZipTests
     }
 
     [Fact]
+    public void ArchiveEntryStreamReadsEachEntryAndChecksItsCrc()
+    {
+        byte[] text = Encoding.ASCII.GetBytes(string.Concat(System.Linq.Enumerable.Repeat("read me ", 300)));
+        byte[] raw = { 1, 2, 3, 4, 5 };
+        var output = new ForwardOnlyStream();
+        var writer = new ZipEntryWriter(output);
+        writer.PutNextEntry(new ZipEntry("text.txt"));
+        writer.Write(text, 0, text.Length);
+        writer.PutNextEntry(new ZipEntry("raw.bin") { CompressionMethod = ICSharpCode.SharpZipLib.Zip.CompressionMethod.Stored });
+        writer.Write(raw, 0, raw.Length);
+        writer.Finish();
+
+        // A deflated entry with a data descriptor, then a stored one whose CRC starts afresh.
+        var reader = new ArchiveEntryStream(new MemoryStream(output.ToArray()));
+        Assert.Equal("text.txt", reader.OpenEntry().Name);
+        Assert.Equal(text, ReadEntry(reader));
+        Assert.Equal("raw.bin", reader.OpenEntry().Name);
+        Assert.Equal(raw, ReadEntry(reader));
+        Assert.Null(reader.OpenEntry());
+
+        // An encrypted entry: a wrong password fails on the header's check byte, the right one reads.
+        var secret = new MemoryStream();
+        using (var zip = new ZipOutputStream(secret) { Password = "key", IsStreamOwner = false })
+        {
+            zip.PutNextEntry(new ZipEntry("secret.txt"));
+            zip.Write(text, 0, text.Length);
+        }
+        reader = new ArchiveEntryStream(new MemoryStream(secret.ToArray()));
+        reader.SetPassword("wrong");
+        reader.OpenEntry();
+        Assert.Throws<ZipException>(() => ReadEntry(reader));
+        reader = new ArchiveEntryStream(new MemoryStream(secret.ToArray()));
+        reader.SetPassword("key");
+        reader.OpenEntry();
+        Assert.Equal(text, ReadEntry(reader));
+
+        // A stored entry whose bytes no longer match the CRC of its header.
+        var plain = new MemoryStream();
+        using (var zip = new ZipOutputStream(plain) { IsStreamOwner = false })
+        {
+            zip.PutNextEntry(new ZipEntry("raw.bin") { CompressionMethod = ICSharpCode.SharpZipLib.Zip.CompressionMethod.Stored });
+            zip.Write(raw, 0, raw.Length);
+        }
+        byte[] broken = plain.ToArray();
+        broken[30 + BitConverter.ToUInt16(broken, 26) + BitConverter.ToUInt16(broken, 28) + 2] ^= 0xff;
+        reader = new ArchiveEntryStream(new MemoryStream(broken));
+        reader.OpenEntry();
+        Assert.Throws<ZipException>(() => ReadEntry(reader));
+    }
+
+    private static byte[] ReadEntry(Stream entry)
+    {
+        var memory = new MemoryStream();
+        entry.CopyTo(memory);
+        return memory.ToArray();
+    }
+
+    [Fact]
     public void ExtraFieldsAndDescriptorsRoundTrip()
     {
         var stamp = new ExtendedTimestamp();
