@@ -121,7 +121,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         string text = EncodingHelper.ConvertToStringExt(flags, array);
         entry = new ArchiveEntry(text);
         entry.Flags = flags;
-        entry.CompressionMethod = (CompressionMethod)method;
+        entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
         // Without the descriptor flag, the header holds the real CRC and sizes. Masking with
         // 4294967295 turns a signed 32-bit read into its unsigned value; for example, -1 becomes
         // 4294967295. The encryption check byte comes from the top byte of the CRC.

@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using SevenZip;
 
 internal enum CompressionMethod
 {

@@ -147,7 +147,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         {
             throw new ArchiveException(StringDecoder.Lookup(1450666324));
         }
-        CompressionMethod method = entry.CompressionMethod;
+        CompressionMethod method = (CompressionMethod)entry.CompressionMethod;
         int num = this.defaultCompressionLevel;
         // Keeps only bit 11 (UTF-8 name encoding), so flags left from earlier use, such as bit 3,
         // are cleared before they are decided again below.
@@ -213,7 +213,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
 
         Stream stream = this.baseOutputStream;
         entry.Offset = this.archiveOffset;
-        entry.CompressionMethod = method;
+        entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
         this.currentMethod = method;
         this.sizePatchPos = -1L;
         // With Dynamic, an entry of Size -1 gets Zip64 because its final size could exceed 32
