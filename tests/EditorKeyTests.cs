@@ -47,6 +47,11 @@ public class EditorKeyTests
             Type(context, "Q");
             Assert.Equal("aXYbc\nQ", document.GetText());
             Assert.Equal(new TextPosition(1, 1), context.GetCaret().GetPosition());
+            Assert.True(PressKey(context, Keys.Shift | Keys.Up));
+            Assert.Equal("XYbc\nQ", context.GetSelection().GetText());
+            Assert.True(PressKey(context, Keys.Down));
+            Assert.True(PressKey(context, Keys.Up));
+            Assert.Equal(new TextPosition(1, 0), context.GetCaret().GetPosition());
 
             Assert.True(PressKey(context, Keys.Control | Keys.Home));
             Assert.True(PressKey(context, Keys.Delete));

@@ -39,9 +39,11 @@ internal sealed partial class EditContext
             keyCommands = new Dictionary<Keys, IShortcuts>();
             Bind(new SelectableCommand(), Keys.Left);
             Bind(new CaretCommandBase(), Keys.Right);
+            Bind(new ActionBase(), Keys.Up);
             Bind(new SelectionCommandBase(), Keys.Down);
             Bind(new TrackSelectionCommand(), Keys.Shift | Keys.Left);
             Bind(new TrackScrollCommand(), Keys.Shift | Keys.Right);
+            Bind(new SessionSaveHandler(), Keys.Shift | Keys.Up);
             Bind(new TrackCaretCommand(), Keys.Shift | Keys.Down);
             Bind(new WrappingSelectionMover(), Keys.Home);
             Bind(new SelectionMover(), Keys.End);

@@ -27,10 +27,10 @@ using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
 /// ends of the span come from the same moment.
 /// </summary>
 internal sealed class SessionSaveHandler : ActionBase {
-    public override void __nf26acd8a937add344acea9c8(EditContext context) {
-        TextPosition start = context.glg().gkk();
-        base.__nf26acd8a937add344acea9c8(context);
-        context.atw(false);
-        context.glf().ehp(start, context.glg().gkk());
+    public override void Execute(EditContext context) {
+        TextPosition start = context.GetCaret().GetPosition();
+        base.Execute(context);
+        context.SetAutoClearSelection(false);
+        context.GetSelection().ExtendTo(start, context.GetCaret().GetPosition());
     }
 }
