@@ -60,6 +60,10 @@ internal sealed partial class EditContext
     protected override void OnPaint(PaintEventArgs e)
     {
         if (painter == null) painter = new RowPainter(this);
-        painter.OnPaint(e.Graphics, e.ClipRectangle);
+        Rectangle text = GetLayout().GetTextBounds();
+        e.Graphics.SetClip(text);
+        painter.OnPaint(e.Graphics, Rectangle.Intersect(e.ClipRectangle, text));
+        e.Graphics.ResetClip();
+        PaintFoldMargin(e.Graphics, e.ClipRectangle);
     }
 }

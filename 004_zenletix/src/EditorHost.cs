@@ -31,8 +31,15 @@ internal sealed class EditorHost : UserControl
     /// <summary>The file the editor last loaded (SaveAs sets it back after saving elsewhere).</summary>
     public string FilePath { get; set; }
 
-    /// <summary>No line-number margin is part of the editor; the value is kept for the designer.</summary>
-    public bool ShowLineNumbers { get; set; }
+    /// <summary>
+    /// Whether line numbers are shown: no line-number margin is part of the editor, the option only
+    /// makes the fold margin draw its dotted left edge.
+    /// </summary>
+    public bool ShowLineNumbers
+    {
+        get { return GetOptions().ShowLineNumbers(); }
+        set { GetOptions().SetShowLineNumbers(value); }
+    }
 
     /// <summary>True when typing overwrites the character at the caret.</summary>
     public bool IsReplaceMode

@@ -37,6 +37,7 @@ internal sealed class EditorOptions : IEditorOptions
     private bool wheelInverted;
     private bool ctrlWheelZoom = true;
     private bool rulerVisible;
+    private bool lineNumbers;
     private int tabSize = 4;
     private bool endMarker;
     private bool guides;
@@ -314,6 +315,17 @@ internal sealed class EditorOptions : IEditorOptions
     public bool IsRulerVisible()
     {
         return rulerVisible;
+    }
+
+    /// <summary>True when line numbers stand left of the fold margin (its dotted left edge is drawn).</summary>
+    public bool ShowLineNumbers()
+    {
+        return lineNumbers;
+    }
+
+    public void SetShowLineNumbers(bool value)
+    {
+        lineNumbers = value;
     }
 
     public int GetTabSize()

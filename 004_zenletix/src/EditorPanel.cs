@@ -22,6 +22,7 @@ sealed class EditorPanel: Panel
 		this.GetLineIndex().SubscribeEvent(new EventHandler(this.OnDocumentUpdated));
 		this.GetLineIndex().SubscribeStatus(new NetworkEventHandler(this.OnTextChanged));
 		this.GetLineIndex().SubscribeLookup(new EventHandler(this.OnUpdateEnded)); 
+		this.GetLineIndex().GetGrid().AddChanged(new EventHandler(this.OnSpansChanged));
 	}
 
     public EditContext GetView()
@@ -80,6 +81,7 @@ sealed class EditorPanel: Panel
 			    this.GetLineIndex().UnsubscribeEvent(new EventHandler(this.OnDocumentUpdated));
 			    this.GetLineIndex().UnsubscribeStatus(new NetworkEventHandler(this.OnTextChanged));
 			    this.GetLineIndex().UnsubscribeLookup(new EventHandler(this.OnUpdateEnded));
+			    this.GetLineIndex().GetGrid().RemoveChanged(new EventHandler(this.OnSpansChanged));
 
 			    this.host = null;
 
@@ -107,6 +109,14 @@ sealed class EditorPanel: Panel
 		base.Dispose(disposing);
 	}
   
+    /// <summary>A region was folded or unfolded: the caret, the rows and the scroll ranges follow.</summary>
+    private void OnSpansChanged(object sender, EventArgs e)
+    {
+        this.GetController().UpdateCaretPosition();
+        this.view.Invalidate();
+        this.UpdateScrollRanges();
+    }
+
     private void OnDocumentUpdated(object sender, EventArgs e)
     {
         this.GetController().UpdateCaretPosition();

@@ -50,6 +50,8 @@ internal interface IEditorOptions
 	bool IsWheelInverted();
 	bool IsCtrlWheelZoomEnabled();
 	bool IsRulerVisible();
+	bool ShowLineNumbers();
+	void SetShowLineNumbers(bool value);
 	int GetTabSize();
 	bool ShowEndMarker();
 	bool ShowGuides();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 /// </summary>
 sealed partial class RowPainter
 {
-    public Rectangle GetBounds()
+    public override Rectangle GetBounds()
     {
         return Editor.GetLayout().GetTextBounds();
     }

@@ -42,12 +42,18 @@ sealed partial class RowPainter
         return SystemBrushes.Window;
     }
 
-    /// <summary>A named style of the highlighting definition; without one, the plain style.</summary>
-    private ColorStyle GetStyle(string name)
+    /// <summary>
+    /// A named style of the highlighting definition (also the fold margin's colours); without one,
+    /// the plain style: black text on the default background.
+    /// </summary>
+    public ColorStyle GetStyle(string name)
     {
         ISearchProvider highlighter = GetDocument().GetHighlighter();
         ColorStyle style = highlighter != null ? highlighter.GetSheet(name) : null;
-        return style ?? new ColorStyle(new XmlDocument().CreateElement(name));
+        if (style != null) return style;
+        XmlElement element = new XmlDocument().CreateElement(name);
+        element.SetAttribute("p", "#000000");
+        return new ColorStyle(element);
     }
 
     private static int MeasureText(Graphics g, string text, Font font)
@@ -71,13 +77,16 @@ sealed partial class RowPainter
         int left = text.X - Editor.GetScrollOffset().X;
         int y = text.Y - layout.GetTopLineOffset();
         int line = layout.GetFirstLine();
+        int shown = layout.GetTopLine();
         while (y < rect.Bottom)
         {
             Rectangle row = new Rectangle(left, y, text.Right - left, lineHeight);
             if (row.IntersectsWith(rect)) PaintRow(g, line, row);
             y += lineHeight;
             if (line >= GetDocument().GetLineCount()) break;
-            do line++; while (line < GetDocument().GetLineCount() && !GetDocument().GetGrid().AllSpansFlagged(line));
+            shown++;
+            // The next line with a row of its own: not hidden, nor the end of a folded region.
+            do line++; while (line < GetDocument().GetLineCount() && (!GetDocument().GetGrid().AllSpansFlagged(line) || GetDocument().GetVisibleLine(line) < shown));
         }
     }
 

@@ -35,12 +35,15 @@ internal sealed class TextLayout
 
     public Rectangle GetTextArea()
     {
-        return context.ClientRectangle;
+        return GetTextBounds();
     }
 
+    /// <summary>The client area right of the fold margin.</summary>
     public Rectangle GetTextBounds()
     {
-        return context.ClientRectangle;
+        Rectangle client = context.ClientRectangle;
+        int margin = context.GetFoldMargin().GetBounds().Width;
+        return new Rectangle(client.X + margin, client.Y, client.Width - margin, client.Height);
     }
 
     public int GetVisibleWidth()

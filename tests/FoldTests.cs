@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+public class FoldTests
+{
+    private static void Raise(Control control, string handler, MouseEventArgs e)
+    {
+        typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+    }
+
+    /// <summary>A press and release on the fold margin beside a shown row.</summary>
+    private static void ClickMargin(EditContext context, int row)
+    {
+        Rectangle margin = context.GetFoldMargin().GetBounds();
+        int y = row * context.GetLayout().GetLineHeight() + context.GetLayout().GetLineHeight() / 2;
+        MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, margin.X + margin.Width / 2, y, 0);
+        Raise(context, "OnMouseDown", e);
+        Raise(context, "OnMouseUp", e);
+    }
+
+    [Fact]
+    public void AClickOnTheFoldMarkerFoldsAndUnfoldsTheRegion()
+    {
+        string path = Path.Combine(Path.GetTempPath(), "fold_test.cs");
+        File.WriteAllText(path, "class A\n{\n  int x;\n  int y;\n}\nclass B {}\n");
+        using (CodeFileViewer viewer = new CodeFileViewer())
+        {
+            viewer.Size = new Size(400, 300);
+            viewer.Open(path);
+            IDocument document = viewer.CodeEditor.GetDocument();
+            EditContext context = viewer.CodeEditor.GetEditorPanel().GetView();
+            GridCell region = new GridCell(document, 1, 1, 4, 1);
+            document.GetGrid().ReplaceSpans(new List<GridCell> { region });
+
+            Rectangle margin = context.GetFoldMargin().GetBounds();
+            Assert.True(margin.Width > 0);
+            Assert.Equal(margin.Right, context.GetLayout().GetTextBounds().X);
+
+            ClickMargin(context, 1);
+            Assert.True(region.IsFlagged());
+            Assert.Equal(2, document.GetVisibleLine(5));
+            Assert.Equal(5, document.FromVisibleLine(2));
+            using (Bitmap bitmap = new Bitmap(context.Width, context.Height))
+                context.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+
+            ClickMargin(context, 1);
+            Assert.False(region.IsFlagged());
+            Assert.Equal(5, document.GetVisibleLine(5));
+        }
+        File.Delete(path);
+    }
+}
