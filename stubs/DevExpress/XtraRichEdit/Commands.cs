@@ -406,7 +406,7 @@ namespace DevExpress.XtraRichEdit.Commands
             if (string.IsNullOrEmpty(options.CurrentFileName))
                 SaveFileAs();
             else
-                Control.SaveDocument(options.CurrentFileName, options.CurrentFormat == DocumentFormat.PlainText ? DocumentFormat.PlainText : DocumentFormat.Rtf);
+                Control.SaveDocument(options.CurrentFileName, options.CurrentFormat);
         }
 
         private void SaveFileAs()

@@ -1,10 +1,13 @@
 // Stands for DevExpress XtraRichEdit's RichEditControl (DevExpress.XtraRichEdit.RichEditControl) with
-// its options, views and DocumentFormat, on the Windows Forms RichTextBox: it loads and saves RTF and
-// plain text (LoadDocument, SaveDocument), formats the selection through the RichTextBox's Selection*
-// members (the commands in Commands.cs), prints the text page by page on the page settings the
-// margin and orientation commands set, and raises UpdateUI when the selection or text changes so the
-// bar items show the selection's state. A RichTextBox has no pages of its own: the print pagination
-// is the document's pages (PrintLayoutView.PageCount, the page commands).
+// its options, views and DocumentFormat, on the Windows Forms RichTextBox: it loads and saves RTF,
+// plain text, DOCX/DOTX (OpenXml, through the package DocumentFormat.OpenXml) and ODT (OpenDocument,
+// the zip's content.xml) with paragraphs and the run formatting a RichTextBox shows (DocumentFiles.cs);
+// LoadDocument(path) tells the format from the file's first bytes, as the real control does. It formats
+// the selection through the RichTextBox's Selection* members (the commands in Commands.cs), prints the
+// text page by page on the page settings the margin and orientation commands set, and raises UpdateUI
+// when the selection or text changes so the bar items show the selection's state. A RichTextBox has no
+// pages of its own: the print pagination is the document's pages (PrintLayoutView.PageCount, the page
+// commands).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -109,10 +112,10 @@ namespace DevExpress.XtraRichEdit
             RaiseUpdateUI();
         }
 
-        /// <summary>Loads a file, its format told by its first bytes (RTF) or else plain text.</summary>
+        /// <summary>Loads a file, its format told by its first bytes: RTF, a zip (ODT where it holds content.xml, else DOCX), or else plain text.</summary>
         public void LoadDocument(string fileName)
         {
-            LoadDocument(fileName, IsRtfFile(fileName) ? DocumentFormat.Rtf : DocumentFormat.PlainText);
+            LoadDocument(fileName, DetectFormat(fileName));
         }
 
         public void LoadDocument(string fileName, DocumentFormat format)
@@ -121,8 +124,12 @@ namespace DevExpress.XtraRichEdit
                 Rtf = File.ReadAllText(fileName, Encoding.Default);
             else if (format == DocumentFormat.PlainText)
                 Text = File.ReadAllText(fileName);
+            else if (format == DocumentFormat.OpenXml)
+                Rtf = RichTextBuilder.ToRtf(OpenXmlFile.Read(fileName), Font.Name);
+            else if (format == DocumentFormat.OpenDocument)
+                Rtf = RichTextBuilder.ToRtf(OpenDocumentFile.Read(fileName), Font.Name);
             else
-                throw new NotSupportedException("The stand-in reads RTF and plain text only, not " + format + ".");
+                throw new NotSupportedException("The stand-in reads RTF, plain text, OpenXml and OpenDocument only, not " + format + ".");
             options.DocumentSaveOptions.CurrentFileName = fileName;
             options.DocumentSaveOptions.CurrentFormat = format;
             Modified = false;
@@ -136,21 +143,67 @@ namespace DevExpress.XtraRichEdit
                 File.WriteAllText(fileName, Rtf, Encoding.Default);
             else if (format == DocumentFormat.PlainText)
                 File.WriteAllText(fileName, Text, Encoding.UTF8);
+            else if (format == DocumentFormat.OpenXml)
+                OpenXmlFile.Write(fileName, GetParagraphs());
+            else if (format == DocumentFormat.OpenDocument)
+                OpenDocumentFile.Write(fileName, GetParagraphs());
             else
-                throw new NotSupportedException("The stand-in writes RTF and plain text only, not " + format + ".");
+                throw new NotSupportedException("The stand-in writes RTF, plain text, OpenXml and OpenDocument only, not " + format + ".");
             options.DocumentSaveOptions.CurrentFileName = fileName;
             options.DocumentSaveOptions.CurrentFormat = format;
             Modified = false;
         }
 
-        private static bool IsRtfFile(string fileName)
+        private static DocumentFormat DetectFormat(string fileName)
         {
-            using (StreamReader reader = new StreamReader(fileName, Encoding.ASCII))
+            byte[] head = new byte[5];
+            int read;
+            using (FileStream file = File.OpenRead(fileName))
+                read = file.Read(head, 0, head.Length);
+            string start = Encoding.ASCII.GetString(head, 0, read);
+            if (start == "{\\rtf")
+                return DocumentFormat.Rtf;
+            if (start.StartsWith("PK\u0003\u0004"))
+                return OpenDocumentFile.IsOpenDocument(fileName) ? DocumentFormat.OpenDocument : DocumentFormat.OpenXml;
+            return DocumentFormat.PlainText;
+        }
+
+        /// <summary>The text's paragraphs, each split into runs of one font and colour.</summary>
+        private List<List<DocumentRun>> GetParagraphs()
+        {
+            List<List<DocumentRun>> paragraphs = new List<List<DocumentRun>> { new List<DocumentRun>() };
+            string text = Text;
+            int selectionStart = SelectionStart, selectionLength = SelectionLength;
+            BeginUpdate();
+            for (int i = 0; i < text.Length; i++)
             {
-                char[] head = new char[5];
-                int read = reader.Read(head, 0, head.Length);
-                return new string(head, 0, read) == "{\\rtf";
+                if (text[i] == '\n')
+                {
+                    paragraphs.Add(new List<DocumentRun>());
+                    continue;
+                }
+                Select(i, 1);
+                Font font = SelectionFont ?? Font;
+                DocumentRun run = new DocumentRun
+                {
+                    Text = text[i].ToString(),
+                    Bold = font.Bold,
+                    Italic = font.Italic,
+                    Underline = font.Underline,
+                    Strike = font.Strikeout,
+                    Size = font.SizeInPoints,
+                    FontName = font.Name,
+                    Color = SelectionColor.ToArgb() == ForeColor.ToArgb() ? Color.Empty : SelectionColor
+                };
+                List<DocumentRun> runs = paragraphs[paragraphs.Count - 1];
+                if (runs.Count > 0 && runs[runs.Count - 1].SameFormat(run))
+                    runs[runs.Count - 1].Text += run.Text;
+                else
+                    runs.Add(run);
             }
+            Select(selectionStart, selectionLength);
+            EndUpdate();
+            return paragraphs;
         }
 
         /// <summary>
