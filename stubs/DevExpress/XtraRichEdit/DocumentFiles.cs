@@ -3,17 +3,17 @@
 // RichTextBox shows (bold, italic, underline, strike, font name and size, colour), which the control
 // loads as RTF; it is written back from the control's runs. DOCX and DOTX go through the package
 // DocumentFormat.OpenXml; an ODT is the text of its zip's content.xml (text:p, text:h, text:span and
-// their automatic styles), in its plainest form.
+// their automatic styles), read and written with SharpZipLib, in its plainest form.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml;
 using DocumentFormat.OpenXml.Packaging;
+using ICSharpCode.SharpZipLib.Zip;
 using OpenXml = DocumentFormat.OpenXml;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
@@ -233,15 +233,15 @@ namespace DevExpress.XtraRichEdit
 
         public static bool IsOpenDocument(string fileName)
         {
-            using (ZipArchive zip = ZipFile.OpenRead(fileName))
+            using (ZipFile zip = new ZipFile(fileName))
                 return zip.GetEntry("content.xml") != null;
         }
 
         public static List<List<DocumentRun>> Read(string fileName)
         {
             XmlDocument content = new XmlDocument { PreserveWhitespace = true };
-            using (ZipArchive zip = ZipFile.OpenRead(fileName))
-            using (Stream stream = zip.GetEntry("content.xml").Open())
+            using (ZipFile zip = new ZipFile(fileName))
+            using (Stream stream = zip.GetInputStream(zip.GetEntry("content.xml")))
                 content.Load(stream);
             Dictionary<string, DocumentRun> styles = new Dictionary<string, DocumentRun>();
             foreach (XmlElement style in content.GetElementsByTagName("style", StyleNs))
@@ -360,18 +360,17 @@ namespace DevExpress.XtraRichEdit
                     WriteText(span, run.Text);
                 }
             }
-            using (FileStream file = File.Create(fileName))
-            using (ZipArchive zip = new ZipArchive(file, ZipArchiveMode.Create))
+            using (ZipOutputStream zip = new ZipOutputStream(File.Create(fileName)))
             {
-                WriteEntry(zip, "mimetype", Encoding.ASCII.GetBytes("application/vnd.oasis.opendocument.text"), CompressionLevel.NoCompression);
+                WriteEntry(zip, "mimetype", Encoding.ASCII.GetBytes("application/vnd.oasis.opendocument.text"), CompressionMethod.Stored);
                 WriteEntry(zip, "META-INF/manifest.xml", Encoding.UTF8.GetBytes(
                     "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n<manifest:manifest xmlns:manifest=\"urn:oasis:names:tc:opendocument:xmlns:manifest:1.0\" manifest:version=\"1.2\">\n" +
                     " <manifest:file-entry manifest:full-path=\"/\" manifest:media-type=\"application/vnd.oasis.opendocument.text\"/>\n" +
-                    " <manifest:file-entry manifest:full-path=\"content.xml\" manifest:media-type=\"text/xml\"/>\n</manifest:manifest>\n"), CompressionLevel.Optimal);
+                    " <manifest:file-entry manifest:full-path=\"content.xml\" manifest:media-type=\"text/xml\"/>\n</manifest:manifest>\n"), CompressionMethod.Deflated);
                 using (MemoryStream xml = new MemoryStream())
                 {
                     content.Save(xml);
-                    WriteEntry(zip, "content.xml", xml.ToArray(), CompressionLevel.Optimal);
+                    WriteEntry(zip, "content.xml", xml.ToArray(), CompressionMethod.Deflated);
                 }
             }
         }
@@ -427,10 +426,18 @@ namespace DevExpress.XtraRichEdit
             span.AppendChild(content.CreateTextNode(plain.ToString()));
         }
 
-        private static void WriteEntry(ZipArchive zip, string name, byte[] data, CompressionLevel level)
+        /// <summary>Adds an entry; a stored one (the mimetype, which comes first) has its size and CRC set beforehand.</summary>
+        private static void WriteEntry(ZipOutputStream zip, string name, byte[] data, CompressionMethod method)
         {
-            using (Stream stream = zip.CreateEntry(name, level).Open())
-                stream.Write(data, 0, data.Length);
+            ZipEntry entry = new ZipEntry(name) { CompressionMethod = method, Size = data.Length };
+            if (method == CompressionMethod.Stored)
+            {
+                ICSharpCode.SharpZipLib.Checksum.Crc32 crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
+                crc.Update(data);
+                entry.Crc = crc.Value;
+            }
+            zip.PutNextEntry(entry);
+            zip.Write(data, 0, data.Length);
         }
     }
 }

@@ -168,7 +168,7 @@ namespace DevExpress.XtraRichEdit
             return DocumentFormat.PlainText;
         }
 
-        /// <summary>The text's paragraphs, each split into runs of one font and colour.</summary>
+        /// <summary>The text's paragraphs, each split into runs of one font and colour; the control's own font name, size and colour count as none.</summary>
         private List<List<DocumentRun>> GetParagraphs()
         {
             List<List<DocumentRun>> paragraphs = new List<List<DocumentRun>> { new List<DocumentRun>() };
@@ -191,8 +191,8 @@ namespace DevExpress.XtraRichEdit
                     Italic = font.Italic,
                     Underline = font.Underline,
                     Strike = font.Strikeout,
-                    Size = font.SizeInPoints,
-                    FontName = font.Name,
+                    Size = Math.Abs(font.SizeInPoints - Font.SizeInPoints) < 0.5f ? 0 : font.SizeInPoints,
+                    FontName = font.Name == Font.Name ? null : font.Name,
                     Color = SelectionColor.ToArgb() == ForeColor.ToArgb() ? Color.Empty : SelectionColor
                 };
                 List<DocumentRun> runs = paragraphs[paragraphs.Count - 1];
