@@ -33,8 +33,7 @@ public class FoldTests
             viewer.Open(path);
             IDocument document = viewer.CodeEditor.GetDocument();
             EditContext context = viewer.CodeEditor.GetEditorPanel().GetView();
-            GridCell region = new GridCell(document, 1, 1, 4, 1);
-            document.GetGrid().ReplaceSpans(new List<GridCell> { region });
+            GridCell region = Assert.Single(document.GetGrid().GetSpans());
 
             Rectangle margin = context.GetFoldMargin().GetBounds();
             Assert.True(margin.Width > 0);
@@ -52,5 +51,12 @@ public class FoldTests
             Assert.Equal(5, document.GetVisibleLine(5));
         }
         File.Delete(path);
+
+        // XML elements fold too; an empty element and one on a single line do not.
+        using (EditorHost host = new EditorHost())
+        {
+            host.GetDocument().SetText("<a>\n  <b/>\n  <c>x</c>\n  <d>\n  </d>\n</a>");
+            Assert.Equal(2, host.GetDocument().GetGrid().GetSpans().Count);
+        }
     }
 }

@@ -29,7 +29,7 @@ sealed partial class RowPainter : ControlBase, IDisposable {
 
                 if (GetOptions().DrawCells()) {
                     for (;;) {
-                        List<GridCell> cells = Editor.GetDocument().GetGrid().GetSpansInRange(line, column - 1);
+                        List<GridCell> cells = Editor.GetDocument().GetGrid().GetSpansEndingIn(line, column - 1);
 
                         if (cells == null || cells.Count == 0) {
                             if (line < Editor.GetDocument().GetLineCount())

@@ -22,6 +22,9 @@ internal sealed class EditorHost : UserControl
     public EditorHost()
     {
         document.Register(new EditorOptions());
+        // The fold regions are found again after each change; SpanManager keeps the folded flags.
+        document.GetGrid().SetFormatter(new FoldingStrategy());
+        document.SubscribeStatus(new NetworkEventHandler(delegate { document.GetGrid().SetSpanData(null, null); }));
         panel = new EditorPanel(this);
         panel.Dock = DockStyle.Fill;
         Controls.Add(panel);
