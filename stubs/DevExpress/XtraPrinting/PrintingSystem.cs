@@ -178,7 +178,9 @@ namespace DevExpress.XtraPrintingLinks
         internal static void DrawRow(Graphics graphics, string[] row, Font font, float[] widths, float left, float top, float height)
         {
             float x = left;
-            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+            // NoClip: libgdiplus draws no clipped text on a printer's page (its PostScript surface);
+            // the ellipsis trimming keeps the text inside its cell.
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip))
             {
                 format.Trimming = StringTrimming.EllipsisCharacter;
                 format.LineAlignment = StringAlignment.Center;

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+// Each viewer prints through the document window's menu to the default printer: the cups-pdf
+// queue that .ci/run sets up, which writes every job as a PDF into ~/PDF.
+public class PrintTests
+{
+    private static string TempFile(string extension)
+    {
+        return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
+    }
+
+    private static T Field<T>(object owner, string name)
+    {
+        return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    // Opens the file in the document window with the viewer that serves its extension.
+    private static BaseDocumentForm Open(string path)
+    {
+        var form = new BaseDocumentForm(path, BaseDocumentForm.FindViewerType(path));
+        form.Show();
+        Application.DoEvents();
+        return form;
+    }
+
+    // The letters of a text as the PDF gives them back: the printer sets ligatures (fi) and leaves
+    // no space characters between the words.
+    private static string Letters(string text)
+    {
+        return new string(text.Normalize(NormalizationForm.FormKC).Where(c => !char.IsWhiteSpace(c)).ToArray());
+    }
+
+    private static void AssertPrinted(string expected, string page)
+    {
+        Assert.Contains(Letters(expected), page);
+    }
+
+    // Runs the print command and returns the letters of each page of the PDF that the printer wrote.
+    private static List<string> PrintedPages(Action print, List<int> images = null)
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        var before = new HashSet<string>(Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]);
+        print();
+        DateTime end = DateTime.Now.AddSeconds(60);
+        while (true)
+        {
+            string printed = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => !before.Contains(f)) : null;
+            if (printed != null)
+            {
+                try
+                {
+                    List<string> pages;
+                    List<int> pictures;
+                    using (PdfDocument pdf = PdfDocument.Open(printed))
+                    {
+                        pages = pdf.GetPages().Select(p => Letters(p.Text)).ToList();
+                        pictures = pdf.GetPages().Select(p => p.GetImages().Count()).ToList();
+                    }
+                    File.Delete(printed);
+                    if (images != null)
+                        images.AddRange(pictures);
+                    return pages;
+                }
+                catch (Exception) when (DateTime.Now < end)
+                {
+                    // The printer is still writing the file.
+                }
+            }
+            Assert.True(DateTime.Now < end, "no PDF came from the printer in " + folder);
+            Thread.Sleep(200);
+        }
+    }
+
+    // Presses the print dialog's Print (OK) button as soon as the dialog shows.
+    private static void AcceptNextDialog()
+    {
+        var user = new System.Windows.Forms.Timer { Interval = 100 };
+        user.Tick += delegate
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+            if (dialog == null)
+                return;
+            user.Stop();
+            dialog.AcceptButton.PerformClick();
+        };
+        user.Start();
+    }
+
+    [Fact]
+    public void ImageViewPrintsThePictureAfterThePrintDialog()
+    {
+        string path = TempFile(".png");
+        using (var picture = new Bitmap(60, 40))
+        {
+            using (Graphics g = Graphics.FromImage(picture))
+                g.Clear(Color.Blue);
+            picture.Save(path, ImageFormat.Png);
+        }
+        using (BaseDocumentForm form = Open(path))
+        {
+            AcceptNextDialog();
+            var images = new List<int>();
+            PrintedPages(() => Field<ToolStripMenuItem>(form, "printItem").PerformClick(), images);
+            Assert.Equal(new[] { 1 }, images);
+        }
+    }
+
+    [Fact]
+    public void RtfViewerQuickPrintsItsText()
+    {
+        string path = TempFile(".rtf");
+        File.WriteAllText(path, @"{\rtf1\ansi{\fonttbl{\f0 Arial;}}\f0\fs24 Quarterly report\par Sales grew\par}");
+        using (BaseDocumentForm form = Open(path))
+        {
+            List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "quickPrintItem").PerformClick());
+            Assert.Single(pages);
+            AssertPrinted("Quarterly report", pages[0]);
+            AssertPrinted("Sales grew", pages[0]);
+        }
+    }
+
+    [Fact]
+    public void SpreadsheetViewerPrintsTheSheetsRows()
+    {
+        string path = TempFile(".xlsx");
+        using (var zip = new ZipOutputStream(File.Create(path)))
+        {
+            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            AddEntry(zip, "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">"
+                + "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>"
+                + "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>"
+                + "<Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+            AddEntry(zip, "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
+                + "<Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+            AddEntry(zip, "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\"><sheets>"
+                + "<sheet name=\"Fruit\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+            AddEntry(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
+                + "<Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+            AddEntry(zip, "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>"
+                + "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>apple</t></is></c><c r=\"B1\"><v>3</v></c></row>"
+                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>pear</t></is></c><c r=\"B2\"><v>5</v></c></row></sheetData></worksheet>");
+        }
+        using (BaseDocumentForm form = Open(path))
+        {
+            List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "printItem").PerformClick());
+            Assert.Single(pages);
+            AssertPrinted("apple 3", pages[0]);
+            AssertPrinted("pear 5", pages[0]);
+        }
+    }
+
+    private static void AddEntry(ZipOutputStream zip, string name, string text)
+    {
+        zip.PutNextEntry(new ZipEntry(name));
+        byte[] bytes = Encoding.UTF8.GetBytes(text);
+        zip.Write(bytes, 0, bytes.Length);
+        zip.CloseEntry();
+    }
+
+    [Fact]
+    public void PdfViewerQuickPrintsEachPage()
+    {
+        string path = TempFile(".pdf");
+        var builder = new PdfDocumentBuilder();
+        PdfDocumentBuilder.AddedFont font = builder.AddStandard14Font(Standard14Font.Helvetica);
+        foreach (string text in new[] { "first sheet", "second sheet" })
+            builder.AddPage(PageSize.Letter).AddText(text, 24, new UglyToad.PdfPig.Core.PdfPoint(72, 700), font);
+        File.WriteAllBytes(path, builder.Build());
+        using (BaseDocumentForm form = Open(path))
+        {
+            List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "quickPrintItem").PerformClick());
+            Assert.Equal(2, pages.Count);
+            AssertPrinted("first sheet", pages[0]);
+            AssertPrinted("second sheet", pages[1]);
+        }
+    }
+
+    [Fact]
+    public void CodeFileViewerQuickPrintsTheCode()
+    {
+        string path = TempFile(".cs");
+        File.WriteAllText(path, "class Printed\n{\n    int count;\n}\n");
+        using (BaseDocumentForm form = Open(path))
+        {
+            List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "quickPrintItem").PerformClick());
+            Assert.Single(pages);
+            AssertPrinted("class Printed", pages[0]);
+            AssertPrinted("int count;", pages[0]);
+        }
+    }
+}
