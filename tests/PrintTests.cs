@@ -8,6 +8,8 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.GZip;
+using ICSharpCode.SharpZipLib.Tar;
 using ICSharpCode.SharpZipLib.Zip;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
@@ -201,6 +203,91 @@ public class PrintTests
             Assert.Single(pages);
             AssertPrinted("class Printed", pages[0]);
             AssertPrinted("int count;", pages[0]);
+        }
+    }
+
+    private static byte[] Jpeg(int width, int height)
+    {
+        using (var picture = new Bitmap(width, height))
+        using (var stream = new MemoryStream())
+        {
+            using (Graphics g = Graphics.FromImage(picture))
+                g.Clear(Color.Red);
+            picture.Save(stream, ImageFormat.Jpeg);
+            return stream.ToArray();
+        }
+    }
+
+    // One IFD entry a row: tag, type (1 byte, 2 ASCII, 3 short, 4 long), count, and the value, or
+    // the offset of the value where it takes more than four bytes.
+    private static void WriteIfd(BinaryWriter writer, int[,] entries, int next)
+    {
+        writer.Write((ushort)entries.GetLength(0));
+        for (int i = 0; i < entries.GetLength(0); i++)
+        {
+            writer.Write((ushort)entries[i, 0]);
+            writer.Write((ushort)entries[i, 1]);
+            writer.Write(entries[i, 2]);
+            writer.Write(entries[i, 3]);
+        }
+        writer.Write(next);
+    }
+
+    // A DNG as cameras write it, made small: IFD0 the camera's JPEG preview, its sub-IFD a 64 x 64
+    // Bayer raw of 16-bit zeros (RGGB), which dcraw takes for a "Zen Test" camera's picture.
+    private static void WriteDng(string path, byte[] preview)
+    {
+        byte[] camera = Encoding.ASCII.GetBytes("Zen Test\0\0");
+        int rawIfd = 8 + 2 + 12 * 12 + 4;
+        int cameraOffset = rawIfd + 2 + 12 * 12 + 4;
+        int previewOffset = cameraOffset + camera.Length;
+        int rawOffset = previewOffset + preview.Length;
+        using (var writer = new BinaryWriter(File.Create(path)))
+        {
+            writer.Write(new byte[] { (byte)'I', (byte)'I', 42, 0 });
+            writer.Write(8);
+            WriteIfd(writer, new int[,] { { 254, 4, 1, 1 }, { 256, 3, 1, 16 }, { 257, 3, 1, 12 }, { 258, 3, 1, 8 }, { 259, 3, 1, 7 }, { 262, 3, 1, 6 },
+                { 273, 4, 1, previewOffset }, { 277, 3, 1, 3 }, { 279, 4, 1, preview.Length }, { 330, 4, 1, rawIfd },
+                { 50706, 1, 4, 0x0401 }, { 50708, 2, 9, cameraOffset } }, 0);
+            WriteIfd(writer, new int[,] { { 254, 4, 1, 0 }, { 256, 3, 1, 64 }, { 257, 3, 1, 64 }, { 258, 3, 1, 16 }, { 259, 3, 1, 1 }, { 262, 3, 1, 32803 },
+                { 273, 4, 1, rawOffset }, { 277, 3, 1, 1 }, { 278, 4, 1, 64 }, { 279, 4, 1, 64 * 64 * 2 },
+                { 33421, 3, 2, 0x00020002 }, { 33422, 1, 4, 0x02010100 } }, 0);
+            writer.Write(camera);
+            writer.Write(preview);
+            writer.Write(new byte[64 * 64 * 2]);
+        }
+    }
+
+    [Fact]
+    public void RawImageViewerShowsThePreviewThatDcrawTakesOut()
+    {
+        string path = TempFile(".dng");
+        WriteDng(path, Jpeg(16, 12));
+        Assert.Equal(typeof(RawImageViewer), BaseDocumentForm.FindViewerType(path));
+        using (BaseDocumentForm form = Open(path))
+        {
+            var viewer = (RawImageViewer)form.GetHost().GetViewer();
+            Assert.Equal(new Size(16, 12), viewer.GetCurrentImage().Size);
+        }
+    }
+
+    [Fact]
+    public void ImageArchiveViewerShowsThePreviewOfATarGz()
+    {
+        string path = TempFile(".pages");
+        byte[] preview = Jpeg(30, 18);
+        using (var tar = new TarOutputStream(new GZipOutputStream(File.Create(path)), Encoding.UTF8))
+        {
+            TarEntry entry = TarEntry.CreateTarEntry("QuickLook/Preview.jpg");
+            entry.Size = preview.Length;
+            tar.PutNextEntry(entry);
+            tar.Write(preview, 0, preview.Length);
+            tar.CloseEntry();
+        }
+        using (var viewer = new ImageArchiveViewer())
+        {
+            viewer.Open(path);
+            Assert.Equal(new Size(30, 18), viewer.GetCurrentImage().Size);
         }
     }
 }
