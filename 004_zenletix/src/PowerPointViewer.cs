@@ -62,7 +62,10 @@ internal class PowerPointViewer : Viewer
         Controls.Add(splitContainer);
         Controls.Add(toolBar);
         Size = new Size(800, 600);
-        splitContainer.SplitterDistance = 200;
+        // Sized before the splitter is placed, and the list keeps its width as the window grows.
+        splitContainer.Size = Size;
+        splitContainer.FixedPanel = FixedPanel.Panel1;
+        splitContainer.SplitterDistance = 250;
         ResumeLayout(false);
     }
 

@@ -90,6 +90,8 @@ namespace Aspose.Slides.Pptx
         public int AddClone(SlideEx source)
         {
             SlidePart part = PresentationPart.AddNewPart<SlidePart>();
+            // The source's stream holds its slide only once the slide (with its new shapes) is saved.
+            source.Part.Slide.Save();
             using (Stream data = source.Part.GetStream())
                 part.FeedData(data);
             foreach (IdPartPair pair in source.Part.Parts)

@@ -112,6 +112,13 @@ namespace O2S.Components.PDFView4NET
                 foreach (TextRun word in words)
                 {
                     float size = (word.FontSize > 0f ? word.FontSize : Math.Max(word.Bounds.Height, 1f)) * scale;
+                    // The font here is wider than the PDF's: a word is drawn no wider than its box, so it ends before the next word.
+                    using (var wide = new Font(FontFamily.GenericSansSerif, size, GraphicsUnit.World))
+                    {
+                        float width = graphics.MeasureString(word.Text, wide, PointF.Empty, format).Width;
+                        if (width > word.Bounds.Width * scale)
+                            size *= word.Bounds.Width * scale / width;
+                    }
                     using (var font = new Font(FontFamily.GenericSansSerif, size, GraphicsUnit.World))
                     {
                         // The box's top is the top of the glyphs; the line of the font starts a little above.
