@@ -30,10 +30,11 @@ internal sealed partial class EditContext
         return GetSettings();
     }
 
-    /// <summary>Takes the font of the options and repaints.</summary>
+    /// <summary>Takes the font of the options, places the caret by it and repaints.</summary>
     public void ApplyOptions()
     {
         Font = GetSettings().GetStyleKey().DefaultFont();
+        controller.UpdateCaretPosition();
         Invalidate();
     }
 
@@ -63,6 +64,7 @@ internal sealed partial class EditContext
         Rectangle text = GetLayout().GetTextBounds();
         e.Graphics.SetClip(text);
         painter.OnPaint(e.Graphics, Rectangle.Intersect(e.ClipRectangle, text));
+        controller.Paint(e.Graphics);
         e.Graphics.ResetClip();
         PaintFoldMargin(e.Graphics, e.ClipRectangle);
     }

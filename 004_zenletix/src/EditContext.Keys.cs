@@ -23,6 +23,12 @@ internal sealed partial class EditContext
         keyFilters.Remove(filter);
     }
 
+    /// <summary>Every typed character is text for the editor, not a menu mnemonic.</summary>
+    protected override bool IsInputChar(char charCode)
+    {
+        return true;
+    }
+
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         foreach (KeyFilter filter in keyFilters.ToArray())
@@ -74,7 +80,8 @@ internal sealed partial class EditContext
 
     /// <summary>
     /// Runs the command of a key. The selection is dropped afterwards unless the command set it or
-    /// asked to keep it. Returns false for keys without a command.
+    /// asked to keep it; the view follows the caret when it moved (the scroll keys move the view
+    /// alone). Returns false for keys without a command.
     /// </summary>
     private bool ProcessKey(Keys keyData)
     {
@@ -83,9 +90,10 @@ internal sealed partial class EditContext
         {
             autoClearSelection = true;
             selectionChanged = false;
+            TextPosition caret = controller.GetPosition();
             command.Execute(this);
             if (autoClearSelection && !selectionChanged) GetSelection().Clear();
-            ScrollToCaret();
+            if (controller.GetPosition() != caret) ScrollToCaret();
             Redraw();
             return true;
         }

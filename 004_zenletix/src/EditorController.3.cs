@@ -19,9 +19,10 @@ sealed partial class EditorController {
     }
 
     /// <summary>
-    /// Recomputes the caret's pixel point and moves the shown caret there.
+    /// Keeps the caret inside the text, recomputes its pixel point and moves the shown caret there.
     /// </summary>
     public void UpdateCaretPosition() {
+        ClampCaret();
         m_CaretPoint = ComputeCaretPoint();
         if (m_DisplayCaret) {
             m_Caret.MoveTo(m_CaretPoint.X, m_CaretPoint.Y);

@@ -79,6 +79,7 @@ internal sealed class EditorHost : UserControl
         }
         FilePath = path;
         document.Replace(0, document.GetLength(), text);
+        document.GetUndoStack().Clear();
         panel.GetController().SetPosition(new TextPosition(0, 0));
         if (!IsUpdating()) panel.Invalidate(true);
     }

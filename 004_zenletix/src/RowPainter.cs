@@ -78,6 +78,7 @@ sealed partial class RowPainter
         int y = text.Y - layout.GetTopLineOffset();
         int line = layout.GetFirstLine();
         int shown = layout.GetTopLine();
+        g.FillRectangle(Editor.Enabled ? GetLineBackground(line) : SystemBrushes.InactiveBorder, rect);
         while (y < rect.Bottom)
         {
             Rectangle row = new Rectangle(left, y, text.Right - left, lineHeight);

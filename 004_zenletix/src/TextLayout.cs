@@ -116,8 +116,8 @@ internal sealed class TextLayout
         for (int index = 0; index < parts.Length; index++)
         {
             if (index > 0) x = (x / tabWidth + 1) * tabWidth;
-            if (parts[index].Length > 0)
-                x += TextRenderer.MeasureText(parts[index], context.Font, Size.Empty, MeasureFlags).Width;
+            foreach (char c in parts[index])
+                x += TextRenderer.MeasureText(c.ToString(), context.Font, Size.Empty, MeasureFlags).Width;
         }
         return x;
     }
