@@ -32,34 +32,40 @@ public class EditorLeftTests
     }
 
     // The image tool asks for the file with the framework's own open dialog; the test answers it as a
-    // user does: the file name typed into the dialog's empty name box, then its Open button. It waits a
-    // moment first: Mono's dialog locks up when closed while it still makes the thumbnails of the
-    // folder it shows. (Saving the shape in a project needs the PNG codec, looked up by a hidden MIME
-    // type: not checked here.)
+    // user does, in its name box: first the folder of the picture (Open goes there), then the file name
+    // (Open chooses it). Each step waits a moment: Mono's dialog locks up when it leaves a folder while
+    // it still makes the thumbnails of that folder's pictures. (Saving the shape in a project needs the
+    // PNG codec, looked up by a hidden MIME type: not checked here.)
     [Fact]
     public void TheImageToolPlacesTheChosenFileAtItsPixelSize()
     {
-        string path = Path.Combine(Path.GetTempPath(), "zenletix-image-tool.png");
+        string folder = Path.Combine(Path.GetTempPath(), "zenletix-image-tool");
+        Directory.CreateDirectory(folder);
         var picture = new Bitmap(70, 40);
         using (Graphics g = Graphics.FromImage(picture))
             g.Clear(Color.Orange);
-        picture.Save(path, ImageFormat.Png);
+        picture.Save(Path.Combine(folder, "picture.png"), ImageFormat.Png);
         editor.Call("OnActualSizeClick", null, null);
         editor.Call("OnImageToolClick", null, null);
         var answer = new Timer { Interval = 250 };
         int waited = 0;
+        Control nameBox = null;
         answer.Tick += delegate
         {
             foreach (Form open in Application.OpenForms)
-                if (open.Modal && open.AcceptButton != null && ++waited > 8)
+                if (open.Modal && open.AcceptButton != null)
+                {
                     foreach (Control box in open.Controls)
-                        if (box.GetType() == typeof(ComboBox) && box.Text.Length == 0)
-                        {
-                            answer.Stop();
-                            box.Text = path;
-                            open.AcceptButton.PerformClick();
-                            return;
-                        }
+                        if (nameBox == null && box.GetType() == typeof(ComboBox) && box.Text.Length == 0)
+                            nameBox = box;
+                    waited++;
+                    if (waited == 8 || waited == 16)
+                    {
+                        nameBox.Text = waited == 8 ? folder : "picture.png";
+                        open.AcceptButton.PerformClick();
+                    }
+                    return;
+                }
         };
         answer.Start();
         editor.Drag(60, 60, 90, 80);
