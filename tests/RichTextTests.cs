@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using RichFormat = DevExpress.XtraRichEdit.DocumentFormat;
 using DevExpress.XtraRichEdit.UI;
@@ -74,6 +76,29 @@ public class RichTextTests
             Assert.Equal(1, pdf.NumberOfPages);
             string text = string.Join(" ", pdf.GetPage(1).GetWords().Select(w => w.Text));
             Assert.Equal("exported line one line two", text);
+        }
+    }
+
+    [Fact]
+    public void BarItemToggleOverMixedFontsAcrossLinesInTheDocumentWindow()
+    {
+        string path = TempFile(".rtf");
+        File.WriteAllText(path, @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs24 plain \b words\b0  here\par second line\par}");
+        using (var form = new BaseDocumentForm(path, BaseDocumentForm.FindViewerType(path)))
+        {
+            form.Show();
+            Application.DoEvents();
+            var viewer = (RtfViewer)form.GetHost().GetViewer();
+            RichEditControl editor = viewer.View.Editor;
+            editor.SelectAll();
+            Item<ToggleFontItalicItem>(viewer).PerformClick();
+            Assert.True(Item<ToggleFontItalicItem>(viewer).Down, "italic down");
+            string text = editor.Text;
+            for (int i = 0; i < text.Length; i++)
+            {
+                editor.Select(i, 1);
+                Assert.True(text[i] == '\n' || editor.SelectionFont.Italic, "italic at " + i + ": " + editor.Rtf);
+            }
         }
     }
 }

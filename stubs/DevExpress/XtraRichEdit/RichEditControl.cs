@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 
@@ -99,8 +100,22 @@ namespace DevExpress.XtraRichEdit
                 handler(this, EventArgs.Empty);
         }
 
+        // Mono's RichTextBox counts two characters for each line break in SelectionLength (its Text holds one),
+        // and reads the selection's font and colour through a length of its own that only the SelectionLength
+        // setter keeps: a selection made with the keys or the mouse leaves it stale, and those getters then read
+        // another place, or throw on an empty line. Each change of the selection sets it (.NET has no such field).
+        private static readonly FieldInfo MonoSelectionLength = typeof(TextBoxBase).GetField("selection_length", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        public override int SelectionLength
+        {
+            get { return SelectedText.Length; }
+            set { base.SelectionLength = value; }
+        }
+
         protected override void OnSelectionChanged(EventArgs e)
         {
+            if (MonoSelectionLength != null)
+                MonoSelectionLength.SetValue(this, SelectionLength > 0 ? SelectionLength : -1);
             base.OnSelectionChanged(e);
             RaiseUpdateUI();
         }
