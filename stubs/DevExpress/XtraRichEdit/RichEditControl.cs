@@ -102,8 +102,8 @@ namespace DevExpress.XtraRichEdit
 
         // Mono's RichTextBox counts two characters for each line break in SelectionLength (its Text holds one),
         // and reads the selection's font and colour through a length of its own that only the SelectionLength
-        // setter keeps: a selection made with the keys or the mouse leaves it stale, and those getters then read
-        // another place, or throw on an empty line. Each change of the selection sets it (.NET has no such field).
+        // setter keeps: a selection made with the keys, the mouse or an undo leaves it stale, and those getters
+        // then read another place, or throw on an empty line. Each read sets it first (.NET has no such field).
         private static readonly FieldInfo MonoSelectionLength = typeof(TextBoxBase).GetField("selection_length", BindingFlags.Instance | BindingFlags.NonPublic);
 
         public override int SelectionLength
@@ -112,10 +112,26 @@ namespace DevExpress.XtraRichEdit
             set { base.SelectionLength = value; }
         }
 
-        protected override void OnSelectionChanged(EventArgs e)
+        public new Font SelectionFont
+        {
+            get { SetMonoSelectionLength(); return base.SelectionFont; }
+            set { base.SelectionFont = value; }
+        }
+
+        public new Color SelectionColor
+        {
+            get { SetMonoSelectionLength(); return base.SelectionColor; }
+            set { base.SelectionColor = value; }
+        }
+
+        private void SetMonoSelectionLength()
         {
             if (MonoSelectionLength != null)
                 MonoSelectionLength.SetValue(this, SelectionLength > 0 ? SelectionLength : -1);
+        }
+
+        protected override void OnSelectionChanged(EventArgs e)
+        {
             base.OnSelectionChanged(e);
             RaiseUpdateUI();
         }
