@@ -101,4 +101,22 @@ public class RichTextTests
             }
         }
     }
+
+    [Fact]
+    public void FindNextSelectsEachMatchAndStartsAgainAtTheTop()
+    {
+        string path = TempFile(".rtf");
+        File.WriteAllText(path, @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0 alpha find beta\par second find\par}");
+        var viewer = new RtfViewer();
+        viewer.Open(path);
+        RichEditControl editor = viewer.View.Editor;
+        editor.SearchText = "find";
+        int[] starts = { 6, 23, 6 };
+        foreach (int start in starts)
+        {
+            viewer.FindNext();
+            Assert.Equal(start, editor.SelectionStart);
+            Assert.Equal("find", editor.SelectedText);
+        }
+    }
 }

@@ -425,7 +425,11 @@ namespace DevExpress.XtraRichEdit
             if (found < 0)
                 found = Find(SearchText, 0, RichTextBoxFinds.None);
             if (found >= 0)
+            {
+                // Mono's RichTextBox.Find returns the match without selecting it.
+                Select(found, SearchText.Length);
                 ScrollToCaret();
+            }
             return found >= 0;
         }
 
