@@ -112,6 +112,9 @@ public class TorrentVCardTests
         Assert.Equal("555", Field<Label>(viewer, "generalPagerValue").Text);
         Assert.Equal(AltaNo.Transit.Strings.Pager, Field<Label>(viewer, "generalPagerLabel").Text);
         Assert.Equal("333", Field<Label>(viewer, "generalWorkFaxValue").Text);
+        Assert.Equal("111", Field<Label>(viewer, "generalHomePhoneValue").Text);
+        Assert.Equal("222", Field<Label>(viewer, "generalWorkPhoneValue").Text);
+        Assert.Equal("", Field<TextBox>(viewer, "homeFaxBox").Text);
         Assert.Equal("Acme", Field<Label>(viewer, "generalCompanyValue").Text);
         Assert.Equal(AltaNo.Transit.Strings.Organization, Field<Label>(viewer, "generalCompanyLabel").Text);
         Assert.Equal("Dr.", Field<TextBox>(viewer, "prefixBox").Text);

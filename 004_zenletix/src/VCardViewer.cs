@@ -1358,7 +1358,7 @@ internal sealed class VCardViewer : ObmeNex.Views.Core.Viewer
 
         foreach(PhoneNumber number in numbers)
         {
-            if((number.NumberType & type) != 0)
+            if((number.NumberType & type) == type)
             {
                 if((number.NumberType & PhoneNumberType_enum.Preferred) != 0)
                 {
