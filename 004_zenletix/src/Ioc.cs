@@ -16,10 +16,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
-using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
-using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
-using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
 
 /// <summary>
 /// Reads a position from the context before the base action runs, then reports the span from that
