@@ -77,7 +77,6 @@ sealed partial class RowPainter
         int left = text.X - Editor.GetScrollOffset().X;
         int y = text.Y - layout.GetTopLineOffset();
         int line = layout.GetFirstLine();
-        int shown = layout.GetTopLine();
         g.FillRectangle(Editor.Enabled ? GetLineBackground(line) : SystemBrushes.InactiveBorder, rect);
         while (y < rect.Bottom)
         {
@@ -85,9 +84,8 @@ sealed partial class RowPainter
             if (row.IntersectsWith(rect)) PaintRow(g, line, row);
             y += lineHeight;
             if (line >= GetDocument().GetLineCount()) break;
-            shown++;
             // The next line with a row of its own: not hidden, nor the end of a folded region.
-            do line++; while (line < GetDocument().GetLineCount() && (!GetDocument().GetGrid().AllSpansFlagged(line) || GetDocument().GetVisibleLine(line) < shown));
+            do line++; while (line < GetDocument().GetLineCount() && (!GetDocument().GetGrid().AllSpansFlagged(line) || GetDocument().GetGrid().GetFoldedSpanEndingAt(line) != null));
         }
     }
 

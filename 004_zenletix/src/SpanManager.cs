@@ -195,6 +195,15 @@ internal sealed class SpanManager
         return true;
     }
 
+    /// <summary>A folded span that starts on an earlier line and ends on this one, or null.</summary>
+    public GridCell GetFoldedSpanEndingAt(int line)
+    {
+        foreach (GridCell span in GetSpansEndingAtOffset(line))
+            if (span.IsFlagged() && span.EndLine() == line && span.StartLine() < line)
+                return span;
+        return null;
+    }
+
     public List<GridCell> GetNonOverlappingSpans()
     {
         List<GridCell> result = new List<GridCell>();

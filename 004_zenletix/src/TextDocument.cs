@@ -48,23 +48,14 @@ internal sealed partial class TextDocument
     /// </summary>
     public int GetVisibleLine(int line)
     {
-        GridCell folded = FoldedRegionEndingAt(line);
+        GridCell folded = spans.GetFoldedSpanEndingAt(line);
         if (folded != null)
             return GetVisibleLine(folded.StartLine());
         int visible = 0;
         for (int i = 0; i < line && i < GetLineCount(); i++)
-            if (spans.AllSpansFlagged(i) && FoldedRegionEndingAt(i) == null)
+            if (spans.AllSpansFlagged(i) && spans.GetFoldedSpanEndingAt(i) == null)
                 visible++;
         return visible;
-    }
-
-    /// <summary>A folded region that starts on an earlier line and ends on this one, or null.</summary>
-    private GridCell FoldedRegionEndingAt(int line)
-    {
-        foreach (GridCell span in spans.GetSpansEndingAtOffset(line))
-            if (span.IsFlagged() && span.EndLine() == line && span.StartLine() < line)
-                return span;
-        return null;
     }
 
     /// <summary>The document line shown at a display row: the reverse of GetVisibleLine.</summary>
