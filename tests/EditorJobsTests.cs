@@ -25,8 +25,16 @@ public class EditorJobsTests
     }
 
     [Fact]
-    public void StartRestoresTheKeptPenSizeOpacityAndTool()
+    public void StartGivesPen10AndFullOpacityFirstThenTheKeptPenSizeOpacityAndTool()
     {
+        using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(Defaults.LabelText))
+        {
+            settings.DeleteValue(StringDecoder.Lookup(1450684835), false);
+            settings.DeleteValue(StringDecoder.Lookup(1450684851), false);
+        }
+        var first = new ImageEditorForm();
+        Assert.Equal(10, Field<TrackBar>(first, "penSizeTrackBar").Value);
+        Assert.Equal(255, Field<TrackBar>(first, "opacityTrackBar").Value);
         SettingsStore.Write<int>(StringDecoder.Lookup(1450684835), 14);
         SettingsStore.Write<int>(StringDecoder.Lookup(1450684851), 128);
         SettingsStore.Write<int>(StringDecoder.Lookup(1450684880), 9);

@@ -294,7 +294,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 		penSizeTrackBar.Maximum = 20;
 		int a = 10;
 		try {
-			a = Math.Max(2, Math.Min(20, SettingsStore.Read<int>(StringDecoder.Lookup(1450684835), 0)));
+			a = Math.Max(2, Math.Min(20, SettingsStore.Read<int>(StringDecoder.Lookup(1450684835), a)));
 		}
 		catch (NullReferenceException) {
 		}
@@ -309,7 +309,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 		opacityTrackBar.Maximum = 255;
 		int a = 255;
 		try {
-			a = Math.Max(10, Math.Min(255, SettingsStore.Read<int>(StringDecoder.Lookup(1450684851), 0)));
+			a = Math.Max(10, Math.Min(255, SettingsStore.Read<int>(StringDecoder.Lookup(1450684851), a)));
 		}
 		catch (NullReferenceException) {
 		}
