@@ -64,4 +64,25 @@ public class EditorKeyTests
             Assert.False(PressKey(context, Keys.F5));
         }
     }
+
+    [Fact]
+    public void TheViewFollowsTheCaretSidewaysAndDownOnlyAtItsEdge()
+    {
+        using (var host = new EditorHost())
+        {
+            host.Size = new System.Drawing.Size(300, 200);
+            host.GetDocument().SetText("a\nb\nc\nd\n" + new string('x', 220) + new string('\n', 30));
+            EditContext context = host.GetEditorPanel().GetView();
+            PressKey(context, Keys.Control | Keys.Home);
+            for (int i = 0; i < 4; i++)
+                PressKey(context, Keys.Down);
+            PressKey(context, Keys.End);
+            Type(context, "Z");
+            Assert.True(context.GetView().GetHorizontalScrollBar().Value > 0);
+            Assert.True(context.GetLayout().GetTextBounds().Contains(context.GetCaret().ComputeCaretPoint()));
+            while (context.GetCaret().GetRow() < context.GetLayout().GetVisibleLines() - 3)
+                PressKey(context, Keys.Down);
+            Assert.Equal(0, context.GetView().GetVerticalScrollBar().Value);
+        }
+    }
 }

@@ -90,7 +90,7 @@ internal sealed partial class EditContext : Control
 
     public void ScrollToCaret()
     {
-        panel.EnsureLineVisible(controller.GetRow(), 0);
+        panel.SyncSelection();
     }
 
     public Point GetScrollPosition()

@@ -80,9 +80,10 @@ internal sealed class TextLayout
         return context;
     }
 
+    /// <summary>The x of a column from the left of the text as the view shows it, scrolled sideways.</summary>
     public int GetTextWidth(int line, int column)
     {
-        return GetTextX(line, column);
+        return GetTextX(line, column) - context.GetScrollOffset().X;
     }
 
     /// <summary>The column a caret column shows at, tabs going to the next tab stop.</summary>
