@@ -59,4 +59,25 @@ public class FoldTests
             Assert.Equal(2, host.GetDocument().GetGrid().GetSpans().Count);
         }
     }
+
+    [Fact]
+    public void RowsPastTheTextGetNoFoldMarks()
+    {
+        using (EditorHost host = new EditorHost())
+        {
+            host.Size = new Size(300, 200);
+            host.GetDocument().SetText("{\n}");
+            EditContext context = host.GetEditorPanel().GetView();
+            Rectangle margin = context.GetFoldMargin().GetBounds();
+            int line = context.GetLayout().GetLineHeight();
+            using (Bitmap bitmap = new Bitmap(context.Width, context.Height))
+            {
+                context.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                Color background = bitmap.GetPixel(margin.X + 2, 2 * line);
+                for (int y = 2 * line; y < 5 * line; y++)
+                    for (int x = margin.X + 2; x < margin.Right; x++)
+                        Assert.Equal(background, bitmap.GetPixel(x, y));
+            }
+        }
+    }
 }

@@ -58,13 +58,16 @@ internal sealed partial class TextDocument
         return visible;
     }
 
-    /// <summary>The document line shown at a display row: the reverse of GetVisibleLine.</summary>
+    /// <summary>
+    /// The document line shown at a display row: the reverse of GetVisibleLine. Rows past the text
+    /// give the line count.
+    /// </summary>
     public int FromVisibleLine(int visibleLine)
     {
         int line = 0;
         while (line < GetLineCount() && GetVisibleLine(line + 1) <= visibleLine)
             line++;
-        return Math.Min(line, Math.Max(0, GetLineCount() - 1));
+        return line;
     }
 
     public ISearchProvider GetHighlighter()
