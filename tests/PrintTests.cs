@@ -206,6 +206,29 @@ public class PrintTests
         }
     }
 
+    [Fact]
+    public void CodeFileViewerQuickPrintsAfterAPrintPreview()
+    {
+        string path = TempFile(".cs");
+        File.WriteAllText(path, "class Previewed {}\n");
+        using (BaseDocumentForm form = Open(path))
+        {
+            var user = new System.Windows.Forms.Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                Form preview = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
+                if (preview == null)
+                    return;
+                user.Stop();
+                preview.Close();
+            };
+            user.Start();
+            Field<ToolStripMenuItem>(form, "previewItem").PerformClick();
+            List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "quickPrintItem").PerformClick());
+            AssertPrinted("class Previewed {}", Assert.Single(pages));
+        }
+    }
+
     private static byte[] Jpeg(int width, int height)
     {
         using (var picture = new Bitmap(width, height))

@@ -130,6 +130,8 @@ internal sealed class EditorHost : UserControl
                 printDocument.BeginPrint += delegate { printLine = 0; };
                 printDocument.PrintPage += PrintPage;
             }
+            // A print preview leaves its own controller on the document (Mono): print to the printer again.
+            printDocument.PrintController = new StandardPrintController();
             printDocument.DocumentName = FilePath;
             return printDocument;
         }
