@@ -39,7 +39,7 @@ public class RichTextTests
 
         viewer.Save();
         var reread = new RichEditControl();
-        reread.LoadDocument(path, RichFormat.Rtf);
+        reread.LoadDocument(path);
         Assert.Equal("plain WORDS here", reread.Text.TrimEnd('\n'));
         reread.Select(7, 1);
         Assert.True(reread.SelectionFont.Bold, "reread bold: " + File.ReadAllText(path));

@@ -171,7 +171,7 @@ namespace DevExpress.XtraRichEdit
         public void SaveDocument(string fileName, DocumentFormat format)
         {
             if (format == DocumentFormat.Rtf)
-                File.WriteAllText(fileName, Rtf, Encoding.Default);
+                File.WriteAllText(fileName, Rtf);
             else if (format == DocumentFormat.PlainText)
                 File.WriteAllText(fileName, Text, Encoding.UTF8);
             else if (format == DocumentFormat.OpenXml)
