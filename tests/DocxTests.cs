@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
 using DocumentFormat.OpenXml;
@@ -49,6 +50,22 @@ public class DocxTests
         Assert.False(editor.SelectionFont.Bold, "Plain is not bold");
     }
 
+    /// <summary>Types the file name into the save dialog as soon as it shows, and saves.</summary>
+    private static void AnswerSaveDialog(string path)
+    {
+        var user = new Timer { Interval = 100 };
+        user.Tick += delegate
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+            if (dialog == null)
+                return;
+            user.Stop();
+            dialog.Controls.OfType<ComboBox>().First(box => !box.Text.Contains("*")).Text = path;
+            dialog.AcceptButton.PerformClick();
+        };
+        user.Start();
+    }
+
     [Fact]
     public void RichTextDocumentViewerShowsADocxsTextAndBoldRun()
     {
@@ -83,6 +100,11 @@ public class DocxTests
             Assert.Null(runs[0].RunProperties.Bold);
             Assert.NotNull(runs[3].RunProperties.Italic);
         }
+
+        string copy = TempFile(".dotx");
+        AnswerSaveDialog(copy);
+        viewer.SaveAs();
+        AssertBoldOnlyOnStrong(OpenInViewer(copy).View.Editor);
     }
 
     [Fact]

@@ -8,6 +8,7 @@
 // when the selection or text changes so the bar items show the selection's state. A RichTextBox has no
 // pages of its own: the print pagination is the document's pages (PrintLayoutView.PageCount, the page
 // commands).
+// Doc, Word's binary format, which the stand-in cannot write, is saved and loaded as RTF.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -151,7 +152,7 @@ namespace DevExpress.XtraRichEdit
 
         public void LoadDocument(string fileName, DocumentFormat format)
         {
-            if (format == DocumentFormat.Rtf)
+            if (format == DocumentFormat.Rtf || format == DocumentFormat.Doc)
                 Rtf = File.ReadAllText(fileName, Encoding.Default);
             else if (format == DocumentFormat.PlainText)
                 Text = File.ReadAllText(fileName);
@@ -170,7 +171,7 @@ namespace DevExpress.XtraRichEdit
 
         public void SaveDocument(string fileName, DocumentFormat format)
         {
-            if (format == DocumentFormat.Rtf)
+            if (format == DocumentFormat.Rtf || format == DocumentFormat.Doc)
                 File.WriteAllText(fileName, Rtf);
             else if (format == DocumentFormat.PlainText)
                 File.WriteAllText(fileName, Text, Encoding.UTF8);
