@@ -50,6 +50,21 @@ public class DocxTests
         Assert.False(editor.SelectionFont.Bold, "Plain is not bold");
     }
 
+    /// <summary>Centres "Second" with the bar's item.</summary>
+    private static void CentreSecond(RtfViewer viewer)
+    {
+        viewer.View.Editor.Select(18, 2);
+        viewer.View.BarController.BarItems.OfType<ToggleParagraphAlignmentCenterItem>().Single().PerformClick();
+    }
+
+    private static void AssertSecondCentred(RichEditControl editor)
+    {
+        editor.Select(18, 1);
+        Assert.Equal(HorizontalAlignment.Center, editor.SelectionAlignment);
+        editor.Select(1, 1);
+        Assert.Equal(HorizontalAlignment.Left, editor.SelectionAlignment);
+    }
+
     /// <summary>Types the file name into the save dialog as soon as it shows, and saves.</summary>
     private static void AnswerSaveDialog(string path)
     {
@@ -87,6 +102,7 @@ public class DocxTests
         AssertBoldOnlyOnStrong(editor);
         editor.Select(13, 3);
         viewer.View.BarController.BarItems.OfType<ToggleFontItalicItem>().Single().PerformClick();
+        CentreSecond(viewer);
         viewer.Save();
 
         using (var package = WordprocessingDocument.Open(path, false))
@@ -99,7 +115,9 @@ public class DocxTests
             Assert.NotNull(runs[1].RunProperties.Bold);
             Assert.Null(runs[0].RunProperties.Bold);
             Assert.NotNull(runs[3].RunProperties.Italic);
+            Assert.Equal(W.JustificationValues.Center, paragraphs[1].ParagraphProperties.Justification.Val.Value);
         }
+        AssertSecondCentred(OpenInViewer(path).View.Editor);
 
         string copy = TempFile(".dotx");
         AnswerSaveDialog(copy);
@@ -126,7 +144,9 @@ public class DocxTests
         Assert.IsType<OpenDocumentView>(viewer);
         AssertBoldOnlyOnStrong(viewer.View.Editor);
 
+        CentreSecond(viewer);
         viewer.Save();
         AssertBoldOnlyOnStrong(OpenInViewer(path).View.Editor);
+        AssertSecondCentred(OpenInViewer(path).View.Editor);
     }
 }

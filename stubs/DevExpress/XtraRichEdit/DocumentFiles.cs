@@ -1,9 +1,9 @@
 // Part of the stand-in for DevExpress XtraRichEdit's RichEditControl: its DOCX/DOTX (OpenXml) and ODT
-// (OpenDocument) importers and exporters. A document is read into paragraphs of runs with the formatting a
-// RichTextBox shows (bold, italic, underline, strike, font name and size, colour), which the control
-// loads as RTF; it is written back from the control's runs. DOCX and DOTX go through the package
-// DocumentFormat.OpenXml; an ODT is the text of its zip's content.xml (text:p, text:h, text:span and
-// their automatic styles), read and written with SharpZipLib, in its plainest form.
+// (OpenDocument) importers and exporters. A document is read into paragraphs of runs with the formatting
+// a RichTextBox shows (bold, italic, underline, strike, font name and size, colour, the paragraph's
+// alignment), which the control loads as RTF; it is written back from the control's runs. DOCX and DOTX
+// go through the package DocumentFormat.OpenXml; an ODT is the text of its zip's content.xml (text:p,
+// text:h, text:span and their automatic styles), read and written with SharpZipLib, in its plainest form.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -11,6 +11,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using System.Xml;
 using DocumentFormat.OpenXml.Packaging;
 using ICSharpCode.SharpZipLib.Zip;
@@ -33,10 +34,18 @@ namespace DevExpress.XtraRichEdit
         public string FontName;
         /// <summary>The text colour; Color.Empty for the default.</summary>
         public Color Color = Color.Empty;
+        /// <summary>The alignment of the run's paragraph.</summary>
+        public HorizontalAlignment Alignment;
 
         public DocumentRun Copy()
         {
             return (DocumentRun)MemberwiseClone();
+        }
+
+        /// <summary>A paragraph's alignment: its runs', left where it has none.</summary>
+        public static HorizontalAlignment AlignmentOf(List<DocumentRun> paragraph)
+        {
+            return paragraph.Count > 0 ? paragraph[0].Alignment : HorizontalAlignment.Left;
         }
 
         public bool SameFormat(DocumentRun other)
@@ -58,6 +67,8 @@ namespace DevExpress.XtraRichEdit
             {
                 if (p > 0)
                     body.Append("\\par\r\n");
+                HorizontalAlignment alignment = DocumentRun.AlignmentOf(paragraphs[p]);
+                body.Append(alignment == HorizontalAlignment.Center ? "\\pard\\qc " : alignment == HorizontalAlignment.Right ? "\\pard\\qr " : "\\pard ");
                 foreach (DocumentRun run in paragraphs[p])
                 {
                     body.Append("{");
@@ -99,7 +110,7 @@ namespace DevExpress.XtraRichEdit
             rtf.Append("}{\\colortbl;");
             foreach (Color color in colors)
                 rtf.Append("\\red").Append(color.R).Append("\\green").Append(color.G).Append("\\blue").Append(color.B).Append(';');
-            rtf.Append("}\r\n\\pard ").Append(body).Append("}");
+            rtf.Append("}\r\n").Append(body).Append("}");
             return rtf.ToString();
         }
 
@@ -132,9 +143,13 @@ namespace DevExpress.XtraRichEdit
                 foreach (W.Paragraph paragraph in package.MainDocumentPart.Document.Body.Descendants<W.Paragraph>())
                 {
                     List<DocumentRun> runs = new List<DocumentRun>();
+                    W.Justification justification = paragraph.ParagraphProperties == null ? null : paragraph.ParagraphProperties.Justification;
                     foreach (W.Run run in paragraph.Descendants<W.Run>())
                     {
                         DocumentRun read = ReadFormat(run.RunProperties);
+                        if (justification != null && justification.Val != null)
+                            read.Alignment = justification.Val.Value == W.JustificationValues.Center ? HorizontalAlignment.Center
+                                : justification.Val.Value == W.JustificationValues.Right || justification.Val.Value == W.JustificationValues.End ? HorizontalAlignment.Right : HorizontalAlignment.Left;
                         foreach (OpenXml.OpenXmlElement child in run.ChildElements)
                         {
                             if (child is W.Text)
@@ -186,6 +201,9 @@ namespace DevExpress.XtraRichEdit
                 foreach (List<DocumentRun> runs in paragraphs)
                 {
                     W.Paragraph paragraph = new W.Paragraph();
+                    HorizontalAlignment alignment = DocumentRun.AlignmentOf(runs);
+                    if (alignment != HorizontalAlignment.Left)
+                        paragraph.AppendChild(new W.ParagraphProperties(new W.Justification { Val = alignment == HorizontalAlignment.Center ? W.JustificationValues.Center : W.JustificationValues.Right }));
                     foreach (DocumentRun run in runs)
                         paragraph.AppendChild(WriteRun(run));
                     body.AppendChild(paragraph);
@@ -276,10 +294,12 @@ namespace DevExpress.XtraRichEdit
                 run.FontName = style.FontName;
             if (!style.Color.IsEmpty)
                 run.Color = style.Color;
+            if (style.Alignment != HorizontalAlignment.Left)
+                run.Alignment = style.Alignment;
             return run;
         }
 
-        /// <summary>The text properties of a style.</summary>
+        /// <summary>The text properties of a style, and a paragraph style's alignment.</summary>
         private static DocumentRun ReadFormat(XmlElement style, DocumentRun run)
         {
             foreach (XmlElement properties in style.GetElementsByTagName("text-properties", StyleNs))
@@ -301,6 +321,11 @@ namespace DevExpress.XtraRichEdit
                 string color = properties.GetAttribute("color", FoNs);
                 if (color.StartsWith("#"))
                     run.Color = ColorTranslator.FromHtml(color);
+            }
+            foreach (XmlElement properties in style.GetElementsByTagName("paragraph-properties", StyleNs))
+            {
+                string align = properties.GetAttribute("text-align", FoNs);
+                run.Alignment = align == "center" ? HorizontalAlignment.Center : align == "end" || align == "right" ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             }
             return run;
         }
@@ -351,6 +376,17 @@ namespace DevExpress.XtraRichEdit
             foreach (List<DocumentRun> runs in paragraphs)
             {
                 XmlElement paragraph = (XmlElement)text.AppendChild(content.CreateElement("text", "p", TextNs));
+                HorizontalAlignment alignment = DocumentRun.AlignmentOf(runs);
+                if (alignment != HorizontalAlignment.Left)
+                {
+                    string name = "P" + (++styleCount);
+                    paragraph.SetAttribute("style-name", TextNs, name);
+                    XmlElement style = (XmlElement)styles.AppendChild(content.CreateElement("style", "style", StyleNs));
+                    style.SetAttribute("name", StyleNs, name);
+                    style.SetAttribute("family", StyleNs, "paragraph");
+                    ((XmlElement)style.AppendChild(content.CreateElement("style", "paragraph-properties", StyleNs)))
+                        .SetAttribute("text-align", FoNs, alignment == HorizontalAlignment.Center ? "center" : "end");
+                }
                 foreach (DocumentRun run in runs)
                 {
                     XmlElement span = (XmlElement)paragraph.AppendChild(content.CreateElement("text", "span", TextNs));

@@ -225,7 +225,8 @@ namespace DevExpress.XtraRichEdit
                     Strike = font.Strikeout,
                     Size = Math.Abs(font.SizeInPoints - Font.SizeInPoints) < 0.5f ? 0 : font.SizeInPoints,
                     FontName = font.Name == Font.Name ? null : font.Name,
-                    Color = SelectionColor.ToArgb() == ForeColor.ToArgb() ? Color.Empty : SelectionColor
+                    Color = SelectionColor.ToArgb() == ForeColor.ToArgb() ? Color.Empty : SelectionColor,
+                    Alignment = SelectionAlignment
                 };
                 List<DocumentRun> runs = paragraphs[paragraphs.Count - 1];
                 if (runs.Count > 0 && runs[runs.Count - 1].SameFormat(run))
