@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
 using DocumentFormat.OpenXml;
@@ -49,6 +50,37 @@ public class DocxTests
         Assert.False(editor.SelectionFont.Bold, "Plain is not bold");
     }
 
+    /// <summary>Centres "Second" with the bar's item.</summary>
+    private static void CentreSecond(RtfViewer viewer)
+    {
+        viewer.View.Editor.Select(18, 2);
+        viewer.View.BarController.BarItems.OfType<ToggleParagraphAlignmentCenterItem>().Single().PerformClick();
+    }
+
+    private static void AssertSecondCentred(RichEditControl editor)
+    {
+        editor.Select(18, 1);
+        Assert.Equal(HorizontalAlignment.Center, editor.SelectionAlignment);
+        editor.Select(1, 1);
+        Assert.Equal(HorizontalAlignment.Left, editor.SelectionAlignment);
+    }
+
+    /// <summary>Types the file name into the save dialog as soon as it shows, and saves.</summary>
+    private static void AnswerSaveDialog(string path)
+    {
+        var user = new Timer { Interval = 100 };
+        user.Tick += delegate
+        {
+            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
+            if (dialog == null)
+                return;
+            user.Stop();
+            dialog.Controls.OfType<ComboBox>().First(box => !box.Text.Contains("*")).Text = path;
+            dialog.AcceptButton.PerformClick();
+        };
+        user.Start();
+    }
+
     [Fact]
     public void RichTextDocumentViewerShowsADocxsTextAndBoldRun()
     {
@@ -70,6 +102,7 @@ public class DocxTests
         AssertBoldOnlyOnStrong(editor);
         editor.Select(13, 3);
         viewer.View.BarController.BarItems.OfType<ToggleFontItalicItem>().Single().PerformClick();
+        CentreSecond(viewer);
         viewer.Save();
 
         using (var package = WordprocessingDocument.Open(path, false))
@@ -82,7 +115,14 @@ public class DocxTests
             Assert.NotNull(runs[1].RunProperties.Bold);
             Assert.Null(runs[0].RunProperties.Bold);
             Assert.NotNull(runs[3].RunProperties.Italic);
+            Assert.Equal(W.JustificationValues.Center, paragraphs[1].ParagraphProperties.Justification.Val.Value);
         }
+        AssertSecondCentred(OpenInViewer(path).View.Editor);
+
+        string copy = TempFile(".dotx");
+        AnswerSaveDialog(copy);
+        viewer.SaveAs();
+        AssertBoldOnlyOnStrong(OpenInViewer(copy).View.Editor);
     }
 
     [Fact]
@@ -104,7 +144,9 @@ public class DocxTests
         Assert.IsType<OpenDocumentView>(viewer);
         AssertBoldOnlyOnStrong(viewer.View.Editor);
 
+        CentreSecond(viewer);
         viewer.Save();
         AssertBoldOnlyOnStrong(OpenInViewer(path).View.Editor);
+        AssertSecondCentred(OpenInViewer(path).View.Editor);
     }
 }
