@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -93,6 +94,36 @@ public class GridViewerTests
             tabs.SelectedTabPage = tabs.TabPages[1];
             var second = (GridControl)tabs.TabPages[1].Controls[0];
             Assert.Equal(8.0, ((DataTable)second.DataSource).Rows[0][0]);
+        }
+    }
+
+    [Fact]
+    public void SaveAsCopiesTheOpenWorkbookThroughTheDocumentWindow()
+    {
+        string path = TempFile(".xlsx");
+        WriteWorkbook(path);
+        byte[] workbook = File.ReadAllBytes(path);
+        string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        using (var form = new BaseDocumentForm(path, BaseDocumentForm.FindViewerType(path)))
+        using (var user = new Timer { Interval = 100 })
+        {
+            form.Show();
+            Application.DoEvents();
+            form.GetHost().saveDialog.InitialDirectory = folder;
+            // Saves under the offered name in the folder; closes any message that follows.
+            user.Tick += delegate
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog != null && dialog.AcceptButton != null)
+                    dialog.AcceptButton.PerformClick();
+                else if (dialog != null)
+                    dialog.Close();
+            };
+            user.Start();
+            Field<ToolStripMenuItem>(form, "saveAsItem").PerformClick();
+            user.Stop();
+            Assert.Equal(workbook, File.ReadAllBytes(Path.Combine(folder, Path.GetFileName(path))));
         }
     }
 

@@ -41,6 +41,7 @@ internal sealed class SpreadsheetViewer : Viewer
             excelReader=ExcelReaderFactory.CreateBinaryReader(_FStream);
         }
         _dsWorkBook = excelReader.AsDataSet();
+        excelReader.Close();
         RenderTabs();
         RenderTables(0);
     }
