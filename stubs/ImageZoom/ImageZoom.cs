@@ -201,7 +201,7 @@ namespace ImageZoom
         {
             get
             {
-                int middle = -AutoScrollPosition.Y + ClientSize.Height / 2;
+                int middle = ClientSize.Height / 2 - ContentOrigin().Y;
                 for (int i = 0; i < pages.Count; i++)
                 {
                     if (PageBounds(i).Bottom + innerMargin >= middle)
