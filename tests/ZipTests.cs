@@ -159,6 +159,22 @@ public class ZipTests
     }
 
     [Fact]
+    public void FileTimestampsReadAndWriteTheNtfsFieldInTheFormatsOrder()
+    {
+        // Reserved, tag 1 of 24 bytes, then the modification, access and creation FILETIMEs.
+        var written = new DateTime(2021, 3, 4, 5, 6, 7, DateTimeKind.Utc);
+        var field = new List<byte> { 0, 0, 0, 0, 1, 0, 24, 0 };
+        foreach (DateTime time in new[] { written, written.AddDays(1), written.AddDays(-1) })
+            field.AddRange(BitConverter.GetBytes(time.ToFileTime()));
+        var times = new FileTimestamps();
+        times.Deserialize(field.ToArray(), 0, field.Count);
+        Assert.Equal(written, times.GetLastWriteTime().ToUniversalTime());
+        Assert.Equal(written.AddDays(1), times.GetLastAccessTime().ToUniversalTime());
+        Assert.Equal(written.AddDays(-1), times.GetCreationTime().ToUniversalTime());
+        Assert.Equal(field.ToArray(), times.GetBytes());
+    }
+
+    [Fact]
     public void DirectoryWalkerReportsMatchingFilesAndCanStop()
     {
         string root = Path.Combine(Path.GetTempPath(), "walk" + Guid.NewGuid().ToString("N"));

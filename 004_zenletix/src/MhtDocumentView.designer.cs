@@ -60,17 +60,17 @@ internal sealed class FileTimestamps : IByteWriter {
 					int size = br.ReadUInt16();
 					if ((tag == 1)) {
 						if ((size >= 24)) {
-							// Creation time
-							long ticks = br.ReadInt64();
-							this._createTime = global::System.DateTime.FromFileTime(ticks);
-							
 							// Last write time
-							ticks = br.ReadInt64();
+							long ticks = br.ReadInt64();
 							this._modifyTime = global::System.DateTime.FromFileTime(ticks);
 							
 							// Last access time
 							ticks = br.ReadInt64();
 							this._accessTime = global::System.DateTime.FromFileTime(ticks);
+							
+							// Creation time
+							ticks = br.ReadInt64();
+							this._createTime = global::System.DateTime.FromFileTime(ticks);
 						}
 						break;
 					}
@@ -96,14 +96,14 @@ internal sealed class FileTimestamps : IByteWriter {
 				
 				bw.WriteInt16(24);
 
-				// Creation time
-				bw.WriteInt64(this._createTime.ToFileTime());
-
 				// Last write time
 				bw.WriteInt64(this._modifyTime.ToFileTime());
 
 				// Last access time
 				bw.WriteInt64(this._accessTime.ToFileTime());
+
+				// Creation time
+				bw.WriteInt64(this._createTime.ToFileTime());
 
 				byte[] buf = ms.ToArray();
 				
