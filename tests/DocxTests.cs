@@ -65,22 +65,6 @@ public class DocxTests
         Assert.Equal(HorizontalAlignment.Left, editor.SelectionAlignment);
     }
 
-    /// <summary>Types the file name into the save dialog as soon as it shows, and saves.</summary>
-    private static void AnswerSaveDialog(string path)
-    {
-        var user = new Timer { Interval = 100 };
-        user.Tick += delegate
-        {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
-            if (dialog == null)
-                return;
-            user.Stop();
-            dialog.Controls.OfType<ComboBox>().First(box => !box.Text.Contains("*")).Text = path;
-            dialog.AcceptButton.PerformClick();
-        };
-        user.Start();
-    }
-
     [Fact]
     public void RichTextDocumentViewerShowsADocxsTextAndBoldRun()
     {
@@ -120,7 +104,12 @@ public class DocxTests
         AssertSecondCentred(OpenInViewer(path).View.Editor);
 
         string copy = TempFile(".dotx");
-        AnswerSaveDialog(copy);
+        // Types the file name into the save dialog as soon as it shows, and saves.
+        User.Answer(f => f.Modal && f.AcceptButton != null, dialog =>
+        {
+            dialog.Controls.OfType<ComboBox>().First(box => !box.Text.Contains("*")).Text = copy;
+            dialog.AcceptButton.PerformClick();
+        });
         viewer.SaveAs();
         AssertBoldOnlyOnStrong(OpenInViewer(copy).View.Editor);
     }

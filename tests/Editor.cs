@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -51,3 +52,22 @@ public sealed class EditorFixture
 
 [CollectionDefinition("editor")]
 public sealed class EditorCollection : ICollectionFixture<EditorFixture> { }
+
+// The user at a window the program is about to show: a timer waits for the first open form that
+// find picks, then answers it once.
+internal static class User
+{
+    public static void Answer(Func<Form, bool> find, Action<Form> answer)
+    {
+        var user = new Timer { Interval = 100 };
+        user.Tick += delegate
+        {
+            Form shown = Application.OpenForms.Cast<Form>().FirstOrDefault(find);
+            if (shown == null)
+                return;
+            user.Stop();
+            answer(shown);
+        };
+        user.Start();
+    }
+}

@@ -31,7 +31,7 @@ public class GridViewerTests
     }
 
     // A minimal workbook of two sheets: the cells are inline strings and numbers.
-    private static void WriteWorkbook(string path)
+    internal static void WriteWorkbook(string path)
     {
         const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
         using (var zip = new ZipOutputStream(File.Create(path)))

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Tar;
-using ICSharpCode.SharpZipLib.Zip;
 using UglyToad.PdfPig;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
@@ -88,21 +87,6 @@ public class PrintTests
         }
     }
 
-    // Presses the print dialog's Print (OK) button as soon as the dialog shows.
-    private static void AcceptNextDialog()
-    {
-        var user = new System.Windows.Forms.Timer { Interval = 100 };
-        user.Tick += delegate
-        {
-            Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.AcceptButton != null);
-            if (dialog == null)
-                return;
-            user.Stop();
-            dialog.AcceptButton.PerformClick();
-        };
-        user.Start();
-    }
-
     [Fact]
     public void ImageViewPrintsThePictureAfterThePrintDialog()
     {
@@ -115,7 +99,8 @@ public class PrintTests
         }
         using (BaseDocumentForm form = Open(path))
         {
-            AcceptNextDialog();
+            // Presses the print dialog's Print (OK) button as soon as the dialog shows.
+            User.Answer(f => f.Modal && f.AcceptButton != null, dialog => dialog.AcceptButton.PerformClick());
             var images = new List<int>();
             PrintedPages(() => Field<ToolStripMenuItem>(form, "printItem").PerformClick(), images);
             Assert.Equal(new[] { 1 }, images);
@@ -140,38 +125,14 @@ public class PrintTests
     public void SpreadsheetViewerPrintsTheSheetsRows()
     {
         string path = TempFile(".xlsx");
-        using (var zip = new ZipOutputStream(File.Create(path)))
-        {
-            const string rel = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-            AddEntry(zip, "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\">"
-                + "<Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/>"
-                + "<Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>"
-                + "<Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
-            AddEntry(zip, "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
-                + "<Relationship Id=\"rId1\" Type=\"" + rel + "/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
-            AddEntry(zip, "xl/workbook.xml", "<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"" + rel + "\"><sheets>"
-                + "<sheet name=\"Fruit\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
-            AddEntry(zip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\">"
-                + "<Relationship Id=\"rId1\" Type=\"" + rel + "/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
-            AddEntry(zip, "xl/worksheets/sheet1.xml", "<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>"
-                + "<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>apple</t></is></c><c r=\"B1\"><v>3</v></c></row>"
-                + "<row r=\"2\"><c r=\"A2\" t=\"inlineStr\"><is><t>pear</t></is></c><c r=\"B2\"><v>5</v></c></row></sheetData></worksheet>");
-        }
+        GridViewerTests.WriteWorkbook(path);
         using (BaseDocumentForm form = Open(path))
         {
             List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "printItem").PerformClick());
             Assert.Single(pages);
             AssertPrinted("apple 3", pages[0]);
-            AssertPrinted("pear 5", pages[0]);
+            AssertPrinted("pear, ripe 5", pages[0]);
         }
-    }
-
-    private static void AddEntry(ZipOutputStream zip, string name, string text)
-    {
-        zip.PutNextEntry(new ZipEntry(name));
-        byte[] bytes = Encoding.UTF8.GetBytes(text);
-        zip.Write(bytes, 0, bytes.Length);
-        zip.CloseEntry();
     }
 
     [Fact]
@@ -213,16 +174,7 @@ public class PrintTests
         File.WriteAllText(path, "class Previewed {}\n");
         using (BaseDocumentForm form = Open(path))
         {
-            var user = new System.Windows.Forms.Timer { Interval = 100 };
-            user.Tick += delegate
-            {
-                Form preview = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault();
-                if (preview == null)
-                    return;
-                user.Stop();
-                preview.Close();
-            };
-            user.Start();
+            User.Answer(f => f is PrintPreviewDialog, preview => preview.Close());
             Field<ToolStripMenuItem>(form, "previewItem").PerformClick();
             List<string> pages = PrintedPages(() => Field<ToolStripMenuItem>(form, "quickPrintItem").PerformClick());
             AssertPrinted("class Previewed {}", Assert.Single(pages));

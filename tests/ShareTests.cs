@@ -114,18 +114,12 @@ public class ShareTests
             form.Show();
             Control<TextBox>(form, "comentTexBox").Text = "red square";
             // The user in the authorization dialog: Authorize, open the grant page it shows, Done.
-            var user = new Timer { Interval = 100 };
-            user.Tick += delegate
+            User.Answer(f => f is FlickrAuthForm, auth =>
             {
-                Form auth = Application.OpenForms.OfType<FlickrAuthForm>().FirstOrDefault();
-                if (auth == null)
-                    return;
-                user.Stop();
                 Control<Button>(auth, "authorizeBtn").PerformClick();
                 new WebClient().DownloadString(Control<TextBox>(auth, "urlTextBox").Text);
                 Control<Button>(auth, "doneBtn").PerformClick();
-            };
-            user.Start();
+            });
             Control<Button>(form, "aceptBtn").PerformClick();
             Button close = Control<Button>(form, "canceBtn");
             WaitFor(() => close.Text == "Close");
