@@ -36,6 +36,32 @@ namespace ObmeNex.Views.Pages
 				}
 			}
 			base.Dispose( disposing );
+			if( disposing )
+			{
+				DeleteTempDir(tempDir);
+				tempDir = null;
+			}
+		}
+
+		// Extraction folder of the thumbnail currently shown, removed when replaced or disposed.
+		private string tempDir = null;
+
+		private static void DeleteTempDir(string dir)
+		{
+			if (dir == null)
+			{
+				return;
+			}
+			try
+			{
+				Directory.Delete(dir, true);
+			}
+			catch (IOException)
+			{
+			}
+			catch (UnauthorizedAccessException)
+			{
+			}
 		}
 
 		#region Component Designer generated code
@@ -61,11 +87,12 @@ namespace ObmeNex.Views.Pages
 
 		public override void Open(string filePath)
 		{
+			string unzippedDir = null;
 			try
 			{
 				// GetTempFileName creates an empty, uniquely named file. Deleting it and creating
 				// a directory with that name gives a new, unused extraction folder.
-				string unzippedDir = Path.GetTempFileName();
+				unzippedDir = Path.GetTempFileName();
 
 				File.Delete(unzippedDir);
 				Directory.CreateDirectory(unzippedDir);
@@ -86,6 +113,9 @@ namespace ObmeNex.Views.Pages
 				if (Directory.Exists(ql) == true && File.Exists(pv) == true)
 				{
 					base.Open(pv);
+					DeleteTempDir(tempDir);
+					tempDir = unzippedDir;
+					unzippedDir = null;
 				}
 				else
 				{
@@ -96,6 +126,10 @@ namespace ObmeNex.Views.Pages
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				DeleteTempDir(unzippedDir);
 			}
 		}
 
