@@ -16,8 +16,8 @@ namespace ObmeNex.Views.Image
             int height = img.Height;
 
             // Integer math truncates: a 250-pixel width at 33 percent gives 8250 / 100 = 82.
-            int newWidth = width * percentage / 100;
-            int newHeight = height * percentage / 100;
+            int newWidth = System.Math.Max(1, width * percentage / 100);
+            int newHeight = System.Math.Max(1, height * percentage / 100);
 
             Bitmap resimg = new Bitmap(newWidth, newHeight);
 
