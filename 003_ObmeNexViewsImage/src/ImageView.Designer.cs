@@ -36,7 +36,8 @@ namespace ObmeNex.Views.Image
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImageView));
             this.imageZoom1 = new ImageZoom.ImageZoom();
-            this.barManager1 = new DevExpress.XtraBars.BarManager();
+            this.components = new System.ComponentModel.Container();
+            this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             this.bar2 = new DevExpress.XtraBars.Bar();
             this.rotateClockwisebarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.rotateCounterClockwiseBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
@@ -47,6 +48,7 @@ namespace ObmeNex.Views.Image
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
+            this.components.Add(this.saveFileDialog1);
             ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
             this.SuspendLayout();
             // 

@@ -22,6 +22,11 @@ namespace DevExpress.XtraBars
             items = new BarItemCollection(this);
         }
 
+        public BarManager(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
         private readonly BarAndDockingController controller = new BarAndDockingController();
 
         public bool AllowCustomization { get; set; }
