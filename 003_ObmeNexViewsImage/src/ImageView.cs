@@ -342,13 +342,21 @@ namespace ObmeNex.Views.Image
         {
             // Rotates a clone, then assigns the result through the Image property, which updates
             // both the stored image and the zoom control.
-            Image newImage = RotateImage(currentImage.Clone() as Image, 90, false);
+            Image newImage;
+            using (Image source = currentImage.Clone() as Image)
+            {
+                newImage = RotateImage(source, 90, false);
+            }
             this.Image = newImage;
         }
 
         private void rotateCounterClockwiseBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            Image newImage = RotateImage(currentImage.Clone() as Image, -90, false);
+            Image newImage;
+            using (Image source = currentImage.Clone() as Image)
+            {
+                newImage = RotateImage(source, -90, false);
+            }
             // -90 normalizes to 270° and falls into the last quadrant branch, giving a
             // counterclockwise turn.
             this.Image = newImage;
