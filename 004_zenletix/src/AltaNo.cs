@@ -547,7 +547,7 @@ internal sealed partial class TextDocument : IDocument {
 
 sealed partial class WordSelector {
 public static string ExtractWord(IDocument document, int offset) {
-                        if (offset >= 0 && offset < document.GetLength() - 1 && IsWordChar(document.GetChar(offset))) {
+                        if (offset >= 0 && offset < document.GetLength() && IsWordChar(document.GetChar(offset))) {
                             int first = offset;
                             int last = offset;
 
