@@ -38,6 +38,7 @@ sealed partial class CircleZoomElement : LinkShape
         // empty string for a missing attribute, so int.Parse and bool.Parse throw in that case.
         spotLightOptions.ZoomTrack.Value = int.Parse(xpn.GetAttribute("spotLightScale", string.Empty));
         spotLightOptions.OptionBox.Checked = bool.Parse(xpn.GetAttribute("useShapeColor", string.Empty));
+        spotLightOptions.AddChangedHandler(new EventHandler<EventArgs>(UpdateSpotLight));
     }
 
     public static OptionPanel CreateOptions2()
@@ -119,6 +120,7 @@ sealed partial class CircleZoomElement : LinkShape
         graphics.DrawImage(spot, pts);
         path.Dispose();
         spot.Dispose();
+        graphics.Dispose();
         return result;
     }
 
