@@ -27,15 +27,15 @@ internal static partial class ConfigLoader
             collector.ValidationErrors = null;
 
             XmlReaderSettings settings = new XmlReaderSettings();
-            Stream schemaStream = typeof(ConfigLoader).Assembly.GetManifestResourceStream(StringDecoder.Lookup(1450702427));
-
-            settings.Schemas.Add(string.Empty, new XmlTextReader(schemaStream));
+            using (Stream schemaStream = typeof(ConfigLoader).Assembly.GetManifestResourceStream(StringDecoder.Lookup(1450702427)))
+            using (XmlTextReader schemaReader = new XmlTextReader(schemaStream))
+                settings.Schemas.Add(string.Empty, schemaReader);
             settings.Schemas.ValidationEventHandler += collector.OnValidation;
             settings.ValidationType = ValidationType.Schema;
 
-            XmlReader validatingReader = XmlReader.Create(reader, settings);
             XmlDocument document = new XmlDocument();
-            document.Load(validatingReader);
+            using (XmlReader validatingReader = XmlReader.Create(reader, settings))
+                document.Load(validatingReader);
 
             if (config == null)
                 config = new Configuration2(document.DocumentElement.Attributes[StringDecoder.Lookup(1450673869)].InnerText);
@@ -82,8 +82,15 @@ internal static partial class ConfigLoader
 
             if (variables != null)
             {
-                foreach (XmlElement element in variables.ChildNodes)
+                foreach (XmlNode node in variables.ChildNodes)
+                {
+                    XmlElement element = node as XmlElement;
+
+                    if (element == null)
+                        continue;
+
                     config.GetVariables()[element.Attributes[StringDecoder.Lookup(1450673869)].InnerText] = element.Attributes[StringDecoder.Lookup(1450702527)].InnerText;
+                }
             }
 
             XmlElement defaultStyle = document.DocumentElement[StringDecoder.Lookup(1450702475)];
@@ -111,6 +118,10 @@ internal static partial class ConfigLoader
         catch (Exception ex)
         {
             throw new ConfigException(string.Concat(StringDecoder.Lookup(1450702182), key.GetName(), StringDecoder.Lookup(1450702162)), ex);
+        }
+        finally
+        {
+            reader.Close();
         }
     }
 
