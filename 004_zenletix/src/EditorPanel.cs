@@ -291,7 +291,7 @@ sealed class EditorPanel: Panel
 
 	private void OnHorizontalScroll(object sender, EventArgs e)
 	{
-		this.view.SetScrollOffset(new Point(this.horizontalScrollBar.Value * this.view.GetLayout().GetScrollUnitWidth(), this.view.GetScrollOffset().Y));
+		this.view.SetScrollOffset(new Point(this.horizontalScrollBar.Value, this.view.GetScrollOffset().Y));
 		this.view.Invalidate(); 
     }
 

@@ -27,12 +27,6 @@ internal sealed class TextLayout
         return Math.Max(1, TextRenderer.MeasureText("x", context.Font, Size.Empty, MeasureFlags).Width);
     }
 
-    /// <summary>One horizontal scroll unit in pixels (the scroll bar counts pixels).</summary>
-    public int GetScrollUnitWidth()
-    {
-        return 1;
-    }
-
     public Rectangle GetTextArea()
     {
         return GetTextBounds();
