@@ -6,8 +6,9 @@ internal sealed class IconViewer : ImageViewer {
         
         public override void Open(string file) {
             this.OpenFilePath = file;
-            System.Drawing.Icon icon = new System.Drawing.Icon(file);
-            this.DisplayImage(icon.ToBitmap());
+            using (System.Drawing.Icon icon = new System.Drawing.Icon(file)) {
+                this.DisplayImage(icon.ToBitmap());
+            }
         }
         
         public override bool SupportsSave { get {
