@@ -14,9 +14,9 @@ sealed class ImageFormFactory : ReportSource {
 
     public override Form CreateForm(string path, List<string> l, System.Collections.Specialized.NameValueCollection ext) {
         // The class name is the file name without its directory and last extension:
-        // C:\r\Sales.v2.rpt gives Sales.v2, and a name without a dot makes Substring throw.
+        // C:\r\Sales.v2.rpt gives Sales.v2, and a name without a dot is kept whole.
         string fileName = path.Substring(path.LastIndexOf('\\') + 1);
-        string className = fileName.Substring(0, fileName.LastIndexOf('.'));
+        string className = fileName.LastIndexOf('.') < 0 ? fileName : fileName.Substring(0, fileName.LastIndexOf('.'));
 
         return new UploadForm(className, path);
     }
