@@ -197,9 +197,11 @@ internal sealed partial class JiraAttachmentForm : Form
                         string username = (string)profileKey.GetValue(StringDecoder.Lookup(1450681254));
                         string password = Rot13Text.Rotate13((string)profileKey.GetValue(StringDecoder.Lookup(1450681269), (object)string.Empty));
                         _profiles.Add(name, new Profile(url, username, password));
+                        profileKey.Close();
                     }
                     cbxProfile.Items.Add(name);
                 }
+                profilesKey.Close();
             }
         }
 
@@ -211,6 +213,7 @@ internal sealed partial class JiraAttachmentForm : Form
             {
                 cbxProfile.SelectedItem = defaultProfileName;
             }
+            key.Close();
         }
 
         ParseSessionData(values);
@@ -594,7 +597,10 @@ internal sealed partial class JiraAttachmentForm : Form
         if (_profiles.ContainsKey(cbxProfile.Text) && key != null)
             key.SetValue(StringDecoder.Lookup(1450681224), cbxProfile.Text);
         if (key != null)
+        {
             key.SetValue(StringDecoder.Lookup(1450681246), txtIssueKey.Text);
+            key.Close();
+        }
     }
 
     private void UpdateState()
@@ -758,7 +764,7 @@ internal sealed partial class JiraAttachmentForm : Form
     /// <summary>Picks the content type from the file extension.</summary>
     private static string GetContentType(string fileName)
     {
-        string extension = fileName.Substring(Math.Max(fileName.IndexOf(StringDecoder.Lookup(1450677092)), 0));
+        string extension = fileName.Substring(Math.Max(fileName.LastIndexOf(StringDecoder.Lookup(1450677092)), 0));
         if (extension != null)
         {
             if (extension == StringDecoder.Lookup(1450680665))
@@ -826,11 +832,16 @@ internal sealed partial class JiraAttachmentForm : Form
                 {
                     profileKey.SetValue(StringDecoder.Lookup(1450681301), txtBaseUrl.Text);
                     profileKey.SetValue(StringDecoder.Lookup(1450681246), txtIssueKey.Text);
+                    profileKey.Close();
                 }
+                profilesKey.Close();
             }
         }
         if (key != null)
+        {
             key.SetValue(StringDecoder.Lookup(1450681224), cbxProfile.Text);
+            key.Close();
+        }
         _profiles[cbxProfile.Text] = new Profile(txtBaseUrl.Text, txtUsername.Text, txtPassword.Text);
         if (!cbxProfile.Items.Contains(cbxProfile.Text))
             cbxProfile.Items.Add(cbxProfile.Text);
@@ -848,9 +859,10 @@ internal sealed partial class JiraAttachmentForm : Form
                 key.DeleteSubKey(name);
                 _profiles.Remove(cbxProfile.Text);
                 cbxProfile.Items.Remove(cbxProfile.Text);
-                return;
+                break;
             }
         }
+        key.Close();
     }
 
     private void txtBaseUrl_TextChanged(object sender, EventArgs e)
