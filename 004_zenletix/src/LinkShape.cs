@@ -52,7 +52,7 @@ internal class LinkShape : ShapeBase
 
     protected override void WriteAttributes(XmlTextWriter op_xml)
     {
-        op_xml.WriteAttributeString(StringDecoder.Lookup(1450683656), ((FillOptionsPanel)options).FillBox.Checked.ToString());
+        op_xml.WriteAttributeString(StringDecoder.Lookup(1450683656), (options is FillOptionsPanel && ((FillOptionsPanel)options).FillBox.Checked).ToString());
         op_xml.WriteAttributeString(StringDecoder.Lookup(1450688390), options.OptionBox.Checked.ToString());
     }
 
