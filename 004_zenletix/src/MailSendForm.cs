@@ -37,6 +37,7 @@ internal sealed class MailSendForm : Form {
                 this.knownAccounts.Add(value);
                 this.cbAccount.Items.Add(value);
             }
+            key.Close();
         }
         key = Registry.CurrentUser.CreateSubKey(Defaults.LabelText);
         if (key == null) {
@@ -44,6 +45,7 @@ internal sealed class MailSendForm : Form {
         }
         {
             String lastUsedEmail = key.GetValue("LastUsedEMail", String.Empty).ToString();
+            key.Close();
             if (lastUsedEmail.Length > 0 && this.knownAccounts.Contains(lastUsedEmail)) {
                 this.cbAccount.SelectedItem = lastUsedEmail;
             }
@@ -246,6 +248,7 @@ internal sealed class MailSendForm : Form {
         if (this.cbAccount.Text.Length > 0) {
             if (key != null) {
                 key.SetValue("LastUsedEMail", this.cbAccount.Text);
+                key.Close();
             }
             Boolean known = false;
             foreach (String account in this.knownAccounts) {
@@ -258,8 +261,11 @@ internal sealed class MailSendForm : Form {
                 key = Registry.CurrentUser.CreateSubKey(Defaults.LabelText + "/EmailAddresses");
                 if (key != null) {
                     key.SetValue(this.cbAccount.Text, this.cbAccount.Text);
+                    key.Close();
                 }
             }
+        } else if (key != null) {
+            key.Close();
         }
         base.OnClosing(e);
     }
@@ -312,8 +318,9 @@ internal sealed class MailSendForm : Form {
             receiver += ".self";
         }
         receiver += "@mail.example";
+        Attachment attachment = null;
         try {
-            Attachment attachment = new Attachment(this.filePath);
+            attachment = new Attachment(this.filePath);
             MailAddress from = new MailAddress(eMailSender);
             MailAddress to = new MailAddress(receiver);
             MailMessage message = new MailMessage(from, to);
@@ -328,12 +335,21 @@ internal sealed class MailSendForm : Form {
             smtp.SendAsync(message, attachment);
         } catch (Exception ex) {
             this.rtbStatus.Text += ex.Message + Environment.NewLine;
+            if (attachment != null) {
+                attachment.Dispose();
+            }
+            smtp.Dispose();
+            this.btnSend.Enabled = this.cbAccount.Text.Length > 0;
+            this.btnClose.Enabled = true;
+            this.cbAccount.Enabled = true;
+            this.tbAdditionalReceivers.Enabled = true;
         }
     }
 
     private void smtp_SendCompleted(Object sender, AsyncCompletedEventArgs e) {
         Attachment attachment = (Attachment)e.UserState;
         attachment.Dispose();
+        ((SmtpClient)sender).Dispose();
         if (e.Cancelled) {
             this.rtbStatus.Text += Environment.NewLine + "Canceled.";
         }
