@@ -80,6 +80,7 @@ internal sealed class PrefixTrie {
                 // past the shared prefix before this key continues.
                 node.value = node.key = null;
                 Add(movedKey, movedValue);
+                count = checked(count - 1);
             }
             if (depth == checked(key.Length - 1)) {
                 // The key ends at this node, so a repeated key overwrites the earlier value.
