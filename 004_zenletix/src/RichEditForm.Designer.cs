@@ -194,7 +194,8 @@ internal sealed class RichEditForm : DevExpress.XtraEditors.XtraUserControl {
         DevExpress.Utils.SuperToolTip superToolTip22 = new DevExpress.Utils.SuperToolTip();
         DevExpress.Utils.ToolTipTitleItem toolTipTitleItem22 = new DevExpress.Utils.ToolTipTitleItem();
         this.Editor = new DevExpress.XtraRichEdit.RichEditControl();
-        this.barManager1 = new DevExpress.XtraBars.BarManager();
+        this.components = new System.ComponentModel.Container();
+        this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
         this.formattingBar = new DevExpress.XtraBars.Bar();
         this.fontName = new DevExpress.XtraRichEdit.UI.ChangeFontNameItem();
         this.repositoryItemFontEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemFontEdit();
@@ -305,6 +306,7 @@ internal sealed class RichEditForm : DevExpress.XtraEditors.XtraUserControl {
         this.zoomOut = new DevExpress.XtraRichEdit.UI.ZoomOutItem();
         this.zoomIn = new DevExpress.XtraRichEdit.UI.ZoomInItem();
         this.BarController = new DevExpress.XtraRichEdit.UI.RichEditBarController();
+        this.components.Add(this.BarController);
         this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
         ((System.ComponentModel.ISupportInitialize)(this.barManager1)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.repositoryItemFontEdit1)).BeginInit();
