@@ -77,6 +77,7 @@ sealed class ScaleEffect : ShapeBase {
             newGraphics.DrawImage( source, corners, srcRect, GraphicsUnit.Pixel );
             BitmapUtil.ApplyEffect( newBitmap, (short)_brushOptions.sizeSlider.Value, false );
         }
+        newGraphics.Dispose();
         return newBitmap;
     }
 
