@@ -126,7 +126,8 @@ public class SystemTests
         TransferStatus status = TransferStatus.Error;
         long bytes = 0;
         ManualResetEvent done = new ManualResetEvent(false);
-        connection.BeginReceiveStream(data, 100, 5, null, (s, n, x, state) => { status = s; bytes = n; done.Set(); });
+        // A limit equal to the length still takes the whole stream.
+        connection.BeginReceiveStream(data, 5, 5, null, (s, n, x, state) => { status = s; bytes = n; done.Set(); });
         Assert.True(done.WaitOne(5000));
         server.Join(5000);
         listener.Stop();

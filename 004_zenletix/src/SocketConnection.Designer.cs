@@ -533,7 +533,7 @@ using DevExpress.XtraEditors;
                     buffer = new byte[state.GetExpectedLength() - state.GetBytesTransferred()];
                 this.ReadBuffered(buffer);
                 state.SetBytesTransferred(state.GetBytesTransferred() + buffer.Length);
-                if (state.GetBytesTransferred() < state.GetMaxLength())
+                if (state.GetBytesTransferred() <= state.GetMaxLength())
                     state.GetStream().Write(buffer, 0, buffer.Length);
             }
             if (state.GetBytesTransferred() == state.GetExpectedLength()) // if we have desired amount of data
@@ -614,8 +614,9 @@ using DevExpress.XtraEditors;
 
         private void OnWriteEvent()
         {
-            if (this._connectiondisposed_callback != null)
-                this._connectiondisposed_callback(this, new EventArgs());
+            EventHandler _handler = this._connectiondisposed_callback;
+            if (_handler != null)
+                _handler(this, new EventArgs());
         }
 
         // Gets the encoding of the socket, the system's default encoding unless set otherwise.
