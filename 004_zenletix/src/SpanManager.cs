@@ -18,8 +18,8 @@ internal sealed class SpanManager
     private EventHandler m_changed;
     private List<GridCell> m_spans = new List<GridCell>();
     /// <summary>
-    /// Holds the same cells as m_spans, sorted by EndComparer; it is rebuilt or cleared only in
-    /// ReplaceSpans.
+    /// Holds the same cells as m_spans, sorted by EndComparer; it is rebuilt or cleared in
+    /// ReplaceSpans, and Deserialize inserts restored cells into it in order.
     /// </summary>
     private List<GridCell> m_spansByEnd = new List<GridCell>();
     private IQueryProvider m_formatter = null;
@@ -335,7 +335,7 @@ internal sealed class SpanManager
                 foreach (GridCell span in m_spans)
                 {
                     // A span with the same offset and length only takes the stored flag and keeps
-                    // its text; otherwise a new cell is appended to m_spans.
+                    // its text; otherwise a new cell is inserted in order into both lists.
                     if (span.Row() == offset && span.Column() == length)
                     {
                         span.SetFlag(flagged);
@@ -345,7 +345,13 @@ internal sealed class SpanManager
                 }
 
                 if (!found)
-                    m_spans.Add(new GridCell(m_document, offset, length, text, flagged));
+                {
+                    GridCell cell = new GridCell(m_document, offset, length, text, flagged);
+                    int pos = m_spans.BinarySearch(cell);
+                    m_spans.Insert(pos < 0 ? ~pos : pos, cell);
+                    int endPos = m_spansByEnd.BinarySearch(cell, EndComparer.Instance);
+                    m_spansByEnd.Insert(endPos < 0 ? ~endPos : endPos, cell);
+                }
 
                 index += 4;
             }
