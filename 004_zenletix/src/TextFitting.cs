@@ -28,7 +28,7 @@ internal static class TextFitting {
         public static System.Drawing.Size FitControlToTextCore(System.Windows.Forms.Control ctrl, System.Drawing.Graphics g, ContentMeasurer meauser) {
             System.Drawing.Size size = System.Drawing.Size.Empty;
             System.Drawing.SizeF usedSize = System.Drawing.SizeF.Empty;
-            if ((workingArea == System.Drawing.RectangleF.Empty)) {
+            {
                 System.Windows.Forms.Form frm = ctrl.FindForm();
                 if ((frm.Owner != null)) {
                     frm = frm.Owner;
@@ -78,7 +78,7 @@ internal static class TextFitting {
             System.Drawing.Size size = System.Drawing.Size.Empty;
             System.Drawing.SizeF usedSize = System.Drawing.SizeF.Empty;
             System.Drawing.PointF ctrlLocation = ctrl.PointToScreen(System.Drawing.Point.Empty);
-            if ((workingArea == System.Drawing.RectangleF.Empty)) {
+            {
                 System.Windows.Forms.Form frm = ctrl.FindForm();
                 if ((frm.Owner != null)) {
                     frm = frm.Owner;
