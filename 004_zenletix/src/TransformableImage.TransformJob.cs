@@ -18,7 +18,9 @@ sealed partial class TransformableImage
             done.result.Dispose();
             return;
         }
+        Bitmap previous = this.current;
         this.current = done.result;
+        previous.Dispose();
         this.dirty = false;
         View.RefreshCanvas();
     }

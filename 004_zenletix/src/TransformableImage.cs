@@ -14,6 +14,7 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 	public void Dispose()
 	{
 		this.current.Dispose();
+		this.original.Dispose();
 		this.original = this.current; 
 		DisplayMonitor.GetInstance().RemoveSettingsChangedHandler(OnDisplayChanged);
     }
@@ -110,7 +111,9 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 		   
 		if (this.tilt == 0)
 		{
+			Bitmap previous = this.current;
 			this.current = new Bitmap(this.original); 
+			previous.Dispose();
 			return;
 		} 
 	    
