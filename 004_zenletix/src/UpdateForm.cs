@@ -29,10 +29,11 @@ internal sealed class UpdateForm : Form {
         Boolean update = false;
         try {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(global::zenletix.Properties.Settings.Default.UpdateFeedUrl);
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            Stream feedStream = response.GetResponseStream();
-            XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
-            xPath = new XPathDocument(XmlReader.Create(feedStream, readerSettings));
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (Stream feedStream = response.GetResponseStream()) {
+                XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
+                xPath = new XPathDocument(XmlReader.Create(feedStream, readerSettings));
+            }
             XPathNavigator nav = xPath.CreateNavigator();
             XPathNodeIterator xPathNodeIterator = nav.Select("//AltaNoSoftware/Version");
             if (xPathNodeIterator.MoveNext()) {
