@@ -54,6 +54,15 @@ public class ShareTests
     }
 
     [Fact]
+    public void ShareTargetsMakeTheirFormsForAFileNameWithoutExtension()
+    {
+        using (Form mail = new DocumentFormFactory().CreateForm("shot", new List<string>(), new NameValueCollection()))
+            Assert.IsType<MailSendForm>(mail);
+        using (Form upload = new ImageFormFactory().CreateForm("shot", new List<string>(), new NameValueCollection()))
+            Assert.IsType<UploadForm>(upload);
+    }
+
+    [Fact]
     public void MailSendFormSendsThePictureToTheSmtpServerOfTheSettings()
     {
         string folder = Path.Combine(Path.GetTempPath(), "zenletix-mail-" + Guid.NewGuid().ToString("N"));

@@ -12,9 +12,8 @@ internal sealed class DocumentFormFactory : ReportSource {
     }
 
     public override Form CreateForm(string path, List<string> files, NameValueCollection parameters) {
-        // For a path ending in report.pdf the title is report; a name without a dot makes
-        // Substring throw ArgumentOutOfRangeException.
-        string fileName = path.Substring(path.LastIndexOf('\\') + 1), title = fileName.Substring(0, fileName.LastIndexOf('.'));
+        // For a path ending in report.pdf the title is report; a name without a dot is kept whole.
+        string fileName = path.Substring(path.LastIndexOf('\\') + 1), title = fileName.LastIndexOf('.') < 0 ? fileName : fileName.Substring(0, fileName.LastIndexOf('.'));
         return new MailSendForm(title, path);
     }
 }
