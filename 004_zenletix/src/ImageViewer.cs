@@ -40,7 +40,8 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ImageViewer));
         this.ImageView = new ImageZoom.ImageZoom();
-        this.barManager = new DevExpress.XtraBars.BarManager();
+        this.components = new System.ComponentModel.Container();
+        this.barManager = new DevExpress.XtraBars.BarManager(this.components);
         this.imageBar = new DevExpress.XtraBars.Bar();
         this.rotateLeftButton = new DevExpress.XtraBars.BarButtonItem();
         this.rotateRightButton = new DevExpress.XtraBars.BarButtonItem();
@@ -51,6 +52,7 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
         this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
         this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
         this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
+        this.components.Add(this.saveFileDialog);
 
         ((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
         this.SuspendLayout();
