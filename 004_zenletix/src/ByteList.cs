@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The growable byte store behind MemoryView (ni.cs): a list of bytes read and written by index.
+/// The growable byte store behind MemoryView: a list of bytes read and written by index.
 /// </summary>
 internal sealed class ByteList : List<byte>
 {

@@ -8,37 +8,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Threading;
 
-#region NodeBase
-internal abstract class NodeBase
-{
-    internal DataBlock Payload;
-
-    internal NodeBase Left;
-
-    internal NodeBase Right;
-
-    public abstract long ReadPosition();
-
-    public abstract void ShiftPosition(long position, long delta);
-
-    public DataBlock GetPayload()
-    {
-        return Payload;
-    }
-
-    public NodeBase GetLeft()
-    {
-        return Left;
-    }
-
-    public NodeBase GetRight()
-    {
-        return Right;
-    }
-
-}
-#endregion
-
 #region MemoryView
 internal sealed class MemoryView : IMemoryAccess
 {
@@ -189,65 +158,6 @@ internal sealed class MemoryView : IMemoryAccess
     public bool CanUnsubscribeChanged()
     {
         return true;
-    }
-}
-#endregion
-
-#region IndexSet
-internal sealed class IndexSet
-{
-    [ComVisible(true)]
-    public short RowIndex;
-
-    [ComVisible(true)]
-    public int ColumnIndex;
-
-    [ComVisible(true)]
-    public short GroupIndex;
-
-    [ComVisible(true)]
-    public short FirstIndex;
-
-    [ComVisible(true)]
-    public int LastIndex;
-
-    [ComVisible(true)]
-    public short CellIndex;
-
-    public IndexSet()
-    {
-        RowIndex = -1;
-        ColumnIndex = -1;
-        GroupIndex = -1;
-        FirstIndex = -1;
-        LastIndex = -1;
-        CellIndex = -1;
-    }
-}
-
-#endregion
-
-#region PrintableCharMapper
-internal sealed class PrintableCharMapper : ICharByteConverter
-{
-    public char ToPrintableChar(byte value)
-    {
-        if (value <= 31 || value > 126 && value < 160)
-        {
-            return '.';
-        }
-        return (char)value;
-    }
-
-
-    public byte ToByteValue(char value)
-    {
-        return (byte)value;
-    }
-
-    public override string ToString()
-    {
-        return StringDecoder.Lookup(1450673128);
     }
 }
 #endregion
