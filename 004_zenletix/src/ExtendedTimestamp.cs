@@ -1,58 +1,3 @@
-sealed internal class PayloadBlock : IByteWriter {
-
-    protected short CodeValue;
-
-    private byte[] data;
-
-    public PayloadBlock( short code ) {
-        CodeValue = code;
-    }
-
-    [global::System.Runtime.CompilerServices.SpecialName]
-    public short GetHeaderId() {
-        return CodeValue;
-    }
-
-    public void SetCode( short code ) {
-        CodeValue = code;
-    }
-
-    public void Deserialize( byte[] source, int offset, int count ) {
-        if ( source == null ) {
-            throw new global::System.ArgumentNullException( StringDecoder.Lookup( 1450672636 ) );
-        }
-        data = new byte[ count ];
-        global::System.Array.Copy( source, offset, data, 0, count );
-    }
-
-    public byte[] GetData() {
-        return data;
-    }
-
-    public byte[] GetBuffer() {
-        return data;
-    }
-
-    public void SetBuffer( byte[] value ) {
-        data = value;
-    }
-
-}
-
-sealed internal class FileSource : IStreamProvider {
-
-    private string path;
-
-    public FileSource( string path ) {
-        this.path = path;
-    }
-
-    public global::System.IO.Stream OpenFile() {
-        return global::System.IO.File.OpenRead( path );
-    }
-
-}
-
 sealed internal class ExtendedTimestamp : IByteWriter {
 
     [global::System.Flags]
@@ -164,27 +109,6 @@ sealed internal class ExtendedTimestamp : IByteWriter {
 
     private void SetFlags( ExtendedTimestamp.TimestampFlags value ) {
         flags = value;
-    }
-
-}
-
-sealed internal class StreamOpener : IStreamFactory {
-
-    public global::System.IO.Stream OpenFileStream( ArchiveEntry entry, string path ) {
-        global::System.IO.Stream stream = null;
-        if ( path != null ) {
-            stream = global::System.IO.File.OpenRead( path );
-        }
-        return stream;
-    }
-
-}
-
-static internal class ProgramEntry {
-
-    [global::System.STAThread]
-    private static void Main() {
-        NativeMethods2.ahr();
     }
 
 }

@@ -1,0 +1,8 @@
+static internal class ProgramEntry {
+
+    [global::System.STAThread]
+    private static void Main() {
+        NativeMethods2.ahr();
+    }
+
+}
