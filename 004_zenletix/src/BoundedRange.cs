@@ -1,5 +1,5 @@
 /// <summary>
-/// The other half of BoundedRange (AltaNo.cs): a selected range from start to end in a document,
+/// The other half of BoundedRange (BoundedRange.Ends.cs): a selected range from start to end in a document,
 /// measured in document offsets.
 /// </summary>
 sealed partial class BoundedRange

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Globalization;
 
 /// <summary>
-/// The other half of ColorStyle (AltaNo.cs): the foreground colour, the #RRGGBB parser and the
+/// The other half of ColorStyle (ColorStyle.Xml.cs): the foreground colour, the #RRGGBB parser and the
 /// accessors of a highlighting style.
 /// </summary>
 partial class ColorStyle

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The other half of the line table (AltaNo.cs): the tree, the node aggregates (line count and
+/// The other half of the line table (PieceList.Collection.cs): the tree, the node aggregates (line count and
 /// character count of each subtree) and the position lookups of a line.
 /// </summary>
 sealed partial class PieceList

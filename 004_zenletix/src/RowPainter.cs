@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 /// <summary>
-/// The other half of the row painter (AltaNo.cs holds PaintRow and ColumnAt): it paints the rows
+/// The other half of the row painter (RowPainter.Paint.cs holds PaintRow and ColumnAt): it paints the rows
 /// of the text area, run by run in the highlighting styles, with the selection, folded regions as
 /// boxed cells, the line-end and end-of-text markers and the indent guides.
 /// </summary>

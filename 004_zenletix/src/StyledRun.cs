@@ -1,7 +1,7 @@
 using System.Drawing;
 
 /// <summary>
-/// The other half of StyledRun (AltaNo.cs): a run of one line in one highlighting style, from
+/// The other half of StyledRun (StyledRun.Create.cs): a run of one line in one highlighting style, from
 /// column start for length characters; a run of one space or one tab is drawn as such.
 /// </summary>
 internal partial class StyledRun

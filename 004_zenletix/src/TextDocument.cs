@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The other half of the document (AltaNo.cs holds SetText and AdjustRanges): the text in a
+/// The other half of the document (TextDocument.Edit.cs holds SetText and AdjustRanges): the text in a
 /// GapBuffer, the line table (TextEditor), the undo history, the settings, the read-only flag, the
 /// formatter and highlighter, the queued repaint requests and the change events.
 /// </summary>

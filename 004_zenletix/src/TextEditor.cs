@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The other half of the line table of a document (AltaNo.cs holds ReplaceText and RemoveRange):
+/// The other half of the line table of a document (TextEditor.Replace.cs holds ReplaceText and RemoveRange):
 /// splits inserted text into lines, finds lines by index and offset, has the highlighter parse the
 /// lines an edit touched, and raises the line events.
 /// </summary>

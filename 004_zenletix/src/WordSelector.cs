@@ -1,5 +1,5 @@
 /// <summary>
-/// The other half of WordSelector (AltaNo.cs): which characters make up a word.
+/// The other half of WordSelector (WordSelector.Extract.cs): which characters make up a word.
 /// </summary>
 sealed partial class WordSelector
 {
