@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using ICSharpCode.SharpZipLib.Zip;
 using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
 using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
 using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
@@ -24,7 +25,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// throw when it is null.
     /// </summary>
     private Crc32 crc = new Crc32();
-    private ArchiveEntry entry;
+    private ZipEntry entry;
     private ArchiveEntryStream.ReadHandler readHandler;
     /// <summary>
     /// The uncompressed byte count of the current entry, taken from the header or the data
@@ -72,7 +73,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// reading the current one. Returns null, and closes the stream, when the next signature is one
     /// of those that end the entry list.
     /// </summary>
-    public ArchiveEntry OpenEntry() {
+    public ZipEntry OpenEntry() {
         if(crc == null) {
             throw new InvalidOperationException(StringDecoder.Lookup(1450664990));
         }
@@ -119,7 +120,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         // The name bytes are decoded together with the flags, so how they become text can depend
         // on the flag bits.
         string text = EncodingHelper.ConvertToStringExt(flags, array);
-        entry = new ArchiveEntry(text);
+        entry = new ZipEntry(text);
         entry.Flags = flags;
         entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
         // Without the descriptor flag, the header holds the real CRC and sizes. Masking with

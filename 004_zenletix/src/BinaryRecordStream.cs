@@ -7,6 +7,7 @@
  */
 using System;
 using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
 using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 
 internal sealed class BinaryRecordStream : Stream
@@ -325,7 +326,7 @@ internal sealed class BinaryRecordStream : Stream
     /// Writes a descriptor only when bit value 8 of the entry's flags is set. It returns the bytes
     /// written: 0 when the bit is clear, 24 when IsZip64 is true, 16 otherwise.
     /// </summary>
-    public int WriteDataDescriptor(ArchiveEntry entry)
+    public int WriteDataDescriptor(ZipEntry entry)
     {
         if (entry == null)
         {

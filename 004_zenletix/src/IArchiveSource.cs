@@ -1,9 +1,11 @@
+using ICSharpCode.SharpZipLib.Zip;
+
 internal interface IArchiveSource
 {
-	ArchiveEntry OpenEntry(string name);
-	ArchiveEntry OpenEntry(string name, bool ignoreCase);
-	ArchiveEntry FindEntry(string name);
-	ArchiveEntry FindEntry(string name, bool ignoreCase);
+	ZipEntry OpenEntry(string name);
+	ZipEntry OpenEntry(string name, bool ignoreCase);
+	ZipEntry FindEntry(string name);
+	ZipEntry FindEntry(string name, bool ignoreCase);
 	ITextTransform GetNameEncoder();
 	void SetNameEncoder(ITextTransform encoder);
 }

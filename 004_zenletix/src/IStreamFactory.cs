@@ -1,6 +1,7 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
 
 internal interface IStreamFactory
 {
-	System.IO.Stream OpenFileStream(ArchiveEntry entry, string path);
+	System.IO.Stream OpenFileStream(ZipEntry entry, string path);
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 using System.Security.Cryptography;
+using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
 /// Writes a ZIP archive to the base stream: a local header per entry, the entry data (stored or
@@ -14,7 +15,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// <summary>
     /// Entry open for writing; null between entries, and Write throws while it is null.
     /// </summary>
-    private ArchiveEntry currentEntry;
+    private ZipEntry currentEntry;
     /// <summary>
     /// Bytes passed to Write for the current entry, counted before compression; CloseEntry checks
     /// it against the entry's Size or stores it there.
@@ -129,7 +130,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// when CanPatchEntries allows it, or written after the data in a data descriptor marked by
     /// flag bit 3.
     /// </summary>
-    public void PutNextEntry(ArchiveEntry entry)
+    public void PutNextEntry(ZipEntry entry)
     {
         if (entry == null)
         {
@@ -436,7 +437,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         this.archiveOffset += compressedSize;
         if (this.currentEntry.IsCrypted)
         {
-            ArchiveEntry entry = this.currentEntry;
+            ZipEntry entry = this.currentEntry;
             entry.CompressedSize = entry.CompressedSize + 12L;
         }
         // patchEntryHeader is only true when CanPatchEntries held at PutNextEntry. The current
@@ -595,7 +596,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             // length.
             long length = this.entries.Count;
             long num2 = 0L;
-            foreach (ArchiveEntry class2 in this.entries)
+            foreach (ZipEntry class2 in this.entries)
             {
                 this.PutLEInt(0x2014b50);
                 // Version made by, 0x2d, which is version 4.5.

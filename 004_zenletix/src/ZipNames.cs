@@ -5,7 +5,6 @@
  * CompressionMethod.cs is the program's own copy of the package's enum: the zip classes use it and
  * cast it where they hand it to the package's ZipEntry.
  */
-global using ArchiveEntry = ICSharpCode.SharpZipLib.Zip.ZipEntry;
 global using Crc32 = ICSharpCode.SharpZipLib.Checksum.Crc32;
 global using DataDescriptor = ICSharpCode.SharpZipLib.Zip.DescriptorData;
 global using Deflater = ICSharpCode.SharpZipLib.Zip.Compression.Deflater;
