@@ -119,7 +119,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         inputBuffer.ReadRawBuffer(array);
         // The name bytes are decoded together with the flags, so how they become text can depend
         // on the flag bits.
-        string text = EncodingHelper.ConvertToStringExt(flags, array);
+        string text = ZipStrings.ConvertToStringExt(flags, array);
         entry = new ZipEntry(text);
         entry.Flags = flags;
         entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
@@ -367,7 +367,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             // header is read through it. Its last byte must equal the entry's check byte, so a
             // wrong password is usually caught here.
             ZipCipher cipher = new ZipCipher();
-            byte[] key = KeyDerivation.GenerateKeys(EncodingHelper.ConvertToArray(password));
+            byte[] key = KeyDerivation.GenerateKeys(ZipStrings.ConvertToArray(password));
             inputBuffer.CryptoTransform = cipher.CreateDecryptor(key, null);
             byte[] array = new byte[12];
             inputBuffer.ReadClearTextBuffer(array, 0, 12);

@@ -359,7 +359,7 @@ internal sealed class BinaryRecordStream : Stream
     /// has no marker for it. A wrong leading value throws ArchiveException before anything else is
     /// read.
     /// </summary>
-    public void ReadDataDescriptor(bool zip64, DataDescriptor data)
+    public void ReadDataDescriptor(bool zip64, DescriptorData data)
     {
         if (this.ReadInt32() != 134695760)
         {

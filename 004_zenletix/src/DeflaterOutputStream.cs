@@ -4,6 +4,7 @@
  */
 using System.IO;
 using ICSharpCode.SharpZipLib.Encryption;
+using ICSharpCode.SharpZipLib.Zip;
 
 internal class DeflaterOutputStream : ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream
 {
@@ -38,7 +39,7 @@ internal class DeflaterOutputStream : ICSharpCode.SharpZipLib.Zip.Compression.St
     /// </summary>
     protected void InitializePassword(string value)
     {
-        byte[] key = PkzipClassic.GenerateKeys(EncodingHelper.ConvertToArray(value));
+        byte[] key = PkzipClassic.GenerateKeys(ZipStrings.ConvertToArray(value));
         cryptoTransform_ = new PkzipClassicManaged().CreateEncryptor(key, null);
     }
 }

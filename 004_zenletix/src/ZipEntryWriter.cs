@@ -49,7 +49,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// Decides which entries get Zip64 headers: On forces Zip64 for every entry, Dynamic only for
     /// entries whose size is unknown.
     /// </summary>
-    private FlushMode flushMode = FlushMode.Dynamic;
+    private UseZip64 flushMode = UseZip64.Dynamic;
 
     public ZipEntryWriter(Stream stream) : base(stream, new Deflater(-1, true))
     {
@@ -66,7 +66,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// </summary>
     public void SetComment(string comment)
     {
-        byte[] buffer = EncodingHelper.ConvertToArray(comment);
+        byte[] buffer = ZipStrings.ConvertToArray(comment);
         if (buffer.Length > 0xffff)
         {
             throw new ArgumentOutOfRangeException(StringDecoder.Lookup(1450666339));
@@ -89,12 +89,12 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         return this.deflater.GetLevel();
     }
 
-    public FlushMode GetFlushMode()
+    public UseZip64 GetFlushMode()
     {
         return this.flushMode;
     }
 
-    public void SetFlushMode(FlushMode mode)
+    public void SetFlushMode(UseZip64 mode)
     {
         this.flushMode = mode;
     }
@@ -219,7 +219,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         this.sizePatchPos = -1L;
         // With Dynamic, an entry of Size -1 gets Zip64 because its final size could exceed 32
         // bits; with On, every entry does.
-        if ((this.flushMode == FlushMode.On) || ((entry.Size < 0L) && (this.flushMode == FlushMode.Dynamic)))
+        if ((this.flushMode == UseZip64.On) || ((entry.Size < 0L) && (this.flushMode == UseZip64.Dynamic)))
         {
             entry.ForceZip64();
         }
@@ -273,14 +273,14 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 this.PutLEInt(0);
             }
         }
-        byte[] bytes = EncodingHelper.ConvertToArray(entry.Flags, entry.Name);
+        byte[] bytes = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
         if (bytes.Length > 0xffff)
         {
             throw new ArchiveException(StringDecoder.Lookup(1450664352));
         }
         // Edits the entry's extra data by tag. Tag 1 is the Zip64 extended information field: it
         // is added for Zip64 headers and deleted otherwise, so no stale copy remains.
-        EntryEncryptor header = new EntryEncryptor(entry.ExtraData);
+        ZipExtraData header = new ZipExtraData(entry.ExtraData);
         if (entry.LocalHeaderRequiresZip64)
         {
             header.StartNewEntry();
@@ -624,12 +624,12 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     this.PutLEInt((int)class2.Size);
                 }
-                byte[] buffer = EncodingHelper.ConvertToArray(class2.Flags, class2.Name);
+                byte[] buffer = ZipStrings.ConvertToArray(class2.Flags, class2.Name);
                 if (buffer.Length > 0xffff)
                 {
                     throw new ArchiveException(StringDecoder.Lookup(1450666091));
                 }
-                EntryEncryptor header = new EntryEncryptor(class2.ExtraData);
+                ZipExtraData header = new ZipExtraData(class2.ExtraData);
                 if (class2.CentralHeaderRequiresZip64)
                 {
                     // Only the marked values appear in the central Zip64 field, in the fixed order
@@ -655,7 +655,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                     header.Delete(1);
                 }
                 byte[] buffer7 = header.GetEntryData();
-                byte[] buffer2 = (class2.Comment != null) ? EncodingHelper.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
+                byte[] buffer2 = (class2.Comment != null) ? ZipStrings.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
                 if (buffer2.Length > 0xffff)
                 {
                     throw new ArchiveException(StringDecoder.Lookup(1450666048));

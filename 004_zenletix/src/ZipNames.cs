@@ -6,11 +6,7 @@
  * cast it where they hand it to the package's ZipEntry.
  */
 global using Crc32 = ICSharpCode.SharpZipLib.Checksum.Crc32;
-global using DataDescriptor = ICSharpCode.SharpZipLib.Zip.DescriptorData;
 global using Deflater = ICSharpCode.SharpZipLib.Zip.Compression.Deflater;
-global using EncodingHelper = ICSharpCode.SharpZipLib.Zip.ZipStrings;
-global using EntryEncryptor = ICSharpCode.SharpZipLib.Zip.ZipExtraData;
-global using FlushMode = ICSharpCode.SharpZipLib.Zip.UseZip64;
 global using BufferedReader = ICSharpCode.SharpZipLib.BZip2.BZip2InputStream;
 global using BufferedWriter = ICSharpCode.SharpZipLib.BZip2.BZip2OutputStream;
 global using LogEventArgs = ICSharpCode.SharpZipLib.Core.ProgressEventArgs;
