@@ -4,7 +4,6 @@ using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
 using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
 using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
 using KeyDerivation = ICSharpCode.SharpZipLib.Encryption.PkzipClassic;
 
@@ -101,7 +100,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
 
         // Any other value means the stream is not positioned at an entry header.
         if(header != 67324752) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665196) + string.Format(StringDecoder.Lookup(1450665171), header));
+            throw new ZipException(StringDecoder.Lookup(1450665196) + string.Format(StringDecoder.Lookup(1450665171), header));
         }
 
         short version = (short)inputBuffer.ReadLeShort();
@@ -172,7 +171,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         // entry carries 12 extra header bytes. For example, 100 data bytes encrypted give csize 112
         // and size 100.
         if(method == 0 && ((!encrypted && csize != size) || (encrypted && csize - 12L != size))) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665183));
+            throw new ZipException(StringDecoder.Lookup(1450665183));
         }
 
         // An entry that reports it cannot be read gets a handler that throws on the first Read.
@@ -205,7 +204,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private void ReadDataDescriptor() {
         if(inputBuffer.ReadLeInt() != 134695760) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665012));
+            throw new ZipException(StringDecoder.Lookup(1450665012));
         }
 
         entry.Crc = (inputBuffer.ReadLeInt() & 4294967295L);
@@ -234,7 +233,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
 
         size = 0L;
         if(testCrc && (crc.Value & 4294967295L) != entry.Crc && entry.Crc != -1L) {
-            throw new ArchiveException(StringDecoder.Lookup(1450671987));
+            throw new ZipException(StringDecoder.Lookup(1450671987));
         }
 
         crc.Reset();
@@ -287,7 +286,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                 while(csize != 0L) {
                     long num = Skip(csize);
                     if(num <= 0L) {
-                        throw new ArchiveException(StringDecoder.Lookup(1450665113));
+                        throw new ZipException(StringDecoder.Lookup(1450665113));
                     }
 
                     csize -= num;
@@ -320,7 +319,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                     return entry.Size;
                 }
 
-                throw new ArchiveException(StringDecoder.Lookup(1450666871));
+                throw new ZipException(StringDecoder.Lookup(1450666871));
             } else {
                 throw new InvalidOperationException(StringDecoder.Lookup(1450666792));
             }
@@ -346,7 +345,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     }
 
     private int ReadNotSupported(byte[] buffer, int offset, int count) {
-        throw new ArchiveException(StringDecoder.Lookup(1450666981));
+        throw new ZipException(StringDecoder.Lookup(1450666981));
     }
 
     /// <summary>
@@ -355,12 +354,12 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private int InitialRead(byte[] buffer, int offset, int count) {
         if(!IsEntryComplete()) {
-            throw new ArchiveException(StringDecoder.Lookup(1450666914) + entry.Version.ToString() + StringDecoder.Lookup(1450689595));
+            throw new ZipException(StringDecoder.Lookup(1450666914) + entry.Version.ToString() + StringDecoder.Lookup(1450689595));
         }
 
         if(entry.IsCrypted) {
             if(password == null) {
-                throw new ArchiveException(StringDecoder.Lookup(1450666593));
+                throw new ZipException(StringDecoder.Lookup(1450666593));
             }
 
             // For encrypted entries, a decrypting transform is attached to inputBuffer and the 12-byte
@@ -372,7 +371,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             byte[] array = new byte[12];
             inputBuffer.ReadClearTextBuffer(array, 0, 12);
             if(array[11] != checkValue) {
-                throw new ArchiveException(StringDecoder.Lookup(1450665241));
+                throw new ZipException(StringDecoder.Lookup(1450665241));
             }
 
             // Fewer than 12 stored bytes is tolerated only when the sizes come later in a
@@ -380,7 +379,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             // only the data.
             if(csize < 12L) {
                 if((entry.Flags & 8) == 0) {
-                    throw new ArchiveException(string.Format(StringDecoder.Lookup(1450666616), csize));
+                    throw new ZipException(string.Format(StringDecoder.Lookup(1450666616), csize));
                 }
             } else {
                 csize -= 12L;
@@ -469,7 +468,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                 finished = true;
             } else {
                 if(count < 0) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666624));
+                    throw new ZipException(StringDecoder.Lookup(1450666624));
                 }
             }
             break;
@@ -479,14 +478,14 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             count = base.Read(buffer, offset, count);
             if(count <= 0) {
                 if(!inf.IsFinished) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666689));
+                    throw new ZipException(StringDecoder.Lookup(1450666689));
                 }
 
                 inputBuffer.Available = inf.RemainingInput;
                 // When the sizes came from the header, the consumed and produced counts inf
                 // reports must both equal them.
                 if((flags & 8) == 0 && (inf.TotalIn != csize || inf.TotalOut != size)) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666718) + csize + StringDecoder.Lookup(1450690362) + size + StringDecoder.Lookup(1450666676) + inf.TotalIn + StringDecoder.Lookup(1450690362) + inf.TotalOut);
+                    throw new ZipException(StringDecoder.Lookup(1450666718) + csize + StringDecoder.Lookup(1450690362) + size + StringDecoder.Lookup(1450666676) + inf.TotalIn + StringDecoder.Lookup(1450690362) + inf.TotalOut);
                 }
 
                 inf.Reset();

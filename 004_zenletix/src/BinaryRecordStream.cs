@@ -8,7 +8,6 @@
 using System;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 
 internal sealed class BinaryRecordStream : Stream
 {
@@ -245,10 +244,10 @@ internal sealed class BinaryRecordStream : Stream
             num = buffer.Length;
         }
         // Trailing data longer than 65535 bytes can't fit the 16-bit length and throws
-        // ArchiveException; a null buffer writes a zero length and nothing more.
+        // ZipException; a null buffer writes a zero length and nothing more.
         if (num > 65535)
         {
-            throw new ArchiveException(string.Format(StringDecoder.Lookup(1450665086), num));
+            throw new ZipException(string.Format(StringDecoder.Lookup(1450665086), num));
         }
         this.WriteInt16(num);
         if (num > 0)
@@ -356,14 +355,14 @@ internal sealed class BinaryRecordStream : Stream
 
     /// <summary>
     /// The caller must pass the same zip64 choice that was used when writing, because the layout
-    /// has no marker for it. A wrong leading value throws ArchiveException before anything else is
+    /// has no marker for it. A wrong leading value throws ZipException before anything else is
     /// read.
     /// </summary>
     public void ReadDataDescriptor(bool zip64, DescriptorData data)
     {
         if (this.ReadInt32() != 134695760)
         {
-            throw new ArchiveException(StringDecoder.Lookup(1450665012));
+            throw new ZipException(StringDecoder.Lookup(1450665012));
         }
         data.Crc = (long)this.ReadInt32();
         if (zip64)

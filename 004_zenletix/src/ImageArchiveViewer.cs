@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ObmeNex.Views.Core;
-using ArchiveException = ICSharpCode.SharpZipLib.SharpZipBaseException;
+using ICSharpCode.SharpZipLib;
 
 /// <summary>
 /// Shows the preview picture stored inside an Apple Pages document.
@@ -27,7 +27,7 @@ internal sealed class ImageArchiveViewer : ImageViewer
 			{
 				ziper.Extract(Path, extractedpath, null);
 			}
-			catch (ArchiveException)
+			catch (SharpZipBaseException)
 			{
 			}
 			

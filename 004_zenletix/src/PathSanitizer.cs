@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
 
 /// <summary>
 /// Turns file-system paths into archive entry names. It strips an optional base path, the root, and
@@ -49,7 +49,7 @@ internal sealed class PathSanitizer : ITextTransform {
                 name += StringDecoder.Lookup(1450680657);
             }
         } else {
-            throw new ArchiveException(StringDecoder.Lookup(1450669237));
+            throw new ZipException(StringDecoder.Lookup(1450669237));
         }
 
         return name;

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
 
@@ -146,7 +145,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         }
         if (this.entries.Count == int.MaxValue)
         {
-            throw new ArchiveException(StringDecoder.Lookup(1450666324));
+            throw new ZipException(StringDecoder.Lookup(1450666324));
         }
         CompressionMethod method = (CompressionMethod)entry.CompressionMethod;
         int num = this.defaultCompressionLevel;
@@ -276,7 +275,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         byte[] bytes = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
         if (bytes.Length > 0xffff)
         {
-            throw new ArchiveException(StringDecoder.Lookup(1450664352));
+            throw new ZipException(StringDecoder.Lookup(1450664352));
         }
         // Edits the entry's extra data by tag. Tag 1 is the Zip64 extended information field: it
         // is added for Zip64 headers and deleted otherwise, so no stale copy remains.
@@ -300,7 +299,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             header.AddNewEntry(1);
             if (!header.Find(1))
             {
-                throw new ArchiveException(StringDecoder.Lookup(1450665364));
+                throw new ZipException(StringDecoder.Lookup(1450665364));
             }
             if (this.patchEntryHeader)
             {
@@ -365,7 +364,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// <summary>
     /// Ends the open entry's data and fills in or verifies its size, compressed size and CRC. It
     /// then patches or appends those values and moves the entry to the list Finish uses. Any value
-    /// set on the entry before writing must match what was actually written, or an ArchiveException
+    /// set on the entry before writing must match what was actually written, or a ZipException
     /// is thrown.
     /// </summary>
     public void CloseEntry()
@@ -403,7 +402,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             parameters[1] = this.uncompressedSize;
             parameters[2] = StringDecoder.Lookup(1450666268);
             parameters[3] = this.currentEntry.Size;
-            throw new ArchiveException(string.Concat(parameters));
+            throw new ZipException(string.Concat(parameters));
         }
         if (this.currentEntry.CompressedSize < 0L)
         {
@@ -416,7 +415,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             objArray2[1] = compressedSize;
             objArray2[2] = StringDecoder.Lookup(1450666268);
             objArray2[3] = this.currentEntry.CompressedSize;
-            throw new ArchiveException(string.Concat(objArray2));
+            throw new ZipException(string.Concat(objArray2));
         }
         if (this.currentEntry.Crc < 0L)
         {
@@ -429,7 +428,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             objArray3[1] = this.crc.Value;
             objArray3[2] = StringDecoder.Lookup(1450666268);
             objArray3[3] = this.currentEntry.Crc;
-            throw new ArchiveException(string.Concat(objArray3));
+            throw new ZipException(string.Concat(objArray3));
         }
         // PutExtra already counted the 12-byte encryption header in archiveOffset. So the offset
         // advances by the data length only, before the entry's compressed size is raised by 12 for
@@ -455,7 +454,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             {
                 if (this.sizePatchPos == -1L)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666462));
+                    throw new ZipException(StringDecoder.Lookup(1450666462));
                 }
                 this.baseOutputStream.Seek(this.sizePatchPos, SeekOrigin.Begin);
                 this.PutLELong(this.currentEntry.Size);
@@ -627,7 +626,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 byte[] buffer = ZipStrings.ConvertToArray(class2.Flags, class2.Name);
                 if (buffer.Length > 0xffff)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666091));
+                    throw new ZipException(StringDecoder.Lookup(1450666091));
                 }
                 ZipExtraData header = new ZipExtraData(class2.ExtraData);
                 if (class2.CentralHeaderRequiresZip64)
@@ -658,7 +657,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 byte[] buffer2 = (class2.Comment != null) ? ZipStrings.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
                 if (buffer2.Length > 0xffff)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666048));
+                    throw new ZipException(StringDecoder.Lookup(1450666048));
                 }
                 this.PutLESHort(buffer.Length);
                 this.PutLESHort(buffer7.Length);
