@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using ICSharpCode.SharpZipLib.Core;
 
 /// <summary>
 /// Walks one folder or a folder tree and reports matching files through events. Error handlers
@@ -51,7 +52,7 @@ internal sealed class DirectoryWalker {
         TransferCompleteHandler handler = DirectoryErrorHandler;
         bool flag = handler != null;
         if (flag) {
-            TransferEventArgs args = new TransferEventArgs(dir, ex);
+            ScanFailureEventArgs args = new ScanFailureEventArgs(dir, ex);
             handler(this, args);
             continueRunning = args.ContinueRunning;
         }
@@ -67,7 +68,7 @@ internal sealed class DirectoryWalker {
         TransferEventHandler handler = FileErrorHandler;
         bool flag = handler != null;
         if (flag) {
-            TransferEventArgs args = new TransferEventArgs(file, ex);
+            ScanFailureEventArgs args = new ScanFailureEventArgs(file, ex);
             FileErrorHandler(this, args);
             continueRunning = args.ContinueRunning;
         }
@@ -78,7 +79,7 @@ internal sealed class DirectoryWalker {
     private void RaiseFileFound(string file) {
         SocketEventHandler handler = FileFound;
         if(handler != null) {
-            SocketEventArgs args = new SocketEventArgs(file);
+            ScanEventArgs args = new ScanEventArgs(file);
             handler(this, args);
             continueRunning = args.ContinueRunning;
         }
@@ -91,7 +92,7 @@ internal sealed class DirectoryWalker {
     private void RaiseEntryFilter(string directory, bool has_matches) {
         MessageEventHandler handler = EntryFilter;
         if(handler != null) {
-            MessageEventArgs args = new MessageEventArgs(directory, has_matches);
+            DirectoryEventArgs args = new DirectoryEventArgs(directory, has_matches);
             handler(this, args);
             continueRunning = args.ContinueRunning;
         }

@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void LogEventHandler(object sender, LogEventArgs e);
+internal delegate void LogEventHandler(object sender, ProgressEventArgs e);

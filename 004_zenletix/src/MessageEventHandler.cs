@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void MessageEventHandler(object sender, MessageEventArgs e);
+internal delegate void MessageEventHandler(object sender, DirectoryEventArgs e);

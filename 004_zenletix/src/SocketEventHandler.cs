@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void SocketEventHandler(object sender, SocketEventArgs e);
+internal delegate void SocketEventHandler(object sender, ScanEventArgs e);

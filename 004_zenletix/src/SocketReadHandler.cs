@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void SocketReadHandler(object sender, SocketEventArgs e);
+internal delegate void SocketReadHandler(object sender, ScanEventArgs e);

@@ -6,6 +6,7 @@
  */
 using System;
 using System.IO;
+using ICSharpCode.SharpZipLib.Core;
 sealed class StreamCopier2 {
 public static void ReadFully(Stream stream, byte[] buffer) {
 ReadFully(stream, buffer, 0, buffer.Length);
@@ -85,7 +86,7 @@ target = fixedTarget;
 } else if (source.CanSeek) {
 target = source.Length - source.Position;
 }
-LogEventArgs args = new LogEventArgs(name, processed, target);
+ProgressEventArgs args = new ProgressEventArgs(name, processed, target);
 // The first report always goes out, showing 0 bytes processed.
 handler.Invoke(sender, args);
 bool reported = true;
@@ -104,7 +105,7 @@ copying = false;
 if (DateTime.Now - lastReport > interval) {
 reported = true;
 lastReport = DateTime.Now;
-args = new LogEventArgs(name, processed, target);
+args = new ProgressEventArgs(name, processed, target);
 handler.Invoke(sender, args);
 // The value of args.ContinueRunning after the handler runs decides whether copying continues. False ends the
 // loop without a flush.
@@ -114,7 +115,7 @@ copying = args.ContinueRunning;
 // The closing report is sent only when bytes arrived after the last timed report, so the final
 // count is not repeated.
 if (!reported) {
-args = new LogEventArgs(name, processed, target);
+args = new ProgressEventArgs(name, processed, target);
 handler.Invoke(sender, args);
 }
 }

@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void TransferCompleteHandler(object sender, TransferEventArgs e);
+internal delegate void TransferCompleteHandler(object sender, ScanFailureEventArgs e);

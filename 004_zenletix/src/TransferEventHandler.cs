@@ -1,3 +1,4 @@
 using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Core;
 
-internal delegate void TransferEventHandler(object sender, TransferEventArgs e);
+internal delegate void TransferEventHandler(object sender, ScanFailureEventArgs e);
