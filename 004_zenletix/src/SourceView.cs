@@ -10,6 +10,7 @@
 using System;
 using System.IO;
 using System.Text;
+using ICSharpCode.SharpZipLib.Tar;
 internal sealed class SourceView : IDisposable
 {
 	private bool disposed;
@@ -353,7 +354,7 @@ internal sealed class SourceView : IDisposable
 		// example, ..\a.txt under C:\out resolves to C:\a.txt.
 		if(!fullPath.Equals(baseDirectory, StringComparison.OrdinalIgnoreCase) && !fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
 		{
-			throw new ExtractionException("Entry path lies outside the destination directory: " + entry.GetName(), (Exception)null);
+			throw new TarException("Entry path lies outside the destination directory: " + entry.GetName(), (Exception)null);
 		}
 		if(entry.IsDirectory())
 		{
@@ -443,7 +444,7 @@ internal sealed class SourceView : IDisposable
 		}
 	}
 	/// <summary>
-	/// Creation failures are rethrown as ExtractionException, with the original exception kept as
+	/// Creation failures are rethrown as TarException, with the original exception kept as
 	/// the inner one.
 	/// </summary>
 	private static void EnsureDirectory(string directory)
@@ -457,7 +458,7 @@ internal sealed class SourceView : IDisposable
 			}
 			catch(Exception ex)
 			{
-				throw new ExtractionException(StringDecoder.Lookup(1450659293) + directory + StringDecoder.Lookup(1450659202) + ex.Message, ex);
+				throw new TarException(StringDecoder.Lookup(1450659293) + directory + StringDecoder.Lookup(1450659202) + ex.Message, ex);
 			}
 		}
 		return;

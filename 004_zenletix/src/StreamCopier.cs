@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using ICSharpCode.SharpZipLib.BZip2;
 
 internal sealed class StreamCopier {
 	public static void CopyStream(Stream source, Stream destination) {
@@ -10,7 +11,7 @@ internal sealed class StreamCopier {
 			throw new ArgumentNullException(StringDecoder.Lookup(1450655890));
 		}
 		using (destination) {
-			using (BufferedReader reader = new BufferedReader(source)) {
+			using (BZip2InputStream reader = new BZip2InputStream(source)) {
 				int value = reader.ReadByte();
 				while (value != -1) {
 					destination.WriteByte((byte)value);
@@ -28,7 +29,7 @@ internal sealed class StreamCopier {
 			throw new ArgumentNullException(StringDecoder.Lookup(1450655890));
 		}
 		using (source) {
-			using (BufferedWriter writer = new BufferedWriter(destination, level)) {
+			using (BZip2OutputStream writer = new BZip2OutputStream(destination, level)) {
 				for (int value = source.ReadByte(); value != -1; value = source.ReadByte()) {
 					writer.WriteByte((byte)value);
 				}

@@ -7,6 +7,3 @@
  */
 global using Crc32 = ICSharpCode.SharpZipLib.Checksum.Crc32;
 global using Deflater = ICSharpCode.SharpZipLib.Zip.Compression.Deflater;
-global using BufferedReader = ICSharpCode.SharpZipLib.BZip2.BZip2InputStream;
-global using BufferedWriter = ICSharpCode.SharpZipLib.BZip2.BZip2OutputStream;
-global using ExtractionException = ICSharpCode.SharpZipLib.Tar.TarException;
