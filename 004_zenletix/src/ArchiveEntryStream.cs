@@ -2,10 +2,9 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using ICSharpCode.SharpZipLib.Zip;
-using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
-using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
-using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
-using KeyDerivation = ICSharpCode.SharpZipLib.Encryption.PkzipClassic;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib.Encryption;
 
 /// <summary>
 /// Reads archive entries one at a time from a forward-only stream. OpenEntry parses the next local
@@ -13,7 +12,7 @@ using KeyDerivation = ICSharpCode.SharpZipLib.Encryption.PkzipClassic;
 /// decompressed bytes, updating the CRC as it goes. When the entry's data ends, CompleteCloseEntry
 /// checks the CRC and clears the entry so the next OpenEntry can start.
 /// </summary>
-internal sealed class ArchiveEntryStream : ZipStreamBase {
+internal sealed class ArchiveEntryStream : InflaterInputStream {
     /// <summary>
     /// The delegate swaps implementations as the entry moves from unopened, to first read, to body
     /// reads, so Read needs no state flags.
@@ -51,7 +50,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private byte checkValue;
 
-    public ArchiveEntryStream(Stream input) : base(input, new StreamOptions(true)) {
+    public ArchiveEntryStream(Stream input) : base(input, new Inflater(true)) {
         readHandler = ReadNotAvailable;
     }
 
@@ -365,8 +364,8 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             // For encrypted entries, a decrypting transform is attached to inputBuffer and the 12-byte
             // header is read through it. Its last byte must equal the entry's check byte, so a
             // wrong password is usually caught here.
-            ZipCipher cipher = new ZipCipher();
-            byte[] key = KeyDerivation.GenerateKeys(ZipStrings.ConvertToArray(password));
+            PkzipClassicManaged cipher = new PkzipClassicManaged();
+            byte[] key = PkzipClassic.GenerateKeys(ZipStrings.ConvertToArray(password));
             inputBuffer.CryptoTransform = cipher.CreateDecryptor(key, null);
             byte[] array = new byte[12];
             inputBuffer.ReadClearTextBuffer(array, 0, 12);
