@@ -5,6 +5,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
 using ICSharpCode.SharpZipLib.Zip.Compression;
 using ICSharpCode.SharpZipLib.Encryption;
+using ICSharpCode.SharpZipLib.Checksum;
 
 /// <summary>
 /// Reads archive entries one at a time from a forward-only stream. OpenEntry parses the next local

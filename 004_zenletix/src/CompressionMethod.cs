@@ -1,5 +1,9 @@
 using System.Security.Cryptography;
 
+/// <summary>
+/// The program's own copy of SharpZipLib's compression method enum: the zip classes use it and cast
+/// it where they hand it to the package's ZipEntry.
+/// </summary>
 internal enum CompressionMethod
 {
 	Stored = 0,
