@@ -1,11 +1,11 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using ZipStreamBase = ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream;
-using StreamOptions = ICSharpCode.SharpZipLib.Zip.Compression.Inflater;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
-using ZipCipher = ICSharpCode.SharpZipLib.Encryption.PkzipClassicManaged;
-using KeyDerivation = ICSharpCode.SharpZipLib.Encryption.PkzipClassic;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip.Compression.Streams;
+using ICSharpCode.SharpZipLib.Zip.Compression;
+using ICSharpCode.SharpZipLib.Encryption;
+using ICSharpCode.SharpZipLib.Checksum;
 
 /// <summary>
 /// Reads archive entries one at a time from a forward-only stream. OpenEntry parses the next local
@@ -13,7 +13,7 @@ using KeyDerivation = ICSharpCode.SharpZipLib.Encryption.PkzipClassic;
 /// decompressed bytes, updating the CRC as it goes. When the entry's data ends, CompleteCloseEntry
 /// checks the CRC and clears the entry so the next OpenEntry can start.
 /// </summary>
-internal sealed class ArchiveEntryStream : ZipStreamBase {
+internal sealed class ArchiveEntryStream : InflaterInputStream {
     /// <summary>
     /// The delegate swaps implementations as the entry moves from unopened, to first read, to body
     /// reads, so Read needs no state flags.
@@ -24,7 +24,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// throw when it is null.
     /// </summary>
     private Crc32 crc = new Crc32();
-    private ArchiveEntry entry;
+    private ZipEntry entry;
     private ArchiveEntryStream.ReadHandler readHandler;
     /// <summary>
     /// The uncompressed byte count of the current entry, taken from the header or the data
@@ -51,7 +51,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private byte checkValue;
 
-    public ArchiveEntryStream(Stream input) : base(input, new StreamOptions(true)) {
+    public ArchiveEntryStream(Stream input) : base(input, new Inflater(true)) {
         readHandler = ReadNotAvailable;
     }
 
@@ -72,7 +72,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// reading the current one. Returns null, and closes the stream, when the next signature is one
     /// of those that end the entry list.
     /// </summary>
-    public ArchiveEntry OpenEntry() {
+    public ZipEntry OpenEntry() {
         if(crc == null) {
             throw new InvalidOperationException(StringDecoder.Lookup(1450664990));
         }
@@ -100,7 +100,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
 
         // Any other value means the stream is not positioned at an entry header.
         if(header != 67324752) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665196) + string.Format(StringDecoder.Lookup(1450665171), header));
+            throw new ZipException(StringDecoder.Lookup(1450665196) + string.Format(StringDecoder.Lookup(1450665171), header));
         }
 
         short version = (short)inputBuffer.ReadLeShort();
@@ -118,8 +118,8 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         inputBuffer.ReadRawBuffer(array);
         // The name bytes are decoded together with the flags, so how they become text can depend
         // on the flag bits.
-        string text = EncodingHelper.ConvertToStringExt(flags, array);
-        entry = new ArchiveEntry(text);
+        string text = ZipStrings.ConvertToStringExt(flags, array);
+        entry = new ZipEntry(text);
         entry.Flags = flags;
         entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
         // Without the descriptor flag, the header holds the real CRC and sizes. Masking with
@@ -171,7 +171,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
         // entry carries 12 extra header bytes. For example, 100 data bytes encrypted give csize 112
         // and size 100.
         if(method == 0 && ((!encrypted && csize != size) || (encrypted && csize - 12L != size))) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665183));
+            throw new ZipException(StringDecoder.Lookup(1450665183));
         }
 
         // An entry that reports it cannot be read gets a handler that throws on the first Read.
@@ -204,7 +204,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private void ReadDataDescriptor() {
         if(inputBuffer.ReadLeInt() != 134695760) {
-            throw new ArchiveException(StringDecoder.Lookup(1450665012));
+            throw new ZipException(StringDecoder.Lookup(1450665012));
         }
 
         entry.Crc = (inputBuffer.ReadLeInt() & 4294967295L);
@@ -233,7 +233,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
 
         size = 0L;
         if(testCrc && (crc.Value & 4294967295L) != entry.Crc && entry.Crc != -1L) {
-            throw new ArchiveException(StringDecoder.Lookup(1450671987));
+            throw new ZipException(StringDecoder.Lookup(1450671987));
         }
 
         crc.Reset();
@@ -286,7 +286,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                 while(csize != 0L) {
                     long num = Skip(csize);
                     if(num <= 0L) {
-                        throw new ArchiveException(StringDecoder.Lookup(1450665113));
+                        throw new ZipException(StringDecoder.Lookup(1450665113));
                     }
 
                     csize -= num;
@@ -319,7 +319,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                     return entry.Size;
                 }
 
-                throw new ArchiveException(StringDecoder.Lookup(1450666871));
+                throw new ZipException(StringDecoder.Lookup(1450666871));
             } else {
                 throw new InvalidOperationException(StringDecoder.Lookup(1450666792));
             }
@@ -345,7 +345,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     }
 
     private int ReadNotSupported(byte[] buffer, int offset, int count) {
-        throw new ArchiveException(StringDecoder.Lookup(1450666981));
+        throw new ZipException(StringDecoder.Lookup(1450666981));
     }
 
     /// <summary>
@@ -354,24 +354,24 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
     /// </summary>
     private int InitialRead(byte[] buffer, int offset, int count) {
         if(!IsEntryComplete()) {
-            throw new ArchiveException(StringDecoder.Lookup(1450666914) + entry.Version.ToString() + StringDecoder.Lookup(1450689595));
+            throw new ZipException(StringDecoder.Lookup(1450666914) + entry.Version.ToString() + StringDecoder.Lookup(1450689595));
         }
 
         if(entry.IsCrypted) {
             if(password == null) {
-                throw new ArchiveException(StringDecoder.Lookup(1450666593));
+                throw new ZipException(StringDecoder.Lookup(1450666593));
             }
 
             // For encrypted entries, a decrypting transform is attached to inputBuffer and the 12-byte
             // header is read through it. Its last byte must equal the entry's check byte, so a
             // wrong password is usually caught here.
-            ZipCipher cipher = new ZipCipher();
-            byte[] key = KeyDerivation.GenerateKeys(EncodingHelper.ConvertToArray(password));
+            PkzipClassicManaged cipher = new PkzipClassicManaged();
+            byte[] key = PkzipClassic.GenerateKeys(ZipStrings.ConvertToArray(password));
             inputBuffer.CryptoTransform = cipher.CreateDecryptor(key, null);
             byte[] array = new byte[12];
             inputBuffer.ReadClearTextBuffer(array, 0, 12);
             if(array[11] != checkValue) {
-                throw new ArchiveException(StringDecoder.Lookup(1450665241));
+                throw new ZipException(StringDecoder.Lookup(1450665241));
             }
 
             // Fewer than 12 stored bytes is tolerated only when the sizes come later in a
@@ -379,7 +379,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             // only the data.
             if(csize < 12L) {
                 if((entry.Flags & 8) == 0) {
-                    throw new ArchiveException(string.Format(StringDecoder.Lookup(1450666616), csize));
+                    throw new ZipException(string.Format(StringDecoder.Lookup(1450666616), csize));
                 }
             } else {
                 csize -= 12L;
@@ -468,7 +468,7 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
                 finished = true;
             } else {
                 if(count < 0) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666624));
+                    throw new ZipException(StringDecoder.Lookup(1450666624));
                 }
             }
             break;
@@ -478,14 +478,14 @@ internal sealed class ArchiveEntryStream : ZipStreamBase {
             count = base.Read(buffer, offset, count);
             if(count <= 0) {
                 if(!inf.IsFinished) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666689));
+                    throw new ZipException(StringDecoder.Lookup(1450666689));
                 }
 
                 inputBuffer.Available = inf.RemainingInput;
                 // When the sizes came from the header, the consumed and produced counts inf
                 // reports must both equal them.
                 if((flags & 8) == 0 && (inf.TotalIn != csize || inf.TotalOut != size)) {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666718) + csize + StringDecoder.Lookup(1450690362) + size + StringDecoder.Lookup(1450666676) + inf.TotalIn + StringDecoder.Lookup(1450690362) + inf.TotalOut);
+                    throw new ZipException(StringDecoder.Lookup(1450666718) + csize + StringDecoder.Lookup(1450690362) + size + StringDecoder.Lookup(1450666676) + inf.TotalIn + StringDecoder.Lookup(1450690362) + inf.TotalOut);
                 }
 
                 inf.Reset();

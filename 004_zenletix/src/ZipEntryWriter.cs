@@ -1,7 +1,9 @@
 using System;
 using System.IO;
-using ArchiveException = ICSharpCode.SharpZipLib.Zip.ZipException;
 using System.Security.Cryptography;
+using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Checksum;
+using ICSharpCode.SharpZipLib.Zip.Compression;
 
 /// <summary>
 /// Writes a ZIP archive to the base stream: a local header per entry, the entry data (stored or
@@ -14,7 +16,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// <summary>
     /// Entry open for writing; null between entries, and Write throws while it is null.
     /// </summary>
-    private ArchiveEntry currentEntry;
+    private ZipEntry currentEntry;
     /// <summary>
     /// Bytes passed to Write for the current entry, counted before compression; CloseEntry checks
     /// it against the entry's Size or stores it there.
@@ -48,7 +50,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// Decides which entries get Zip64 headers: On forces Zip64 for every entry, Dynamic only for
     /// entries whose size is unknown.
     /// </summary>
-    private FlushMode flushMode = FlushMode.Dynamic;
+    private UseZip64 flushMode = UseZip64.Dynamic;
 
     public ZipEntryWriter(Stream stream) : base(stream, new Deflater(-1, true))
     {
@@ -65,7 +67,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// </summary>
     public void SetComment(string comment)
     {
-        byte[] buffer = EncodingHelper.ConvertToArray(comment);
+        byte[] buffer = ZipStrings.ConvertToArray(comment);
         if (buffer.Length > 0xffff)
         {
             throw new ArgumentOutOfRangeException(StringDecoder.Lookup(1450666339));
@@ -88,12 +90,12 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         return this.deflater.GetLevel();
     }
 
-    public FlushMode GetFlushMode()
+    public UseZip64 GetFlushMode()
     {
         return this.flushMode;
     }
 
-    public void SetFlushMode(FlushMode mode)
+    public void SetFlushMode(UseZip64 mode)
     {
         this.flushMode = mode;
     }
@@ -129,7 +131,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// when CanPatchEntries allows it, or written after the data in a data descriptor marked by
     /// flag bit 3.
     /// </summary>
-    public void PutNextEntry(ArchiveEntry entry)
+    public void PutNextEntry(ZipEntry entry)
     {
         if (entry == null)
         {
@@ -145,7 +147,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         }
         if (this.entries.Count == int.MaxValue)
         {
-            throw new ArchiveException(StringDecoder.Lookup(1450666324));
+            throw new ZipException(StringDecoder.Lookup(1450666324));
         }
         CompressionMethod method = (CompressionMethod)entry.CompressionMethod;
         int num = this.defaultCompressionLevel;
@@ -218,7 +220,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         this.sizePatchPos = -1L;
         // With Dynamic, an entry of Size -1 gets Zip64 because its final size could exceed 32
         // bits; with On, every entry does.
-        if ((this.flushMode == FlushMode.On) || ((entry.Size < 0L) && (this.flushMode == FlushMode.Dynamic)))
+        if ((this.flushMode == UseZip64.On) || ((entry.Size < 0L) && (this.flushMode == UseZip64.Dynamic)))
         {
             entry.ForceZip64();
         }
@@ -272,14 +274,14 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 this.PutLEInt(0);
             }
         }
-        byte[] bytes = EncodingHelper.ConvertToArray(entry.Flags, entry.Name);
+        byte[] bytes = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
         if (bytes.Length > 0xffff)
         {
-            throw new ArchiveException(StringDecoder.Lookup(1450664352));
+            throw new ZipException(StringDecoder.Lookup(1450664352));
         }
         // Edits the entry's extra data by tag. Tag 1 is the Zip64 extended information field: it
         // is added for Zip64 headers and deleted otherwise, so no stale copy remains.
-        EntryEncryptor header = new EntryEncryptor(entry.ExtraData);
+        ZipExtraData header = new ZipExtraData(entry.ExtraData);
         if (entry.LocalHeaderRequiresZip64)
         {
             header.StartNewEntry();
@@ -299,7 +301,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             header.AddNewEntry(1);
             if (!header.Find(1))
             {
-                throw new ArchiveException(StringDecoder.Lookup(1450665364));
+                throw new ZipException(StringDecoder.Lookup(1450665364));
             }
             if (this.patchEntryHeader)
             {
@@ -364,7 +366,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
     /// <summary>
     /// Ends the open entry's data and fills in or verifies its size, compressed size and CRC. It
     /// then patches or appends those values and moves the entry to the list Finish uses. Any value
-    /// set on the entry before writing must match what was actually written, or an ArchiveException
+    /// set on the entry before writing must match what was actually written, or a ZipException
     /// is thrown.
     /// </summary>
     public void CloseEntry()
@@ -402,7 +404,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             parameters[1] = this.uncompressedSize;
             parameters[2] = StringDecoder.Lookup(1450666268);
             parameters[3] = this.currentEntry.Size;
-            throw new ArchiveException(string.Concat(parameters));
+            throw new ZipException(string.Concat(parameters));
         }
         if (this.currentEntry.CompressedSize < 0L)
         {
@@ -415,7 +417,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             objArray2[1] = compressedSize;
             objArray2[2] = StringDecoder.Lookup(1450666268);
             objArray2[3] = this.currentEntry.CompressedSize;
-            throw new ArchiveException(string.Concat(objArray2));
+            throw new ZipException(string.Concat(objArray2));
         }
         if (this.currentEntry.Crc < 0L)
         {
@@ -428,7 +430,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             objArray3[1] = this.crc.Value;
             objArray3[2] = StringDecoder.Lookup(1450666268);
             objArray3[3] = this.currentEntry.Crc;
-            throw new ArchiveException(string.Concat(objArray3));
+            throw new ZipException(string.Concat(objArray3));
         }
         // PutExtra already counted the 12-byte encryption header in archiveOffset. So the offset
         // advances by the data length only, before the entry's compressed size is raised by 12 for
@@ -436,7 +438,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         this.archiveOffset += compressedSize;
         if (this.currentEntry.IsCrypted)
         {
-            ArchiveEntry entry = this.currentEntry;
+            ZipEntry entry = this.currentEntry;
             entry.CompressedSize = entry.CompressedSize + 12L;
         }
         // patchEntryHeader is only true when CanPatchEntries held at PutNextEntry. The current
@@ -454,7 +456,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             {
                 if (this.sizePatchPos == -1L)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666462));
+                    throw new ZipException(StringDecoder.Lookup(1450666462));
                 }
                 this.baseOutputStream.Seek(this.sizePatchPos, SeekOrigin.Begin);
                 this.PutLELong(this.currentEntry.Size);
@@ -595,7 +597,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             // length.
             long length = this.entries.Count;
             long num2 = 0L;
-            foreach (ArchiveEntry class2 in this.entries)
+            foreach (ZipEntry class2 in this.entries)
             {
                 this.PutLEInt(0x2014b50);
                 // Version made by, 0x2d, which is version 4.5.
@@ -623,12 +625,12 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     this.PutLEInt((int)class2.Size);
                 }
-                byte[] buffer = EncodingHelper.ConvertToArray(class2.Flags, class2.Name);
+                byte[] buffer = ZipStrings.ConvertToArray(class2.Flags, class2.Name);
                 if (buffer.Length > 0xffff)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666091));
+                    throw new ZipException(StringDecoder.Lookup(1450666091));
                 }
-                EntryEncryptor header = new EntryEncryptor(class2.ExtraData);
+                ZipExtraData header = new ZipExtraData(class2.ExtraData);
                 if (class2.CentralHeaderRequiresZip64)
                 {
                     // Only the marked values appear in the central Zip64 field, in the fixed order
@@ -654,10 +656,10 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                     header.Delete(1);
                 }
                 byte[] buffer7 = header.GetEntryData();
-                byte[] buffer2 = (class2.Comment != null) ? EncodingHelper.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
+                byte[] buffer2 = (class2.Comment != null) ? ZipStrings.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
                 if (buffer2.Length > 0xffff)
                 {
-                    throw new ArchiveException(StringDecoder.Lookup(1450666048));
+                    throw new ZipException(StringDecoder.Lookup(1450666048));
                 }
                 this.PutLESHort(buffer.Length);
                 this.PutLESHort(buffer7.Length);
