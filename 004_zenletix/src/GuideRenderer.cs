@@ -11,7 +11,7 @@ internal sealed class GuideRenderer : IDisposable {
     private readonly IntPtr pen;
     private readonly Stack<GuideLine> lines = new Stack<GuideLine>();
     public GuideRenderer() {
-        pen = NativeMethods.bvv(0, 1, 8421504);
+        pen = NativeMethods.CreatePenHandle(0, 1, 8421504);
     }
 
     public void fsq(Graphics graphics) {
@@ -29,18 +29,18 @@ internal sealed class GuideRenderer : IDisposable {
         // The Graphics object can't be used while its handle is held, so each line releases the
         // handle before returning.
         IntPtr hdc = graphics.GetHdc();
-        NativeMethods.bvv(hdc, 7);
-        IntPtr oldPen = NativeMethods.bvv(hdc, pen);
-        NativeMethods.bvv(hdc, line.StartX, line.StartY, default(IntPtr));
-        NativeMethods.bvv(hdc, line.EndX, line.EndY);
+        NativeMethods.SetMixMode(hdc, 7);
+        IntPtr oldPen = NativeMethods.SelectGdiObject(hdc, pen);
+        NativeMethods.MoveTo(hdc, line.StartX, line.StartY, default(IntPtr));
+        NativeMethods.DrawLineTo(hdc, line.EndX, line.EndY);
         // Puts back the previously selected pen so the shared pen isn't left selected in the
         // context.
-        NativeMethods.bvv(hdc, oldPen);
+        NativeMethods.SelectGdiObject(hdc, oldPen);
         graphics.ReleaseHdc(hdc);
     }
 
     public void Dispose() {
-        NativeMethods.gpo(pen);
+        NativeMethods.DeleteGdiObject(pen);
     }
 
     public struct GuideLine {

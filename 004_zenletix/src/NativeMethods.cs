@@ -16,38 +16,38 @@ internal static class NativeMethods
     private static readonly bool windows = Environment.OSVersion.Platform == PlatformID.Win32NT;
 
     /// <summary>ReleaseCapture.</summary>
-    public static bool bvv()
+    public static bool ReleaseMouseCapture()
     {
         return windows && ReleaseCapture();
     }
 
     /// <summary>WindowFromPoint: the window at a screen point.</summary>
-    public static IntPtr bvv(WindowQuery point)
+    public static IntPtr GetWindowAt(WindowQuery point)
     {
         return windows ? WindowFromPoint(point) : IntPtr.Zero;
     }
 
     /// <summary>GetWindowInfo: the window's frame (screen coordinates), style and extended style.</summary>
-    public static bool bvv(IntPtr window, ref WindowInfo info)
+    public static bool ReadWindowInfo(IntPtr window, ref WindowInfo info)
     {
         info.cbSize = (uint) Marshal.SizeOf(typeof(WindowInfo));
         return windows && GetWindowInfo(window, ref info);
     }
 
     /// <summary>GetParent.</summary>
-    public static IntPtr bvv(IntPtr window)
+    public static IntPtr GetParentWindow(IntPtr window)
     {
         return windows ? GetParent(window) : IntPtr.Zero;
     }
 
     /// <summary>SetForegroundWindow.</summary>
-    public static bool gpm(IntPtr window)
+    public static bool BringWindowToFront(IntPtr window)
     {
         return windows && SetForegroundWindow(window);
     }
 
     /// <summary>SetCapture: sends the mouse input to the window; returns the window that had it.</summary>
-    public static IntPtr bvw(IntPtr window)
+    public static IntPtr CaptureMouse(IntPtr window)
     {
         if (windows)
         {
@@ -58,49 +58,49 @@ internal static class NativeMethods
     }
 
     /// <summary>GetIconInfo: hotspot and bitmaps of an icon or cursor.</summary>
-    public static bool bvv(IntPtr icon, ref CursorInfo info)
+    public static bool ReadIconInfo(IntPtr icon, ref CursorInfo info)
     {
         return windows && GetIconInfo(icon, ref info);
     }
 
-    /// <summary>CreateIconIndirect: an icon, or a cursor when caa is false, from the info.</summary>
-    public static IntPtr bvv(ref CursorInfo info)
+    /// <summary>CreateIconIndirect: an icon, or a cursor when isIcon is false, from the info.</summary>
+    public static IntPtr CreateIconFromInfo(ref CursorInfo info)
     {
         return windows ? CreateIconIndirect(ref info) : IntPtr.Zero;
     }
 
     /// <summary>CreatePen(style, width, colour as 0x00BBGGRR).</summary>
-    public static IntPtr bvv(int style, int width, int color)
+    public static IntPtr CreatePenHandle(int style, int width, int color)
     {
         return windows ? CreatePen(style, width, color) : IntPtr.Zero;
     }
 
     /// <summary>SetROP2: the mix mode of the device context (7 = R2_XORPEN); returns the previous one.</summary>
-    public static int bvv(IntPtr hdc, int mode)
+    public static int SetMixMode(IntPtr hdc, int mode)
     {
         return windows ? SetROP2(hdc, mode) : 0;
     }
 
     /// <summary>SelectObject; returns the object it replaces.</summary>
-    public static IntPtr bvv(IntPtr hdc, IntPtr handle)
+    public static IntPtr SelectGdiObject(IntPtr hdc, IntPtr handle)
     {
         return windows ? GdiNative.SelectObject(hdc, handle) : IntPtr.Zero;
     }
 
     /// <summary>MoveToEx: moves the current position; previous receives the old one unless it is zero.</summary>
-    public static bool bvv(IntPtr hdc, int x, int y, IntPtr previous)
+    public static bool MoveTo(IntPtr hdc, int x, int y, IntPtr previous)
     {
         return windows && MoveToEx(hdc, x, y, previous);
     }
 
     /// <summary>LineTo: draws from the current position to the point with the selected pen.</summary>
-    public static bool bvv(IntPtr hdc, int x, int y)
+    public static bool DrawLineTo(IntPtr hdc, int x, int y)
     {
         return windows && LineTo(hdc, x, y);
     }
 
     /// <summary>DeleteObject.</summary>
-    public static void gpo(IntPtr handle)
+    public static void DeleteGdiObject(IntPtr handle)
     {
         if (windows)
         {
@@ -158,25 +158,25 @@ internal static class NativeMethods
         }
     }
 
-    /// <summary>RECT with bzd = left, bze = top, bzf = right, bzg = bottom.</summary>
+    /// <summary>RECT.</summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct WindowRect
     {
-        public int bzd;
-        public int bze;
-        public int bzf;
-        public int bzg;
+        public int left;
+        public int top;
+        public int right;
+        public int bottom;
     }
 
-    /// <summary>WINDOWINFO: bzm = window frame, bzo = style, bzp = extended style.</summary>
+    /// <summary>WINDOWINFO: window = window frame, exStyle = extended style.</summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct WindowInfo
     {
         public uint cbSize;
-        public WindowRect bzm;
+        public WindowRect window;
         public WindowRect client;
-        public uint bzo;
-        public uint bzp;
+        public uint style;
+        public uint exStyle;
         public uint status;
         public uint borderWidth;
         public uint borderHeight;
@@ -184,13 +184,13 @@ internal static class NativeMethods
         public ushort creatorVersion;
     }
 
-    /// <summary>ICONINFO: caa = is an icon (false for a cursor), cab/cac = hotspot x/y.</summary>
+    /// <summary>ICONINFO: isIcon = false for a cursor.</summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct CursorInfo
     {
-        public bool caa;
-        public int cab;
-        public int cac;
+        public bool isIcon;
+        public int xHotspot;
+        public int yHotspot;
         public IntPtr mask;
         public IntPtr color;
     }

@@ -187,7 +187,7 @@ internal sealed class RegionSelectForm : Form
         screenshot.Dispose();
         Cursor.Dispose();
         guideRenderer.Dispose();
-        NativeMethods.bvv();
+        NativeMethods.ReleaseMouseCapture();
         base.OnClosed(e);
     }
 
@@ -198,29 +198,29 @@ internal sealed class RegionSelectForm : Form
             NativeMethods.WindowInfo info;
             info = default(NativeMethods.WindowInfo);
             NativeMethods.WindowQuery query = new NativeMethods.WindowQuery(GetSelectionLeft(), GetSelectionTop());
-            IntPtr handle = NativeMethods.bvv(query);
+            IntPtr handle = NativeMethods.GetWindowAt(query);
             while (handle != IntPtr.Zero)
             {
-                NativeMethods.bvv(handle, ref info);
-                if ((info.bzo & 12582912u) != 0u)
+                NativeMethods.ReadWindowInfo(handle, ref info);
+                if ((info.style & 12582912u) != 0u)
                 {
                     break;
                 }
-                handle = NativeMethods.bvv(handle);
+                handle = NativeMethods.GetParentWindow(handle);
             }
             if (handle == IntPtr.Zero)
             {
                 return false;
             }
-            NativeMethods.gpm(handle);
+            NativeMethods.BringWindowToFront(handle);
             Thread.Sleep(1000);
-            startX = info.bzm.bzd;
-            endX = info.bzm.bzf;
-            startY = info.bzm.bze;
-            endY = info.bzm.bzg;
+            startX = info.window.left;
+            endX = info.window.right;
+            startY = info.window.top;
+            endY = info.window.bottom;
             int width = SystemInformation.FixedFrameBorderSize.Width + 2;
             int height = SystemInformation.FixedFrameBorderSize.Height + 2;
-            if ((info.bzp & 1u) == 1u || (info.bzp & 128u) == 128u || (info.bzp & 392u) == 392u)
+            if ((info.exStyle & 1u) == 1u || (info.exStyle & 128u) == 128u || (info.exStyle & 392u) == 392u)
             {
                 startX = Math.Max(0, startX - width);
                 endX += width;
@@ -273,7 +273,7 @@ internal sealed class RegionSelectForm : Form
         {
             return;
         }
-        NativeMethods.bvw(Handle);
+        NativeMethods.CaptureMouse(Handle);
         Point point = Location;
         startX = point.X + e.X;
         Point point2 = Location;
@@ -512,11 +512,11 @@ internal sealed class RegionSelectForm : Form
         IntPtr handle = bitmap.GetHicon();
         NativeMethods.CursorInfo icon;
         icon = default(NativeMethods.CursorInfo);
-        NativeMethods.bvv(handle, ref icon);
-        icon.cab = hotspotX;
-        icon.cac = hotspotY;
-        icon.caa = false;
-        handle = NativeMethods.bvv(ref icon);
+        NativeMethods.ReadIconInfo(handle, ref icon);
+        icon.xHotspot = hotspotX;
+        icon.yHotspot = hotspotY;
+        icon.isIcon = false;
+        handle = NativeMethods.CreateIconFromInfo(ref icon);
         return new Cursor(handle);
     }
 }
