@@ -1,6 +1,6 @@
 /*
  * Draws straight guide lines on a Graphics device context with one native pen, made at
- * construction and released by Dispose. fsq(graphics, line) records a line and draws it; fsq(graphics) draws every
+ * construction and released by Dispose. AddLine records a line and draws it; EraseLines draws every
  * recorded line again, newest first, and empties the stack.
  */
 using System;
@@ -14,13 +14,13 @@ internal sealed class GuideRenderer : IDisposable {
         pen = NativeMethods.CreatePenHandle(0, 1, 8421504);
     }
 
-    public void fsq(Graphics graphics) {
+    public void EraseLines(Graphics graphics) {
         while (lines.Count > 0) {
             DrawLine(graphics, lines.Pop());
         }
     }
 
-    public void fsq(Graphics graphics, GuideLine line) {
+    public void AddLine(Graphics graphics, GuideLine line) {
         lines.Push(line);
         DrawLine(graphics, line);
     }

@@ -311,19 +311,19 @@ internal sealed class RegionSelectForm : Form
             InvalidateArea(new Rectangle(startX - Location.X, 0, 1, Size.Height));
             InvalidateArea(new Rectangle(0, startY - Location.Y, Size.Width, 1));
         }
-        guideRenderer.fsq(buffer.Graphics);
+        guideRenderer.EraseLines(buffer.Graphics);
         if (startX != -10000 && startY != -10000)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(startX - Location.X, 0, startX - Location.X, Size.Height));
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(0, startY - Location.Y, Size.Width, startY - Location.Y));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(startX - Location.X, 0, startX - Location.X, Size.Height));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(0, startY - Location.Y, Size.Width, startY - Location.Y));
         }
         if (endX != startX)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(endX - Location.X, 0, endX - Location.X, Size.Height));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(endX - Location.X, 0, endX - Location.X, Size.Height));
         }
         if (endY != startY)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(0, endY - Location.Y, Size.Width, endY - Location.Y));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(0, endY - Location.Y, Size.Width, endY - Location.Y));
         }
         DrawMagnifier();
         Invalidate();
@@ -433,11 +433,11 @@ internal sealed class RegionSelectForm : Form
         buffer.Graphics.DrawImage(screenshot, magnifier, source, GraphicsUnit.Pixel);
         for (int i = 76; i < 84; i++)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X, magnifier.Location.Y + i, magnifier.Location.X + 160, magnifier.Location.Y + i));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X, magnifier.Location.Y + i, magnifier.Location.X + 160, magnifier.Location.Y + i));
         }
         for (int j = 76; j < 84; j++)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X + j, magnifier.Location.Y, magnifier.Location.X + j, magnifier.Location.Y + 160 - 4));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X + j, magnifier.Location.Y, magnifier.Location.X + j, magnifier.Location.Y + 160 - 4));
         }
         var pen = new Pen(Brushes.Red);
         pen.Width = 8f;
