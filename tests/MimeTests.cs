@@ -107,13 +107,13 @@ public class MimeTests
         Assert.Contains(Convert.ToBase64String(new byte[] { 1, 2, 3, 250 }), written);
 
         HeaderCollection headers = new HeaderCollection();
-        headers.ewp("Subject:", "Grüße");
-        string block = headers.hgy("utf-8");
+        headers.AddPair("Subject:", "Grüße");
+        string block = headers.BuildText("utf-8");
         Assert.Equal("Subject:" + L(1450673120) + "=?utf-8?B?" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Grüße")) + "?=" + L(1450688158), block);
         HeaderCollection back = new HeaderCollection();
         back.LoadFromText("Subject: " + MailEncoding.EncodeMimeWord("Grüße", "utf-8") + "\r\n\r\n");
-        Assert.True(back.hgv("subject" + L(1450691058)));
-        Assert.Equal("Grüße", back.hgw("Subject" + L(1450691058)).cuo());
+        Assert.True(back.ContainsName("subject" + L(1450691058)));
+        Assert.Equal("Grüße", back.Find("Subject" + L(1450691058)).GetValue());
     }
 
     [Fact]

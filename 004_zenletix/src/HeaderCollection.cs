@@ -18,7 +18,7 @@ internal sealed class HeaderCollection : IEnumerable
 	{
 		this.items = new ArrayList();
 	}
-	public void ewp(string name, string value)
+	public void AddPair(string name, string value)
 	{
 		this.items.Add(new HeaderValue(name, value));
 	}
@@ -57,18 +57,18 @@ internal sealed class HeaderCollection : IEnumerable
 	{
 		this.items.Clear();
 	}
-	public bool hgv(string name)
+	public bool ContainsName(string name)
 	{
 		using (IDisposable enumerator = this.items.GetEnumerator() as IDisposable)
 		{
 		}
-		return this.hgw(name) != null;
+		return this.Find(name) != null;
 	}
 	public bool Contains(HeaderValue item)
 	{
 		return this.items.Contains(item);
 	}
-	public HeaderValue hgw(string name)
+	public HeaderValue Find(string name)
 	{
 		foreach (HeaderValue headerValue in this.items)
 		{
@@ -149,16 +149,16 @@ internal sealed class HeaderCollection : IEnumerable
 			bool flag3 = array.Length != 2;
 			if (!flag3)
 			{
-				this.ewp(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
+				this.AddPair(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
 			}
 		}
 	}
-	public string hgy(string encoding)
+	public string BuildText(string encoding)
 	{
 		StringBuilder stringBuilder = new StringBuilder();
 		foreach (HeaderValue headerValue in this)
 		{
-			stringBuilder.Append(headerValue.GetName() + StringDecoder.Lookup(1450673120) + this.EncodeValue(headerValue.cuo(), encoding) + StringDecoder.Lookup(1450688158));
+			stringBuilder.Append(headerValue.GetName() + StringDecoder.Lookup(1450673120) + this.EncodeValue(headerValue.GetValue(), encoding) + StringDecoder.Lookup(1450688158));
 		}
 		return stringBuilder.ToString();
 	}

@@ -1,6 +1,6 @@
 /// <summary>
 /// One mail header field of a HeaderCollection: its name, as the collection stores it, and its
-/// value, which MimeMessage reads and replaces through cuo.
+/// value, which MimeMessage reads and replaces through GetValue and SetValue.
 /// </summary>
 internal sealed class HeaderValue
 {
@@ -21,7 +21,7 @@ internal sealed class HeaderValue
 	/// <summary>
 	/// The field's value.
 	/// </summary>
-	public string cuo()
+	public string GetValue()
 	{
 		return value;
 	}
@@ -29,7 +29,7 @@ internal sealed class HeaderValue
 	/// <summary>
 	/// Replaces the field's value.
 	/// </summary>
-	public void cuo(string value)
+	public void SetValue(string value)
 	{
 		this.value = value;
 	}

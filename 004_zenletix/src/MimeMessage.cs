@@ -19,12 +19,12 @@ internal sealed class MimeMessage
 	public MimeMessage()
 	{
 		headers = new HeaderCollection();
-		headers.ewp(StringDecoder.Lookup(1450649433),string.Empty);
-		headers.ewp(StringDecoder.Lookup(1450649381),string.Empty);
-		headers.ewp(StringDecoder.Lookup(1450649391),string.Empty);
-		headers.ewp(StringDecoder.Lookup(1450649406),System.DateTime.Now.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
-		headers.ewp(StringDecoder.Lookup(1450649362),StringDecoder.Lookup(1450649572)+System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),string.Empty)+StringDecoder.Lookup(1450649580)+(System.Net.Dns.GetHostName())+StringDecoder.Lookup(1450649588));
-		headers.ewp(StringDecoder.Lookup(1450649596),StringDecoder.Lookup(1450697216));
+		headers.AddPair(StringDecoder.Lookup(1450649433),string.Empty);
+		headers.AddPair(StringDecoder.Lookup(1450649381),string.Empty);
+		headers.AddPair(StringDecoder.Lookup(1450649391),string.Empty);
+		headers.AddPair(StringDecoder.Lookup(1450649406),System.DateTime.Now.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
+		headers.AddPair(StringDecoder.Lookup(1450649362),StringDecoder.Lookup(1450649572)+System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),string.Empty)+StringDecoder.Lookup(1450649580)+(System.Net.Dns.GetHostName())+StringDecoder.Lookup(1450649588));
+		headers.AddPair(StringDecoder.Lookup(1450649596),StringDecoder.Lookup(1450697216));
 		body = string.Empty;
 		htmlBody = string.Empty;
 		attachments = new ItemList();
@@ -108,7 +108,7 @@ internal sealed class MimeMessage
 	{
 		string text = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
 		string text2 = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
-		byte[] bytes = System.Text.Encoding.Default.GetBytes(headers.hgy(StringDecoder.Lookup(1450649552)));
+		byte[] bytes = System.Text.Encoding.Default.GetBytes(headers.BuildText(StringDecoder.Lookup(1450649552)));
 		stream.Write(bytes,0,bytes.Length);
 		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649113) + text + StringDecoder.Lookup(1450649496));
 		stream.Write(bytes,0,bytes.Length);
@@ -171,137 +171,137 @@ internal sealed class MimeMessage
 
 	public string GetMessageId()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649362))) ? null : headers.hgw(StringDecoder.Lookup(1450649362)).cuo();
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649362))) ? null : headers.Find(StringDecoder.Lookup(1450649362)).GetValue();
 	}
 
 	public void SetMessageId(string value)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649362)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649362)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649362)).cuo(value);
+			headers.Find(StringDecoder.Lookup(1450649362)).SetValue(value);
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649362),value);
+			headers.AddPair(StringDecoder.Lookup(1450649362),value);
 		}
 	}
 
 	public EmailAddress2[] GetTo()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649381))) ? null : ParseAddresses(headers.hgw(StringDecoder.Lookup(1450649381)).cuo());
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649381))) ? null : ParseAddresses(headers.Find(StringDecoder.Lookup(1450649381)).GetValue());
 	}
 
 	public void SetTo(EmailAddress2[] addresses)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649381)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649381)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649381)).cuo(JoinAddresses(addresses));
+			headers.Find(StringDecoder.Lookup(1450649381)).SetValue(JoinAddresses(addresses));
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649381),JoinAddresses(addresses));
+			headers.AddPair(StringDecoder.Lookup(1450649381),JoinAddresses(addresses));
 		}
 	}
 
 	public EmailAddress2[] GetCc()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649046))) ? null : ParseAddresses(headers.hgw(StringDecoder.Lookup(1450649046)).cuo());
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649046))) ? null : ParseAddresses(headers.Find(StringDecoder.Lookup(1450649046)).GetValue());
 	}
 
 	public void SetCc(EmailAddress2[] addresses)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649046)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649046)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649046)).cuo(JoinAddresses(addresses));
+			headers.Find(StringDecoder.Lookup(1450649046)).SetValue(JoinAddresses(addresses));
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649046),JoinAddresses(addresses));
+			headers.AddPair(StringDecoder.Lookup(1450649046),JoinAddresses(addresses));
 		}
 	}
 
 	public EmailAddress2[] GetBcc()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450648992))) ? null : ParseAddresses(headers.hgw(StringDecoder.Lookup(1450648992)).cuo());
+		return (!headers.ContainsName(StringDecoder.Lookup(1450648992))) ? null : ParseAddresses(headers.Find(StringDecoder.Lookup(1450648992)).GetValue());
 	}
 
 	public void SetBcc(EmailAddress2[] addresses)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450648992)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450648992)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450648992)).cuo(JoinAddresses(addresses));
+			headers.Find(StringDecoder.Lookup(1450648992)).SetValue(JoinAddresses(addresses));
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450648992),JoinAddresses(addresses));
+			headers.AddPair(StringDecoder.Lookup(1450648992),JoinAddresses(addresses));
 		}
 	}
 
 	public EmailAddress2 GetFrom()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649433))) ? null : EmailAddress2.dzh(headers.hgw(StringDecoder.Lookup(1450649433)).cuo());
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649433))) ? null : EmailAddress2.dzh(headers.Find(StringDecoder.Lookup(1450649433)).GetValue());
 	}
 
 	public void SetFrom(EmailAddress2 address)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649433)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649433)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649433)).cuo(address.hbd());
+			headers.Find(StringDecoder.Lookup(1450649433)).SetValue(address.hbd());
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649433),address.hbd());
+			headers.AddPair(StringDecoder.Lookup(1450649433),address.hbd());
 		}
 	}
 
 	public string GetReplyTo()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649003))) ? null : headers.hgw(StringDecoder.Lookup(1450649003)).cuo();
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649003))) ? null : headers.Find(StringDecoder.Lookup(1450649003)).GetValue();
 	}
 
 	public void SetReplyTo(string value)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649003)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649003)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649003)).cuo(value);
+			headers.Find(StringDecoder.Lookup(1450649003)).SetValue(value);
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649003),value);
+			headers.AddPair(StringDecoder.Lookup(1450649003),value);
 		}
 	}
 
 	public string GetSubject()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649391))) ? null : headers.hgw(StringDecoder.Lookup(1450649391)).cuo();
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649391))) ? null : headers.Find(StringDecoder.Lookup(1450649391)).GetValue();
 	}
 
 	public void SetSubject(string value)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649391)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649391)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649391)).cuo(value);
+			headers.Find(StringDecoder.Lookup(1450649391)).SetValue(value);
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649391),value);
+			headers.AddPair(StringDecoder.Lookup(1450649391),value);
 		}
 	}
 
 	public System.DateTime GetDate()
 	{
-		return (!headers.hgv(StringDecoder.Lookup(1450649406))) ? System.DateTime.MinValue : System.DateTime.ParseExact(headers.hgw(StringDecoder.Lookup(1450649406)).cuo(),StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo);
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649406))) ? System.DateTime.MinValue : System.DateTime.ParseExact(headers.Find(StringDecoder.Lookup(1450649406)).GetValue(),StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo);
 	}
 
 	public void SetDate(System.DateTime value)
 	{
-		if(headers.hgv(StringDecoder.Lookup(1450649406)))
+		if(headers.ContainsName(StringDecoder.Lookup(1450649406)))
 		{
-			headers.hgw(StringDecoder.Lookup(1450649406)).cuo(value.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
+			headers.Find(StringDecoder.Lookup(1450649406)).SetValue(value.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
 		}
 		else
 		{
-			headers.ewp(StringDecoder.Lookup(1450649406),value.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
+			headers.AddPair(StringDecoder.Lookup(1450649406),value.ToUniversalTime().ToString(StringDecoder.Lookup(1450649354), System.Globalization.DateTimeFormatInfo.InvariantInfo));
 		}
 	}
 
