@@ -44,8 +44,8 @@ public class RestTests
 
         Document document = Document.LoadFromBytes(Encoding.UTF8.GetBytes(text));
         Assert.Equal(5, document.GetAllNodes().Length);
-        Assert.Equal(2, document.GetRoot().hnj().hec());
-        Assert.Equal(NodeVisibility.Normal, Assert.Single(document.GetTopNodes()).hnm());
+        Assert.Equal(2, document.GetRoot().GetChildren().GetCount());
+        Assert.Equal(NodeVisibility.Normal, Assert.Single(document.GetTopNodes()).GetVisibility());
         Assert.Equal("Grüße", document.GetFirstPrimaryText());
         Assert.Equal("<p>a=b</p>", document.GetFirstSecondaryText());
 
@@ -58,7 +58,7 @@ public class RestTests
             Assert.Equal(5, back.GetAllNodes().Length);
             Assert.Equal("Grüße", back.GetFirstPrimaryText());
             Assert.Equal("<p>a=b</p>", back.GetFirstSecondaryText());
-            Assert.Equal("AQID", back.GetTopNodes()[0].fxs());
+            Assert.Equal("AQID", back.GetTopNodes()[0].GetBodyText());
         }
         finally
         {

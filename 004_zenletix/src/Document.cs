@@ -29,7 +29,7 @@ internal sealed class Document
 	public static Document LoadFromStream(System.IO.Stream stream)
 	{
 		Document document = new Document();
-		document.GetRoot().fxg(stream, (string)null);
+		document.GetRoot().ReadFrom(stream, null);
 		return document;
 	}
 
@@ -60,7 +60,7 @@ internal sealed class Document
 
 	public void WriteTo(System.IO.Stream stream)
 	{
-		root.fxg(stream);
+		root.WriteTo(stream);
 	}
 
 	private void CollectNodes(NodeCollection nodes, System.Collections.ArrayList result)
@@ -70,9 +70,9 @@ internal sealed class Document
 			foreach (DocumentNode node in nodes)
 			{
 				result.Add(node);
-				if(node.hnj().hec() > 0)
+				if(node.GetChildren().GetCount() > 0)
 				{
-					CollectNodes(node.hnj(),result);
+					CollectNodes(node.GetChildren(),result);
 				}
 			}
 		}
@@ -81,9 +81,9 @@ internal sealed class Document
 	public Document()
 	{
 		root = new DocumentNode();
-		root.fxp(ProductInfo.GenerateBoundary());
-		root.fxg(System.DateTime.Now);
-		root.fxh(StringDecoder.Lookup(1450697216));
+		root.SetMessageId(ProductInfo.GenerateBoundary());
+		root.SetDate(System.DateTime.Now);
+		root.SetMimeVersion(StringDecoder.Lookup(1450697216));
 	}
 
 	public DocumentNode GetRoot()
@@ -95,7 +95,7 @@ internal sealed class Document
 	{
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
 		arrayList.Add(root);
-		CollectNodes(root.hnj(),arrayList);
+		CollectNodes(root.GetChildren(),arrayList);
 		return (DocumentNode[])arrayList.ToArray(typeof(DocumentNode));
 	}
 
@@ -107,7 +107,7 @@ internal sealed class Document
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnm() == NodeVisibility.Normal || node.hnm() == NodeVisibility.Resource)
+			if(node.GetVisibility() == NodeVisibility.Normal || node.GetVisibility() == NodeVisibility.Resource)
 			{
 				arrayList.Add(node);
 			}
@@ -122,9 +122,9 @@ internal sealed class Document
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnk() == NodeType.HighImportance)
+			if(node.GetNodeType() == NodeType.HighImportance)
 			{
-				return node.fxs();
+				return node.GetBodyText();
 			}
 		}
 		return null;
@@ -137,9 +137,9 @@ internal sealed class Document
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnk() == NodeType.View)
+			if(node.GetNodeType() == NodeType.View)
 			{
-				return node.fxs();
+				return node.GetBodyText();
 			}
 		}
 		return null;

@@ -2,7 +2,7 @@
  * One part of a MIME message as a tree node (Document's root and every part below it). The raw
  * header block is kept as read and written back as it stands; a field set through the node replaces
  * its line in place or is appended. A part whose content type names a boundary holds child parts,
- * any other part holds its raw body, which fxs decodes by its transfer encoding and charset.
+ * any other part holds its raw body, which GetBodyText decodes by its transfer encoding and charset.
  * Lines are written as ProductInfo and LineReader read them: a field name (which carries its colon),
  * a space and the value, each line ended by CR LF.
  */
@@ -23,7 +23,7 @@ internal sealed class DocumentNode
 	/// parent's closing boundary line or the end of the stream ended the part, false when another
 	/// part of the parent follows.
 	/// </summary>
-	public bool fxg(Stream stream, string parentBoundary)
+	public bool ReadFrom(Stream stream, string parentBoundary)
 	{
 		headerText = ProductInfo.ReadAllLines(stream);
 		children = new NodeCollection();
@@ -44,7 +44,7 @@ internal sealed class DocumentNode
 				while(!last)
 				{
 					DocumentNode child = new DocumentNode();
-					last = child.fxg(stream, boundary);
+					last = child.ReadFrom(stream, boundary);
 					children.Add(child);
 				}
 			}
@@ -101,7 +101,7 @@ internal sealed class DocumentNode
 	/// Writes the header block, the blank line and the body, or each child part after a boundary
 	/// line and then the closing boundary line.
 	/// </summary>
-	public void fxg(Stream stream)
+	public void WriteTo(Stream stream)
 	{
 		WriteText(stream, headerText + "\r\n");
 		string boundary = GetBoundary();
@@ -112,7 +112,7 @@ internal sealed class DocumentNode
 			foreach (DocumentNode child in children)
 			{
 				WriteText(stream, lineEnd + StringDecoder.Lookup(1450649564) + boundary + "\r\n");
-				child.fxg(stream);
+				child.WriteTo(stream);
 				lineEnd = "\r\n";
 			}
 			WriteText(stream, lineEnd + StringDecoder.Lookup(1450649564) + boundary + StringDecoder.Lookup(1450649564) + "\r\n");
@@ -132,7 +132,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// Sets the message id field.
 	/// </summary>
-	public void fxp(string value)
+	public void SetMessageId(string value)
 	{
 		SetField(StringDecoder.Lookup(1450649362), value);
 	}
@@ -140,7 +140,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// Sets the date field, written in UTC by ProductInfo.FormatDate.
 	/// </summary>
-	public void fxg(DateTime value)
+	public void SetDate(DateTime value)
 	{
 		SetField(StringDecoder.Lookup(1450649406), ProductInfo.FormatDate(value));
 	}
@@ -148,7 +148,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// Sets the MIME version field.
 	/// </summary>
-	public void fxh(string value)
+	public void SetMimeVersion(string value)
 	{
 		SetField(StringDecoder.Lookup(1450649596), value);
 	}
@@ -197,7 +197,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// The child parts.
 	/// </summary>
-	public NodeCollection hnj()
+	public NodeCollection GetChildren()
 	{
 		return children;
 	}
@@ -205,7 +205,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// The kind of content, from the content type: the plain text type or the HTML type.
 	/// </summary>
-	public NodeType hnk()
+	public NodeType GetNodeType()
 	{
 		string text = ProductInfo.FindHeaderField(StringDecoder.Lookup(1450651252), headerText).Split(';')[0].ToUpper();
 		if(text.IndexOf(StringDecoder.Lookup(1450660134).ToUpper()) > -1)
@@ -222,7 +222,7 @@ internal sealed class DocumentNode
 	/// <summary>
 	/// The disposition: an attachment, an inline resource, or neither.
 	/// </summary>
-	public NodeVisibility hnm()
+	public NodeVisibility GetVisibility()
 	{
 		string text = ProductInfo.FindHeaderField(StringDecoder.Lookup(1450651150), headerText).ToUpper();
 		if(text.IndexOf(StringDecoder.Lookup(1450651369).ToUpper()) > -1)
@@ -240,7 +240,7 @@ internal sealed class DocumentNode
 	/// The body decoded by its transfer encoding (base64 or quoted-printable) and read as text in
 	/// its charset; a missing or unknown charset reads it in the ANSI code page.
 	/// </summary>
-	public string fxs()
+	public string GetBodyText()
 	{
 		string transferEncoding = ProductInfo.FindHeaderField(StringDecoder.Lookup(1450651170), headerText).ToLower();
 		byte[] data = body;

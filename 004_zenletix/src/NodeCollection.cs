@@ -15,7 +15,7 @@ internal sealed class NodeCollection : IEnumerable
 	/// <summary>
 	/// The number of child parts.
 	/// </summary>
-	public int hec()
+	public int GetCount()
 	{
 		return items.Count;
 	}

@@ -1,5 +1,5 @@
 /// <summary>
-/// A part's disposition (DocumentNode.hnm): Normal for an attachment, Resource for an inline part,
+/// A part's disposition (DocumentNode.GetVisibility): Normal for an attachment, Resource for an inline part,
 /// None when its disposition field names neither or is missing.
 /// </summary>
 internal enum NodeVisibility
