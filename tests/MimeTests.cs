@@ -89,17 +89,17 @@ public class MimeTests
         message.SetCharset("utf-8");
         message.SetSubject("Report");
         // Addresses are joined with a hidden separator, so one address a header here.
-        message.SetTo(new[] { EmailAddress2.dzh("\"Bob B\" <bob@example.org>") });
-        message.SetCc(new[] { EmailAddress2.dzh("carl@example.org") });
-        message.SetFrom(EmailAddress2.dzh("Ann <ann@example.org>"));
+        message.SetTo(new[] { EmailAddress2.Parse("\"Bob B\" <bob@example.org>") });
+        message.SetCc(new[] { EmailAddress2.Parse("carl@example.org") });
+        message.SetFrom(EmailAddress2.Parse("Ann <ann@example.org>"));
         message.SetBody("plain text");
         message.SetHtmlBody("<b>html</b>");
         message.GetAttachments().AppendItem(new BinaryAsset("data.bin", new MemoryStream(new byte[] { 1, 2, 3, 250 })));
 
         Assert.Equal("Report", message.GetSubject());
-        Assert.Equal("\"Ann\" <ann@example.org>", message.GetFrom().hbd());
-        Assert.Equal("\"Bob B\" <bob@example.org>", Assert.Single(message.GetTo()).hbd());
-        Assert.Equal("carl@example.org", Assert.Single(message.GetCc()).hbd());
+        Assert.Equal("\"Ann\" <ann@example.org>", message.GetFrom().Format());
+        Assert.Equal("\"Bob B\" <bob@example.org>", Assert.Single(message.GetTo()).Format());
+        Assert.Equal("carl@example.org", Assert.Single(message.GetCc()).Format());
 
         string written = Encoding.Default.GetString(message.ToBytes());
         Assert.Contains(L(1450649391) + L(1450673120) + "Report" + L(1450688158), written);

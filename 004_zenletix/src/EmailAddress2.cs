@@ -18,7 +18,7 @@ internal sealed class EmailAddress2
 	/// before them, without its quotes, the display name; without brackets the whole text is the
 	/// address.
 	/// </summary>
-	public static EmailAddress2 dzh(string text)
+	public static EmailAddress2 Parse(string text)
 	{
 		text = text.Trim();
 		int open = text.LastIndexOf('<');
@@ -35,7 +35,7 @@ internal sealed class EmailAddress2
 	/// Formats the address for a header: the quoted display name and the address in angle brackets,
 	/// or the bare address when there is no display name.
 	/// </summary>
-	public string hbd()
+	public string Format()
 	{
 		if (displayName.Length == 0)
 		{

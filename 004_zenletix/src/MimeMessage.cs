@@ -68,7 +68,7 @@ internal sealed class MimeMessage
 		string text = string.Empty;
 		for(int i = 0;i < addresses.Length;i = checked(i + 1))
 		{
-			text = ((i != addresses.Length - 1) ? (text + addresses[i].hbd() + StringDecoder.Lookup(1450649146)) : (text + addresses[i].hbd()));
+			text = ((i != addresses.Length - 1) ? (text + addresses[i].Format() + StringDecoder.Lookup(1450649146)) : (text + addresses[i].Format()));
 		}
 		return text;
 	}
@@ -79,7 +79,7 @@ internal sealed class MimeMessage
 		EmailAddress2[] array2 = new EmailAddress2[array.Length];
 		for(int i = 0;i < array.Length;i = checked(i + 1))
 		{
-			array2[i] = EmailAddress2.dzh(array[i].Trim());
+			array2[i] = EmailAddress2.Parse(array[i].Trim());
 		}
 		return array2;
 	}
@@ -239,18 +239,18 @@ internal sealed class MimeMessage
 
 	public EmailAddress2 GetFrom()
 	{
-		return (!headers.ContainsName(StringDecoder.Lookup(1450649433))) ? null : EmailAddress2.dzh(headers.Find(StringDecoder.Lookup(1450649433)).GetValue());
+		return (!headers.ContainsName(StringDecoder.Lookup(1450649433))) ? null : EmailAddress2.Parse(headers.Find(StringDecoder.Lookup(1450649433)).GetValue());
 	}
 
 	public void SetFrom(EmailAddress2 address)
 	{
 		if(headers.ContainsName(StringDecoder.Lookup(1450649433)))
 		{
-			headers.Find(StringDecoder.Lookup(1450649433)).SetValue(address.hbd());
+			headers.Find(StringDecoder.Lookup(1450649433)).SetValue(address.Format());
 		}
 		else
 		{
-			headers.AddPair(StringDecoder.Lookup(1450649433),address.hbd());
+			headers.AddPair(StringDecoder.Lookup(1450649433),address.Format());
 		}
 	}
 
