@@ -139,7 +139,7 @@ public class RecordReaderTests
         BitConverter.GetBytes(1234u).CopyTo(file, entry + 120);
 
         var source = new ChunkSource(new MemoryStream(file));
-        Assert.Equal(sector, source.hou());
+        Assert.Equal(sector, source.GetSectorSize());
         var table = new BlockTable(source, new List<uint> { 1, 2, 4 });
         Assert.Equal(3, table.GetRequestCount());
         Assert.Equal(3 * sector / 4, table.GetValueCount());
@@ -150,7 +150,7 @@ public class RecordReaderTests
         Assert.Throws<ArgumentException>(() => table.GetValue(384));
 
         byte[] bytes = new byte[128];
-        Stream stream = source.how();
+        Stream stream = source.GetStream();
         stream.Seek(entry, SeekOrigin.Begin);
         stream.Read(bytes, 0, bytes.Length);
         var root = new ImageHeader(bytes);

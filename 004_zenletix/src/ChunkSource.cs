@@ -22,8 +22,8 @@ sealed class ChunkSource
 	}
 
 	/// <summary>The sector size in bytes.</summary>
-	public int hou() { return sectorSize; }
+	public int GetSectorSize() { return sectorSize; }
 
 	/// <summary>The compound file's stream; readers lock it while they seek and read.</summary>
-	public Stream how() { return stream; }
+	public Stream GetStream() { return stream; }
 }

@@ -10,9 +10,9 @@ sealed internal class BlockTable {
         requestCount = indices.Count;
         uint index = 0u;
         uint previous = 0u;
-        int blockSize = chunkSource.hou();
+        int blockSize = chunkSource.GetSectorSize();
         byte[] block = new byte[ blockSize ];
-        global::System.IO.Stream stream = chunkSource.how();
+        global::System.IO.Stream stream = chunkSource.GetStream();
         using ( global::System.IO.MemoryStream collected = new global::System.IO.MemoryStream( blockSize * requestCount ) ) {
             lock ( stream ) {
                 for ( int i = 0; i < indices.Count; i++ ) {
