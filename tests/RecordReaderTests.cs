@@ -79,7 +79,7 @@ public class RecordReaderTests
         Assert.Equal(1.5d, numbers.ReadDoubleEntry(1));
         Assert.Equal(0d, numbers.ReadDoubleEntry(2));
         Assert.Equal(7, ((NumberConverter)records[6]).GetFormatIndex());
-        Assert.Equal(12.34d, NumberConverter.eld(records[6].GetUInt32(6)), 10);
+        Assert.Equal(12.34d, NumberConverter.DecodeRk(records[6].GetUInt32(6)), 10);
         Assert.IsType<EofRecord>(records[7]);
 
         var loader = new XmlDataLoader();

@@ -1,6 +1,6 @@
 /// <summary>
 /// Reads entries 6 bytes apart, counted from GetColumn(): a UInt16 at 4+6*(column−GetColumn()), and
-/// a value at offset 6 converted with NumberConverter.eld. Entries that would read past the record return 0.
+/// a value at offset 6 converted with NumberConverter.DecodeRk. Entries that would read past the record return 0.
 /// </summary>
 sealed class BinaryTableReader : FieldReaderBase {
 public BinaryTableReader(byte[] bytes, uint offset) : base(bytes, offset) {
@@ -20,6 +20,6 @@ int offset = 6 + 6 * (column - GetColumn());
 if (offset > GetRecordSize() - 4) {
 return 0d;
 }
-return NumberConverter.eld(GetUInt32(offset));
+return NumberConverter.DecodeRk(GetUInt32(offset));
 }
 }
