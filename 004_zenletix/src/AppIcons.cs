@@ -27,7 +27,7 @@ internal static class AppIcons
     // Window icons
     public static Icon GetIcon() { return BlankIcon(); }
     public static Icon GetEmailIcon() { return BlankIcon(); }
-    public static Icon hfg() { return BlankIcon(); }
+    public static Icon GetJiraIcon() { return BlankIcon(); }
 
     // Editor tools
     public static Bitmap GetPenIcon() { return Blank(); }

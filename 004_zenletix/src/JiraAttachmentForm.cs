@@ -175,7 +175,7 @@ internal sealed partial class JiraAttachmentForm : Form
     )
     {
         InitializeComponent();
-        Icon = AppIcons.hfg();
+        Icon = AppIcons.GetJiraIcon();
 
         _attachmentName = attachmentName;
         _attachmentPath = attachmentPath;
