@@ -161,7 +161,7 @@ public class SystemTests
             ini.WriteValue("Main", "Size", "12");
             Assert.Equal("12", ini.ReadValue("Main", "Size"));
             Assert.Equal("x", ini.ReadValueOrDefault("Main", "None", "x"));
-            Assert.NotEqual(IntPtr.Zero, NativeMethods2.ahr());
+            Assert.NotEqual(IntPtr.Zero, NativeMethods2.CreateSingleInstanceMutex());
             File.Delete(path);
         }
         else
@@ -170,7 +170,7 @@ public class SystemTests
             Assert.Throws<DllNotFoundException>(() => ini.ReadValue("Main", "Size"));
             Assert.False(File.Exists(path));
             // Mono finds a library for "kernel32.dll" but no CreateMutex in it.
-            Exception mutex = Record.Exception(() => NativeMethods2.ahr());
+            Exception mutex = Record.Exception(() => NativeMethods2.CreateSingleInstanceMutex());
             Assert.True(mutex is DllNotFoundException || mutex is EntryPointNotFoundException);
         }
     }

@@ -184,7 +184,7 @@ static internal class ProgramEntry {
 
     [global::System.STAThread]
     private static void Main() {
-        NativeMethods2.ahr();
+        NativeMethods2.CreateSingleInstanceMutex();
     }
 
 }

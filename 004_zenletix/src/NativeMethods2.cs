@@ -13,7 +13,7 @@ internal static class NativeMethods2
 	/// <summary>
 	/// Takes the program's single-instance mutex, named after the assembly, and returns its handle.
 	/// </summary>
-	public static IntPtr ahr()
+	public static IntPtr CreateSingleInstanceMutex()
 	{
 		return NativeMutex.CreateMutex(IntPtr.Zero, true, typeof(NativeMethods2).Assembly.GetName().Name);
 	}
