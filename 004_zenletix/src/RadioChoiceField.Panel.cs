@@ -9,7 +9,7 @@ using System.Windows.Forms;
 internal sealed partial class RadioChoiceField {
     private sealed partial class RadioChoicePanel {
         /// <summary>The index of the chosen button.</summary>
-        public int gda() {
+        public int GetSelectedIndex() {
             for (int i = 0; i < buttons.Count; i++) {
                 if (buttons[i].Checked) {
                     return i;
@@ -19,7 +19,7 @@ internal sealed partial class RadioChoiceField {
         }
 
         /// <summary>Chooses the button at the index.</summary>
-        public void gda(int index) {
+        public void SetSelectedIndex(int index) {
             buttons[index].Checked = true;
         }
 
@@ -28,10 +28,10 @@ internal sealed partial class RadioChoiceField {
         /// along angle (radians): a band, and with the second button a band ending in an arrow head
         /// three times as wide as the line.
         /// </summary>
-        public PointF[] gda(PointF start, int length, double angle, int thickness) {
+        public PointF[] GetOutline(PointF start, int length, double angle, int thickness) {
             float half = Math.Max(1f, thickness / 2f);
             PointF[] outline;
-            if (gda() == 1) {
+            if (GetSelectedIndex() == 1) {
                 float head = Math.Min(length, 3 * half + 8);
                 float wing = 3 * half + 2;
                 outline = new PointF[] {
@@ -56,8 +56,8 @@ internal sealed partial class RadioChoiceField {
         }
 
         /// <summary>A click on either button keeps the choice for the next panel and reports the change.</summary>
-        private void gda(object sender, EventArgs e) {
-            WriteSetting<int>(StringDecoder.Lookup(1450689835), gda());
+        private void HandleButtonClick(object sender, EventArgs e) {
+            WriteSetting<int>(StringDecoder.Lookup(1450689835), GetSelectedIndex());
             RaiseChanged();
         }
     }

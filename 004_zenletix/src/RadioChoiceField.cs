@@ -32,7 +32,7 @@ internal sealed partial class RadioChoiceField : ShapeBase {
         // GetAttribute yields an empty string for a missing attribute, so bool.Parse and int.Parse
         // throw FormatException on XML lacking either attribute.
         panel.OptionBox.Checked = bool.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450688390), string.Empty));
-        panel.gda(int.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450689835), string.Empty)));
+        panel.SetSelectedIndex(int.Parse(navigator.GetAttribute(StringDecoder.Lookup(1450689835), string.Empty)));
     }
 
     public override string GetDisplayName() {
@@ -41,7 +41,7 @@ internal sealed partial class RadioChoiceField : ShapeBase {
 
     protected override void WriteAttributes(XmlTextWriter writer) {
         writer.WriteAttributeString(StringDecoder.Lookup(1450688390), panel.OptionBox.Checked.ToString());
-        writer.WriteAttributeString(StringDecoder.Lookup(1450689835), panel.gda().ToString());
+        writer.WriteAttributeString(StringDecoder.Lookup(1450689835), panel.GetSelectedIndex().ToString());
     }
 
     protected override void WriteContent(XmlTextWriter writer) {
@@ -68,7 +68,7 @@ internal sealed partial class RadioChoiceField : ShapeBase {
     }
 
     private PointF[] GetOutline(PointF start, int size, double angle) {
-        return panel.gda(start, size, angle, GetPenSize());
+        return panel.GetOutline(start, size, angle, GetPenSize());
     }
 
     public override bool MoveEnd(PointF point) {
@@ -110,7 +110,7 @@ internal sealed partial class RadioChoiceField : ShapeBase {
                 button.Location = new Point(32, 24 + 60 * index++);
                 button.Padding = new Padding(6);
                 button.TabStop = false;
-                button.Click += new EventHandler(gda);
+                button.Click += new EventHandler(HandleButtonClick);
                 group.Controls.Add(button);
             }
             group.Dock = DockStyle.Top;
