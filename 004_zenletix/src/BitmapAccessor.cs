@@ -12,7 +12,7 @@ internal sealed class BitmapAccessor
     private int stride;
     private BitmapData data;
     private unsafe byte* basePointer = null;
-    private unsafe Pixel2* pixel = null;
+    private unsafe Pixel* pixel = null;
 
     public unsafe BitmapAccessor(Bitmap bitmap)
     {
@@ -24,7 +24,7 @@ internal sealed class BitmapAccessor
         Rectangle bounds = new Rectangle(Point.Empty, bitmap.Size);
         // Each pixel takes four bytes, so a width of 10 gives 40, and rounding to a multiple of 4
         // leaves it unchanged.
-        stride = bounds.Width * sizeof(Pixel2);
+        stride = bounds.Width * sizeof(Pixel);
         if (stride % 4 != 0)
         {
             stride = 4 * (stride / 4 + 1);
@@ -33,7 +33,7 @@ internal sealed class BitmapAccessor
         data = bitmap.LockBits(bounds, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
         basePointer = (byte*) data.Scan0.ToPointer();
         // ReadPixel steps before it reads, so its walk starts one pixel before the first.
-        pixel = (Pixel2*) basePointer - 1;
+        pixel = (Pixel*) basePointer - 1;
     }
 
     public unsafe Color ReadPixel()
@@ -47,13 +47,13 @@ internal sealed class BitmapAccessor
     /// </summary>
     public unsafe Color ReadPixel(int x, int y)
     {
-        Pixel2* at = (Pixel2*) (basePointer + y * stride) + x;
+        Pixel* at = (Pixel*) (basePointer + y * stride) + x;
         return Color.FromArgb(at->Alpha, at->Red, at->Green, at->Blue);
     }
 
     public unsafe void WritePixel(int x, int y, Color color)
     {
-        Pixel2* at = (Pixel2*) (basePointer + y * stride) + x;
+        Pixel* at = (Pixel*) (basePointer + y * stride) + x;
         at->Alpha = color.A;
         at->Red = color.R;
         at->Green = color.G;
@@ -67,7 +67,7 @@ internal sealed class BitmapAccessor
         basePointer = null;
     }
 
-    private struct Pixel2
+    private struct Pixel
     {
         /// <summary>
         /// Field order matches the blue, green, red, alpha byte layout of Format32bppArgb in
