@@ -72,8 +72,8 @@ public class MimeTests
         Assert.Equal(new[] { "bob@example.org", " carl@example.org" }, reader.GetAliases());
         ArrayList parts = reader.GetEntries();
         Assert.Equal(2, parts.Count);
-        ArchiveEntry2 plain = (ArchiveEntry2)parts[0];
-        ArchiveEntry2 html = (ArchiveEntry2)parts[1];
+        MimePart plain = (MimePart)parts[0];
+        MimePart html = (MimePart)parts[1];
         Assert.Equal("plain", plain.GetContentType());
         Assert.Equal("Grüße aus dem Text", plain.GetText());
         Assert.Equal("html", html.GetContentType());

@@ -67,7 +67,7 @@ internal sealed class ManifestReader {
       }
       result = new ArrayList();
       if (this.GetHeader().ToLower().IndexOf(StringDecoder.Lookup(1450650663)) == -1) {
-         result.Add(new ArchiveEntry2(stream.ToArray(), this));
+         result.Add(new MimePart(stream.ToArray(), this));
          this.entries = result;
          return this.entries;
       }
@@ -87,7 +87,7 @@ internal sealed class ManifestReader {
          while (line != null) {
             string lineText = Encoding.Default.GetString(line);
             if (lineText.StartsWith(StringDecoder.Lookup(1450649564) + separator) && buffer.Length > 0) {
-               result.Add(new ArchiveEntry2(buffer.ToArray(), this));
+               result.Add(new MimePart(buffer.ToArray(), this));
                buffer.SetLength(0);
             }
             else {
@@ -107,7 +107,7 @@ internal sealed class ManifestReader {
       if (items != null) {
          IEnumerator enumerator = items.GetEnumerator();
          while (enumerator.MoveNext()) {
-            ArchiveEntry2 entry = (ArchiveEntry2)enumerator.Current;
+            MimePart entry = (MimePart)enumerator.Current;
             this.CollectEntries(entry.GetChildren(), target);
          }
       }
@@ -235,7 +235,7 @@ internal sealed class ManifestReader {
       this.entries = this.SplitEntries(this.source, this.content.Length, this.boundary);
       ArrayList all = new ArrayList();
       this.CollectEntries(this.GetEntries(), all);
-      foreach (ArchiveEntry2 entry in all) {
+      foreach (MimePart entry in all) {
          if (entry.GetContentType().ToUpper().IndexOf(StringDecoder.Lookup(1450660134)) > -1 && entry.GetFlag() != EntryFlag.First) {
             return entry.GetText();
          }
@@ -247,7 +247,7 @@ internal sealed class ManifestReader {
       this.entries = this.SplitEntries(this.source, this.content.Length, this.boundary);
       ArrayList all = new ArrayList();
       this.CollectEntries(this.GetEntries(), all);
-      foreach (ArchiveEntry2 entry in all) {
+      foreach (MimePart entry in all) {
          if (entry.GetContentType().ToUpper().IndexOf(StringDecoder.Lookup(1450660151)) > -1) {
             return entry.GetText();
          }
@@ -283,7 +283,7 @@ internal sealed class ManifestReader {
       ArrayList result = new ArrayList();
       ArrayList all = new ArrayList();
       this.CollectEntries(this.GetEntries(), all);
-      foreach (ArchiveEntry2 entry in all) {
+      foreach (MimePart entry in all) {
          if (entry.GetFlag() == EntryFlag.First || entry.GetFlag() == EntryFlag.Second) {
             result.Add(entry);
          }

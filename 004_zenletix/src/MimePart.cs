@@ -6,7 +6,7 @@
  */
 using System;
 using System.Collections;
-internal sealed class ArchiveEntry2
+internal sealed class MimePart
 {
 	private string headerText = string.Empty;
 	private string contentType = string.Empty;
@@ -14,7 +14,7 @@ internal sealed class ArchiveEntry2
 	private string transferEncoding = string.Empty;
 	private byte[] body;
 	private ArrayList entries;
-	public ArchiveEntry2(byte[] MIMEData, ManifestReader coder)
+	public MimePart(byte[] MIMEData, ManifestReader coder)
 	{
 		var stream = new System.IO.MemoryStream(MIMEData);
 		this.headerText = ManifestReader.ReadTextContent(stream);
