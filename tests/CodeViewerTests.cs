@@ -33,7 +33,7 @@ public class CodeViewerTests
             viewer.Open(path);
             IDocument document = viewer.CodeEditor.GetDocument();
             Assert.Equal("<root>\n  <item/>\n</root>", document.GetText());
-            Assert.Equal("SYNTAX_NAME_XML", ((Configuration2)document.GetHighlighter()).GetName());
+            Assert.Equal("SYNTAX_NAME_XML", ((HighlightingDefinition)document.GetHighlighter()).GetName());
             StyledRun tag = document.GetLine(1).GetRuns().First(run => run.GetLength() > 1);
             Assert.Equal(Color.FromArgb(0, 0, 255), tag.GetStyle().GetForeground());
         }

@@ -7,13 +7,13 @@ using System.Xml.Schema;
 
 internal static partial class ConfigLoader
 {
-    public static Configuration2 LoadConfig(ConfigKey key, XmlReader reader)
+    public static HighlightingDefinition LoadConfig(ConfigKey key, XmlReader reader)
     {
-        Configuration2 config = LoadConfig(null, key, reader);
+        HighlightingDefinition config = LoadConfig(null, key, reader);
         return config;
     }
 
-    public static Configuration2 LoadConfig(Configuration2 config, ConfigKey key, XmlReader reader)
+    public static HighlightingDefinition LoadConfig(HighlightingDefinition config, ConfigKey key, XmlReader reader)
     {
         if (key == null)
             throw new ArgumentNullException(StringDecoder.Lookup(1450702454));
@@ -38,7 +38,7 @@ internal static partial class ConfigLoader
                 document.Load(validatingReader);
 
             if (config == null)
-                config = new Configuration2(document.DocumentElement.Attributes[StringDecoder.Lookup(1450673869)].InnerText);
+                config = new HighlightingDefinition(document.DocumentElement.Attributes[StringDecoder.Lookup(1450673869)].InnerText);
 
             if (document.DocumentElement.HasAttribute(StringDecoder.Lookup(1450702347)))
             {

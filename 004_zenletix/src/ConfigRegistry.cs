@@ -11,7 +11,7 @@ internal sealed class ConfigRegistry
 	private readonly Dictionary<string, KeyValuePair<ConfigKey, IXmlReaderFactory>> definitions =
 		new Dictionary<string, KeyValuePair<ConfigKey, IXmlReaderFactory>>();
 
-	private readonly Dictionary<string, Configuration2> loaded = new Dictionary<string, Configuration2>();
+	private readonly Dictionary<string, HighlightingDefinition> loaded = new Dictionary<string, HighlightingDefinition>();
 
 	private ConfigRegistry()
 	{
@@ -37,9 +37,9 @@ internal sealed class ConfigRegistry
 	}
 
 	/// <summary>The definition of this name, loaded once (ConfigLoader); a ConfigException when none has it.</summary>
-	public Configuration2 Load(string name)
+	public HighlightingDefinition Load(string name)
 	{
-		Configuration2 config;
+		HighlightingDefinition config;
 		if (!loaded.TryGetValue(name, out config))
 		{
 			KeyValuePair<ConfigKey, IXmlReaderFactory> found = Find(name);
@@ -52,11 +52,11 @@ internal sealed class ConfigRegistry
 	}
 
 	/// <summary>The definition that lists this file extension (with its dot), or null.</summary>
-	public Configuration2 FindForExtension(string extension)
+	public HighlightingDefinition FindForExtension(string extension)
 	{
 		foreach (string name in definitions.Keys)
 		{
-			Configuration2 config = Load(name);
+			HighlightingDefinition config = Load(name);
 			if (config.HasExtension(extension))
 				return config;
 		}

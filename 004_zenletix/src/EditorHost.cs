@@ -74,7 +74,7 @@ internal sealed class EditorHost : UserControl
         }
         if (autoLoadHighlighting)
         {
-            Configuration2 config = ConfigRegistry.GetInstance().FindForExtension(Path.GetExtension(path));
+            HighlightingDefinition config = ConfigRegistry.GetInstance().FindForExtension(Path.GetExtension(path));
             if (config != null) document.Register(config);
         }
         FilePath = path;

@@ -7,7 +7,7 @@ using System.Xml;
 /// styles, variables, default style and rule sets. As the document's highlighter it splits each
 /// line into runs: spans (comments, strings), keywords of the rule sets, and plain text.
 /// </summary>
-internal sealed class Configuration2 : ISearchProvider
+internal sealed class HighlightingDefinition : ISearchProvider
 {
     private readonly string name;
     private readonly List<string> extensions = new List<string>();
@@ -16,7 +16,7 @@ internal sealed class Configuration2 : ISearchProvider
     private readonly List<ActionResult> ruleSets = new List<ActionResult>();
     private ColorStyle defaultStyle = PlainStyle();
 
-    public Configuration2(string name)
+    public HighlightingDefinition(string name)
     {
         this.name = name;
     }
