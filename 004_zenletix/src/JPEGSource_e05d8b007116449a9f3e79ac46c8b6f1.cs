@@ -129,7 +129,7 @@ sealed internal class HeaderReader : BufferReaderBase {
 
 }
 
-sealed internal class RecordView2 {
+sealed internal class RecordView {
 
     [global::System.Flags]
     internal enum RecordFlags : byte {
@@ -141,7 +141,7 @@ sealed internal class RecordView2 {
     protected byte[] buffer;
     protected uint offset;
 
-    public RecordView2( byte[] buffer, uint offset ) {
+    public RecordView( byte[] buffer, uint offset ) {
         this.buffer = buffer;
         this.offset = offset;
     }
@@ -150,8 +150,8 @@ sealed internal class RecordView2 {
         return global::System.BitConverter.ToUInt16( buffer, (int) offset );
     }
 
-    public RecordView2.RecordFlags GetFlags() {
-        return (RecordView2.RecordFlags) global::System.Buffer.GetByte( buffer, (int) offset + 2 );
+    public RecordView.RecordFlags GetFlags() {
+        return (RecordView.RecordFlags) global::System.Buffer.GetByte( buffer, (int) offset + 2 );
     }
 
     public bool IsExtended() {
@@ -159,11 +159,11 @@ sealed internal class RecordView2 {
     }
 
     public bool HasLongFormat() {
-        return ( GetFlags() & RecordView2.RecordFlags.LongFormat ) == RecordView2.RecordFlags.LongFormat;
+        return ( GetFlags() & RecordView.RecordFlags.LongFormat ) == RecordView.RecordFlags.LongFormat;
     }
 
     public bool IsUnicode() {
-        return ( GetFlags() & RecordView2.RecordFlags.Unicode ) == RecordView2.RecordFlags.Unicode;
+        return ( GetFlags() & RecordView.RecordFlags.Unicode ) == RecordView.RecordFlags.Unicode;
     }
 
     private uint GetByteLength() {

@@ -1,6 +1,6 @@
 /// <summary>
 /// The workbook's shared string table (SST): the total and unique string counts at payload offsets 0
-/// and 4, then the strings one after another, each read by RecordView2. LABELSST cells (NameReader)
+/// and 4, then the strings one after another, each read by RecordView. LABELSST cells (NameReader)
 /// refer to a string by its index in this list.
 /// </summary>
 internal sealed class StringTableReader : BufferReaderBase
@@ -12,11 +12,11 @@ internal sealed class StringTableReader : BufferReaderBase
     public string GetString(uint index)
     {
         uint position = (uint)this.dataStart + 8u;
-        RecordView2 text = new RecordView2(this.data, position);
+        RecordView text = new RecordView(this.data, position);
         for (uint i = 0; i < index; i++)
         {
             position += text.GetTotalLength();
-            text = new RecordView2(this.data, position);
+            text = new RecordView(this.data, position);
         }
         return text.GetText();
     }
