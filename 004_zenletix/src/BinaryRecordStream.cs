@@ -252,7 +252,7 @@ internal sealed class BinaryRecordStream : Stream
         this.WriteInt16(num);
         if (num > 0)
         {
-            this.Write(buffer, 0, (int)buffer.Length);
+            this.Write(buffer, 0, buffer.Length);
         }
     }
 

@@ -70,7 +70,7 @@ internal sealed class CheckedRectangleShape : ShapeBase
         PointF tf2 = this.GetPoints()[StringDecoder.Lookup(1450685169)];
         int width = ShapeBase.GetDistance(point, tf2);
         double num2 = ShapeBase.GetAngle(point, tf2);
-        return ShapeBase.IsPointInPolygon(pt, new PointF[] { (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y - (this.GetPenSize() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y - (this.GetPenSize() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y + (this.GetPenSize() / 2))), (PointF) ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y + (this.GetPenSize() / 2))) });
+        return ShapeBase.IsPointInPolygon(pt, new PointF[] { ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y + (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y + (this.GetPenSize() / 2))) });
     }
 
     /// <summary>

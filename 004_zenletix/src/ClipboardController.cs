@@ -72,18 +72,18 @@ internal sealed partial class ClipboardController
         }
 
         DataObject dataObject = new DataObject();
-        dataObject.SetData(DataFormats.UnicodeText, true, (object)text);
+        dataObject.SetData(DataFormats.UnicodeText, true, text);
 
         if (wholeLine)
         {
             MemoryStream marker = new MemoryStream(1);
             marker.WriteByte((byte)1);
-            dataObject.SetData(StringDecoder.Lookup(1450703933), false, (object)marker);
+            dataObject.SetData(StringDecoder.Lookup(1450703933), false, marker);
         }
 
         if (m_context.GetDocument().GetHighlighter() != null)
         {
-            dataObject.SetData(DataFormats.Rtf, (object)RtfExporter.Export(m_context));
+            dataObject.SetData(DataFormats.Rtf, RtfExporter.Export(m_context));
         }
 
         OnTextCopied(new TextEventArgs(text));

@@ -436,7 +436,7 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                     graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                     graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
-                    graphics.DrawImage(currentImage, new Rectangle(0, 0, (int)resizeOptionsDialog.GetTargetWidth(), (int)resizeOptionsDialog.GetTargetHeight()));
+                    graphics.DrawImage(currentImage, new Rectangle(0, 0, resizeOptionsDialog.GetTargetWidth(), resizeOptionsDialog.GetTargetHeight()));
 
                 }
 

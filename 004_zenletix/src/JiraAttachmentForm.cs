@@ -195,7 +195,7 @@ internal sealed partial class JiraAttachmentForm : Form
                     {
                         string url = (string)profileKey.GetValue(StringDecoder.Lookup(1450681301));
                         string username = (string)profileKey.GetValue(StringDecoder.Lookup(1450681254));
-                        string password = Rot13Text.Rotate13((string)profileKey.GetValue(StringDecoder.Lookup(1450681269), (object)string.Empty));
+                        string password = Rot13Text.Rotate13((string)profileKey.GetValue(StringDecoder.Lookup(1450681269), string.Empty));
                         _profiles.Add(name, new Profile(url, username, password));
                         profileKey.Close();
                     }
@@ -207,8 +207,8 @@ internal sealed partial class JiraAttachmentForm : Form
 
         if (key != null)
         {
-            string defaultProfileName = (string)key.GetValue(StringDecoder.Lookup(1450681224), (object)string.Empty);
-            txtIssueKey.Text = (string)key.GetValue(StringDecoder.Lookup(1450681246), (object)string.Empty);
+            string defaultProfileName = (string)key.GetValue(StringDecoder.Lookup(1450681224), string.Empty);
+            txtIssueKey.Text = (string)key.GetValue(StringDecoder.Lookup(1450681246), string.Empty);
             if (_profiles.ContainsKey(defaultProfileName))
             {
                 cbxProfile.SelectedItem = defaultProfileName;

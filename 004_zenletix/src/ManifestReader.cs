@@ -11,7 +11,7 @@ internal sealed class ManifestReader {
 
    public ManifestReader(byte[] data) {
       this.source = new MemoryStream(data);
-      this.content = ReadTextContent((Stream)this.source);
+      this.content = ReadTextContent(this.source);
       this.boundary = FindField(StringDecoder.Lookup(1450651252), StringDecoder.Lookup(1450649957), this.content);
    }
 

@@ -353,7 +353,7 @@ internal sealed class SourceView : IDisposable
 		// example, ..\a.txt under C:\out resolves to C:\a.txt.
 		if(!fullPath.Equals(baseDirectory, StringComparison.OrdinalIgnoreCase) && !fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
 		{
-			throw new ExtractionException("Entry path lies outside the destination directory: " + entry.GetName(), (Exception)null);
+			throw new ExtractionException("Entry path lies outside the destination directory: " + entry.GetName(), null);
 		}
 		if(entry.IsDirectory())
 		{

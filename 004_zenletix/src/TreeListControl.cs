@@ -146,7 +146,7 @@ internal sealed class TreeListControl : ControlBase
         this.hoverRow = -1;
       if (this.hoverRow == previous)
         return;
-      this.Editor.Redraw((ControlBase) this);
+      this.Editor.Redraw(this);
     }
 
     public override void OnMouseUp(Point location, MouseButtons buttons)
@@ -167,7 +167,7 @@ internal sealed class TreeListControl : ControlBase
       if (this.hoverRow == -1)
         return;
       this.hoverRow = -1;
-      this.Editor.Redraw((ControlBase) this);
+      this.Editor.Redraw(this);
     }
 
     private void DrawExpander(Graphics graphics, RectangleF bounds, bool expanded, bool highlighted)

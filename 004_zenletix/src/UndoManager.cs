@@ -163,7 +163,7 @@ sealed class UndoManager
     {
         if (this.undoChanged != null)
         {
-            this.undoChanged(null, (System.EventArgs)null);
+            this.undoChanged(null, null);
         }
     }
 
@@ -171,7 +171,7 @@ sealed class UndoManager
     {
         if (this.redoChanged != null)
         {
-            this.redoChanged(null, (System.EventArgs)null);
+            this.redoChanged(null, null);
         }
     }
 
