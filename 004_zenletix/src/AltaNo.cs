@@ -351,12 +351,11 @@ internal sealed partial class TextDocument : IDocument {
                     tree.AddLeft(after.Right.GetLeftMost(), node);
                 }
 
-                PieceEnumerator position = new PieceEnumerator(new NodeEnumerator<PieceNode>(node));
 
-                return position;
+                return new PieceEnumerator(new NodeEnumerator<PieceNode>(node));
         }
 
-        public int Count { get { int count = tree.Count; return count; } }
+        public int Count { get { return tree.Count; } }
         public LineInfo this[int index] {
                 get {
                     LineInfo line = this.NodeAt(index).Value.line;
@@ -411,9 +410,8 @@ internal sealed partial class TextDocument : IDocument {
         }
 
         public string GetDebugText() {
-                string text = tree.Dump();
 
-                return text;
+                return tree.Dump();
         }
 
         public void Clear() {
@@ -428,9 +426,8 @@ internal sealed partial class TextDocument : IDocument {
         }
 
         public bool Contains(LineInfo line) {
-                bool found = IndexOf(line) >= 0;
 
-                return found;
+                return IndexOf(line) >= 0;
         }
 
         public void CopyTo(LineInfo[] array, int index) {
@@ -470,9 +467,8 @@ internal sealed partial class TextDocument : IDocument {
         }
 
         public PieceEnumerator GetEnumeratorFromOffset(int offset) {
-                PieceEnumerator enumerator = new PieceEnumerator(new NodeEnumerator<PieceNode>(this.NodeAtOffset(offset)));
 
-                return enumerator;
+                return new PieceEnumerator(new NodeEnumerator<PieceNode>(this.NodeAtOffset(offset)));
         }
 
         void IList<LineInfo>.Insert(int index, LineInfo line) {
@@ -511,9 +507,8 @@ internal sealed partial class TextDocument : IDocument {
                 parts[11] = line.GetState();
                 parts[12] = ")";
 
-                string text = string.Concat(parts);
 
-                return text;
+                return string.Concat(parts);
             }
         }
 
@@ -528,7 +523,7 @@ internal sealed partial class TextDocument : IDocument {
 
             internal PieceEnumerator(NodeEnumerator<PieceNode> inner) { this.inner = inner; }
 
-            public LineInfo Current { get { LineInfo line = inner.Current.line; return line; } }
+            public LineInfo Current { get { return inner.Current.line; } }
 
                 object IEnumerator.Current {
                     get { return inner.Current.line; }
@@ -536,9 +531,8 @@ internal sealed partial class TextDocument : IDocument {
 
             public void Dispose() { }
             public bool MoveNext() {
-                bool moved = inner.MoveNext();
 
-                return moved;
+                return inner.MoveNext();
             }
 
             void IEnumerator.Reset() { throw new NotSupportedException(); }

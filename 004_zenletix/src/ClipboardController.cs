@@ -21,14 +21,12 @@ internal sealed partial class ClipboardController
 
     public bool IsAvailable()
     {
-        bool available = m_context.IsEditable();
-        return available;
+        return m_context.IsEditable();
     }
 
     public bool AlwaysEnabled()
     {
-        bool enabled = true;
-        return enabled;
+        return true;
     }
 
     public bool CanPaste()
@@ -50,14 +48,12 @@ internal sealed partial class ClipboardController
 
     public bool HasSelection()
     {
-        bool hasSelection = m_context.GetSelection().IsActive() && !m_context.GetSelection().IsProtected();
-        return hasSelection;
+        return m_context.GetSelection().IsActive() && !m_context.GetSelection().IsProtected();
     }
 
     public bool IsSupported()
     {
-        bool supported = true;
-        return supported;
+        return true;
     }
 
     private void OnSelectionChanged(object sender, EventArgs e)

@@ -39,8 +39,7 @@ sealed class ClipboardEventArgs
     public bool HasLabel()
     {
         // True once a non-null label is set; SetLabel(null) makes it false again.
-        bool result = label != null;
-        return result;
+        return label != null;
     }
 
     public void SetLabel(string text)

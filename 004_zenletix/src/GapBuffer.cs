@@ -34,8 +34,7 @@ sealed class GapBuffer : ITextBuffer
 
     public int GetLength()
     {
-        int textLen = chars.Length - gapLength;
-        return textLen;
+        return chars.Length - gapLength;
     }
 
     public void Append(string value)

@@ -160,13 +160,11 @@ sealed class GridInteraction {
         int psEnd = checked( curTileRun.GetOffset() + curTileRun.GetLength() );
         while( col < psEnd && Text.GetChar( col ) != c )
             col = checked( col + 1 );
-        int nTemp = col;
-        return nTemp;
+        return col;
     }
 
     bool _IsWordChar( char c ) {
-        bool rc = Char.IsLetterOrDigit( c ) || c == '_';
-        return rc;
+        return Char.IsLetterOrDigit( c ) || c == '_';
     }
 
     int _FindTLOfWord( IDocument Text, int col ) {

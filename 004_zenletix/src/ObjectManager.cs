@@ -47,8 +47,7 @@ internal sealed class TreeNode<T0>
 		{
 			node = node.Right;
 		}
-		TreeNode<T0> result = node;
-		return result;
+		return node;
 	}
 }
 

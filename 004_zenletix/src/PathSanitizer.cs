@@ -147,7 +147,6 @@ internal sealed class PathSanitizer : ITextTransform {
     /// The same test as IsValidName in strict mode.
     /// </summary>
     public static bool IsSafePath(string name) {
-        bool result = name != null && name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0;
-        return result;
+        return name != null && name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0;
     }
 }

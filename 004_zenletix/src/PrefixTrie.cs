@@ -14,8 +14,7 @@ internal sealed class PrefixTrie {
     }
 
     public int GetCount() {
-        int result = count;
-        return result;
+        return count;
     }
 
     /// <summary>为指定行搜索字典。</summary>

@@ -19,7 +19,6 @@ sealed class Rot13Text {
 
             data[i] = (char)c;
         }
-        string strResult = new string( data );
-        return strResult;
+        return new string( data );
     }
 }

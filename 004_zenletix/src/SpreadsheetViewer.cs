@@ -103,8 +103,7 @@ internal sealed class SpreadsheetViewer : Viewer
     GridControl GetGridControl()
     {
         DevExpress.XtraTab.XtraTabPage _selectedpage = this.xtraTabControl.SelectedTabPage;
-        GridControl _gview = (GridControl)_selectedpage.Controls[0];
-        return _gview;
+        return (GridControl)_selectedpage.Controls[0];
     }
     public override bool SupportsPrint
     {

@@ -39,8 +39,7 @@ internal sealed class TemplateRepository : IXmlReaderFactory
     public XmlTextReader OpenDefinitionReader(ConfigKey gfxItem)
     {
         Assembly asm = typeof(ConfigKey).Assembly;
-        XmlTextReader toReturn = new XmlTextReader(asm.GetManifestResourceStream(StringDecoder.Lookup(1450697001) + gfxItem.FileName));
-        return toReturn;
+        return new XmlTextReader(asm.GetManifestResourceStream(StringDecoder.Lookup(1450697001) + gfxItem.FileName));
     }
 
     public void Reset()

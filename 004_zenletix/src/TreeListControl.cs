@@ -16,15 +16,13 @@ internal sealed class TreeListControl : ControlBase
     [System.Runtime.CompilerServices.SpecialName]
     public override Size GetSize()
     {
-      Size size = new Size(Editor.GetLayout().GetLineHeight(), -1);
-      return size;
+      return new Size(Editor.GetLayout().GetLineHeight(), -1);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public override bool IsVisible()
     {
-      bool visible = Editor.GetOptions().DrawCells();
-      return visible;
+      return Editor.GetOptions().DrawCells();
     }
 
     public override void OnPaint(Graphics graphics, Rectangle clip)
