@@ -45,8 +45,7 @@ internal sealed class HeaderCollection : IEnumerable
 		for (int i = 0; i < this.items.Count; i++)
 		{
 			HeaderValue headerValue = (HeaderValue)this.items[i];
-			bool flag = headerValue.GetName().ToLower() == name.ToLower();
-			if (flag)
+			if (headerValue.GetName().ToLower() == name.ToLower())
 			{
 				this.items.Remove(headerValue);
 				i--;
@@ -72,8 +71,7 @@ internal sealed class HeaderCollection : IEnumerable
 	{
 		foreach (HeaderValue headerValue in this.items)
 		{
-			bool flag = headerValue.GetName().ToLower() == name.ToLower();
-			if (flag)
+			if (headerValue.GetName().ToLower() == name.ToLower())
 			{
 				return headerValue;
 			}
@@ -85,8 +83,7 @@ internal sealed class HeaderCollection : IEnumerable
 		ArrayList arrayList = new ArrayList();
 		foreach (HeaderValue headerValue in this.items)
 		{
-			bool flag = headerValue.GetName().ToLower() == name.ToLower();
-			if (flag)
+			if (headerValue.GetName().ToLower() == name.ToLower())
 			{
 				arrayList.Add(headerValue);
 			}
@@ -120,8 +117,7 @@ internal sealed class HeaderCollection : IEnumerable
 		string text = lineReader.ReadLineString();
 		while (text != null)
 		{
-			bool flag = text == string.Empty;
-			if (flag)
+			if (text == string.Empty)
 			{
 				break;
 			}
@@ -131,8 +127,7 @@ internal sealed class HeaderCollection : IEnumerable
 			{
 				// A line starting with either continuation prefix belongs to the previous field
 				// and is appended to it before the split.
-				bool flag2 = text.StartsWith(StringDecoder.Lookup(1450697282)) || text.StartsWith(StringDecoder.Lookup(1450673120));
-				if (!flag2)
+				if (!(text.StartsWith(StringDecoder.Lookup(1450697282)) || text.StartsWith(StringDecoder.Lookup(1450673120))))
 				{
 					break;
 				}
@@ -146,8 +141,7 @@ internal sealed class HeaderCollection : IEnumerable
 			{
 				':'
 			}, 2);
-			bool flag3 = array.Length != 2;
-			if (!flag3)
+			if (array.Length == 2)
 			{
 				this.AddPair(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
 			}
@@ -176,8 +170,7 @@ internal sealed class HeaderCollection : IEnumerable
 		}
 		else
 		{
-			bool flag2 = value.IndexOf(StringDecoder.Lookup(1450684923)) <= -1;
-			if (flag2)
+			if (value.IndexOf(StringDecoder.Lookup(1450684923)) <= -1)
 			{
 				result = MailEncoding.EncodeMimeWord(value, encoding);
 			}
@@ -190,22 +183,19 @@ internal sealed class HeaderCollection : IEnumerable
 				while (i < text.Length - 1)
 				{
 					int num = text.IndexOf(StringDecoder.Lookup(1450684923), i);
-					bool flag3 = num == -1;
-					if (flag3)
+					if (num == -1)
 					{
 						break;
 					}
 					int num2 = text.IndexOf(StringDecoder.Lookup(1450684923), num + 1);
-					bool flag4 = num2 == -1;
-					if (flag4)
+					if (num2 == -1)
 					{
 						break;
 					}
 					string str = text.Substring(0, num);
 					string text2 = text.Substring(num2 + 1);
 					string text3 = text.Substring(num + 1, num2 - num - 1);
-					bool flag5 = !MailEncoding.IsAscii(text3);
-					if (flag5)
+					if (!MailEncoding.IsAscii(text3))
 					{
 						string str2 = MailEncoding.EncodeMimeWord(text3, encoding);
 						text = str + StringDecoder.Lookup(1450684923) + str2 + StringDecoder.Lookup(1450684923) + text2;
@@ -222,8 +212,7 @@ internal sealed class HeaderCollection : IEnumerable
 				}
 				// Non-ASCII text left outside every delimited pair makes the whole rebuilt value
 				// encoded as one MIME word.
-				bool flag6 = MailEncoding.IsAscii(text);
-				if (flag6)
+				if (MailEncoding.IsAscii(text))
 				{
 					result = text;
 				}

@@ -22,8 +22,7 @@ internal sealed class MimePart
 		this.entries = new ArrayList();
 		// Only a content type without the multipart marker takes this branch, and only this branch
 		// sets charset and transfer encoding.
-		bool flag = this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450651236)) == -1;
-		if (flag)
+		if (this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450651236)) == -1)
 		{
 			this.charset = this.ParseCharset(this.headerText);
 			this.transferEncoding = this.ParseTransferEncoding(this.headerText);
@@ -56,8 +55,7 @@ internal sealed class MimePart
 		{
 			text = text.Substring(0, text.Length - 1);
 		}
-		bool flag = text.Length > 0;
-		if (flag)
+		if (text.Length > 0)
 		{
 			try
 			{
@@ -101,8 +99,7 @@ internal sealed class MimePart
 		}
 		else
 		{
-			bool flag2 = text.ToUpper().IndexOf(StringDecoder.Lookup(1450651386)) > -1;
-			if (flag2)
+			if (text.ToUpper().IndexOf(StringDecoder.Lookup(1450651386)) > -1)
 			{
 				result = EntryFlag.Second;
 			}

@@ -21,15 +21,13 @@ internal sealed class PopupForm : Form, IRefresher
 	public void SetCaption(string value)
 	{
 		this.caption = value;
-		bool flag = value == null && base.Visible;
-		if (flag)
+		if (value == null && base.Visible)
 		{
 			base.Visible = false;
 		}
 		else
 		{
-			bool flag2 = value != null;
-			if (flag2)
+			if (value != null)
 			{
 				bool visible = base.Visible;
 				if (!visible)
@@ -70,8 +68,7 @@ internal sealed class PopupForm : Form, IRefresher
 	protected override void OnClick(EventArgs e)
 	{
 		base.OnClick(e);
-		bool flag = this.CloseOnClick;
-		if (flag)
+		if (this.CloseOnClick)
 		{
 			base.Hide();
 		}
@@ -90,8 +87,7 @@ internal sealed class PopupForm : Form, IRefresher
 	}
 	protected override void OnPaint(PaintEventArgs e)
 	{
-		bool flag = this.caption != null && this.caption.Length > 0;
-		if (flag)
+		if (this.caption != null && this.caption.Length > 0)
 		{
 			OverlayRenderer.DrawText(this, e.Graphics, this.Font, null, this.caption);
 		}

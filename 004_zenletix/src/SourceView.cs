@@ -380,19 +380,16 @@ internal sealed class SourceView : IDisposable
 				flag = false;
 			}
 		}
-		bool flag2 = flag;
-		if(flag2)
+		if(flag)
 		{
 			bool flag3 = false;
 			Stream stream = new FileStream(text2, FileMode.Create, FileAccess.Write, FileShare.Read);
-			bool flag4 = this.convertLineEndings;
-			if(flag4)
+			if(this.convertLineEndings)
 			{
 				flag3 = !SourceView.IsBinary(text2);
 			}
 			StreamWriter streamWriter = null;
-			bool flag5 = flag3;
-			if(flag5)
+			if(flag3)
 			{
 				streamWriter = new StreamWriter(stream);
 			}
@@ -402,13 +399,11 @@ internal sealed class SourceView : IDisposable
 				// Relies on inputStream.Read returning zero at the end of the current entry's
 				// data.
 				int chunkLength = this.inputStream.Read(array, 0, array.Length);
-				bool flag7 = chunkLength <= 0;
-				if(flag7)
+				if(chunkLength <= 0)
 				{
 					break;
 				}
-				bool flag8 = flag3;
-				if(flag8)
+				if(flag3)
 				{
 					// Each run of bytes ending in LF is decoded as ASCII and written with
 					// WriteLine, which appends the StreamWriter's own line terminator.
@@ -416,8 +411,7 @@ internal sealed class SourceView : IDisposable
 					int num2 = 0;
 					while(num2 < chunkLength)
 					{
-						bool flag9 = array[num2] == 10;
-						if(flag9)
+						if(array[num2] == 10)
 						{
 							string @string = Encoding.ASCII.GetString(array, num, num2 - num);
 							streamWriter.WriteLine(@string);
@@ -433,8 +427,7 @@ internal sealed class SourceView : IDisposable
 				}
 			}
 			// Closing the StreamWriter also closes the file stream beneath it.
-			bool flag10 = flag3;
-			if(flag10)
+			if(flag3)
 			{
 				streamWriter.Close();
 				return;
@@ -448,8 +441,7 @@ internal sealed class SourceView : IDisposable
 	/// </summary>
 	private static void EnsureDirectory(string directory)
 	{
-		bool flag = !Directory.Exists(directory);
-		if(flag)
+		if(!Directory.Exists(directory))
 		{
 			try
 			{
@@ -511,12 +503,10 @@ internal sealed class SourceView : IDisposable
 		this.RaiseProgress(targetView, null);
 		// A non-binary file is first copied to a temporary file with LF line endings. The entry
 		// size is then set to that file's length so the header matches the bytes written.
-		bool flag2 = this.convertLineEndings && !targetView.IsDirectory();
-		if(flag2)
+		if(this.convertLineEndings && !targetView.IsDirectory())
 		{
 			flag = !SourceView.IsBinary(text);
-			bool flag3 = flag;
-			if(flag3)
+			if(flag)
 			{
 				left = Path.GetTempFileName();
 				using(StreamReader streamReader = File.OpenText(text))
@@ -526,8 +516,7 @@ internal sealed class SourceView : IDisposable
 						for(;;)
 						{
 							string text2 = streamReader.ReadLine();
-							bool flag5 = text2 == null;
-							if(flag5)
+							if(text2 == null)
 							{
 								break;
 							}
@@ -543,13 +532,11 @@ internal sealed class SourceView : IDisposable
 			}
 		}
 		string text3 = null;
-		bool flag6 = this.stripPrefix != null && targetView.GetName().StartsWith(this.stripPrefix);
-		if(flag6)
+		if(this.stripPrefix != null && targetView.GetName().StartsWith(this.stripPrefix))
 		{
 			text3 = targetView.GetName().Substring(this.stripPrefix.Length + 1);
 		}
-		bool flag7 = this.addPrefix != null;
-		if(flag7)
+		if(this.addPrefix != null)
 		{
 			if(text3 == null)
 			{
@@ -560,19 +547,16 @@ internal sealed class SourceView : IDisposable
 				text3 = this.addPrefix + StringDecoder.Lookup(1450680657) + text3;
 			}
 		}
-		bool flag8 = text3 != null;
-		if(flag8)
+		if(text3 != null)
 		{
 			targetView.SetName(text3);
 		}
 		// The header is written before any data. Directories write no data, and when recurse is
 		// set each child from GetDirectoryEntries is written the same way.
 		this.outputStream.PutNextEntry(targetView);
-		bool flag9 = targetView.IsDirectory();
-		if(flag9)
+		if(targetView.IsDirectory())
 		{
-			bool flag10 = recurse;
-			if(flag10)
+			if(recurse)
 			{
 				TargetView[] array = targetView.GetDirectoryEntries();
 				TargetView[] array2 = array;
@@ -593,8 +577,7 @@ internal sealed class SourceView : IDisposable
 				for(;;)
 				{
 					num = stream2.Read(array3, 0, array3.Length);
-					bool flag12 = num <= 0;
-					if(flag12)
+					if(num <= 0)
 					{
 						break;
 					}
@@ -603,8 +586,7 @@ internal sealed class SourceView : IDisposable
 			}
 			// The temporary text copy is deleted once its bytes are copied, and CloseEntry then
 			// ends the file entry.
-			bool flag13 = left != null && left.Length > 0;
-			if(flag13)
+			if(left != null && left.Length > 0)
 			{
 				File.Delete(left);
 			}
@@ -641,21 +623,17 @@ internal sealed class SourceView : IDisposable
 	/// </summary>
 	protected void ReleaseResources(bool disposing)
 	{
-		bool flag = !this.disposed;
-		if(flag)
+		if(!this.disposed)
 		{
 			this.disposed = true;
-			bool flag2 = disposing;
-			if(flag2)
+			if(disposing)
 			{
-				bool flag3 = this.outputStream != null;
-				if(flag3)
+				if(this.outputStream != null)
 				{
 					this.outputStream.Flush();
 					this.outputStream.Close();
 				}
-				bool flag4 = this.inputStream != null;
-				if(flag4)
+				if(this.inputStream != null)
 				{
 					this.inputStream.Close();
 				}
