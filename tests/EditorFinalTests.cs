@@ -35,7 +35,7 @@ public class EditorFinalTests
             Assert.Equal("f", writer.LoadedFor);
             popup.RefreshState();
             Assert.True(popup.Visible);
-            popup.HandleHover(new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120 * 3));
+            popup.HandleMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120 * 3));
             writer.Asked.Clear();
             popup.Refresh();
             Assert.Equal(0, writer.Asked[writer.Asked.Count - 1]);

@@ -125,10 +125,10 @@ internal sealed class MenuPopup : PopupFormBase
 		// room for one more line if the settings ask for it
 		int gap = this.host.GetOptions().IsRulerVisible() ? this.host.GetEditorPanel().GetView().GetLayout().GetLineHeight() : 0;
 
-		var hpi = this.host.GetEditorPanel().GetView().PointToScreen(new Point(x, y + gap));
-		if (hpi.Y != this.Location.Y)
+		var position = this.host.GetEditorPanel().GetView().PointToScreen(new Point(x, y + gap));
+		if (position.Y != this.Location.Y)
 		{
-			this.Location = hpi;
+			this.Location = position;
 		}
 
 		// close the lists that are done
@@ -171,7 +171,7 @@ internal sealed class MenuPopup : PopupFormBase
 	/// This moves the highlight to another item as the mouse wheel is turned.
 	/// </summary>
 	/// <param name="a">The mouse that scrolled</param>
-	public void HandleHover(MouseEventArgs a)
+	public void HandleMouseWheel(MouseEventArgs a)
 	{
 		// if there is no current list
 		if (this.GetCurrentItems() == null || this.GetCurrentItems().GetCount() <= 0)
@@ -181,20 +181,20 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 
 		// determine how many notches to scroll
-		var bba = this.wheelAccumulator.ComputeWheelLines(a);
+		var lines = this.wheelAccumulator.ComputeWheelLines(a);
 
 		// the wheel may be set to run the other way
 		if (this.host.GetOptions().IsWheelInverted())
 		{
-			bba = -bba;
+			lines = -lines;
 		}
 
 		// if the mouse scrolled down
-		if (bba > 0)
+		if (lines > 0)
 		{
 			this.SetSelectedIndex((this.GetSelectedIndex() + 1) % this.GetCurrentItems().GetCount());
 		}
-		else if (bba < 0)
+		else if (lines < 0)
 		{
 			this.SetSelectedIndex((this.GetSelectedIndex() + this.GetCurrentItems().GetCount() - 1) % this.GetCurrentItems().GetCount());
 		}
