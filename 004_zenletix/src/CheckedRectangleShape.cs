@@ -67,10 +67,10 @@ internal sealed class CheckedRectangleShape : ShapeBase
     public override bool ContainsPoint(PointF pt)
     {
         PointF point = this.GetPoints()[StringDecoder.Lookup(1450685157)];
-        PointF tf2 = this.GetPoints()[StringDecoder.Lookup(1450685169)];
-        int width = ShapeBase.GetDistance(point, tf2);
-        double num2 = ShapeBase.GetAngle(point, tf2);
-        return ShapeBase.IsPointInPolygon(pt, new PointF[] { ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X + width, point.Y + (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, num2, new PointF(point.X, point.Y + (this.GetPenSize() / 2))) });
+        PointF end = this.GetPoints()[StringDecoder.Lookup(1450685169)];
+        int width = ShapeBase.GetDistance(point, end);
+        double angle = ShapeBase.GetAngle(point, end);
+        return ShapeBase.IsPointInPolygon(pt, new PointF[] { ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y - (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y + (this.GetPenSize() / 2))), ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y + (this.GetPenSize() / 2))) });
     }
 
     /// <summary>
@@ -98,9 +98,9 @@ internal sealed class CheckedRectangleShape : ShapeBase
         protected override void DrawShape(Graphics graphics, BrushCache view)
         {
             PointF point = this.shape.GetPoints()[StringDecoder.Lookup(1450685157)];
-            PointF tf2 = this.shape.GetPoints()[StringDecoder.Lookup(1450685169)];
-            int width = ShapeBase.GetDistance(point, tf2);
-            double angle = ShapeBase.GetAngle(point, tf2);
+            PointF end = this.shape.GetPoints()[StringDecoder.Lookup(1450685169)];
+            int width = ShapeBase.GetDistance(point, end);
+            double angle = ShapeBase.GetAngle(point, end);
             float half = this.shape.GetPenSize() / 2f;
             PointF[] band = new PointF[] { ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y - half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y - half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X + width, point.Y + half)), ShapeBase.RotatePoint(point, angle, new PointF(point.X, point.Y + half)) };
             using (Brush brush = new SolidBrush(GetPaintColor()))

@@ -30,14 +30,14 @@ sealed partial class CircleZoomElement : LinkShape
         spotLightOptions.AddChangedHandler(new EventHandler<EventArgs>(UpdateSpotLight));
     }
 
-    public CircleZoomElement(IViewOptions parent, XPathNavigator xpn)
-        : base(parent, xpn, CreateOptions2(), true)
+    public CircleZoomElement(IViewOptions parent, XPathNavigator navigator)
+        : base(parent, navigator, CreateOptions2(), true)
     {
         spotLightOptions = (ZoomOptionsPanel) tempPanel;
         // Attribute names must match those written by WriteXmlAttributes. GetAttribute returns an
         // empty string for a missing attribute, so int.Parse and bool.Parse throw in that case.
-        spotLightOptions.ZoomTrack.Value = int.Parse(xpn.GetAttribute("spotLightScale", string.Empty));
-        spotLightOptions.OptionBox.Checked = bool.Parse(xpn.GetAttribute("useShapeColor", string.Empty));
+        spotLightOptions.ZoomTrack.Value = int.Parse(navigator.GetAttribute("spotLightScale", string.Empty));
+        spotLightOptions.OptionBox.Checked = bool.Parse(navigator.GetAttribute("useShapeColor", string.Empty));
         spotLightOptions.AddChangedHandler(new EventHandler<EventArgs>(UpdateSpotLight));
     }
 
