@@ -71,28 +71,28 @@ internal sealed class BaseDocumentForm : Form
         openDialog = new OpenFileDialog();
 
         openItem = CreateItem("&Open...", Keys.Control | Keys.O, OnOpen);
-        saveItem = CreateItem("&Save", Keys.Control | Keys.S, delegate { host.Save2(); });
-        saveAsItem = CreateItem("Save &As...", Keys.None, delegate { host.SaveAs2(); });
+        saveItem = CreateItem("&Save", Keys.Control | Keys.S, delegate { host.Save(); });
+        saveAsItem = CreateItem("Save &As...", Keys.None, delegate { host.SaveAs(); });
         printItem = CreateItem("&Print...", Keys.Control | Keys.P, host.PrintViewer);
-        quickPrintItem = CreateItem("&Quick Print", Keys.None, delegate { host.PrintNow2(); });
+        quickPrintItem = CreateItem("&Quick Print", Keys.None, delegate { host.PrintNow(); });
         previewItem = CreateItem("Print Pre&view", Keys.None, host.PrintPreviewViewer);
         fileMenu = new ToolStripMenuItem("&File", null, openItem, saveItem, saveAsItem, new ToolStripSeparator(), printItem, quickPrintItem, previewItem);
 
         copyItem = CreateItem("&Copy", Keys.None, delegate { host.CopySelection(); });
-        pasteItem = CreateItem("&Paste", Keys.None, delegate { host.Paste2(); });
-        findItem = CreateItem("&Find...", Keys.Control | Keys.F, delegate { host.Find2(); });
-        findNextItem = CreateItem("Find &Next", Keys.F3, delegate { host.FindNext2(); });
+        pasteItem = CreateItem("&Paste", Keys.None, delegate { host.Paste(); });
+        findItem = CreateItem("&Find...", Keys.Control | Keys.F, delegate { host.Find(); });
+        findNextItem = CreateItem("Find &Next", Keys.F3, delegate { host.FindNext(); });
         editMenu = new ToolStripMenuItem("&Edit", null, copyItem, pasteItem, new ToolStripSeparator(), findItem, findNextItem);
 
-        zoomInItem = CreateItem("Zoom &In", Keys.Control | Keys.Add, delegate { host.ZoomIn2(); });
-        zoomOutItem = CreateItem("Zoom &Out", Keys.Control | Keys.Subtract, delegate { host.ZoomOut2(); });
-        zoomResetItem = CreateItem("&Actual Size", Keys.Control | Keys.D0, delegate { host.ZoomReset2(); });
+        zoomInItem = CreateItem("Zoom &In", Keys.Control | Keys.Add, delegate { host.ZoomIn(); });
+        zoomOutItem = CreateItem("Zoom &Out", Keys.Control | Keys.Subtract, delegate { host.ZoomOut(); });
+        zoomResetItem = CreateItem("&Actual Size", Keys.Control | Keys.D0, delegate { host.ZoomReset(); });
         viewMenu = new ToolStripMenuItem("&View", null, zoomInItem, zoomOutItem, zoomResetItem);
 
-        firstPageItem = CreateItem("&First Page", Keys.None, delegate { host.FirstPage2(); });
-        previousPageItem = CreateItem("&Previous Page", Keys.None, delegate { host.PreviousPage2(); });
-        nextPageItem = CreateItem("&Next Page", Keys.None, delegate { host.NextPage2(); });
-        lastPageItem = CreateItem("&Last Page", Keys.None, delegate { host.LastPage2(); });
+        firstPageItem = CreateItem("&First Page", Keys.None, delegate { host.FirstPage(); });
+        previousPageItem = CreateItem("&Previous Page", Keys.None, delegate { host.PreviousPage(); });
+        nextPageItem = CreateItem("&Next Page", Keys.None, delegate { host.NextPage(); });
+        lastPageItem = CreateItem("&Last Page", Keys.None, delegate { host.LastPage(); });
         pagesMenu = new ToolStripMenuItem("&Pages", null, firstPageItem, previousPageItem, nextPageItem, lastPageItem);
 
         foreach (ToolStripMenuItem item in new ToolStripMenuItem[] { fileMenu, editMenu, viewMenu, pagesMenu })

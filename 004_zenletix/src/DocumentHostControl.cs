@@ -304,7 +304,7 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// Finds text in the current document.
         /// </summary>
-        public void Find2() 
+        public void Find() 
         { 
             GetViewer().Find();
         }
@@ -312,7 +312,7 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// Finds the next match.
         /// </summary>
-        public void FindNext2()
+        public void FindNext()
         {
             GetViewer().FindNext();
         }
@@ -320,7 +320,7 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// Handles pasting from the clipboard.
         /// </summary>
-        public void Paste2() 
+        public void Paste() 
         {
             GetViewer().Paste();
         }
@@ -328,7 +328,7 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// Saves the current document.
         /// </summary>
-        public void Save2() 
+        public void Save() 
         { 
             if (GetViewer().SupportsSave)
             {
@@ -340,7 +340,7 @@ using DevExpress.XtraEditors;
         /// Saves the current document under a new name.
         /// </summary>
         /// <returns />
-        public void SaveAs2()
+        public void SaveAs()
         {
             if (GetViewer().SupportsSaveAs)
             {
@@ -375,7 +375,7 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// 
         /// </summary>
-        public void ZoomIn2() 
+        public void ZoomIn() 
         { 
             GetViewer().ZoomIn();
         }
@@ -383,14 +383,14 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// 
         /// </summary>
-        public void ZoomOut2() 
+        public void ZoomOut() 
         { 
             GetViewer().ZoomOut();
         }
         /// <summary>
         /// 
         /// </summary>
-        public void ZoomReset2() 
+        public void ZoomReset() 
         { 
             GetViewer().ZoomReset();
         }
@@ -398,28 +398,28 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// 
         /// </summary>
-        public void FirstPage2() 
+        public void FirstPage() 
         { 
             GetViewer().FirstPage();
         }
         /// <summary>
         /// 
         /// </summary>
-		public void PreviousPage2()
+		public void PreviousPage()
         {
             GetViewer().PreviousPage();
         }
         /// <summary>
         /// 
         /// </summary>
-        public void NextPage2() 
+        public void NextPage() 
         {
             GetViewer().NextPage();
         }
         /// <summary>
         /// 
         /// </summary>
-        public void LastPage2() 
+        public void LastPage() 
         { 
             GetViewer().LastPage();
         }
@@ -433,14 +433,14 @@ using DevExpress.XtraEditors;
         /// <summary>
         /// 
         /// </summary>
-        public void PrintNow2() 
+        public void PrintNow() 
         { 
             GetViewer().PrintNow();
         }
         /// <summary>
         /// 
         /// </summary>
-        public void PrintPreview2() 
+        public void PrintPreview() 
         { 
             GetViewer().PrintPreview();
         }
