@@ -44,8 +44,7 @@ internal sealed class Document
 		using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
 		{
 			WriteTo(memoryStream);
-			byte[] array = memoryStream.ToArray();
-			result = array;
+			result = memoryStream.ToArray();
 		}
 		return result;
 	}
@@ -102,8 +101,7 @@ internal sealed class Document
 	public DocumentNode[] GetTopNodes()
 	{
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
@@ -117,8 +115,7 @@ internal sealed class Document
 
 	public string GetFirstPrimaryText()
 	{
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
@@ -132,8 +129,7 @@ internal sealed class Document
 
 	public string GetFirstSecondaryText()
 	{
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];

@@ -32,8 +32,7 @@ return valid;
 FileInfo info = new FileInfo(path);
 // LastWriteTime is local time, so the date bounds should be local too. A missing file makes
 // FileInfo.Length throw.
-bool matches = GetMinSize() <= info.Length && GetMaxSize() >= info.Length && GetMinDate() <= info.LastWriteTime && GetMaxDate() >= info.LastWriteTime;
-valid = matches;
+valid = GetMinSize() <= info.Length && GetMaxSize() >= info.Length && GetMinDate() <= info.LastWriteTime && GetMaxDate() >= info.LastWriteTime;
 return valid;
 }
 public long GetMinSize() {

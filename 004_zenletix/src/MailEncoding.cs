@@ -2,8 +2,7 @@ internal sealed class MailEncoding {
         public static System.IO.MemoryStream DotStuffBytes(byte[] binaryData, bool addStartingDot) {
             System.IO.MemoryStream retVal = default(System.IO.MemoryStream);
             using (System.IO.MemoryStream ms = new System.IO.MemoryStream(binaryData)) {
-                System.IO.MemoryStream tMS = DotStuff(ms,addStartingDot);
-                retVal = tMS;
+                retVal = DotStuff(ms,addStartingDot);
             }
             return retVal;
         }
@@ -66,8 +65,7 @@ internal sealed class MailEncoding {
         public static string ResolveHostName(System.Net.IPAddress ip) {
             string hostName = "";
             try {
-                string tHostName = System.Net.Dns.GetHostByAddress(ip).HostName;
-                hostName = tHostName;
+                hostName = System.Net.Dns.GetHostByAddress(ip).HostName;
             }
             catch (System.Exception x) {
                 hostName = "UnknownHost";

@@ -186,8 +186,7 @@ internal sealed class MimePart
 		string result;
 		try
 		{
-			string text = System.Text.Encoding.GetEncoding(this.charset).GetString(this.GetBody());
-			result = text;
+			result = System.Text.Encoding.GetEncoding(this.charset).GetString(this.GetBody());
 		}
 		catch
 		{

@@ -558,8 +558,7 @@ internal sealed class SourceView : IDisposable
 		{
 			if(recurse)
 			{
-				TargetView[] array = targetView.GetDirectoryEntries();
-				TargetView[] array2 = array;
+				TargetView[] array2 = targetView.GetDirectoryEntries();
 				for(int i = 0; i < array2.Length; i++)
 				{
 					TargetView child = array2[i];

@@ -141,8 +141,7 @@ internal sealed class RegionSelectForm : Form
         Bitmap bitmap = CreateHintBitmap();
         Cursor = CreateCursor(bitmap, 0, 0);
         bitmap.Dispose();
-        Point point = new Point(50, 50);
-        magnifierLocation = point;
+        magnifierLocation = new Point(50, 50);
     }
 
     private bool shiftDown;
@@ -274,10 +273,8 @@ internal sealed class RegionSelectForm : Form
             return;
         }
         NativeMethods.CaptureMouse(Handle);
-        Point point = Location;
-        startX = point.X + e.X;
-        Point point2 = Location;
-        startY = point2.Y + e.Y;
+        startX = Location.X + e.X;
+        startY = Location.Y + e.Y;
         endX = Location.X + e.X;
         endY = Location.Y + e.Y;
     }
@@ -288,10 +285,8 @@ internal sealed class RegionSelectForm : Form
         {
             return;
         }
-        Point point = Location;
-        int x = point.X + e.X;
-        Point point2 = Location;
-        int y = point2.Y + e.Y;
+        int x = Location.X + e.X;
+        int y = Location.Y + e.Y;
         int previousX = endX;
         endX = x;
         int previousY = endY;
