@@ -58,9 +58,6 @@ internal sealed class HeaderCollection : IEnumerable
 	}
 	public bool ContainsName(string name)
 	{
-		using (IDisposable enumerator = this.items.GetEnumerator() as IDisposable)
-		{
-		}
 		return this.Find(name) != null;
 	}
 	public bool Contains(HeaderValue item)
