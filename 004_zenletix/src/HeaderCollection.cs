@@ -87,9 +87,8 @@ internal sealed class HeaderCollection : IEnumerable
 		}
 		// Returns null rather than an empty array when nothing matches, so callers must test for
 		// null.
-		bool flag2 = arrayList.Count > 0;
 		HeaderValue[] result;
-		if (flag2)
+		if (arrayList.Count > 0)
 		{
 			HeaderValue[] array = new HeaderValue[arrayList.Count];
 			arrayList.CopyTo(array);
@@ -159,9 +158,8 @@ internal sealed class HeaderCollection : IEnumerable
 	/// </summary>
 	private string EncodeValue(string value, string encoding)
 	{
-		bool flag = MailEncoding.IsAscii(value);
 		string result;
-		if (flag)
+		if (MailEncoding.IsAscii(value))
 		{
 			result = value;
 		}

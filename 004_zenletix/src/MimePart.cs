@@ -72,9 +72,8 @@ internal sealed class MimePart
 	private string ParseTransferEncoding(string header)
 	{
 		string text = ManifestReader.FindValue(StringDecoder.Lookup(1450651170), header);
-		bool flag = text.Length > 0;
 		string result;
-		if (flag)
+		if (text.Length > 0)
 		{
 			result = text;
 		}
@@ -120,9 +119,8 @@ internal sealed class MimePart
 		string text = this.transferEncoding.ToLower();
 		if (text == StringDecoder.Lookup(1450651335))
 		{
-			bool flag = this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450695304)) > -1;
 			byte[] result;
-			if (flag)
+			if (this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450695304)) > -1)
 			{
 				result = MailEncoding.DecodeQuotedPrintable(data, true);
 			}
@@ -135,9 +133,8 @@ internal sealed class MimePart
 		if (text == StringDecoder.Lookup(1450651358))
 		{
 			string @string = System.Text.Encoding.Default.GetString(data);
-			bool flag2 = @string.Trim().Length > 0;
 			byte[] result;
-			if (flag2)
+			if (@string.Trim().Length > 0)
 			{
 				result = Convert.FromBase64String(@string);
 			}
