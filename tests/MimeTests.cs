@@ -72,8 +72,8 @@ public class MimeTests
         Assert.Equal(new[] { "bob@example.org", " carl@example.org" }, reader.GetAliases());
         ArrayList parts = reader.GetEntries();
         Assert.Equal(2, parts.Count);
-        ArchiveEntry2 plain = (ArchiveEntry2)parts[0];
-        ArchiveEntry2 html = (ArchiveEntry2)parts[1];
+        MimePart plain = (MimePart)parts[0];
+        MimePart html = (MimePart)parts[1];
         Assert.Equal("plain", plain.GetContentType());
         Assert.Equal("Grüße aus dem Text", plain.GetText());
         Assert.Equal("html", html.GetContentType());
@@ -89,17 +89,17 @@ public class MimeTests
         message.SetCharset("utf-8");
         message.SetSubject("Report");
         // Addresses are joined with a hidden separator, so one address a header here.
-        message.SetTo(new[] { EmailAddress2.dzh("\"Bob B\" <bob@example.org>") });
-        message.SetCc(new[] { EmailAddress2.dzh("carl@example.org") });
-        message.SetFrom(EmailAddress2.dzh("Ann <ann@example.org>"));
+        message.SetTo(new[] { EmailAddress2.Parse("\"Bob B\" <bob@example.org>") });
+        message.SetCc(new[] { EmailAddress2.Parse("carl@example.org") });
+        message.SetFrom(EmailAddress2.Parse("Ann <ann@example.org>"));
         message.SetBody("plain text");
         message.SetHtmlBody("<b>html</b>");
         message.GetAttachments().AppendItem(new BinaryAsset("data.bin", new MemoryStream(new byte[] { 1, 2, 3, 250 })));
 
         Assert.Equal("Report", message.GetSubject());
-        Assert.Equal("\"Ann\" <ann@example.org>", message.GetFrom().hbd());
-        Assert.Equal("\"Bob B\" <bob@example.org>", Assert.Single(message.GetTo()).hbd());
-        Assert.Equal("carl@example.org", Assert.Single(message.GetCc()).hbd());
+        Assert.Equal("\"Ann\" <ann@example.org>", message.GetFrom().Format());
+        Assert.Equal("\"Bob B\" <bob@example.org>", Assert.Single(message.GetTo()).Format());
+        Assert.Equal("carl@example.org", Assert.Single(message.GetCc()).Format());
 
         string written = Encoding.Default.GetString(message.ToBytes());
         Assert.Contains(L(1450649391) + L(1450673120) + "Report" + L(1450688158), written);
@@ -107,13 +107,13 @@ public class MimeTests
         Assert.Contains(Convert.ToBase64String(new byte[] { 1, 2, 3, 250 }), written);
 
         HeaderCollection headers = new HeaderCollection();
-        headers.ewp("Subject:", "Grüße");
-        string block = headers.hgy("utf-8");
+        headers.AddPair("Subject:", "Grüße");
+        string block = headers.BuildText("utf-8");
         Assert.Equal("Subject:" + L(1450673120) + "=?utf-8?B?" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Grüße")) + "?=" + L(1450688158), block);
         HeaderCollection back = new HeaderCollection();
         back.LoadFromText("Subject: " + MailEncoding.EncodeMimeWord("Grüße", "utf-8") + "\r\n\r\n");
-        Assert.True(back.hgv("subject" + L(1450691058)));
-        Assert.Equal("Grüße", back.hgw("Subject" + L(1450691058)).cuo());
+        Assert.True(back.ContainsName("subject" + L(1450691058)));
+        Assert.Equal("Grüße", back.Find("Subject" + L(1450691058)).GetValue());
     }
 
     [Fact]

@@ -21,14 +21,12 @@ internal sealed partial class ClipboardController
 
     public bool IsAvailable()
     {
-        bool available = m_context.IsEditable();
-        return available;
+        return m_context.IsEditable();
     }
 
     public bool AlwaysEnabled()
     {
-        bool enabled = true;
-        return enabled;
+        return true;
     }
 
     public bool CanPaste()
@@ -50,14 +48,12 @@ internal sealed partial class ClipboardController
 
     public bool HasSelection()
     {
-        bool hasSelection = m_context.GetSelection().IsActive() && !m_context.GetSelection().IsProtected();
-        return hasSelection;
+        return m_context.GetSelection().IsActive() && !m_context.GetSelection().IsProtected();
     }
 
     public bool IsSupported()
     {
-        bool supported = true;
-        return supported;
+        return true;
     }
 
     private void OnSelectionChanged(object sender, EventArgs e)
@@ -72,18 +68,18 @@ internal sealed partial class ClipboardController
         }
 
         DataObject dataObject = new DataObject();
-        dataObject.SetData(DataFormats.UnicodeText, true, (object)text);
+        dataObject.SetData(DataFormats.UnicodeText, true, text);
 
         if (wholeLine)
         {
             MemoryStream marker = new MemoryStream(1);
             marker.WriteByte((byte)1);
-            dataObject.SetData(StringDecoder.Lookup(1450703933), false, (object)marker);
+            dataObject.SetData(StringDecoder.Lookup(1450703933), false, marker);
         }
 
         if (m_context.GetDocument().GetHighlighter() != null)
         {
-            dataObject.SetData(DataFormats.Rtf, (object)RtfExporter.Export(m_context));
+            dataObject.SetData(DataFormats.Rtf, RtfExporter.Export(m_context));
         }
 
         OnTextCopied(new TextEventArgs(text));

@@ -29,7 +29,7 @@ internal sealed class Document
 	public static Document LoadFromStream(System.IO.Stream stream)
 	{
 		Document document = new Document();
-		document.GetRoot().fxg(stream, (string)null);
+		document.GetRoot().ReadFrom(stream, null);
 		return document;
 	}
 
@@ -44,8 +44,7 @@ internal sealed class Document
 		using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
 		{
 			WriteTo(memoryStream);
-			byte[] array = memoryStream.ToArray();
-			result = array;
+			result = memoryStream.ToArray();
 		}
 		return result;
 	}
@@ -60,7 +59,7 @@ internal sealed class Document
 
 	public void WriteTo(System.IO.Stream stream)
 	{
-		root.fxg(stream);
+		root.WriteTo(stream);
 	}
 
 	private void CollectNodes(NodeCollection nodes, System.Collections.ArrayList result)
@@ -70,9 +69,9 @@ internal sealed class Document
 			foreach (DocumentNode node in nodes)
 			{
 				result.Add(node);
-				if(node.hnj().hec() > 0)
+				if(node.GetChildren().GetCount() > 0)
 				{
-					CollectNodes(node.hnj(),result);
+					CollectNodes(node.GetChildren(),result);
 				}
 			}
 		}
@@ -81,9 +80,9 @@ internal sealed class Document
 	public Document()
 	{
 		root = new DocumentNode();
-		root.fxp(ProductInfo.GenerateBoundary());
-		root.fxg(System.DateTime.Now);
-		root.fxh(StringDecoder.Lookup(1450697216));
+		root.SetMessageId(ProductInfo.GenerateBoundary());
+		root.SetDate(System.DateTime.Now);
+		root.SetMimeVersion(StringDecoder.Lookup(1450697216));
 	}
 
 	public DocumentNode GetRoot()
@@ -95,19 +94,18 @@ internal sealed class Document
 	{
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
 		arrayList.Add(root);
-		CollectNodes(root.hnj(),arrayList);
+		CollectNodes(root.GetChildren(),arrayList);
 		return (DocumentNode[])arrayList.ToArray(typeof(DocumentNode));
 	}
 
 	public DocumentNode[] GetTopNodes()
 	{
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnm() == NodeVisibility.Normal || node.hnm() == NodeVisibility.Resource)
+			if(node.GetVisibility() == NodeVisibility.Normal || node.GetVisibility() == NodeVisibility.Resource)
 			{
 				arrayList.Add(node);
 			}
@@ -117,14 +115,13 @@ internal sealed class Document
 
 	public string GetFirstPrimaryText()
 	{
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnk() == NodeType.HighImportance)
+			if(node.GetNodeType() == NodeType.HighImportance)
 			{
-				return node.fxs();
+				return node.GetBodyText();
 			}
 		}
 		return null;
@@ -132,14 +129,13 @@ internal sealed class Document
 
 	public string GetFirstSecondaryText()
 	{
-		DocumentNode[] array = GetAllNodes();
-		DocumentNode[] array2 = array;
+		DocumentNode[] array2 = GetAllNodes();
 		for(int i = 0;i < array2.Length;i = checked(i + 1))
 		{
 			DocumentNode node = array2[i];
-			if(node.hnk() == NodeType.View)
+			if(node.GetNodeType() == NodeType.View)
 			{
-				return node.fxs();
+				return node.GetBodyText();
 			}
 		}
 		return null;

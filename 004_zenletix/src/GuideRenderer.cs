@@ -1,6 +1,6 @@
 /*
  * Draws straight guide lines on a Graphics device context with one native pen, made at
- * construction and released by Dispose. fsq(graphics, line) records a line and draws it; fsq(graphics) draws every
+ * construction and released by Dispose. AddLine records a line and draws it; EraseLines draws every
  * recorded line again, newest first, and empties the stack.
  */
 using System;
@@ -11,16 +11,16 @@ internal sealed class GuideRenderer : IDisposable {
     private readonly IntPtr pen;
     private readonly Stack<GuideLine> lines = new Stack<GuideLine>();
     public GuideRenderer() {
-        pen = NativeMethods.bvv(0, 1, 8421504);
+        pen = NativeMethods.CreatePenHandle(0, 1, 8421504);
     }
 
-    public void fsq(Graphics graphics) {
+    public void EraseLines(Graphics graphics) {
         while (lines.Count > 0) {
             DrawLine(graphics, lines.Pop());
         }
     }
 
-    public void fsq(Graphics graphics, GuideLine line) {
+    public void AddLine(Graphics graphics, GuideLine line) {
         lines.Push(line);
         DrawLine(graphics, line);
     }
@@ -29,18 +29,18 @@ internal sealed class GuideRenderer : IDisposable {
         // The Graphics object can't be used while its handle is held, so each line releases the
         // handle before returning.
         IntPtr hdc = graphics.GetHdc();
-        NativeMethods.bvv(hdc, 7);
-        IntPtr oldPen = NativeMethods.bvv(hdc, pen);
-        NativeMethods.bvv(hdc, line.StartX, line.StartY, default(IntPtr));
-        NativeMethods.bvv(hdc, line.EndX, line.EndY);
+        NativeMethods.SetMixMode(hdc, 7);
+        IntPtr oldPen = NativeMethods.SelectGdiObject(hdc, pen);
+        NativeMethods.MoveTo(hdc, line.StartX, line.StartY, default(IntPtr));
+        NativeMethods.DrawLineTo(hdc, line.EndX, line.EndY);
         // Puts back the previously selected pen so the shared pen isn't left selected in the
         // context.
-        NativeMethods.bvv(hdc, oldPen);
+        NativeMethods.SelectGdiObject(hdc, oldPen);
         graphics.ReleaseHdc(hdc);
     }
 
     public void Dispose() {
-        NativeMethods.gpo(pen);
+        NativeMethods.DeleteGdiObject(pen);
     }
 
     public struct GuideLine {

@@ -121,12 +121,11 @@ using System.Xml;
                     tree.AddLeft(after.Right.GetLeftMost(), node);
                 }
 
-                PieceEnumerator position = new PieceEnumerator(new NodeEnumerator<PieceNode>(node));
 
-                return position;
+                return new PieceEnumerator(new NodeEnumerator<PieceNode>(node));
         }
 
-        public int Count { get { int count = tree.Count; return count; } }
+        public int Count { get { return tree.Count; } }
         public LineInfo this[int index] {
                 get {
                     LineInfo line = this.NodeAt(index).Value.line;
@@ -181,9 +180,8 @@ using System.Xml;
         }
 
         public string GetDebugText() {
-                string text = tree.Dump();
 
-                return text;
+                return tree.Dump();
         }
 
         public void Clear() {
@@ -198,9 +196,8 @@ using System.Xml;
         }
 
         public bool Contains(LineInfo line) {
-                bool found = IndexOf(line) >= 0;
 
-                return found;
+                return IndexOf(line) >= 0;
         }
 
         public void CopyTo(LineInfo[] array, int index) {
@@ -240,9 +237,8 @@ using System.Xml;
         }
 
         public PieceEnumerator GetEnumeratorFromOffset(int offset) {
-                PieceEnumerator enumerator = new PieceEnumerator(new NodeEnumerator<PieceNode>(this.NodeAtOffset(offset)));
 
-                return enumerator;
+                return new PieceEnumerator(new NodeEnumerator<PieceNode>(this.NodeAtOffset(offset)));
         }
 
         void IList<LineInfo>.Insert(int index, LineInfo line) {
@@ -281,9 +277,8 @@ using System.Xml;
                 parts[11] = line.GetState();
                 parts[12] = ")";
 
-                string text = string.Concat(parts);
 
-                return text;
+                return string.Concat(parts);
             }
         }
 
@@ -298,7 +293,7 @@ using System.Xml;
 
             internal PieceEnumerator(NodeEnumerator<PieceNode> inner) { this.inner = inner; }
 
-            public LineInfo Current { get { LineInfo line = inner.Current.line; return line; } }
+            public LineInfo Current { get { return inner.Current.line; } }
 
                 object IEnumerator.Current {
                     get { return inner.Current.line; }
@@ -306,9 +301,8 @@ using System.Xml;
 
             public void Dispose() { }
             public bool MoveNext() {
-                bool moved = inner.MoveNext();
 
-                return moved;
+                return inner.MoveNext();
             }
 
             void IEnumerator.Reset() { throw new NotSupportedException(); }

@@ -73,8 +73,7 @@ internal sealed class RegionSelectForm : Form
         Bitmap bitmap = CreateHintBitmap();
         Cursor = CreateCursor(bitmap, 0, 0);
         bitmap.Dispose();
-        Point point = new Point(50, 50);
-        magnifierLocation = point;
+        magnifierLocation = new Point(50, 50);
     }
 
     private bool shiftDown;
@@ -119,7 +118,7 @@ internal sealed class RegionSelectForm : Form
         screenshot.Dispose();
         Cursor.Dispose();
         guideRenderer.Dispose();
-        NativeMethods.bvv();
+        NativeMethods.ReleaseMouseCapture();
         base.OnClosed(e);
     }
 
@@ -130,29 +129,29 @@ internal sealed class RegionSelectForm : Form
             NativeMethods.WindowInfo info;
             info = default(NativeMethods.WindowInfo);
             NativeMethods.WindowQuery query = new NativeMethods.WindowQuery(GetSelectionLeft(), GetSelectionTop());
-            IntPtr handle = NativeMethods.bvv(query);
+            IntPtr handle = NativeMethods.GetWindowAt(query);
             while (handle != IntPtr.Zero)
             {
-                NativeMethods.bvv(handle, ref info);
-                if ((info.bzo & 12582912u) != 0u)
+                NativeMethods.ReadWindowInfo(handle, ref info);
+                if ((info.style & 12582912u) != 0u)
                 {
                     break;
                 }
-                handle = NativeMethods.bvv(handle);
+                handle = NativeMethods.GetParentWindow(handle);
             }
             if (handle == IntPtr.Zero)
             {
                 return false;
             }
-            NativeMethods.gpm(handle);
+            NativeMethods.BringWindowToFront(handle);
             Thread.Sleep(1000);
-            startX = info.bzm.bzd;
-            endX = info.bzm.bzf;
-            startY = info.bzm.bze;
-            endY = info.bzm.bzg;
+            startX = info.window.left;
+            endX = info.window.right;
+            startY = info.window.top;
+            endY = info.window.bottom;
             int width = SystemInformation.FixedFrameBorderSize.Width + 2;
             int height = SystemInformation.FixedFrameBorderSize.Height + 2;
-            if ((info.bzp & 1u) == 1u || (info.bzp & 128u) == 128u || (info.bzp & 392u) == 392u)
+            if ((info.exStyle & 1u) == 1u || (info.exStyle & 128u) == 128u || (info.exStyle & 392u) == 392u)
             {
                 startX = Math.Max(0, startX - width);
                 endX += width;
@@ -205,11 +204,9 @@ internal sealed class RegionSelectForm : Form
         {
             return;
         }
-        NativeMethods.bvw(Handle);
-        Point point = Location;
-        startX = point.X + e.X;
-        Point point2 = Location;
-        startY = point2.Y + e.Y;
+        NativeMethods.CaptureMouse(Handle);
+        startX = Location.X + e.X;
+        startY = Location.Y + e.Y;
         endX = Location.X + e.X;
         endY = Location.Y + e.Y;
     }
@@ -220,10 +217,8 @@ internal sealed class RegionSelectForm : Form
         {
             return;
         }
-        Point point = Location;
-        int x = point.X + e.X;
-        Point point2 = Location;
-        int y = point2.Y + e.Y;
+        int x = Location.X + e.X;
+        int y = Location.Y + e.Y;
         int previousX = endX;
         endX = x;
         int previousY = endY;
@@ -243,19 +238,19 @@ internal sealed class RegionSelectForm : Form
             InvalidateArea(new Rectangle(startX - Location.X, 0, 1, Size.Height));
             InvalidateArea(new Rectangle(0, startY - Location.Y, Size.Width, 1));
         }
-        guideRenderer.fsq(buffer.Graphics);
+        guideRenderer.EraseLines(buffer.Graphics);
         if (startX != -10000 && startY != -10000)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(startX - Location.X, 0, startX - Location.X, Size.Height));
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(0, startY - Location.Y, Size.Width, startY - Location.Y));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(startX - Location.X, 0, startX - Location.X, Size.Height));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(0, startY - Location.Y, Size.Width, startY - Location.Y));
         }
         if (endX != startX)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(endX - Location.X, 0, endX - Location.X, Size.Height));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(endX - Location.X, 0, endX - Location.X, Size.Height));
         }
         if (endY != startY)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(0, endY - Location.Y, Size.Width, endY - Location.Y));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(0, endY - Location.Y, Size.Width, endY - Location.Y));
         }
         DrawMagnifier();
         Invalidate();
@@ -365,11 +360,11 @@ internal sealed class RegionSelectForm : Form
         buffer.Graphics.DrawImage(screenshot, magnifier, source, GraphicsUnit.Pixel);
         for (int i = 76; i < 84; i++)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X, magnifier.Location.Y + i, magnifier.Location.X + 160, magnifier.Location.Y + i));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X, magnifier.Location.Y + i, magnifier.Location.X + 160, magnifier.Location.Y + i));
         }
         for (int j = 76; j < 84; j++)
         {
-            guideRenderer.fsq(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X + j, magnifier.Location.Y, magnifier.Location.X + j, magnifier.Location.Y + 160 - 4));
+            guideRenderer.AddLine(buffer.Graphics, new GuideRenderer.GuideLine(magnifier.Location.X + j, magnifier.Location.Y, magnifier.Location.X + j, magnifier.Location.Y + 160 - 4));
         }
         var pen = new Pen(Brushes.Red);
         pen.Width = 8f;
@@ -444,11 +439,11 @@ internal sealed class RegionSelectForm : Form
         IntPtr handle = bitmap.GetHicon();
         NativeMethods.CursorInfo icon;
         icon = default(NativeMethods.CursorInfo);
-        NativeMethods.bvv(handle, ref icon);
-        icon.cab = hotspotX;
-        icon.cac = hotspotY;
-        icon.caa = false;
-        handle = NativeMethods.bvv(ref icon);
+        NativeMethods.ReadIconInfo(handle, ref icon);
+        icon.xHotspot = hotspotX;
+        icon.yHotspot = hotspotY;
+        icon.isIcon = false;
+        handle = NativeMethods.CreateIconFromInfo(ref icon);
         return new Cursor(handle);
     }
 }

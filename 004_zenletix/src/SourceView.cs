@@ -354,7 +354,7 @@ internal sealed class SourceView : IDisposable
 		// example, ..\a.txt under C:\out resolves to C:\a.txt.
 		if(!fullPath.Equals(baseDirectory, StringComparison.OrdinalIgnoreCase) && !fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
 		{
-			throw new TarException("Entry path lies outside the destination directory: " + entry.GetName(), (Exception)null);
+			throw new TarException("Entry path lies outside the destination directory: " + entry.GetName(), null);
 		}
 		if(entry.IsDirectory())
 		{
@@ -381,19 +381,16 @@ internal sealed class SourceView : IDisposable
 				flag = false;
 			}
 		}
-		bool flag2 = flag;
-		if(flag2)
+		if(flag)
 		{
 			bool flag3 = false;
 			Stream stream = new FileStream(text2, FileMode.Create, FileAccess.Write, FileShare.Read);
-			bool flag4 = this.convertLineEndings;
-			if(flag4)
+			if(this.convertLineEndings)
 			{
 				flag3 = !SourceView.IsBinary(text2);
 			}
 			StreamWriter streamWriter = null;
-			bool flag5 = flag3;
-			if(flag5)
+			if(flag3)
 			{
 				streamWriter = new StreamWriter(stream);
 			}
@@ -403,13 +400,11 @@ internal sealed class SourceView : IDisposable
 				// Relies on inputStream.Read returning zero at the end of the current entry's
 				// data.
 				int chunkLength = this.inputStream.Read(array, 0, array.Length);
-				bool flag7 = chunkLength <= 0;
-				if(flag7)
+				if(chunkLength <= 0)
 				{
 					break;
 				}
-				bool flag8 = flag3;
-				if(flag8)
+				if(flag3)
 				{
 					// Each run of bytes ending in LF is decoded as ASCII and written with
 					// WriteLine, which appends the StreamWriter's own line terminator.
@@ -417,8 +412,7 @@ internal sealed class SourceView : IDisposable
 					int num2 = 0;
 					while(num2 < chunkLength)
 					{
-						bool flag9 = array[num2] == 10;
-						if(flag9)
+						if(array[num2] == 10)
 						{
 							string @string = Encoding.ASCII.GetString(array, num, num2 - num);
 							streamWriter.WriteLine(@string);
@@ -434,8 +428,7 @@ internal sealed class SourceView : IDisposable
 				}
 			}
 			// Closing the StreamWriter also closes the file stream beneath it.
-			bool flag10 = flag3;
-			if(flag10)
+			if(flag3)
 			{
 				streamWriter.Close();
 				return;
@@ -449,8 +442,7 @@ internal sealed class SourceView : IDisposable
 	/// </summary>
 	private static void EnsureDirectory(string directory)
 	{
-		bool flag = !Directory.Exists(directory);
-		if(flag)
+		if(!Directory.Exists(directory))
 		{
 			try
 			{
@@ -512,12 +504,10 @@ internal sealed class SourceView : IDisposable
 		this.RaiseProgress(targetView, null);
 		// A non-binary file is first copied to a temporary file with LF line endings. The entry
 		// size is then set to that file's length so the header matches the bytes written.
-		bool flag2 = this.convertLineEndings && !targetView.IsDirectory();
-		if(flag2)
+		if(this.convertLineEndings && !targetView.IsDirectory())
 		{
 			flag = !SourceView.IsBinary(text);
-			bool flag3 = flag;
-			if(flag3)
+			if(flag)
 			{
 				left = Path.GetTempFileName();
 				using(StreamReader streamReader = File.OpenText(text))
@@ -527,8 +517,7 @@ internal sealed class SourceView : IDisposable
 						for(;;)
 						{
 							string text2 = streamReader.ReadLine();
-							bool flag5 = text2 == null;
-							if(flag5)
+							if(text2 == null)
 							{
 								break;
 							}
@@ -544,13 +533,11 @@ internal sealed class SourceView : IDisposable
 			}
 		}
 		string text3 = null;
-		bool flag6 = this.stripPrefix != null && targetView.GetName().StartsWith(this.stripPrefix);
-		if(flag6)
+		if(this.stripPrefix != null && targetView.GetName().StartsWith(this.stripPrefix))
 		{
 			text3 = targetView.GetName().Substring(this.stripPrefix.Length + 1);
 		}
-		bool flag7 = this.addPrefix != null;
-		if(flag7)
+		if(this.addPrefix != null)
 		{
 			if(text3 == null)
 			{
@@ -561,22 +548,18 @@ internal sealed class SourceView : IDisposable
 				text3 = this.addPrefix + StringDecoder.Lookup(1450680657) + text3;
 			}
 		}
-		bool flag8 = text3 != null;
-		if(flag8)
+		if(text3 != null)
 		{
 			targetView.SetName(text3);
 		}
 		// The header is written before any data. Directories write no data, and when recurse is
 		// set each child from GetDirectoryEntries is written the same way.
 		this.outputStream.PutNextEntry(targetView);
-		bool flag9 = targetView.IsDirectory();
-		if(flag9)
+		if(targetView.IsDirectory())
 		{
-			bool flag10 = recurse;
-			if(flag10)
+			if(recurse)
 			{
-				TargetView[] array = targetView.GetDirectoryEntries();
-				TargetView[] array2 = array;
+				TargetView[] array2 = targetView.GetDirectoryEntries();
 				for(int i = 0; i < array2.Length; i++)
 				{
 					TargetView child = array2[i];
@@ -594,8 +577,7 @@ internal sealed class SourceView : IDisposable
 				for(;;)
 				{
 					num = stream2.Read(array3, 0, array3.Length);
-					bool flag12 = num <= 0;
-					if(flag12)
+					if(num <= 0)
 					{
 						break;
 					}
@@ -604,8 +586,7 @@ internal sealed class SourceView : IDisposable
 			}
 			// The temporary text copy is deleted once its bytes are copied, and CloseEntry then
 			// ends the file entry.
-			bool flag13 = left != null && left.Length > 0;
-			if(flag13)
+			if(left != null && left.Length > 0)
 			{
 				File.Delete(left);
 			}
@@ -642,21 +623,17 @@ internal sealed class SourceView : IDisposable
 	/// </summary>
 	protected void ReleaseResources(bool disposing)
 	{
-		bool flag = !this.disposed;
-		if(flag)
+		if(!this.disposed)
 		{
 			this.disposed = true;
-			bool flag2 = disposing;
-			if(flag2)
+			if(disposing)
 			{
-				bool flag3 = this.outputStream != null;
-				if(flag3)
+				if(this.outputStream != null)
 				{
 					this.outputStream.Flush();
 					this.outputStream.Close();
 				}
-				bool flag4 = this.inputStream != null;
-				if(flag4)
+				if(this.inputStream != null)
 				{
 					this.inputStream.Close();
 				}

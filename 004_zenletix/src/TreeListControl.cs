@@ -16,15 +16,13 @@ internal sealed class TreeListControl : ControlBase
     [System.Runtime.CompilerServices.SpecialName]
     public override Size GetSize()
     {
-      Size size = new Size(Editor.GetLayout().GetLineHeight(), -1);
-      return size;
+      return new Size(Editor.GetLayout().GetLineHeight(), -1);
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public override bool IsVisible()
     {
-      bool visible = Editor.GetOptions().DrawCells();
-      return visible;
+      return Editor.GetOptions().DrawCells();
     }
 
     public override void OnPaint(Graphics graphics, Rectangle clip)
@@ -146,7 +144,7 @@ internal sealed class TreeListControl : ControlBase
         this.hoverRow = -1;
       if (this.hoverRow == previous)
         return;
-      this.Editor.Redraw((ControlBase) this);
+      this.Editor.Redraw(this);
     }
 
     public override void OnMouseUp(Point location, MouseButtons buttons)
@@ -167,7 +165,7 @@ internal sealed class TreeListControl : ControlBase
       if (this.hoverRow == -1)
         return;
       this.hoverRow = -1;
-      this.Editor.Redraw((ControlBase) this);
+      this.Editor.Redraw(this);
     }
 
     private void DrawExpander(Graphics graphics, RectangleF bounds, bool expanded, bool highlighted)

@@ -6,7 +6,7 @@
  */
 using System;
 using System.Collections;
-internal sealed class ArchiveEntry2
+internal sealed class MimePart
 {
 	private string headerText = string.Empty;
 	private string contentType = string.Empty;
@@ -14,7 +14,7 @@ internal sealed class ArchiveEntry2
 	private string transferEncoding = string.Empty;
 	private byte[] body;
 	private ArrayList entries;
-	public ArchiveEntry2(byte[] MIMEData, ManifestReader coder)
+	public MimePart(byte[] MIMEData, ManifestReader coder)
 	{
 		var stream = new System.IO.MemoryStream(MIMEData);
 		this.headerText = ManifestReader.ReadTextContent(stream);
@@ -22,8 +22,7 @@ internal sealed class ArchiveEntry2
 		this.entries = new ArrayList();
 		// Only a content type without the multipart marker takes this branch, and only this branch
 		// sets charset and transfer encoding.
-		bool flag = this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450651236)) == -1;
-		if (flag)
+		if (this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450651236)) == -1)
 		{
 			this.charset = this.ParseCharset(this.headerText);
 			this.transferEncoding = this.ParseTransferEncoding(this.headerText);
@@ -56,8 +55,7 @@ internal sealed class ArchiveEntry2
 		{
 			text = text.Substring(0, text.Length - 1);
 		}
-		bool flag = text.Length > 0;
-		if (flag)
+		if (text.Length > 0)
 		{
 			try
 			{
@@ -74,9 +72,8 @@ internal sealed class ArchiveEntry2
 	private string ParseTransferEncoding(string header)
 	{
 		string text = ManifestReader.FindValue(StringDecoder.Lookup(1450651170), header);
-		bool flag = text.Length > 0;
 		string result;
-		if (flag)
+		if (text.Length > 0)
 		{
 			result = text;
 		}
@@ -101,8 +98,7 @@ internal sealed class ArchiveEntry2
 		}
 		else
 		{
-			bool flag2 = text.ToUpper().IndexOf(StringDecoder.Lookup(1450651386)) > -1;
-			if (flag2)
+			if (text.ToUpper().IndexOf(StringDecoder.Lookup(1450651386)) > -1)
 			{
 				result = EntryFlag.Second;
 			}
@@ -123,9 +119,8 @@ internal sealed class ArchiveEntry2
 		string text = this.transferEncoding.ToLower();
 		if (text == StringDecoder.Lookup(1450651335))
 		{
-			bool flag = this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450695304)) > -1;
 			byte[] result;
-			if (flag)
+			if (this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450695304)) > -1)
 			{
 				result = MailEncoding.DecodeQuotedPrintable(data, true);
 			}
@@ -138,9 +133,8 @@ internal sealed class ArchiveEntry2
 		if (text == StringDecoder.Lookup(1450651358))
 		{
 			string @string = System.Text.Encoding.Default.GetString(data);
-			bool flag2 = @string.Trim().Length > 0;
 			byte[] result;
-			if (flag2)
+			if (@string.Trim().Length > 0)
 			{
 				result = Convert.FromBase64String(@string);
 			}
@@ -189,8 +183,7 @@ internal sealed class ArchiveEntry2
 		string result;
 		try
 		{
-			string text = System.Text.Encoding.GetEncoding(this.charset).GetString(this.GetBody());
-			result = text;
+			result = System.Text.Encoding.GetEncoding(this.charset).GetString(this.GetBody());
 		}
 		catch
 		{
