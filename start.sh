@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 dotnet build zenletix.csproj -c Release -nologo -v quiet
 exe=bin/Release/net48/zenletix.exe
 if [ ! -f "$exe" ]; then
-    echo "The start (004_zenletix/src/Launcher.cs) is not in the build yet: see README.md, 'Left out of the build'." >&2
+    echo "The start (zenletix/Launcher.cs) is not in the build yet: see README.md, 'Left out of the build'." >&2
     exit 1
 fi
 export MONO_IOMAP=all

@@ -1,2 +1,2 @@
-// The program's 002 bar items override the protected internal members of the XtraRichEdit stand-ins.
+// The program's bar items (DevExpress/XtraRichEdit/UI) override the protected internal members of the XtraRichEdit stand-ins.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("zenletix")]

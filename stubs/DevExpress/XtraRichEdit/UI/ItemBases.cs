@@ -1,4 +1,4 @@
-// Stands for the DevExpress.XtraRichEdit.UI bases the 002 bar items derive from and the pieces they
+// Stands for the DevExpress.XtraRichEdit.UI bases the program's bar items derive from and the pieces they
 // call: RichEditFormattingButtonItemBase (a bar button that runs the RichEditControl command of its
 // CommandId when clicked and shows whether it can run), RichEditFormattingCheckItemBase (the same,
 // pressed while its command's state is checked), RichEditFormattingSubItemBase (a drop-down menu),

@@ -1,4 +1,4 @@
-// Stands for the DevExpress.XtraRichEdit.UI bar items that RichEditForm names and the 002 folder does
+// Stands for the DevExpress.XtraRichEdit.UI bar items that RichEditForm names and the program does
 // not hold: each reports the RichEditCommandId of its command (Commands.cs), which the stand-in
 // RichEditControl runs when the item is clicked, or shows disabled where a RichTextBox cannot do it.
 // Toggle, Set and SwitchTo items are check items (pressed while their state holds); the Change…
@@ -12,7 +12,7 @@ using DevExpress.XtraRichEdit.Commands;
 namespace DevExpress.XtraRichEdit.UI
 {
     /// <summary>
-    /// The edit items of this file, bound to the control as 002's RichEditFormattingEditItemBase
+    /// The edit items of this file, bound to the control as the program's RichEditFormattingEditItemBase
     /// binds its items (that class lies in the program, out of the stand-ins' reach): a new value
     /// runs the command, the control's UpdateUI shows the selection's value.
     /// </summary>

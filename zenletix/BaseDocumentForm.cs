@@ -197,7 +197,7 @@ internal sealed class BaseDocumentForm : Form
     /// <remarks>
     /// A viewer claims the extensions written in its own [SupportedExtensions] (case is ignored).
     /// Where two viewers claim one extension, the public one serves it: the framework's packaged
-    /// viewers (003 ImageView for pictures, 001 PagesView for PAGES) are the fuller twins of the
+    /// viewers (ObmeNex.Views' ImageView for pictures, PagesView for PAGES) are the fuller twins of the
     /// program's internal copies (ImageViewer, ImageArchiveViewer).
     /// </remarks>
     public static Type FindViewerType(string path)
