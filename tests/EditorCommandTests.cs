@@ -115,4 +115,24 @@ public class EditorCommandTests
             Assert.Equal(" twoone", context.GetSelection().GetText());
         }
     }
+
+    [Fact]
+    public void ScrollLineUpMovesTheViewOneLineBackAndStopsAtTheTop()
+    {
+        using (var host = new EditorHost())
+        {
+            host.Size = new System.Drawing.Size(300, 100);
+            host.GetDocument().SetText(string.Join("\n", new string[60]));
+            EditContext context = host.GetEditorPanel().GetView();
+            System.Windows.Forms.VScrollBar bar = context.GetView().GetVerticalScrollBar();
+            int line = context.GetLayout().GetLineHeight();
+            bar.Maximum = 60 * line;
+            bar.Value = 3 * line;
+            new ScrollAdjuster().Execute(context);
+            Assert.Equal(2 * line, bar.Value);
+            bar.Value = bar.Minimum + 1;
+            new ScrollAdjuster().Execute(context);
+            Assert.Equal(bar.Minimum, bar.Value);
+        }
+    }
 }

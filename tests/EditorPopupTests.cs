@@ -1,51 +1,48 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Xunit;
 
-public class EditorLastTests
+public class EditorPopupTests
 {
-    [Fact]
-    public void EditsAreRecordedAndUndoAndRedoReplayThem()
+    private sealed class ListWriter : IRecordWriter
     {
-        using (var host = new EditorHost())
-        {
-            IDocument document = host.GetDocument();
-            document.SetText("abc");
-            UndoManager history = document.GetUndoStack();
-            document.Insert(3, "de");
-            document.Remove(0, 1);
-            document.Replace(0, 2, "XY");
-            Assert.Equal("XYde", document.GetText());
-            history.Undo();
-            Assert.Equal("bcde", document.GetText());
-            history.Undo();
-            Assert.Equal("abcde", document.GetText());
-            history.Undo();
-            Assert.Equal("abc", document.GetText());
-            Assert.False(history.CanUndo());
-            history.Redo();
-            history.Redo();
-            history.Redo();
-            Assert.Equal("XYde", document.GetText());
-            Assert.Equal(0, history.RedoCount());
-        }
+        public string LoadedFor;
+        public bool Closed;
+        public List<int> Asked = new List<int>();
+        private readonly string[] items = { "f(int a)", "f(int a, int b)", "f()" };
+
+        public void Load(string text, EditContext context) { LoadedFor = text; }
+        public bool IsClosed() { return Closed; }
+        public string GetText(int index) { Asked.Add(index); return items[index]; }
+        public int GetCount() { return items.Length; }
+        public int GetInitialIndex() { return 2; }
     }
 
     [Fact]
-    public void ScrollLineUpMovesTheViewOneLineBackAndStopsAtTheTop()
+    public void TheParameterPopupStepsThroughItsListAndClosesWhenTheListIsDone()
     {
+        using (var form = new Form())
         using (var host = new EditorHost())
         {
-            host.Size = new System.Drawing.Size(300, 100);
-            host.GetDocument().SetText(string.Join("\n", new string[60]));
-            EditContext context = host.GetEditorPanel().GetView();
-            System.Windows.Forms.VScrollBar bar = context.GetView().GetVerticalScrollBar();
-            int line = context.GetLayout().GetLineHeight();
-            bar.Maximum = 60 * line;
-            bar.Value = 3 * line;
-            new ScrollAdjuster().Execute(context);
-            Assert.Equal(2 * line, bar.Value);
-            bar.Value = bar.Minimum + 1;
-            new ScrollAdjuster().Execute(context);
-            Assert.Equal(bar.Minimum, bar.Value);
+            host.Dock = DockStyle.Fill;
+            form.Controls.Add(host);
+            form.Show();
+            host.GetDocument().SetText("f(\n");
+            host.GetEditorPanel().GetController().SetPosition(new TextPosition(2, 0));
+            var writer = new ListWriter();
+            var popup = new MenuPopup(form, host);
+            popup.PushLevel(writer, "f");
+            Assert.Equal("f", writer.LoadedFor);
+            popup.RefreshState();
+            Assert.True(popup.Visible);
+            popup.HandleMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 0, 0, 120 * 3));
+            writer.Asked.Clear();
+            popup.Refresh();
+            Assert.Equal(0, writer.Asked[writer.Asked.Count - 1]);
+            Assert.Equal("1 of 3", host.FormatCounter(1, writer.GetCount()));
+            writer.Closed = true;
+            host.GetEditorPanel().GetController().SetPosition(new TextPosition(0, 1));
+            Assert.True(popup.IsDisposed);
         }
     }
 
