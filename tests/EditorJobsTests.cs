@@ -138,4 +138,34 @@ public class EditorJobsTests
         DisplayMonitor.GetInstance().SetIntensity(1f);
         Assert.Equal(0, corner);
     }
+
+    // The settings window opened from the editor keeps the JPEG quality in the store; a new start reads
+    // it back, and the JPEG encoder saves with it (a low quality gives a smaller file).
+    [Fact]
+    public void TheJpegQualitySetInSettingsIsKeptAndUsedBySaving()
+    {
+        var picture = new Bitmap(120, 120);
+        for (int x = 0; x < 120; x++)
+            for (int y = 0; y < 120; y++)
+                picture.SetPixel(x, y, Color.FromArgb((x * 37 + y * 11) % 256, (x * y) % 256, (y * 53) % 256));
+        editor.Call("OnSettingsClick", null, null);
+        SettingsForm settings = SettingsForm.GetInstance();
+        Assert.True(settings.Visible);
+        Field<NumericUpDown>(settings, "qualityBox").Value = 95;
+        long high = JpegLength(picture);
+        Field<NumericUpDown>(settings, "qualityBox").Value = 10;
+        settings.Hide();
+        typeof(SettingsForm).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        Assert.Equal(10, SettingsForm.GetInstance().GetSelectedFontSize());
+        Assert.True(JpegLength(picture) < high);
+        Field<NumericUpDown>(SettingsForm.GetInstance(), "qualityBox").Value = 90;
+    }
+
+    private static long JpegLength(Bitmap picture)
+    {
+        var encoder = new QualityImageEncoder();
+        var stream = new MemoryStream();
+        picture.Save(stream, encoder.GetCodecInfo(), encoder.GetEncoderParameters());
+        return stream.Length;
+    }
 }
