@@ -119,4 +119,14 @@ public class RichTextTests
             Assert.Equal("find", editor.SelectedText);
         }
     }
+
+    [Fact]
+    public void HeaderFooterCategoryTakesItsCaptionAgainOnUpdate()
+    {
+        HeaderFooterToolsRibbonPageCategory category = new HeaderFooterToolsRibbonPageCategory();
+        Assert.Equal("Header & Footer Tools", category.Text);
+        category.Text = "changed";
+        category.Update();
+        Assert.Equal(category.DefaultText, category.Text);
+    }
 }

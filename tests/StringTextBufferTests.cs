@@ -1,9 +1,8 @@
 using System.IO;
 using System.Text;
-using DevExpress.XtraRichEdit.UI;
 using Xunit;
 
-public class LeftoverTests
+public class StringTextBufferTests
 {
     [Fact]
     public void StringTextBufferLoadsAFileAndEditsItsText()
@@ -26,15 +25,5 @@ public class LeftoverTests
         {
             File.Delete(path);
         }
-    }
-
-    [Fact]
-    public void HeaderFooterCategoryTakesItsCaptionAgainOnUpdate()
-    {
-        HeaderFooterToolsRibbonPageCategory category = new HeaderFooterToolsRibbonPageCategory();
-        Assert.Equal("Header & Footer Tools", category.Text);
-        category.Text = "changed";
-        category.Update();
-        Assert.Equal(category.DefaultText, category.Text);
     }
 }
