@@ -139,4 +139,63 @@ public class MimeTests
         Assert.Equal("Hi Grüße!", MailEncoding.DecodeMimeWords("Hi " + word + "!"));
         Assert.Equal("Grüße", MailEncoding.DecodeMimeWords("=?utf-8?Q?Gr=C3=BC=C3=9Fe?="));
     }
+
+    [Fact]
+    public void DocumentLoadsQueriesAndSavesANodeTree()
+    {
+        string text =
+            L(1450649362) + " <id@example.org>\r\n" +
+            L(1450651252) + " mixed; " + L(1450649957) + "=OUT\r\n" +
+            "\r\n" +
+            "preamble\r\n" +
+            L(1450649564) + "OUT\r\n" +
+            L(1450651252) + " alt; " + L(1450649957) + "=IN\r\n" +
+            "\r\n" +
+            L(1450649564) + "IN\r\n" +
+            L(1450651252) + " " + L(1450660134) + "; " + L(1450651208) + "=utf-8\r\n" +
+            L(1450651170) + " " + L(1450651358) + "\r\n" +
+            "\r\n" +
+            Encoding.ASCII.GetString(MailEncoding.ToBase64Lines(Encoding.UTF8.GetBytes("Grüße"))) +
+            L(1450649564) + "IN\r\n" +
+            L(1450651252) + " " + L(1450660151) + "\r\n" +
+            L(1450651170) + " " + L(1450651335) + "\r\n" +
+            "\r\n" +
+            "<p>a=3Db</p>\r\n" +
+            L(1450649564) + "IN" + L(1450649564) + "\r\n" +
+            L(1450649564) + "OUT\r\n" +
+            L(1450651252) + " bin\r\n" +
+            L(1450651150) + " " + L(1450651369) + "\r\n" +
+            "\r\n" +
+            "AQID\r\n" +
+            L(1450649564) + "OUT" + L(1450649564) + "\r\n";
+
+        Document document = Document.LoadFromBytes(Encoding.UTF8.GetBytes(text));
+        Assert.Equal(5, document.GetAllNodes().Length);
+        Assert.Equal(2, document.GetRoot().GetChildren().GetCount());
+        Assert.Equal(NodeVisibility.Normal, Assert.Single(document.GetTopNodes()).GetVisibility());
+        Assert.Equal("Grüße", document.GetFirstPrimaryText());
+        Assert.Equal("<p>a=b</p>", document.GetFirstSecondaryText());
+
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".eml");
+        try
+        {
+            document.SaveToFile(path);
+            Document back = Document.LoadFromFile(path);
+            Assert.Equal(document.GetBytes(), back.GetBytes());
+            Assert.Equal(5, back.GetAllNodes().Length);
+            Assert.Equal("Grüße", back.GetFirstPrimaryText());
+            Assert.Equal("<p>a=b</p>", back.GetFirstSecondaryText());
+            Assert.Equal("AQID", back.GetTopNodes()[0].GetBodyText());
+        }
+        finally
+        {
+            File.Delete(path);
+        }
+
+        Document fresh = new Document();
+        string header = fresh.GetText();
+        Assert.StartsWith(L(1450649362) + " " + L(1450649572), header);
+        Assert.Equal(L(1450697216), ProductInfo.FindHeaderField(L(1450649596), header));
+        Assert.Equal(header, Document.LoadFromBytes(fresh.GetBytes()).GetText());
+    }
 }

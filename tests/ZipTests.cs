@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using ICSharpCode.SharpZipLib.Zip;
+using ICSharpCode.SharpZipLib.Zip.Compression;
 using Xunit;
 
 public class ZipTests
@@ -240,6 +241,35 @@ public class ZipTests
             var memory = new MemoryStream();
             stream.CopyTo(memory);
             return memory.ToArray();
+        }
+    }
+
+    [Fact]
+    public void RawDeflateFromSharpZipLibInflatesThroughBitReaderAndSlidingWindow()
+    {
+        Random random = new Random(7);
+        MemoryStream plain = new MemoryStream();
+        for (int i = 0; i < 3000; i++)
+        {
+            byte[] line = Encoding.ASCII.GetBytes("line " + (i % 97) + " of the sample text\n");
+            plain.Write(line, 0, line.Length);
+            if (i % 500 == 0)
+            {
+                byte[] noise = new byte[5000];
+                random.NextBytes(noise);
+                plain.Write(noise, 0, noise.Length);
+            }
+        }
+        // Level 0 gives stored blocks; a short text and a long one with random runs give coded blocks.
+        foreach (byte[] data in new[] { Encoding.ASCII.GetBytes("abcabcabcabc hello hello"), plain.ToArray() })
+        foreach (int level in new[] { 0, 1, 6, 9 })
+        {
+            MemoryStream packed = new MemoryStream();
+            var deflate = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(packed, new Deflater(level, true));
+            deflate.Write(data, 0, data.Length);
+            deflate.Finish();
+            byte[] unpacked = RawInflater.Inflate(packed.ToArray());
+            Assert.Equal(data, unpacked);
         }
     }
 }
