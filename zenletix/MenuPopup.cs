@@ -22,9 +22,9 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This initializes the popup.
 	/// </summary>
-	/// <param name="a">The main form on which the popup is displayed</param>
-	/// <param name="e">The editor host the popup belongs to</param>
-	public MenuPopup(Form a, EditorHost e) : base(a, e)
+	/// <param name="activeForm">The main form on which the popup is displayed</param>
+	/// <param name="host">The editor host the popup belongs to</param>
+	public MenuPopup(Form activeForm, EditorHost host) : base(activeForm, host)
 	{
 		this.SetStyle(ControlStyles.UserPaint, true);
 		this.SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
@@ -59,8 +59,8 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This manages the Up and Down keys.
 	/// </summary>
-	/// <param name="a">The key that was pressed</param>
-	protected override bool ProcessKeys(Keys a)
+	/// <param name="keyData">The key that was pressed</param>
+	protected override bool ProcessKeys(Keys keyData)
 	{
 		// if this popup isn't visible
 		if (!this.Visible)
@@ -70,7 +70,7 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 
 		// determine how to handle the key
-		switch (a)
+		switch (keyData)
 		{
 			case Keys.Down:
 			{
@@ -102,7 +102,7 @@ internal sealed class MenuPopup : PopupFormBase
 			}
 			default:
 			{
-				return base.ProcessKeys(a);
+				return base.ProcessKeys(keyData);
 			}
 		}
 	}
@@ -110,7 +110,7 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This keeps the popup beside the caret and drops the lists that are closed.
 	/// </summary>
-	protected override void HandleCaretMoved(object a, EventArgs e)
+	protected override void HandleCaretMoved(object sender, EventArgs e)
 	{
 		// where the caret is
 		TextPosition caret = this.host.GetEditorPanel().GetView().GetCaret().GetPosition();
@@ -141,17 +141,17 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This handles mouse input.
 	/// </summary>
-	/// <param name="a">The mouse that was pressed</param>
-	protected override void OnMouseDown(MouseEventArgs a)
+	/// <param name="e">The mouse that was pressed</param>
+	protected override void OnMouseDown(MouseEventArgs e)
 	{
 		// default
-		base.OnMouseDown(a);
+		base.OnMouseDown(e);
 
 		// return focus to the editor
 		this.host.GetEditorPanel().GetView().Focus();
 
 		// if this is the previous item click
-		if (PopupRenderer.PreviousButtonBounds.Contains(a.X, a.Y))
+		if (PopupRenderer.PreviousButtonBounds.Contains(e.X, e.Y))
 		{
 			// move back one item
 			this.SetSelectedIndex((this.GetSelectedIndex() + this.GetCurrentItems().GetCount() - 1) % this.GetCurrentItems().GetCount());
@@ -159,7 +159,7 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 
 		// if this is the next item click
-		if (PopupRenderer.NextButtonBounds.Contains(a.X, a.Y))
+		if (PopupRenderer.NextButtonBounds.Contains(e.X, e.Y))
 		{
 			// move on to the next item
 			this.SetSelectedIndex((this.GetSelectedIndex() + 1) % this.GetCurrentItems().GetCount());
@@ -170,8 +170,8 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This moves the highlight to another item as the mouse wheel is turned.
 	/// </summary>
-	/// <param name="a">The mouse that scrolled</param>
-	public void HandleMouseWheel(MouseEventArgs a)
+	/// <param name="e">The mouse that scrolled</param>
+	public void HandleMouseWheel(MouseEventArgs e)
 	{
 		// if there is no current list
 		if (this.GetCurrentItems() == null || this.GetCurrentItems().GetCount() <= 0)
@@ -181,7 +181,7 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 
 		// determine how many notches to scroll
-		var lines = this.wheelAccumulator.ComputeWheelLines(a);
+		var lines = this.wheelAccumulator.ComputeWheelLines(e);
 
 		// the wheel may be set to run the other way
 		if (this.host.GetOptions().IsWheelInverted())
@@ -206,8 +206,8 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This displays the popup.
 	/// </summary>
-	/// <param name="a">The drawing context in which to draw</param>
-	protected override void OnPaint(PaintEventArgs a)
+	/// <param name="e">The drawing context in which to draw</param>
+	protected override void OnPaint(PaintEventArgs e)
 	{
 		// the position counter, shown only when there is more than one item
 		string prev = null;
@@ -234,7 +234,7 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 
 		// measure what is to be drawn
-		this.size = PopupRenderer.Measure(this, a.Graphics, this.Font, prev, curr);
+		this.size = PopupRenderer.Measure(this, e.Graphics, this.Font, prev, curr);
 
 		// if the popup no longer fits
 		if (this.size != this.Size)
@@ -244,17 +244,17 @@ internal sealed class MenuPopup : PopupFormBase
 		}
 		else
 		{
-			PopupRenderer.Draw(this, a.Graphics, this.Font, prev, curr);
+			PopupRenderer.Draw(this, e.Graphics, this.Font, prev, curr);
 		}
 	}
 
 	/// <summary>
 	/// This paints the background of the control.
 	/// </summary>
-	/// <param name="a">The drawing context to draw on</param>
-	protected override void OnPaintBackground(PaintEventArgs a)
+	/// <param name="e">The drawing context to draw on</param>
+	protected override void OnPaintBackground(PaintEventArgs e)
 	{
-		a.Graphics.FillRectangle(SystemBrushes.Info, a.ClipRectangle);
+		e.Graphics.FillRectangle(SystemBrushes.Info, e.ClipRectangle);
 	}
 
 	#endregion
@@ -273,10 +273,10 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This sets the highlighted item of the current list.
 	/// </summary>
-	/// <param name="a">The zero-based index of the item to select</param>
-	private void SetSelectedIndex(int a)
+	/// <param name="index">The zero-based index of the item to select</param>
+	private void SetSelectedIndex(int index)
 	{
-		this.levels.Peek().Index = a;
+		this.levels.Peek().Index = index;
 	}
 
 	/// <summary>
@@ -291,17 +291,17 @@ internal sealed class MenuPopup : PopupFormBase
 	/// <summary>
 	/// This adds a new list to the top of the stack.
 	/// </summary>
-	/// <param name="a">The new list to add</param>
-	/// <param name="e">The text the list is loaded for</param>
-	public void PushLevel(IRecordWriter a, string e)
+	/// <param name="items">The new list to add</param>
+	/// <param name="text">The text the list is loaded for</param>
+	public void PushLevel(IRecordWriter items, string text)
 	{
 		// default: load the list
-		a.Load(e, this.host.GetEditorPanel().GetView());
+		items.Load(text, this.host.GetEditorPanel().GetView());
 
 		// if the list has items
-		if (a.GetCount() > 0)
+		if (items.GetCount() > 0)
 		{
-			this.levels.Push(new MenuPopup.PopupLevel(a));
+			this.levels.Push(new MenuPopup.PopupLevel(items));
 		}
 	}
 
@@ -337,11 +337,11 @@ internal sealed class MenuPopup : PopupFormBase
 		/// <summary>
 		/// This initializes a new list level.
 		/// </summary>
-		/// <param name="a">The list</param>
-		public PopupLevel(IRecordWriter a)
+		/// <param name="items">The list</param>
+		public PopupLevel(IRecordWriter items)
 		{
-			Index = Math.Max(a.GetInitialIndex(), 0);
-			Items = a;
+			Index = Math.Max(items.GetInitialIndex(), 0);
+			Items = items;
 		}
 
 		/// <summary>
