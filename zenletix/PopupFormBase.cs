@@ -8,10 +8,10 @@ abstract class PopupFormBase : Form {
     private Rectangle workingArea;
     private Form parentForm;
     private static int dropShadowSupport;
-    protected PopupFormBase(Form activeForm, EditorHost AvBaseForm) {
+    protected PopupFormBase(Form activeForm, EditorHost host) {
         this.workingArea = Screen.GetWorkingArea(activeForm);
         this.parentForm = activeForm;
-        this.host = AvBaseForm;
+        this.host = host;
         PositionPopup();
         StartPosition = FormStartPosition.Manual;
         FormBorderStyle = FormBorderStyle.None;
@@ -104,9 +104,9 @@ abstract class PopupFormBase : Form {
     public virtual bool ProcessCharKey(char chr) {
         return false;
     }
-    protected virtual bool ProcessKeys(Keys chr) {
+    protected virtual bool ProcessKeys(Keys keyData) {
         if (!Visible) return false;
-        switch (chr) {
+        switch (keyData) {
             case Keys.Escape:
                 Close();
                 return true;

@@ -18,14 +18,14 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
     private bool keepOpen;
     private MouseWheelAccumulator wheelAccumulator = new MouseWheelAccumulator();
     private bool scrolling;
-    private SuggestionPopup(IFormatter source, IToken[] options, Form activeForm, EditorHost AvBaseForm, bool autoClose, bool minimumWidth) : base(activeForm, AvBaseForm) {
+    private SuggestionPopup(IFormatter source, IToken[] options, Form activeForm, EditorHost host, bool autoClose, bool minimumWidth) : base(activeForm, host) {
         this.source = source;
         this.options = options;
-        this.document = AvBaseForm.GetDocument();
+        this.document = host.GetDocument();
         this.autoClose = autoClose;
         this.minimumWidth = minimumWidth;
         this.workingArea = Screen.GetWorkingArea(Location);
-        this.initialCursorPosition = AvBaseForm.GetEditorPanel().GetController().Offset() + 1;
+        this.initialCursorPosition = host.GetEditorPanel().GetController().Offset() + 1;
         this.finalCursorPosition = this.initialCursorPosition;
         if (source.GetPreSelection() != null) {
             this.initialCursorPosition -= source.GetPreSelection().Length + 1;
@@ -55,7 +55,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         this.PositionDescriptionWindow();
         this.descriptionWindow.ShowPopup();
         this.descriptionWindow.MouseMove += new MouseEventHandler(HandleMouseLeave);
-        AvBaseForm.Focus();
+        host.Focus();
         TheOptionsListSelectedIndexChangedHandler(this, EventArgs.Empty);
         if (source.GetDefaultIndex() >= 0) {
             list.SelectIndex(source.GetDefaultIndex());
@@ -66,13 +66,13 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         scrollBar.ValueChanged += new EventHandler(this.TheScrollBarValueChangedHandler);
         document.SubscribeStatus(new NetworkEventHandler(this.TheDocumentChangedHandler));
     }
-    public static SuggestionPopup Open(Form activeForm, EditorHost AvBaseForm, string prefill, IFormatter source, char stopChar) {
-        return Create(activeForm, AvBaseForm, prefill, source, stopChar, true, true);
+    public static SuggestionPopup Open(Form activeForm, EditorHost host, string prefill, IFormatter source, char stopChar) {
+        return Create(activeForm, host, prefill, source, stopChar, true, true);
     }
-    public static SuggestionPopup Create(Form activeForm, EditorHost AvBaseForm, string prefill, IFormatter source, char stopChar, bool autoclose, bool minimumwidth) {
-        IToken[] options = source.GenerateItems(prefill, AvBaseForm.GetEditorPanel().GetView(), stopChar);
+    public static SuggestionPopup Create(Form activeForm, EditorHost host, string prefill, IFormatter source, char stopChar, bool autoclose, bool minimumwidth) {
+        IToken[] options = source.GenerateItems(prefill, host.GetEditorPanel().GetView(), stopChar);
         if (options != null && options.Length > 0) {
-            SuggestionPopup newForm = new SuggestionPopup(source, options, activeForm, AvBaseForm, autoclose, minimumwidth);
+            SuggestionPopup newForm = new SuggestionPopup(source, options, activeForm, host, autoclose, minimumwidth);
             newForm.SetKeepOpen(stopChar == '\0');
             newForm.ShowPopup();
             return newForm;
@@ -174,9 +174,9 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
         }
         list.SelectItemWithStart(host.GetDocument().GetText(initialCursorPosition, position - initialCursorPosition));
     }
-    protected override bool ProcessKeys(Keys chr) {
+    protected override bool ProcessKeys(Keys keyData) {
         if (!Visible) return false;
-        switch (chr) {
+        switch (keyData) {
             case Keys.Home:
                 list.SelectIndex(0);
                 return true;
@@ -202,7 +202,7 @@ internal sealed partial class SuggestionPopup : PopupFormBase {
                 this.InsertSelectedItem('\n');
                 return true;
             default:
-                return base.ProcessKeys(chr);
+                return base.ProcessKeys(keyData);
         }
     }
     void TheDoubleClickHandler(object sender, EventArgs e) {
