@@ -8,15 +8,15 @@ internal sealed class TypedValue
 	/// <summary>
 	/// This initializes a new value
 	/// </summary>
-	/// <param name="a">The name of the value</param>
-	/// <param name="e">The size of the value</param>
-	/// <param name="as">The kind of the value</param>
-	public TypedValue(string a, long e, EntryKind @as)
+	/// <param name="name">The name of the value</param>
+	/// <param name="size">The size of the value</param>
+	/// <param name="kind">The kind of the value</param>
+	public TypedValue(string name, long size, EntryKind kind)
 	{
 		// default
-		this.name = a;
-		this.kind = @as;
-		size = e;
+		this.name = name;
+		this.kind = kind;
+		this.size = size;
 	}
 
 	/// <summary>
