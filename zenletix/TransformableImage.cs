@@ -34,12 +34,12 @@ sealed partial class TransformableImage : ShapeBase, IDisposable
 		return new ImageHandle(this); 
 	}
 
-	public override bool ContainsPoint(PointF a)
+	public override bool ContainsPoint(PointF point)
 	{
 		return false;
 	}
 
-	public override bool IntersectsPoint(PointF a)
+	public override bool IntersectsPoint(PointF point)
 	{
 		return false;
 	}
