@@ -23,8 +23,8 @@ sealed partial class ImageElement : ShapeBase {
 
     private Image srcImage;
 
-    public ImageElement(IViewOptions parent, XPathNavigator e)
-        : base(parent, e, CreateOptions()) {
+    public ImageElement(IViewOptions parent, XPathNavigator node)
+        : base(parent, node, CreateOptions()) {
 
         // The panel from CreateState is handed to the base constructor; this cast assumes canvas
         // is that panel and throws if it is any other type.
@@ -33,9 +33,9 @@ sealed partial class ImageElement : ShapeBase {
         // All three attributes must be present, because Boolean.Parse throws on a missing one; the
         // names pair with WriteAttributes, so a save followed by a load restores the same check
         // states.
-        panel.OptionBox.Checked = Boolean.Parse(e.GetAttribute("usesource", String.Empty));
-        panel.ShowBorderCheck.Checked = Boolean.Parse(e.GetAttribute("original", String.Empty));
-        panel.StretchRadio.Checked = Boolean.Parse(e.GetAttribute("absolute", String.Empty));
+        panel.OptionBox.Checked = Boolean.Parse(node.GetAttribute("usesource", String.Empty));
+        panel.ShowBorderCheck.Checked = Boolean.Parse(node.GetAttribute("original", String.Empty));
+        panel.StretchRadio.Checked = Boolean.Parse(node.GetAttribute("absolute", String.Empty));
         // When absolute is false the tile option is selected.
         if (!panel.StretchRadio.Checked) {
             panel.TileRadio.Checked = true;
@@ -43,7 +43,7 @@ sealed partial class ImageElement : ShapeBase {
 
         // Reads the first image child, whose text WriteContent fills with the base64 of the
         // encoded picture.
-        XPathNodeIterator itr = e.Clone().Select("image");
+        XPathNodeIterator itr = node.Clone().Select("image");
         itr.MoveNext();
         string base64 = itr.Current.Value;
         byte[] buff = Convert.FromBase64String(base64);
@@ -65,13 +65,13 @@ sealed partial class ImageElement : ShapeBase {
     }
 
     /// <summary>
-    /// Collapses both corners onto newPosition and rebinds to another options panel; if c is not an
+    /// Collapses both corners onto newPosition and rebinds to another options panel; if options is not an
     /// ImageOptionsPanel, the as-cast yields null and the AddChanged call throws.
     /// </summary>
-    private void resize(OptionPanel c, PointF newPosition) {
+    private void resize(OptionPanel options, PointF newPosition) {
         this.SetPoint("top-left", newPosition);
         this.SetPoint("bottom-right", newPosition);
-        panel = c as ImageOptionsPanel;
+        panel = options as ImageOptionsPanel;
         panel.AddChangedHandler(new EventHandler<EventArgs>(this.c_OnChanged));
     }
 
@@ -140,13 +140,13 @@ sealed partial class ImageElement : ShapeBase {
     /// unchanged; otherwise the dragged corner is moved so the box keeps the picture's
     /// width-to-height ratio.
     /// </summary>
-    public override void DragHandle(string handle, PointF e) {
+    public override void DragHandle(string handle, PointF point) {
         if (panel.StretchRadio.Checked) {
             return;
         }
 
         if (panel.OriginalSizeRadio.Checked) {
-            base.DragHandle(handle, e);
+            base.DragHandle(handle, point);
             return;
         }
 
@@ -154,28 +154,28 @@ sealed partial class ImageElement : ShapeBase {
         float ratio = (float)this.GetImage().Width / (float)this.GetImage().Height;
         // r is the ratio the raw drag asks for; the 0.0001 floor avoids a division by zero when
         // the drag is level with the opposite corner.
-        float r = Math.Abs(e.X - opposite.X) / Math.Max(Math.Abs(e.Y - opposite.Y), 0.0001f);
+        float r = Math.Abs(point.X - opposite.X) / Math.Max(Math.Abs(point.Y - opposite.Y), 0.0001f);
 
         // Example: a 200x100 picture (ratio 2) with the opposite corner at (0,0). Dragging to
         // (300,100) gives r = 3 > 2, so x stays 300 and y becomes 300 / 2 = 150. Dragging to
         // (100,100) gives r = 1, so y stays 100 and x becomes 200. Sign keeps the corner on the
         // side the user dragged toward.
         if (ratio < r) {
-            float x = e.X;
-            float y = opposite.Y + Math.Sign(e.Y - opposite.Y) * Math.Abs(x - opposite.X) / ratio;
+            float x = point.X;
+            float y = opposite.Y + Math.Sign(point.Y - opposite.Y) * Math.Abs(x - opposite.X) / ratio;
             base.DragHandle(handle, new PointF(x, y));
         } else {
-            float y = e.Y;
-            float x = opposite.X + Math.Sign(e.X - opposite.X) * Math.Abs(y - opposite.Y) * ratio;
+            float y = point.Y;
+            float x = opposite.X + Math.Sign(point.X - opposite.X) * Math.Abs(y - opposite.Y) * ratio;
             base.DragHandle(handle, new PointF(x, y));
         }
     }
 
-    public override bool ContainsPoint(PointF e) {
+    public override bool ContainsPoint(PointF point) {
         // Builds a rectangle from the two corners and tests the point against its four corners as
         // a polygon.
         RectangleF r = GetRectangle(this.GetPoints()["top-left"], this.GetPoints()["bottom-right"]);
-        bool ret = IsPointInPolygon(e, new PointF[] {
+        bool ret = IsPointInPolygon(point, new PointF[] {
             r.Location,
             new PointF(r.Right, r.Y),
             new PointF(r.Right, r.Bottom),
@@ -184,7 +184,7 @@ sealed partial class ImageElement : ShapeBase {
         return ret;
     }
 
-    public override bool IntersectsPoint(PointF e) {
+    public override bool IntersectsPoint(PointF point) {
         return false;
     }
 
