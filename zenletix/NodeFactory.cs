@@ -3,47 +3,47 @@ using System.Xml.XPath;
 
 sealed class NodeFactory
 {
-	public static ShapeBase CreateNode(IViewOptions a, bool resize, XPathNavigator e)
+	public static ShapeBase CreateNode(IViewOptions view, bool resize, XPathNavigator node)
 	{
-		string adElementData = e.GetAttribute("ctype", String.Empty);
+		string typeKey = node.GetAttribute("ctype", String.Empty);
 		ShapeBase realElement = null;
 		
-		if (adElementData != null)
+		if (typeKey != null)
 		{
-		    switch (adElementData)
+		    switch (typeKey)
 		    {
 				case "aaaa":
-					realElement = new RectangleShape(a, e);
+					realElement = new RectangleShape(view, node);
 			        break;
 			    case "affb3":
-                    realElement = new CropRegion(a, e, resize);
+                    realElement = new CropRegion(view, node, resize);
 					break;
 				case "django":
-					realElement = new ScaleEffect(a, e);
+					realElement = new ScaleEffect(view, node);
 					break;
 				case "bfaa":
-					realElement = new PenShape(a, e);
+					realElement = new PenShape(view, node);
 					break;
 				case "ajfb":
-					realElement = new LinkShape(a, e);
+					realElement = new LinkShape(view, node);
 					break;
 				case "9fbd3":
-					realElement = new ImageElement(a, e);
+					realElement = new ImageElement(view, node);
 					break;
 				case "affb":
-                    realElement = new RadioChoiceField(a, e);
+                    realElement = new RadioChoiceField(view, node);
 					break;
 				case "ccbc3":
-                    realElement = new MarkerShape(a, e);
+                    realElement = new MarkerShape(view, node);
 					break;
 				case "dffa":
-					realElement = new BrushStroke(a, e);
+					realElement = new BrushStroke(view, node);
 					break;
 				case "efbfaa":
-					realElement = new TwoPointRegionShape(a, e);
+					realElement = new TwoPointRegionShape(view, node);
 					break;
 				case "abma":
-					realElement = new TextAnnotation(a, e);
+					realElement = new TextAnnotation(view, node);
 					break; 
 			}
 		}
