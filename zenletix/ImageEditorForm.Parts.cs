@@ -16,8 +16,8 @@ sealed partial class ImageEditorForm {
     RemoveItemCommand {
 		private ShapeBase
         FindPrevious() {
-			var a = owner.shapes.Find(item);
-			return a != null && a.Previous != null ? a.Previous.Value : null;
+			var node = owner.shapes.Find(item);
+			return node != null && node.Previous != null ? node.Previous.Value : null;
 		}
 
 		public void

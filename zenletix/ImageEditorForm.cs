@@ -2554,11 +2554,11 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         Caption;
 		public readonly ItemFactory Factory;
 		public readonly OptionsPanelFactory OptionsPanel;
-		public ToolBinding(int a, ItemFactory e, OptionsPanelFactory a2, string by) {
-			Index = a;
-			Factory = e;
-			OptionsPanel = a2;
-			Caption = by;
+		public ToolBinding(int index, ItemFactory factory, OptionsPanelFactory optionsPanel, string caption) {
+			Index = index;
+			Factory = factory;
+			OptionsPanel = optionsPanel;
+			Caption = caption;
 		}
 
 		public delegate ShapeBase ItemFactory(PointF point, OptionPanel options);
@@ -2571,10 +2571,10 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 		private RectangleF newBounds;
 		private readonly ImageEditorForm owner;
 
-		public BaseItemBoundsCommand(ImageEditorForm a, RectangleF e, RectangleF a2) {
-			owner = a;
-			oldBounds = e;
-			newBounds = a2;
+		public BaseItemBoundsCommand(ImageEditorForm form, RectangleF before, RectangleF after) {
+			owner = form;
+			oldBounds = before;
+			newBounds = after;
 		}
 
 		public void
@@ -2601,11 +2601,11 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         private readonly ImageEditorForm owner;
         private readonly PointF from;
         private readonly PointF to;
-        public MoveItemCommand(ImageEditorForm a, ShapeBase e, PointF a2, PointF by) {
-            owner = a;
-            from = a2;
-            to = by;
-            item = e;
+        public MoveItemCommand(ImageEditorForm form, ShapeBase shape, PointF start, PointF end) {
+            owner = form;
+            from = start;
+            to = end;
+            item = shape;
         }
 
         public void
@@ -2632,9 +2632,9 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
     AddItemCommand : IRefreshable {
 		private readonly ShapeBase item;
 		private readonly ImageEditorForm owner;
-		public AddItemCommand(ImageEditorForm a, ShapeBase e) {
-			owner = a;
-			item = e;
+		public AddItemCommand(ImageEditorForm form, ShapeBase shape) {
+			owner = form;
+			item = shape;
 		}
 
 		public void
@@ -2667,12 +2667,12 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         from;
         private readonly PointF
         to;
-        public ResizeItemCommand(ImageEditorForm a, ShapeBase e, string a2, PointF by, PointF cb) {
-            owner = a;
-            handle = a2;
-            from = by;
-            to = cb;
-            item = e;
+        public ResizeItemCommand(ImageEditorForm form, ShapeBase shape, string handleName, PointF start, PointF end) {
+            owner = form;
+            handle = handleName;
+            from = start;
+            to = end;
+            item = shape;
         }
 
         public void
@@ -2702,10 +2702,10 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
         owner;
         private readonly ShapeBase previous;
 
-		public RemoveItemCommand(ImageEditorForm a, ShapeBase e)
+		public RemoveItemCommand(ImageEditorForm form, ShapeBase shape)
 		{
-			owner = a;
-			item = e;
+			owner = form;
+			item = shape;
 			previous = FindPrevious();
 		}
 	}
@@ -2719,11 +2719,11 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 		protected readonly ShapeBase
         item;
         protected
-        ReorderCommand(ImageEditorForm a, ShapeBase e) {
-			owner = a;
-			item = e;
-			var b = a.shapes.Find(e).Previous;
-			previous = b != null ? b.Value : null;
+        ReorderCommand(ImageEditorForm form, ShapeBase shape) {
+			owner = form;
+			item = shape;
+			var node = form.shapes.Find(shape).Previous;
+			previous = node != null ? node.Value : null;
 		}
 
 		public abstract void
@@ -2752,7 +2752,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 	private sealed class
     BringToFrontCommand : ReorderCommand {
 		public
-        BringToFrontCommand(ImageEditorForm a, ShapeBase e) : base(a, e) { }
+        BringToFrontCommand(ImageEditorForm form, ShapeBase shape) : base(form, shape) { }
 
 		public override void
         Apply() {
@@ -2771,7 +2771,7 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 	private sealed class
     SendToBackCommand : ReorderCommand {
 		public
-        SendToBackCommand(ImageEditorForm a, ShapeBase e) : base(a, e) { }
+        SendToBackCommand(ImageEditorForm form, ShapeBase shape) : base(form, shape) { }
 
 		public override void
         Apply() {
@@ -2790,15 +2790,15 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 	private sealed class
     SendBackwardCommand : ReorderCommand {
 		public
-        SendBackwardCommand(ImageEditorForm a, ShapeBase e) : base(a, e) { }
+        SendBackwardCommand(ImageEditorForm form, ShapeBase shape) : base(form, shape) { }
 
 		public override void
         Apply()
         {
-			var a = owner.shapes.Find(item).Previous;
+			var previousNode = owner.shapes.Find(item).Previous;
 			owner.shapes.Remove(item);
-			if (a != null)
-				owner.shapes.AddBefore(a, item);
+			if (previousNode != null)
+				owner.shapes.AddBefore(previousNode, item);
 			else
 				owner.shapes.AddFirst(item);
 			owner.InvalidateCanvas();
@@ -2814,15 +2814,15 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 	private sealed class
     BringForwardCommand : ReorderCommand {
 		public
-        BringForwardCommand(ImageEditorForm a, ShapeBase e) : base(a, e) { }
+        BringForwardCommand(ImageEditorForm form, ShapeBase shape) : base(form, shape) { }
 
 		public override void
         Apply()
         {
-			var a = owner.shapes.Find(item).Next;
+			var nextNode = owner.shapes.Find(item).Next;
 			owner.shapes.Remove(item);
-			if (a != null)
-				owner.shapes.AddAfter(a, item);
+			if (nextNode != null)
+				owner.shapes.AddAfter(nextNode, item);
 			else
 				owner.shapes.AddLast(item);
 			owner.InvalidateCanvas();
