@@ -7,10 +7,10 @@ using System.Windows.Forms;
 [System.ComponentModel.ToolboxItem(false)]
 sealed class EditorPanel: Panel
 {   
-	public EditorPanel(EditorHost a)
+	public EditorPanel(EditorHost host)
 	{
-		this.host = a;
-		this.view = new EditContext(a, this);
+		this.host = host;
+		this.view = new EditContext(host, this);
 		this.Controls.Add(this.view); 
 		this.verticalScrollBar.ValueChanged += OnVerticalScroll;
 		this.Controls.Add(this.verticalScrollBar);
@@ -65,9 +65,9 @@ sealed class EditorPanel: Panel
 		return this.scrollEnabled; 
 	}
 
-	public void SetScrollEnabled(bool a)
+	public void SetScrollEnabled(bool enabled)
 	{
-		this.scrollEnabled = a;
+		this.scrollEnabled = enabled;
 	}
 
 	protected override void Dispose(bool disposing)
@@ -295,9 +295,9 @@ sealed class EditorPanel: Panel
 		this.view.Invalidate(); 
     }
 
-	public void HandleWheelDelta(MouseEventArgs a)
+	public void HandleWheelDelta(MouseEventArgs e)
 	{
-		int delta = wheelAccumulator.ComputeWheelLines(a);
+		int delta = wheelAccumulator.ComputeWheelLines(e);
 
         if (delta == 0)
         {
@@ -442,12 +442,12 @@ sealed class EditorPanel: Panel
         return;
     }   
             
-    public void MoveCaretTo(int ii, int c)
+    public void MoveCaretTo(int line, int column)
     {
         this.view.Focus(); 
         this.view.GetChangeTracker().Reset();  
 
-        this.view.GetController().SetPosition(new TextPosition(c, ii)); 
+        this.view.GetController().SetPosition(new TextPosition(column, line)); 
 
         this.view.ScrollToCaret();
         this.SyncSelection(); 
