@@ -131,21 +131,21 @@ internal sealed class RichEditForm : DevExpress.XtraEditors.XtraUserControl {
         return formattingBar.Visible;
     }
 
-    public void SetFormattingBarVisible(bool a) {
-        formattingBar.Visible = a;
+    public void SetFormattingBarVisible(bool visible) {
+        formattingBar.Visible = visible;
     }
-    private void ExportPdfButton_ItemClick(object a, ItemClickEventArgs e) {
+    private void ExportPdfButton_ItemClick(object sender, ItemClickEventArgs e) {
         if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK) {
              Editor.ExportToPdf(saveFileDialog1.FileName);
         }
     }
-    private void RichEditForm_Load(object a, System.EventArgs e) {
+    private void RichEditForm_Load(object sender, System.EventArgs e) {
 
     }
-    protected override void Dispose(bool a) {
-        if (a && (components != null))
+    protected override void Dispose(bool disposing) {
+        if (disposing && (components != null))
             components.Dispose();
-        base.Dispose(a);
+        base.Dispose(disposing);
     }
     private void InitializeComponent() {
         DevExpress.Utils.SuperToolTip superToolTip1 = new DevExpress.Utils.SuperToolTip();
