@@ -13,10 +13,10 @@ internal sealed class TypeRef
 	/// <summary>
 	/// This initializes a new reference
 	/// </summary>
-	/// <param name="a">The text of the reference</param>
-	public TypeRef(string a)
+	/// <param name="text">The text of the reference</param>
+	public TypeRef(string text)
 	{
-		rawText = a.Trim();
+		rawText = text.Trim();
 	}
 
 	/// <summary>
