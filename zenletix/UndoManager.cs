@@ -191,9 +191,9 @@ sealed class UndoManager
         private TextPosition position;
         private TextPosition redoPosition;
 
-        public ViewStateRecord(UndoManager a, TextPosition caret)
+        public ViewStateRecord(UndoManager owner, TextPosition caret)
         {
-            this.owner = a;
+            this.owner = owner;
             this.position = caret;
         }
 
