@@ -23,8 +23,8 @@ internal sealed class RtfExporter
 	/// <summary>
 	/// This converts the selected text to RTF using a color table
 	/// </summary>
-	/// <param name="a">The editing context to convert</param>
-	public static string Export(EditContext a)
+	/// <param name="context">The editing context to convert</param>
+	public static string Export(EditContext context)
 	{
 		colorTable = new Dictionary<string, int>();
 		colorTableNext = 0;
@@ -32,12 +32,12 @@ internal sealed class RtfExporter
 
 		StringBuilder ret = new StringBuilder();
 		ret.Append(StringDecoder.Lookup(1450704824));
-		AppendFontTable(a.GetDocument(), ret);
+		AppendFontTable(context.GetDocument(), ret);
 		ret.Append('\n');
 
-		string text = BuildBody(a);
+		string text = BuildBody(context);
 
-		AppendColorTable(a.GetDocument(), ret);
+		AppendColorTable(context.GetDocument(), ret);
 		ret.Append('\n');
 		ret.Append(StringDecoder.Lookup(1450704488));
 		ret.Append(text);
@@ -51,8 +51,8 @@ internal sealed class RtfExporter
 	/// <summary>
 	/// This adds the color table
 	/// </summary>
-	/// <param name="a">The document being converted</param>
-	private static void AppendColorTable(IDocument a, StringBuilder buffer)
+	/// <param name="document">The document being converted</param>
+	private static void AppendColorTable(IDocument document, StringBuilder buffer)
 	{
 		buffer.Append(StringDecoder.Lookup(1450704458));
 		buffer.Append(rtColors.ToString());
@@ -62,21 +62,21 @@ internal sealed class RtfExporter
 	/// <summary>
 	/// This adds the font table
 	/// </summary>
-	/// <param name="a">The document--to get the font name</param>
-	private static void AppendFontTable(IDocument a, StringBuilder buffer)
+	/// <param name="document">The document--to get the font name</param>
+	private static void AppendFontTable(IDocument document, StringBuilder buffer)
 	{
 		buffer.Append(StringDecoder.Lookup(1450704477));
-		buffer.Append(string.Concat(StringDecoder.Lookup(1450704429), a.GetSettings().GetStyleKey().DefaultFont().Name, StringDecoder.Lookup(1450704401)));
+		buffer.Append(string.Concat(StringDecoder.Lookup(1450704429), document.GetSettings().GetStyleKey().DefaultFont().Name, StringDecoder.Lookup(1450704401)));
 		buffer.Append(StringDecoder.Lookup(1450704450));
 	}
 
 	/// <summary>
 	/// This writes the selected text with its colors and styles
 	/// </summary>
-	/// <param name="a">The editing context to convert</param>
-	private static string BuildBody(EditContext a)
+	/// <param name="context">The editing context to convert</param>
+	private static string BuildBody(EditContext context)
 	{
-		StringBuilder e = new StringBuilder();
+		StringBuilder body = new StringBuilder();
 
 		// the font size goes out with the first run
 		bool first = true;
@@ -87,14 +87,14 @@ internal sealed class RtfExporter
 		// a control word was written and text must be set apart from it
 		bool pendingSpace = false;
 
-		foreach (ISelection range in a.GetSelection().GetRanges())
+		foreach (ISelection range in context.GetSelection().GetRanges())
 		{
-			int start = a.GetDocument().Register(range.GetStart());
-			int end = a.GetDocument().Register(range.GetEnd());
+			int start = context.GetDocument().Register(range.GetStart());
+			int end = context.GetDocument().Register(range.GetEnd());
 
 			for (int line = range.GetStart().GetLine(); line <= range.GetEnd().GetLine(); line++)
 			{
-				LineInfo info = a.GetDocument().GetLine(line);
+				LineInfo info = context.GetDocument().GetLine(line);
 				int offset = info.GetOffset();
 				if (info.GetRuns() == null)
 				{
@@ -108,14 +108,14 @@ internal sealed class RtfExporter
 						case SegmentKind.Space:
 							if (range.HasIndex(offset))
 							{
-								e.Append(' ');
+								body.Append(' ');
 							}
 							offset = offset + 1;
 							break;
 						case SegmentKind.Tab:
 							if (range.HasIndex(offset))
 							{
-								e.Append(StringDecoder.Lookup(1450704410));
+								body.Append(StringDecoder.Lookup(1450704410));
 							}
 							offset = offset + 1;
 							pendingSpace = true;
@@ -135,7 +135,7 @@ internal sealed class RtfExporter
 
 								if (hpi != lastColor || first)
 								{
-									e.Append(StringDecoder.Lookup(1450704585) + colorTable[key].ToString());
+									body.Append(StringDecoder.Lookup(1450704585) + colorTable[key].ToString());
 									lastColor = hpi;
 									pendingSpace = true;
 								}
@@ -144,11 +144,11 @@ internal sealed class RtfExporter
 								{
 									if (run.IsUnderlined())
 									{
-										e.Append(StringDecoder.Lookup(1450704595));
+										body.Append(StringDecoder.Lookup(1450704595));
 									}
 									else
 									{
-										e.Append(StringDecoder.Lookup(1450704604));
+										body.Append(StringDecoder.Lookup(1450704604));
 									}
 									underlined = run.IsUnderlined();
 									pendingSpace = true;
@@ -158,11 +158,11 @@ internal sealed class RtfExporter
 								{
 									if (run.IsBold())
 									{
-										e.Append(StringDecoder.Lookup(1450704550));
+										body.Append(StringDecoder.Lookup(1450704550));
 									}
 									else
 									{
-										e.Append(StringDecoder.Lookup(1450704559));
+										body.Append(StringDecoder.Lookup(1450704559));
 									}
 									bold = run.IsBold();
 									pendingSpace = true;
@@ -170,13 +170,13 @@ internal sealed class RtfExporter
 
 								if (first)
 								{
-									e.Append(StringDecoder.Lookup(1450704569) + (a.GetSettings().GetStyleKey().DefaultFont().Size * 2f));
+									body.Append(StringDecoder.Lookup(1450704569) + (context.GetSettings().GetStyleKey().DefaultFont().Size * 2f));
 									first = false;
 								}
 
 								if (pendingSpace)
 								{
-									e.Append(' ');
+									body.Append(' ');
 									pendingSpace = false;
 								}
 
@@ -191,7 +191,7 @@ internal sealed class RtfExporter
 									text = text.Substring(start - offset);
 								}
 
-								e.Append(text.Replace(StringDecoder.Lookup(1450676811), StringDecoder.Lookup(1450704518)).Replace(StringDecoder.Lookup(1450704527), StringDecoder.Lookup(1450704535)).Replace(StringDecoder.Lookup(1450704450), StringDecoder.Lookup(1450704224)));
+								body.Append(text.Replace(StringDecoder.Lookup(1450676811), StringDecoder.Lookup(1450704518)).Replace(StringDecoder.Lookup(1450704527), StringDecoder.Lookup(1450704535)).Replace(StringDecoder.Lookup(1450704450), StringDecoder.Lookup(1450704224)));
 							}
 							offset = offset + run.GetLength();
 							break;
@@ -201,12 +201,12 @@ internal sealed class RtfExporter
 				// if the selection goes on past this line
 				if (offset < end)
 				{
-					e.Append(StringDecoder.Lookup(1450704233));
+					body.Append(StringDecoder.Lookup(1450704233));
 				}
-				e.Append('\n');
+				body.Append('\n');
 			}
 		}
 
-		return e.ToString();
+		return body.ToString();
 	}
 }
