@@ -10,48 +10,48 @@ internal sealed class CsvText
 	/// <summary>
 	/// This removes the quotes around a value.
 	/// </summary>
-	/// <param name="a">The value</param>
-	public static string TrimQuotes(string a)
+	/// <param name="value">The value</param>
+	public static string TrimQuotes(string value)
 	{
-		a = a.Trim();
-		if (a.StartsWith(StringDecoder.Lookup(1450684923)))
+		value = value.Trim();
+		if (value.StartsWith(StringDecoder.Lookup(1450684923)))
 		{
-			a = a.Substring(1);
+			value = value.Substring(1);
 		}
-		if (a.EndsWith(StringDecoder.Lookup(1450684923)))
+		if (value.EndsWith(StringDecoder.Lookup(1450684923)))
 		{
-			a = a.Substring(0, a.Length - 1);
+			value = value.Substring(0, value.Length - 1);
 		}
-		return a;
+		return value;
 	}
 
 	/// <summary>
 	/// This puts quotes around a value.
 	/// </summary>
-	/// <param name="a">The value</param>
-	public static string WrapInQuotes(string a)
+	/// <param name="value">The value</param>
+	public static string WrapInQuotes(string value)
 	{
-		return StringDecoder.Lookup(1450684923) + a.Replace(StringDecoder.Lookup(1450684923), StringDecoder.Lookup(1450651131)) + StringDecoder.Lookup(1450684923);
+		return StringDecoder.Lookup(1450684923) + value.Replace(StringDecoder.Lookup(1450684923), StringDecoder.Lookup(1450651131)) + StringDecoder.Lookup(1450684923);
 	}
 
 	/// <summary>
 	/// This splits a line at each separator that is not inside quotes.
 	/// </summary>
-	/// <param name="a">The line</param>
-	/// <param name="e">The separator</param>
-	public static string[] SplitQuoted(string a, char e)
+	/// <param name="line">The line</param>
+	/// <param name="separator">The separator</param>
+	public static string[] SplitQuoted(string line, char separator)
 	{
 		List<string> parts = new List<string>();
 		StringBuilder current = new StringBuilder();
 		bool inQuotes = false;
-		for (int i = 0; i < a.Length; i++)
+		for (int i = 0; i < line.Length; i++)
 		{
-			char c = a[i];
+			char c = line[i];
 			if (c == '"')
 			{
 				inQuotes = !inQuotes;
 			}
-			if (!inQuotes && c == e)
+			if (!inQuotes && c == separator)
 			{
 				parts.Add(current.ToString());
 				current = new StringBuilder();
@@ -68,20 +68,20 @@ internal sealed class CsvText
 	/// <summary>
 	/// This finds the first separator that is not inside quotes.
 	/// </summary>
-	/// <param name="a">The line</param>
-	/// <param name="e">The separator</param>
+	/// <param name="line">The line</param>
+	/// <param name="separator">The separator</param>
 	/// <returns>The index of the separator, or -1</returns>
-	public static int IndexOfUnquoted(string a, char e)
+	public static int IndexOfUnquoted(string line, char separator)
 	{
 		bool inQuotes = false;
-		for (int i = 0; i < a.Length; i++)
+		for (int i = 0; i < line.Length; i++)
 		{
-			char c = a[i];
+			char c = line[i];
 			if (c == '"')
 			{
 				inQuotes = !inQuotes;
 			}
-			if (!inQuotes && c == e)
+			if (!inQuotes && c == separator)
 			{
 				return i;
 			}
@@ -92,22 +92,22 @@ internal sealed class CsvText
 	/// <summary>
 	/// This splits a line at each separator.
 	/// </summary>
-	/// <param name="a">The line</param>
-	/// <param name="e">The separator</param>
-	public static string[] SplitPlain(string a, char e)
+	/// <param name="line">The line</param>
+	/// <param name="separator">The separator</param>
+	public static string[] SplitPlain(string line, char separator)
 	{
 		List<string> parts = new List<string>();
 		int start = 0;
-		int length = a.Length;
+		int length = line.Length;
 		for (int i = 0; i < length; i++)
 		{
-			if (a[i] == e)
+			if (line[i] == separator)
 			{
-				parts.Add(a.Substring(start, i - start));
+				parts.Add(line.Substring(start, i - start));
 				start = i + 1;
 			}
 		}
-		parts.Add(a.Substring(start));
+		parts.Add(line.Substring(start));
 		return parts.ToArray();
 	}
 }
