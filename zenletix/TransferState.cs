@@ -43,8 +43,8 @@ internal sealed class TransferState {
         mode = EntryMode.Upload;
     }
 
-    public TransferState(Stream f, long total, long size, object payload, TransferCallback status) {
-        source = f;
+    public TransferState(Stream stream, long total, long size, object payload, TransferCallback status) {
+        source = stream;
         length = total;
         chunkSize = size;
         state = payload;
@@ -83,8 +83,8 @@ internal sealed class TransferState {
         return buffer;
     }
 
-    public void SetReadBuffer(byte[] f) {
-        buffer = f;
+    public void SetReadBuffer(byte[] value) {
+        buffer = value;
     }
     public int GetExpectedChunkSize() {
         return index;
