@@ -9,8 +9,8 @@ sealed class LostFocusTextBox : RichTextBox {
     public delegate void LostFocusCallback();
     readonly LostFocusCallback changed;
 
-    public LostFocusTextBox(LostFocusCallback h) {
-        this.changed = h;
+    public LostFocusTextBox(LostFocusCallback callback) {
+        this.changed = callback;
 
         LostFocus += new EventHandler(lostFocus);
     }
