@@ -69,11 +69,11 @@ internal sealed class TextBlock {
             offset = nodeEndOffset;
         }
     }
-    public static float DrawText(Graphics g, string m, PointF location, Font font, Color color) {
-        if (m != null && m.Length > 0) {
-            SizeF mSize = g.MeasureString(m, font, 32768, format);
-            g.DrawString(m, font, PenBrushCache.GetBrush(color), location, format);
-            return mSize.Width;
+    public static float DrawText(Graphics g, string text, PointF location, Font font, Color color) {
+        if (text != null && text.Length > 0) {
+            SizeF textSize = g.MeasureString(text, font, 32768, format);
+            g.DrawString(text, font, PenBrushCache.GetBrush(color), location, format);
+            return textSize.Width;
         } else return 0;
     }
     public SizeF GetLineSize(Graphics g) {
