@@ -3,15 +3,15 @@ using System;
 internal sealed class PatternMatcher
 {
     // Methods
-    public static bool MatchesAt(IDocument document, int m, int n, string fs)
+    public static bool MatchesAt(IDocument document, int offset, int length, string pattern)
     {
-        if (n != fs.Length || document.GetLength() < (m + n))
+        if (length != pattern.Length || document.GetLength() < (offset + length))
         {
             return false;
         }
-        for (int i = 0; i < n; i++)
+        for (int i = 0; i < length; i++)
         {
-            if (document.GetChar(m + i) != fs[i])
+            if (document.GetChar(offset + i) != pattern[i])
             {
                 return false;
             }
@@ -19,19 +19,19 @@ internal sealed class PatternMatcher
         return true;
     }
 
-    public static bool MatchesAtIgnoreCase(IDocument document, bool ignoreCase, int m, int n, string fs)
+    public static bool MatchesAtIgnoreCase(IDocument document, bool ignoreCase, int offset, int length, string pattern)
     {
         if (!ignoreCase)
         {
-            return MatchesAt(document, m, n, fs);
+            return MatchesAt(document, offset, length, pattern);
         }
-        if (n != fs.Length || document.GetLength() < (m + n))
+        if (length != pattern.Length || document.GetLength() < (offset + length))
         {
             return false;
         }
-        for (int i = 0; i < n; i++)
+        for (int i = 0; i < length; i++)
         {
-            if (char.ToUpper(document.GetChar(m + i)) != char.ToUpper(fs[i]))
+            if (char.ToUpper(document.GetChar(offset + i)) != char.ToUpper(pattern[i]))
             {
                 return false;
             }
@@ -39,15 +39,15 @@ internal sealed class PatternMatcher
         return true;
     }
 
-    public static bool MatchesAt(IDocument document, int m, int n, char[] fs)
+    public static bool MatchesAt(IDocument document, int offset, int length, char[] pattern)
     {
-        if (n != fs.Length || document.GetLength() < (m + n))
+        if (length != pattern.Length || document.GetLength() < (offset + length))
         {
             return false;
         }
-        for (int i = 0; i < n; i++)
+        for (int i = 0; i < length; i++)
         {
-            if (document.GetChar(m + i) != fs[i])
+            if (document.GetChar(offset + i) != pattern[i])
             {
                 return false;
             }
@@ -55,19 +55,19 @@ internal sealed class PatternMatcher
         return true;
     }
 
-    public static bool MatchesAtIgnoreCase(IDocument document, bool ignoreCase, int m, int n, char[] fs)
+    public static bool MatchesAtIgnoreCase(IDocument document, bool ignoreCase, int offset, int length, char[] pattern)
     {
         if (!ignoreCase)
         {
-            return MatchesAt(document, m, n, fs);
+            return MatchesAt(document, offset, length, pattern);
         }
-        if (n != fs.Length || document.GetLength() < (m + n))
+        if (length != pattern.Length || document.GetLength() < (offset + length))
         {
             return false;
         }
-        for (int i = 0; i < n; i++)
+        for (int i = 0; i < length; i++)
         {
-            if (char.ToUpper(document.GetChar(m + i)) != char.ToUpper(fs[i]))
+            if (char.ToUpper(document.GetChar(offset + i)) != char.ToUpper(pattern[i]))
             {
                 return false;
             }
