@@ -365,18 +365,18 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 
 	private void
     InitToolBindings() {
-		int a = 0;
-        toolBindings[penToolButton] = new ToolBinding(a++, CreatePenShape, PenShape.CreateOptions, PenShape.GetTitle());
-        toolBindings[markerToolButton] = new ToolBinding(a++, CreateMarkerShape, MarkerShape.CreateOptions, MarkerShape.GetTitle());
-        toolBindings[linkToolButton] = new ToolBinding(a++, CreateLinkShape, LinkShape.CreateOptions, LinkShape.GetLabel());
-        toolBindings[regionToolButton] = new ToolBinding(a++, CreateRegionShape, TwoPointRegionShape.CreateOptions, TwoPointRegionShape.GetTitle());
-        toolBindings[textToolButton] = new ToolBinding(a++, CreateTextAnnotation, TextAnnotation.CreateSettings, TextAnnotation.GetDisplayName());
-        toolBindings[lineToolButton] = new ToolBinding(a++, CreateLineShape, RadioChoiceField.CreateChoicePanel, RadioChoiceField.GetCaption());
-        toolBindings[brushToolButton] = new ToolBinding(a++, CreateBrushStroke, BrushStroke.CreateOptions, BrushStroke.GetDefaultName());
-        toolBindings[imageToolButton] = new ToolBinding(a++, CreateImageShape, ImageElement.CreateOptions, ImageElement.GetCategory());
-        toolBindings[scaleToolButton] = new ToolBinding(a++, CreateScaleEffect, ScaleEffect.CreateOptions, ScaleEffect.TypeKey());
-        toolBindings[rectangleToolButton] = new ToolBinding(a++, CreateRectangleShape, RectangleShape.CreateOptions, RectangleShape.GetTitle());
-        toolBindings[cropToolButton] = new ToolBinding(a++, CreateNoShape, CropRegion.CreateHost, CropRegion.GetDefaultKey());
+		int index = 0;
+        toolBindings[penToolButton] = new ToolBinding(index++, CreatePenShape, PenShape.CreateOptions, PenShape.GetTitle());
+        toolBindings[markerToolButton] = new ToolBinding(index++, CreateMarkerShape, MarkerShape.CreateOptions, MarkerShape.GetTitle());
+        toolBindings[linkToolButton] = new ToolBinding(index++, CreateLinkShape, LinkShape.CreateOptions, LinkShape.GetLabel());
+        toolBindings[regionToolButton] = new ToolBinding(index++, CreateRegionShape, TwoPointRegionShape.CreateOptions, TwoPointRegionShape.GetTitle());
+        toolBindings[textToolButton] = new ToolBinding(index++, CreateTextAnnotation, TextAnnotation.CreateSettings, TextAnnotation.GetDisplayName());
+        toolBindings[lineToolButton] = new ToolBinding(index++, CreateLineShape, RadioChoiceField.CreateChoicePanel, RadioChoiceField.GetCaption());
+        toolBindings[brushToolButton] = new ToolBinding(index++, CreateBrushStroke, BrushStroke.CreateOptions, BrushStroke.GetDefaultName());
+        toolBindings[imageToolButton] = new ToolBinding(index++, CreateImageShape, ImageElement.CreateOptions, ImageElement.GetCategory());
+        toolBindings[scaleToolButton] = new ToolBinding(index++, CreateScaleEffect, ScaleEffect.CreateOptions, ScaleEffect.TypeKey());
+        toolBindings[rectangleToolButton] = new ToolBinding(index++, CreateRectangleShape, RectangleShape.CreateOptions, RectangleShape.GetTitle());
+        toolBindings[cropToolButton] = new ToolBinding(index++, CreateNoShape, CropRegion.CreateHost, CropRegion.GetDefaultKey());
 	}
 
 	private void
