@@ -92,8 +92,8 @@ internal sealed class PathSanitizer : ITextTransform {
         return basePath;
     }
 
-    public void SetBasePath(string s) {
-        basePath = s;
+    public void SetBasePath(string value) {
+        basePath = value;
         if(basePath != null) {
             basePath = basePath.ToLower();
         }
