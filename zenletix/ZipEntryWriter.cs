@@ -597,57 +597,57 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             // length.
             long length = this.entries.Count;
             long num2 = 0L;
-            foreach (ZipEntry class2 in this.entries)
+            foreach (ZipEntry entry in this.entries)
             {
                 this.PutLEInt(0x2014b50);
                 // Version made by, 0x2d, which is version 4.5.
                 this.PutLESHort(0x2d);
-                this.PutLESHort(class2.Version);
-                this.PutLESHort(class2.Flags);
-                this.PutLESHort((short)class2.CompressionMethod);
-                this.PutLEInt((int)class2.DosTime);
-                this.PutLEInt(((int)class2.Crc));
+                this.PutLESHort(entry.Version);
+                this.PutLESHort(entry.Flags);
+                this.PutLESHort((short)entry.CompressionMethod);
+                this.PutLEInt((int)entry.DosTime);
+                this.PutLEInt(((int)entry.Crc));
                 // Values that do not fit in 32 bits, and every value of an entry forced to Zip64,
                 // are written as 0xFFFFFFFF and given in full in the Zip64 extra field.
-                if (class2.IsZip64Forced() || (class2.CompressedSize >= 0xffffffffL))
+                if (entry.IsZip64Forced() || (entry.CompressedSize >= 0xffffffffL))
                 {
                     this.PutLEInt(-1);
                 }
                 else
                 {
-                    this.PutLEInt((int)class2.CompressedSize);
+                    this.PutLEInt((int)entry.CompressedSize);
                 }
-                if (class2.IsZip64Forced() || (class2.Size >= 0xffffffffL))
+                if (entry.IsZip64Forced() || (entry.Size >= 0xffffffffL))
                 {
                     this.PutLEInt(-1);
                 }
                 else
                 {
-                    this.PutLEInt((int)class2.Size);
+                    this.PutLEInt((int)entry.Size);
                 }
-                byte[] buffer = ZipStrings.ConvertToArray(class2.Flags, class2.Name);
+                byte[] buffer = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
                 if (buffer.Length > 0xffff)
                 {
                     throw new ZipException(StringDecoder.Lookup(1450666091));
                 }
-                ZipExtraData header = new ZipExtraData(class2.ExtraData);
-                if (class2.CentralHeaderRequiresZip64)
+                ZipExtraData header = new ZipExtraData(entry.ExtraData);
+                if (entry.CentralHeaderRequiresZip64)
                 {
                     // Only the marked values appear in the central Zip64 field, in the fixed order
                     // size, compressed size, local header offset; an entry with only a large
                     // offset gets just the offset.
                     header.StartNewEntry();
-                    if (class2.IsZip64Forced() || (class2.Size >= 0xffffffffL))
+                    if (entry.IsZip64Forced() || (entry.Size >= 0xffffffffL))
                     {
-                        header.AddLeLong(class2.Size);
+                        header.AddLeLong(entry.Size);
                     }
-                    if (class2.IsZip64Forced() || (class2.CompressedSize >= 0xffffffffL))
+                    if (entry.IsZip64Forced() || (entry.CompressedSize >= 0xffffffffL))
                     {
-                        header.AddLeLong(class2.CompressedSize);
+                        header.AddLeLong(entry.CompressedSize);
                     }
-                    if (class2.Offset >= 0xffffffffL)
+                    if (entry.Offset >= 0xffffffffL)
                     {
-                        header.AddLeLong(class2.Offset);
+                        header.AddLeLong(entry.Offset);
                     }
                     header.AddNewEntry(1);
                 }
@@ -656,7 +656,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                     header.Delete(1);
                 }
                 byte[] buffer7 = header.GetEntryData();
-                byte[] buffer2 = (class2.Comment != null) ? ZipStrings.ConvertToArray(class2.Flags, class2.Comment) : new byte[0];
+                byte[] buffer2 = (entry.Comment != null) ? ZipStrings.ConvertToArray(entry.Flags, entry.Comment) : new byte[0];
                 if (buffer2.Length > 0xffff)
                 {
                     throw new ZipException(StringDecoder.Lookup(1450666048));
@@ -667,11 +667,11 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 // Disk number start and internal attributes are always zero.
                 this.PutLESHort(0);
                 this.PutLESHort(0);
-                if (class2.ExternalFileAttributes != -1)
+                if (entry.ExternalFileAttributes != -1)
                 {
-                    this.PutLEInt(class2.ExternalFileAttributes);
+                    this.PutLEInt(entry.ExternalFileAttributes);
                 }
-                else if (class2.IsDirectory)
+                else if (entry.IsDirectory)
                 {
                     // 0x10 is the MS-DOS directory attribute; an explicit ExternalFileAttributes
                     // value takes precedence over it.
@@ -681,13 +681,13 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     this.PutLEInt(0);
                 }
-                if (class2.Offset >= 0xffffffffL)
+                if (entry.Offset >= 0xffffffffL)
                 {
                     this.PutLEInt(-1);
                 }
                 else
                 {
-                    this.PutLEInt(((int)class2.Offset));
+                    this.PutLEInt(((int)entry.Offset));
                 }
                 if (buffer.Length > 0)
                 {
