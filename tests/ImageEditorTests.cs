@@ -5,12 +5,12 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
-[Collection("editor")]
+[Collection("image editor")]
 public class ImageEditorTests
 {
-    private readonly EditorFixture editor;
+    private readonly ImageEditorFixture editor;
 
-    public ImageEditorTests(EditorFixture editor)
+    public ImageEditorTests(ImageEditorFixture editor)
     {
         this.editor = editor;
         editor.Call("OnClearClick", null, null);

@@ -4,12 +4,12 @@ using System.Xml;
 using System.Xml.XPath;
 using Xunit;
 
-[Collection("editor")]
+[Collection("image editor")]
 public class ShapeToolTests
 {
-    private readonly EditorFixture editor;
+    private readonly ImageEditorFixture editor;
 
-    public ShapeToolTests(EditorFixture editor)
+    public ShapeToolTests(ImageEditorFixture editor)
     {
         this.editor = editor;
         editor.Call("OnClearClick", null, null);

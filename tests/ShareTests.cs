@@ -16,7 +16,7 @@ using Xunit;
 
 // The share targets' forms, made by their report sources as the editor's send button makes them,
 // against the stand-in servers on this machine (Debian's aiosmtpd, stubs/FlickrService).
-[Collection("editor")]
+[Collection("image editor")]
 public class ShareTests
 {
     private static int FreePort()

@@ -9,12 +9,12 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
 
-[Collection("editor")]
-public class EditorJobsTests
+[Collection("image editor")]
+public class ImageEditorJobsTests
 {
-    private readonly EditorFixture editor;
+    private readonly ImageEditorFixture editor;
 
-    public EditorJobsTests(EditorFixture editor)
+    public ImageEditorJobsTests(ImageEditorFixture editor)
     {
         this.editor = editor;
     }

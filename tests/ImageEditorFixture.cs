@@ -9,11 +9,11 @@ using Xunit;
 
 // One editor window, made as Launcher makes it, for every test of the editor; its private handlers
 // are called as the form's events call them.
-public sealed class EditorFixture
+public sealed class ImageEditorFixture
 {
     internal readonly ImageEditorForm Form = new ImageEditorForm();
 
-    public EditorFixture()
+    public ImageEditorFixture()
     {
         Form.Show();
     }
@@ -50,8 +50,8 @@ public sealed class EditorFixture
     }
 }
 
-[CollectionDefinition("editor")]
-public sealed class EditorCollection : ICollectionFixture<EditorFixture> { }
+[CollectionDefinition("image editor")]
+public sealed class ImageEditorCollection : ICollectionFixture<ImageEditorFixture> { }
 
 // The user at a window the program is about to show: a timer waits for the first open form that
 // find picks, then answers it once.
