@@ -336,20 +336,20 @@ internal sealed class SourceView : IDisposable
 	private void ExtractEntry(string destinationDirectory, TargetView entry)
 	{
 		this.RaiseProgress(entry, null);
-		string text = entry.GetName();
+		string entryName = entry.GetName();
 		// A rooted name loses its root so the entry lands under the destination, and forward
 		// slashes then become the platform separator.
-		if(Path.IsPathRooted(text))
+		if(Path.IsPathRooted(entryName))
 		{
-			text = text.Substring(Path.GetPathRoot(text).Length);
+			entryName = entryName.Substring(Path.GetPathRoot(entryName).Length);
 		}
-		text = text.Replace('/', Path.DirectorySeparatorChar);
-		string text2 = Path.Combine(destinationDirectory, text);
+		entryName = entryName.Replace('/', Path.DirectorySeparatorChar);
+		string destinationPath = Path.Combine(destinationDirectory, entryName);
 		string baseDirectory = Path.GetFullPath(string.IsNullOrEmpty(destinationDirectory) ? "." : destinationDirectory);
 		// The trailing separator stops a sibling folder from passing the prefix test. With
 		// destination C:\out, C:\outside\a is rejected while C:\out\a is accepted.
 		string basePrefix = baseDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseDirectory : baseDirectory + Path.DirectorySeparatorChar;
-		string fullPath = Path.GetFullPath(text2);
+		string fullPath = Path.GetFullPath(destinationPath);
 		// An entry whose resolved path is neither the destination itself nor inside it throws. For
 		// example, ..\a.txt under C:\out resolves to C:\a.txt.
 		if(!fullPath.Equals(baseDirectory, StringComparison.OrdinalIgnoreCase) && !fullPath.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
@@ -358,13 +358,13 @@ internal sealed class SourceView : IDisposable
 		}
 		if(entry.IsDirectory())
 		{
-			SourceView.EnsureDirectory(text2);
+			SourceView.EnsureDirectory(destinationPath);
 			return;
 		}
-		string directoryName = Path.GetDirectoryName(text2);
+		string directoryName = Path.GetDirectoryName(destinationPath);
 		SourceView.EnsureDirectory(directoryName);
-		bool flag = true;
-		FileInfo fileInfo = new FileInfo(text2);
+		bool writeFile = true;
+		FileInfo fileInfo = new FileInfo(destinationPath);
 		bool exists = fileInfo.Exists;
 		// An existing file is left alone when keepExisting is set or when it is read-only, with a
 		// different progress message for each case.
@@ -373,62 +373,62 @@ internal sealed class SourceView : IDisposable
 			if(this.keepExisting)
 			{
 				this.RaiseProgress(entry, StringDecoder.Lookup(1450659117));
-				flag = false;
+				writeFile = false;
 			}
 			else if((fileInfo.Attributes & FileAttributes.ReadOnly) != 0)
 			{
 				this.RaiseProgress(entry, StringDecoder.Lookup(1450659091));
-				flag = false;
+				writeFile = false;
 			}
 		}
-		if(flag)
+		if(writeFile)
 		{
-			bool flag3 = false;
-			Stream stream = new FileStream(text2, FileMode.Create, FileAccess.Write, FileShare.Read);
+			bool convertText = false;
+			Stream stream = new FileStream(destinationPath, FileMode.Create, FileAccess.Write, FileShare.Read);
 			if(this.convertLineEndings)
 			{
-				flag3 = !SourceView.IsBinary(text2);
+				convertText = !SourceView.IsBinary(destinationPath);
 			}
 			StreamWriter streamWriter = null;
-			if(flag3)
+			if(convertText)
 			{
 				streamWriter = new StreamWriter(stream);
 			}
-			byte[] array = new byte[32768];
+			byte[] buffer = new byte[32768];
 			for(;;)
 			{
 				// Relies on inputStream.Read returning zero at the end of the current entry's
 				// data.
-				int chunkLength = this.inputStream.Read(array, 0, array.Length);
+				int chunkLength = this.inputStream.Read(buffer, 0, buffer.Length);
 				if(chunkLength <= 0)
 				{
 					break;
 				}
-				if(flag3)
+				if(convertText)
 				{
 					// Each run of bytes ending in LF is decoded as ASCII and written with
 					// WriteLine, which appends the StreamWriter's own line terminator.
-					int num = 0;
-					int num2 = 0;
-					while(num2 < chunkLength)
+					int lineStart = 0;
+					int index = 0;
+					while(index < chunkLength)
 					{
-						if(array[num2] == 10)
+						if(buffer[index] == 10)
 						{
-							string @string = Encoding.ASCII.GetString(array, num, num2 - num);
-							streamWriter.WriteLine(@string);
-							num = num2 + 1;
+							string line = Encoding.ASCII.GetString(buffer, lineStart, index - lineStart);
+							streamWriter.WriteLine(line);
+							lineStart = index + 1;
 						}
-						num2++;
+						index++;
 					}
-					streamWriter.Write(Encoding.ASCII.GetString(array, num, chunkLength - num));
+					streamWriter.Write(Encoding.ASCII.GetString(buffer, lineStart, chunkLength - lineStart));
 				}
 				else
 				{
-					stream.Write(array, 0, chunkLength);
+					stream.Write(buffer, 0, chunkLength);
 				}
 			}
 			// Closing the StreamWriter also closes the file stream beneath it.
-			if(flag3)
+			if(convertText)
 			{
 				streamWriter.Close();
 				return;
@@ -487,9 +487,9 @@ internal sealed class SourceView : IDisposable
 	}
 	private void WriteEntryCore(TargetView entry, bool recurse)
 	{
-		bool flag = false;
-		string left = null;
-		string text = entry.GetFile();
+		bool convertText = false;
+		string tempPath = null;
+		string sourcePath = entry.GetFile();
 		// Works on a clone, so overridden attributes, a converted size and a new name never change
 		// the caller's entry.
 		TargetView targetView = (TargetView)entry.Clone();
@@ -506,51 +506,51 @@ internal sealed class SourceView : IDisposable
 		// size is then set to that file's length so the header matches the bytes written.
 		if(this.convertLineEndings && !targetView.IsDirectory())
 		{
-			flag = !SourceView.IsBinary(text);
-			if(flag)
+			convertText = !SourceView.IsBinary(sourcePath);
+			if(convertText)
 			{
-				left = Path.GetTempFileName();
-				using(StreamReader streamReader = File.OpenText(text))
+				tempPath = Path.GetTempFileName();
+				using(StreamReader streamReader = File.OpenText(sourcePath))
 				{
-					using(Stream stream = File.Create(left))
+					using(Stream stream = File.Create(tempPath))
 					{
 						for(;;)
 						{
-							string text2 = streamReader.ReadLine();
-							if(text2 == null)
+							string line = streamReader.ReadLine();
+							if(line == null)
 							{
 								break;
 							}
-							byte[] bytes = Encoding.ASCII.GetBytes(text2);
+							byte[] bytes = Encoding.ASCII.GetBytes(line);
 							stream.Write(bytes, 0, bytes.Length);
 							stream.WriteByte(10);
 						}
 						stream.Flush();
 					}
 				}
-				targetView.SetSize(new FileInfo(left).Length);
-				text = left;
+				targetView.SetSize(new FileInfo(tempPath).Length);
+				sourcePath = tempPath;
 			}
 		}
-		string text3 = null;
+		string newName = null;
 		if(this.stripPrefix != null && targetView.GetName().StartsWith(this.stripPrefix))
 		{
-			text3 = targetView.GetName().Substring(this.stripPrefix.Length + 1);
+			newName = targetView.GetName().Substring(this.stripPrefix.Length + 1);
 		}
 		if(this.addPrefix != null)
 		{
-			if(text3 == null)
+			if(newName == null)
 			{
-				text3 = this.addPrefix + StringDecoder.Lookup(1450680657) + targetView.GetName();
+				newName = this.addPrefix + StringDecoder.Lookup(1450680657) + targetView.GetName();
 			}
 			else
 			{
-				text3 = this.addPrefix + StringDecoder.Lookup(1450680657) + text3;
+				newName = this.addPrefix + StringDecoder.Lookup(1450680657) + newName;
 			}
 		}
-		if(text3 != null)
+		if(newName != null)
 		{
-			targetView.SetName(text3);
+			targetView.SetName(newName);
 		}
 		// The header is written before any data. Directories write no data, and when recurse is
 		// set each child from GetDirectoryEntries is written the same way.
@@ -559,36 +559,36 @@ internal sealed class SourceView : IDisposable
 		{
 			if(recurse)
 			{
-				TargetView[] array2 = targetView.GetDirectoryEntries();
-				for(int i = 0; i < array2.Length; i++)
+				TargetView[] children = targetView.GetDirectoryEntries();
+				for(int i = 0; i < children.Length; i++)
 				{
-					TargetView child = array2[i];
+					TargetView child = children[i];
 					this.WriteEntryCore(child, recurse);
 				}
 			}
 		}
 		else
 		{
-			using(Stream stream2 = File.OpenRead(text))
+			using(Stream fileStream = File.OpenRead(sourcePath))
 			{
 				int count = 32768;
-				byte[] array3 = new byte[count];
-				int num;
+				byte[] buffer = new byte[count];
+				int bytesRead;
 				for(;;)
 				{
-					num = stream2.Read(array3, 0, array3.Length);
-					if(num <= 0)
+					bytesRead = fileStream.Read(buffer, 0, buffer.Length);
+					if(bytesRead <= 0)
 					{
 						break;
 					}
-					this.outputStream.Write(array3, 0, num);
+					this.outputStream.Write(buffer, 0, bytesRead);
 				}
 			}
 			// The temporary text copy is deleted once its bytes are copied, and CloseEntry then
 			// ends the file entry.
-			if(left != null && left.Length > 0)
+			if(tempPath != null && tempPath.Length > 0)
 			{
-				File.Delete(left);
+				File.Delete(tempPath);
 			}
 			this.outputStream.CloseEntry();
 		}
@@ -602,14 +602,14 @@ internal sealed class SourceView : IDisposable
 	{
 		using(FileStream fileStream = File.OpenRead(path))
 		{
-			int num = Math.Min(4096, (int)fileStream.Length);
-			byte[] array = new byte[num];
-			int num2 = fileStream.Read(array, 0, num);
-			for(int i = 0; i < num2; i++)
+			int length = Math.Min(4096, (int)fileStream.Length);
+			byte[] buffer = new byte[length];
+			int bytesRead = fileStream.Read(buffer, 0, length);
+			for(int i = 0; i < bytesRead; i++)
 			{
-				byte b = array[i];
-				bool flag = (b < 8 || (b > 13 && b < 32)) || b == 255;
-				if(flag)
+				byte b = buffer[i];
+				bool binaryByte = (b < 8 || (b > 13 && b < 32)) || b == 255;
+				if(binaryByte)
 				{
 					return true;
 				}
