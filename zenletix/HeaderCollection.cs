@@ -110,36 +110,36 @@ internal sealed class HeaderCollection : IEnumerable
 		// the header block.
 		this.items.Clear();
 		LineReader lineReader = new LineReader(stream);
-		string text = lineReader.ReadLineString();
-		while (text != null)
+		string line = lineReader.ReadLineString();
+		while (line != null)
 		{
-			if (text == string.Empty)
+			if (line == string.Empty)
 			{
 				break;
 			}
-			string text2 = text;
-			text = lineReader.ReadLineString();
-			while (text != null)
+			string fieldLine = line;
+			line = lineReader.ReadLineString();
+			while (line != null)
 			{
 				// A line starting with either continuation prefix belongs to the previous field
 				// and is appended to it before the split.
-				if (!(text.StartsWith(StringDecoder.Lookup(1450697282)) || text.StartsWith(StringDecoder.Lookup(1450673120))))
+				if (!(line.StartsWith(StringDecoder.Lookup(1450697282)) || line.StartsWith(StringDecoder.Lookup(1450673120))))
 				{
 					break;
 				}
-				text2 += text;
-				text = lineReader.ReadLineString();
+				fieldLine += line;
+				line = lineReader.ReadLineString();
 			}
-			string text3 = text2;
+			string headerLine = fieldLine;
 			// Splitting at the first colon only keeps any colons inside the value intact, while a
 			// line with no colon is dropped.
-			string[] array = text3.Split(new char[]
+			string[] parts = headerLine.Split(new char[]
 			{
 				':'
 			}, 2);
-			if (array.Length == 2)
+			if (parts.Length == 2)
 			{
-				this.AddPair(array[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(array[1].Trim()));
+				this.AddPair(parts[0] + StringDecoder.Lookup(1450691058), MailEncoding.DecodeMimeWords(parts[1].Trim()));
 			}
 		}
 	}
@@ -171,49 +171,49 @@ internal sealed class HeaderCollection : IEnumerable
 			}
 			else
 			{
-				string text = value;
+				string rebuilt = value;
 				int i = 0;
 				// Walks pairs of delimiters, encoding only enclosed text that is non-ASCII and
 				// splicing it back between the same delimiters.
-				while (i < text.Length - 1)
+				while (i < rebuilt.Length - 1)
 				{
-					int num = text.IndexOf(StringDecoder.Lookup(1450684923), i);
-					if (num == -1)
+					int openIndex = rebuilt.IndexOf(StringDecoder.Lookup(1450684923), i);
+					if (openIndex == -1)
 					{
 						break;
 					}
-					int num2 = text.IndexOf(StringDecoder.Lookup(1450684923), num + 1);
-					if (num2 == -1)
+					int closeIndex = rebuilt.IndexOf(StringDecoder.Lookup(1450684923), openIndex + 1);
+					if (closeIndex == -1)
 					{
 						break;
 					}
-					string str = text.Substring(0, num);
-					string text2 = text.Substring(num2 + 1);
-					string text3 = text.Substring(num + 1, num2 - num - 1);
-					if (!MailEncoding.IsAscii(text3))
+					string head = rebuilt.Substring(0, openIndex);
+					string tail = rebuilt.Substring(closeIndex + 1);
+					string enclosed = rebuilt.Substring(openIndex + 1, closeIndex - openIndex - 1);
+					if (!MailEncoding.IsAscii(enclosed))
 					{
-						string str2 = MailEncoding.EncodeMimeWord(text3, encoding);
-						text = str + StringDecoder.Lookup(1450684923) + str2 + StringDecoder.Lookup(1450684923) + text2;
+						string encodedWord = MailEncoding.EncodeMimeWord(enclosed, encoding);
+						rebuilt = head + StringDecoder.Lookup(1450684923) + encodedWord + StringDecoder.Lookup(1450684923) + tail;
 						// The resume index is shifted by the growth of the replaced text. With
 						// delimiters at 3 and 5 and one enclosed character encoded to 12, i
 						// becomes 5 + 1 + 11 = 17, the index just after the closing delimiter in
 						// the rebuilt string.
-						i = num2 + 1 + (str2.Length - text3.Length);
+						i = closeIndex + 1 + (encodedWord.Length - enclosed.Length);
 					}
 					else
 					{
-						i = num2 + 1;
+						i = closeIndex + 1;
 					}
 				}
 				// Non-ASCII text left outside every delimited pair makes the whole rebuilt value
 				// encoded as one MIME word.
-				if (MailEncoding.IsAscii(text))
+				if (MailEncoding.IsAscii(rebuilt))
 				{
-					result = text;
+					result = rebuilt;
 				}
 				else
 				{
-					result = MailEncoding.EncodeMimeWord(text, encoding);
+					result = MailEncoding.EncodeMimeWord(rebuilt, encoding);
 				}
 			}
 		}
