@@ -24,18 +24,18 @@ internal sealed class PathSanitizer : ITextTransform {
     /// </summary>
     static PathSanitizer() {
         char[] invalid = Path.GetInvalidPathChars();
-        int num = invalid.Length + 2;
-        invalidPathChars = new char[num];
+        int length = invalid.Length + 2;
+        invalidPathChars = new char[length];
         Array.Copy(invalid, 0, invalidPathChars, 0, invalid.Length);
-        invalidPathChars[num - 1] = '*';
-        invalidPathChars[num - 2] = '?';
-        num = invalid.Length + 4;
-        invalidEntryChars = new char[num];
+        invalidPathChars[length - 1] = '*';
+        invalidPathChars[length - 2] = '?';
+        length = invalid.Length + 4;
+        invalidEntryChars = new char[length];
         Array.Copy(invalid, 0, invalidEntryChars, 0, invalid.Length);
-        invalidEntryChars[num - 1] = ':';
-        invalidEntryChars[num - 2] = '\\';
-        invalidEntryChars[num - 3] = '*';
-        invalidEntryChars[num - 4] = '?';
+        invalidEntryChars[length - 1] = ':';
+        invalidEntryChars[length - 2] = '\\';
+        invalidEntryChars[length - 3] = '*';
+        invalidEntryChars[length - 4] = '?';
     }
 
     /// <summary>
@@ -60,10 +60,10 @@ internal sealed class PathSanitizer : ITextTransform {
             return string.Empty;
         }
 
-        string text = name.ToLower();
+        string lowerName = name.ToLower();
         // The prefix is tested on the lowercased text but removed from the original, so the rest
         // of the name keeps its case. For example, base C:\Data with name C:\Data\x leaves \x.
-        if(basePath != null && text.IndexOf(basePath) == 0) {
+        if(basePath != null && lowerName.IndexOf(basePath) == 0) {
             name = name.Substring(basePath.Length);
         }
 
@@ -80,8 +80,8 @@ internal sealed class PathSanitizer : ITextTransform {
 
         // Each pass removes only the first character of the match and then searches again, so
         // repeated runs shrink until none remain.
-        for(int num = name.IndexOf(StringDecoder.Lookup(1450666650)); num >= 0; num = name.IndexOf(StringDecoder.Lookup(1450666650))) {
-            name = name.Remove(num, 1);
+        for(int index = name.IndexOf(StringDecoder.Lookup(1450666650)); index >= 0; index = name.IndexOf(StringDecoder.Lookup(1450666650))) {
+            name = name.Remove(index, 1);
         }
 
         name = ReplaceInvalidChars(name, '_');
@@ -104,15 +104,15 @@ internal sealed class PathSanitizer : ITextTransform {
     /// is found. Throws PathTooLongException when the name is longer than 65535 characters.
     /// </summary>
     private static string ReplaceInvalidChars(string name, char replacement) {
-        int num = name.IndexOfAny(invalidEntryChars);
-        if(num >= 0) {
+        int index = name.IndexOfAny(invalidEntryChars);
+        if(index >= 0) {
             StringBuilder stringBuilder = new StringBuilder(name);
-            while(num >= 0) {
-                stringBuilder[num] = replacement;
-                if(num >= name.Length) {
-                    num = -1;
+            while(index >= 0) {
+                stringBuilder[index] = replacement;
+                if(index >= name.Length) {
+                    index = -1;
                 } else {
-                    num = name.IndexOfAny(invalidEntryChars, num + 1);
+                    index = name.IndexOfAny(invalidEntryChars, index + 1);
                 }
             }
 
@@ -131,16 +131,16 @@ internal sealed class PathSanitizer : ITextTransform {
     /// Strict mode uses the entry set and also rejects a leading '/'. A null name is never valid.
     /// </summary>
     public static bool IsValidName(string name, bool relaxed) {
-        bool flag = name != null;
-        if(flag) {
+        bool valid = name != null;
+        if(valid) {
             if(relaxed) {
-                flag = name.IndexOfAny(invalidPathChars) < 0;
+                valid = name.IndexOfAny(invalidPathChars) < 0;
             } else {
-                flag = (name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0);
+                valid = (name.IndexOfAny(invalidEntryChars) < 0 && name.IndexOf('/') != 0);
             }
         }
 
-        return flag;
+        return valid;
     }
 
     /// <summary>
