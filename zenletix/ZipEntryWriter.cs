@@ -150,7 +150,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             throw new ZipException(StringDecoder.Lookup(1450666324));
         }
         CompressionMethod method = (CompressionMethod)entry.CompressionMethod;
-        int num = this.defaultCompressionLevel;
+        int compressionLevel = this.defaultCompressionLevel;
         // Keeps only bit 11 (UTF-8 name encoding), so flags left from earlier use, such as bit 3,
         // are cleared before they are decided again below.
         entry.Flags &= 0x800;
@@ -184,7 +184,7 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                     // level 0 instead; a deflate stream marks its own end and can be followed by a
                     // data descriptor.
                     method = CompressionMethod.Deflated;
-                    num = 0;
+                    compressionLevel = 0;
                 }
             }
         }
@@ -314,9 +314,9 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         {
             header.Delete(1);
         }
-        byte[] buffer2 = header.GetEntryData();
+        byte[] extraData = header.GetEntryData();
         this.PutLESHort(bytes.Length);
-        this.PutLESHort(buffer2.Length);
+        this.PutLESHort(extraData.Length);
         if (bytes.Length > 0)
         {
             stream.Write(bytes, 0, bytes.Length);
@@ -328,21 +328,21 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
             // position 200 gives 204.
             this.sizePatchPos += stream.Position;
         }
-        if (buffer2.Length > 0)
+        if (extraData.Length > 0)
         {
-            stream.Write(buffer2, 0, buffer2.Length);
+            stream.Write(extraData, 0, extraData.Length);
         }
         // 30 is the fixed local header size, so a 5-byte name and 20 bytes of extra data advance
         // the offset by 55.
-        this.archiveOffset += 30L + bytes.Length + buffer2.Length;
+        this.archiveOffset += 30L + bytes.Length + extraData.Length;
         this.currentEntry = entry;
-        // The CRC and deflater state belong to one entry; num is 0 when a stored entry was
-        // switched to deflate above.
+        // The CRC and deflater state belong to one entry; compressionLevel is 0 when a stored entry
+        // was switched to deflate above.
         this.crc.Reset();
         if (method == CompressionMethod.Deflated)
         {
             this.deflater.Reset();
-            this.deflater.SetLevel(num);
+            this.deflater.SetLevel(compressionLevel);
         }
         this.uncompressedSize = 0L;
         // The encryption header must come before the entry data, so it is written right after the
@@ -570,12 +570,12 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
         byte[] buffer = new byte[0x1000];
         while (length > 0)
         {
-            int num2 = (length < 0x1000) ? length : 0x1000;
-            Array.Copy(data, offset, buffer, 0, num2);
-            this.EncryptBlock(buffer, 0, num2);
-            this.baseOutputStream.Write(buffer, 0, num2);
-            length -= num2;
-            offset += num2;
+            int chunkLength = (length < 0x1000) ? length : 0x1000;
+            Array.Copy(data, offset, buffer, 0, chunkLength);
+            this.EncryptBlock(buffer, 0, chunkLength);
+            this.baseOutputStream.Write(buffer, 0, chunkLength);
+            length -= chunkLength;
+            offset += chunkLength;
         }
     }
 
@@ -593,10 +593,10 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 this.CloseEntry();
             }
             // archiveOffset is not advanced while the directory is written, so it still holds the
-            // directory's start offset for the end record; num2 adds up the directory's byte
-            // length.
-            long length = this.entries.Count;
-            long num2 = 0L;
+            // directory's start offset for the end record; directorySize adds up the directory's
+            // byte length.
+            long entryCount = this.entries.Count;
+            long directorySize = 0L;
             foreach (ZipEntry entry in this.entries)
             {
                 this.PutLEInt(0x2014b50);
@@ -625,8 +625,8 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     this.PutLEInt((int)entry.Size);
                 }
-                byte[] buffer = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
-                if (buffer.Length > 0xffff)
+                byte[] nameBytes = ZipStrings.ConvertToArray(entry.Flags, entry.Name);
+                if (nameBytes.Length > 0xffff)
                 {
                     throw new ZipException(StringDecoder.Lookup(1450666091));
                 }
@@ -655,15 +655,15 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     header.Delete(1);
                 }
-                byte[] buffer7 = header.GetEntryData();
-                byte[] buffer2 = (entry.Comment != null) ? ZipStrings.ConvertToArray(entry.Flags, entry.Comment) : new byte[0];
-                if (buffer2.Length > 0xffff)
+                byte[] extraData = header.GetEntryData();
+                byte[] commentBytes = (entry.Comment != null) ? ZipStrings.ConvertToArray(entry.Flags, entry.Comment) : new byte[0];
+                if (commentBytes.Length > 0xffff)
                 {
                     throw new ZipException(StringDecoder.Lookup(1450666048));
                 }
-                this.PutLESHort(buffer.Length);
-                this.PutLESHort(buffer7.Length);
-                this.PutLESHort(buffer2.Length);
+                this.PutLESHort(nameBytes.Length);
+                this.PutLESHort(extraData.Length);
+                this.PutLESHort(commentBytes.Length);
                 // Disk number start and internal attributes are always zero.
                 this.PutLESHort(0);
                 this.PutLESHort(0);
@@ -689,24 +689,24 @@ internal sealed class ZipEntryWriter : DeflaterOutputStream
                 {
                     this.PutLEInt(((int)entry.Offset));
                 }
-                if (buffer.Length > 0)
+                if (nameBytes.Length > 0)
                 {
-                    this.baseOutputStream.Write(buffer, 0, buffer.Length);
+                    this.baseOutputStream.Write(nameBytes, 0, nameBytes.Length);
                 }
-                if (buffer7.Length > 0)
+                if (extraData.Length > 0)
                 {
-                    this.baseOutputStream.Write(buffer7, 0, buffer7.Length);
+                    this.baseOutputStream.Write(extraData, 0, extraData.Length);
                 }
-                if (buffer2.Length > 0)
+                if (commentBytes.Length > 0)
                 {
-                    this.baseOutputStream.Write(buffer2, 0, buffer2.Length);
+                    this.baseOutputStream.Write(commentBytes, 0, commentBytes.Length);
                 }
                 // 46 is the fixed central header size.
-                num2 += 0x2e + buffer.Length + buffer7.Length + buffer2.Length;
+                directorySize += 0x2e + nameBytes.Length + extraData.Length + commentBytes.Length;
             }
-            using (BinaryRecordStream stream3 = new BinaryRecordStream(this.baseOutputStream))
+            using (BinaryRecordStream endRecordStream = new BinaryRecordStream(this.baseOutputStream))
             {
-                stream3.WriteEndOfCentralDirectory(length, num2, this.archiveOffset, this.zipComment);
+                endRecordStream.WriteEndOfCentralDirectory(entryCount, directorySize, this.archiveOffset, this.zipComment);
             }
             this.entries = null;
         }
