@@ -372,10 +372,10 @@ sealed class EditorPanel: Panel
         }
     }
 
-	public void ScrollToLine(int ii)
+	public void ScrollToLine(int lineNumber)
 	{
-		ii = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, ii));
-		ii = this.GetLineIndex().GetVisibleLine(ii);
+		lineNumber = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, lineNumber));
+		lineNumber = this.GetLineIndex().GetVisibleLine(lineNumber);
 
 		int firstLine = this.view.GetLayout().GetTopLine();
 
@@ -384,24 +384,24 @@ sealed class EditorPanel: Panel
 			firstLine++;
 		}
 
-		if (ii - this.margin + 3 < firstLine)
+		if (lineNumber - this.margin + 3 < firstLine)
 		{
-			this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (ii - this.margin + 3) * this.view.GetLayout().GetLineHeight())); 
+			this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (lineNumber - this.margin + 3) * this.view.GetLayout().GetLineHeight())); 
 			this.OnVerticalScroll(this, EventArgs.Empty);
 		}
 		else
 		{
 			int lastLine = firstLine + this.view.GetLayout().GetVisibleLines(); 	
 		
-			if (ii + margin - 1 > lastLine)
+			if (lineNumber + margin - 1 > lastLine)
 			{
 			    if (this.view.GetLayout().GetVisibleLines() == 1)
 			    {
-					this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (ii - this.margin - 1) * this.view.GetLayout().GetLineHeight()));
+					this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (lineNumber - this.margin - 1) * this.view.GetLayout().GetLineHeight()));
 			    }
 			    else
 			    {
-					this.verticalScrollBar.Value = Math.Min(this.verticalScrollBar.Maximum, (ii - this.view.GetLayout().GetVisibleLines() + this.margin - 1) * this.view.GetLayout().GetLineHeight());
+					this.verticalScrollBar.Value = Math.Min(this.verticalScrollBar.Maximum, (lineNumber - this.view.GetLayout().GetVisibleLines() + this.margin - 1) * this.view.GetLayout().GetLineHeight());
 			    }
 
 				this.OnVerticalScroll(this, EventArgs.Empty);
@@ -409,12 +409,12 @@ sealed class EditorPanel: Panel
 		}
 	}
 
-	public void EnsureLineVisible(int ii, int rad)
+	public void EnsureLineVisible(int lineNumber, int maxDistance)
 	{
-		ii = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, ii));
-        ii = this.GetLineIndex().GetVisibleLine(ii);
+		lineNumber = Math.Max(0, Math.Min(this.GetLineIndex().GetLineCount() - 1, lineNumber));
+        lineNumber = this.GetLineIndex().GetVisibleLine(lineNumber);
 
-		ii = ii - this.view.GetLayout().GetVisibleLines() / 2;
+		lineNumber = lineNumber - this.view.GetLayout().GetVisibleLines() / 2;
 
 		int firstLine = this.view.GetLayout().GetTopLine();
 
@@ -423,22 +423,22 @@ sealed class EditorPanel: Panel
 			firstLine++;
 		}  
 			        
-		if (Math.Abs(firstLine - ii) > rad)
+		if (Math.Abs(firstLine - lineNumber) > maxDistance)
 		{
-			this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (ii - this.margin + 3) * this.view.GetLayout().GetLineHeight()));
+			this.verticalScrollBar.Value = Math.Max(0, Math.Min(this.verticalScrollBar.Maximum, (lineNumber - this.margin + 3) * this.view.GetLayout().GetLineHeight()));
 			this.OnVerticalScroll(this, EventArgs.Empty);
 		}
 	}
 
-    public void ScrollToIndentColumn(int ii)
+    public void ScrollToIndentColumn(int lineNumber)
     { 
-        ii = Math.Min(ii, this.GetLineIndex().GetLineCount() - 1);
-        LineInfo line = this.GetLineIndex().GetLine(ii);
+        lineNumber = Math.Min(lineNumber, this.GetLineIndex().GetLineCount() - 1);
+        LineInfo line = this.GetLineIndex().GetLine(lineNumber);
         string txt = this.GetLineIndex().Register(line);
 
         int indent = txt.Length - txt.TrimStart().Length;
 
-        this.MoveCaretTo(ii, indent);
+        this.MoveCaretTo(lineNumber, indent);
         return;
     }   
             
