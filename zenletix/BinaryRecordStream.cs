@@ -238,19 +238,19 @@ internal sealed class BinaryRecordStream : Stream
             this.WriteInt32((int)startOfCentralDirectory);
         }
 
-        int num = 0;
+        int commentLength = 0;
         if (buffer != null)
         {
-            num = buffer.Length;
+            commentLength = buffer.Length;
         }
         // Trailing data longer than 65535 bytes can't fit the 16-bit length and throws
         // ZipException; a null buffer writes a zero length and nothing more.
-        if (num > 65535)
+        if (commentLength > 65535)
         {
-            throw new ZipException(string.Format(StringDecoder.Lookup(1450665086), num));
+            throw new ZipException(string.Format(StringDecoder.Lookup(1450665086), commentLength));
         }
-        this.WriteInt16(num);
-        if (num > 0)
+        this.WriteInt16(commentLength);
+        if (commentLength > 0)
         {
             this.Write(buffer, 0, buffer.Length);
         }
@@ -260,17 +260,17 @@ internal sealed class BinaryRecordStream : Stream
     {
         // Bytes combine low first, so 0x34 then 0x12 give 0x1234; a missing byte at end of stream
         // throws EndOfStreamException.
-        int num = this._stream.ReadByte();
-        if (num < 0)
+        int low = this._stream.ReadByte();
+        if (low < 0)
         {
             throw new EndOfStreamException();
         }
-        int num1 = this._stream.ReadByte();
-        if (num1 < 0)
+        int high = this._stream.ReadByte();
+        if (high < 0)
         {
             throw new EndOfStreamException();
         }
-        return num | num1 << 8;
+        return low | high << 8;
     }
 
     public int ReadInt32()
@@ -331,26 +331,26 @@ internal sealed class BinaryRecordStream : Stream
         {
             throw new ArgumentNullException(StringDecoder.Lookup(1450668049));
         }
-        int num = 0;
+        int bytesWritten = 0;
         if ((entry.Flags & 8) != 0)
         {
             this.WriteInt32(134695760);
             this.WriteInt32((int)entry.Crc);
-            num = num + 8;
+            bytesWritten = bytesWritten + 8;
             if (entry.LocalHeaderRequiresZip64)
             {
                 this.WriteInt64(entry.CompressedSize);
                 this.WriteInt64(entry.Size);
-                num = num + 16;
+                bytesWritten = bytesWritten + 16;
             }
             else
             {
                 this.WriteInt32((int)entry.CompressedSize);
                 this.WriteInt32((int)entry.Size);
-                num = num + 8;
+                bytesWritten = bytesWritten + 8;
             }
         }
-        return num;
+        return bytesWritten;
     }
 
     /// <summary>
