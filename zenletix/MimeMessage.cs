@@ -75,13 +75,13 @@ internal sealed class MimeMessage
 
 	private EmailAddress2[] ParseAddresses(string value)
 	{
-		string[] array = CsvText.SplitQuoted(value,',');
-		EmailAddress2[] array2 = new EmailAddress2[array.Length];
-		for(int i = 0;i < array.Length;i = checked(i + 1))
+		string[] parts = CsvText.SplitQuoted(value,',');
+		EmailAddress2[] addresses = new EmailAddress2[parts.Length];
+		for(int i = 0;i < parts.Length;i = checked(i + 1))
 		{
-			array2[i] = EmailAddress2.Parse(array[i].Trim());
+			addresses[i] = EmailAddress2.Parse(parts[i].Trim());
 		}
-		return array2;
+		return addresses;
 	}
 
 	public string ToTextString()
@@ -106,25 +106,25 @@ internal sealed class MimeMessage
 
 	public void WriteTo(System.IO.Stream stream)
 	{
-		string text = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
-		string text2 = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
+		string outerBoundary = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
+		string bodyBoundary = StringDecoder.Lookup(1450649091) + System.Guid.NewGuid().ToString().Replace(StringDecoder.Lookup(1450696899),StringDecoder.Lookup(1450703891));
 		byte[] bytes = System.Text.Encoding.Default.GetBytes(headers.BuildText(StringDecoder.Lookup(1450649552)));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649113) + text + StringDecoder.Lookup(1450649496));
+		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649113) + outerBoundary + StringDecoder.Lookup(1450649496));
 		stream.Write(bytes,0,bytes.Length);
 		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649291));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + text + StringDecoder.Lookup(1450688158));
+		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + outerBoundary + StringDecoder.Lookup(1450688158));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649220) + text2 + StringDecoder.Lookup(1450648956));
+		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649220) + bodyBoundary + StringDecoder.Lookup(1450648956));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(BuildBodyPart(text2));
+		bytes = System.Text.Encoding.Default.GetBytes(BuildBodyPart(bodyBoundary));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + text2 + StringDecoder.Lookup(1450690133));
+		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + bodyBoundary + StringDecoder.Lookup(1450690133));
 		stream.Write(bytes,0,bytes.Length);
 		foreach (BinaryAsset attachment in attachments)
 		{
-			bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450690122) + text + StringDecoder.Lookup(1450688158));
+			bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450690122) + outerBoundary + StringDecoder.Lookup(1450688158));
 			stream.Write(bytes,0,bytes.Length);
 			bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450648904) + MailEncoding.EncodeMimeWord(attachment.FileName(),charset) + StringDecoder.Lookup(1450649496));
 			stream.Write(bytes,0,bytes.Length);
@@ -137,7 +137,7 @@ internal sealed class MimeMessage
 		}
 		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450688158));
 		stream.Write(bytes,0,bytes.Length);
-		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + text + StringDecoder.Lookup(1450690133));
+		bytes = System.Text.Encoding.Default.GetBytes(StringDecoder.Lookup(1450649564) + outerBoundary + StringDecoder.Lookup(1450690133));
 		stream.Write(bytes,0,bytes.Length);
 	}
 
