@@ -292,23 +292,23 @@ internal sealed class RegionSelectForm : Form
     {
         // The coordinates are screen coordinates; the form's pixel (0, 0) is the screen's Location.
         graphics.TranslateTransform(-Location.X, -Location.Y);
-        string text = string.Format(StringDecoder.Lookup(1450689760), endX, endY);
+        string endLabel = string.Format(StringDecoder.Lookup(1450689760), endX, endY);
         Font font = new Font(StringDecoder.Lookup(1450684544), 12f, GraphicsUnit.Pixel);
-        SizeF sizeF = graphics.MeasureString(text, font);
-        Brush brush = new SolidBrush(Color.White);
-        Brush brush2 = new SolidBrush(Color.Black);
-        TextPainter.DrawOutlinedText(graphics, font, brush, brush2, text, endX - sizeF.Width, endY - sizeF.Height);
+        SizeF sizeF = graphics.MeasureString(endLabel, font);
+        Brush textBrush = new SolidBrush(Color.White);
+        Brush strokeBrush = new SolidBrush(Color.Black);
+        TextPainter.DrawOutlinedText(graphics, font, textBrush, strokeBrush, endLabel, endX - sizeF.Width, endY - sizeF.Height);
         if (startX != -10000 && startY != -10000)
         {
-            string text2 = string.Format(StringDecoder.Lookup(1450689760), startX, startY);
-            TextPainter.DrawOutlinedText(graphics, font, brush, brush2, text2, startX + 2, startY + 2);
+            string startLabel = string.Format(StringDecoder.Lookup(1450689760), startX, startY);
+            TextPainter.DrawOutlinedText(graphics, font, textBrush, strokeBrush, startLabel, startX + 2, startY + 2);
             int selectionWidth = Math.Abs(endX - startX) - 1;
             int selectionHeight = Math.Abs(endY - startY) - 1;
-            string text3 = string.Format(StringDecoder.Lookup(1450689774), selectionWidth, selectionHeight);
-            sizeF = graphics.MeasureString(text3, font);
-            TextPainter.DrawOutlinedText(graphics, font, brush, brush2, text3, Math.Min(endX, startX) + (selectionWidth - sizeF.Width) / 2f, Math.Min(endY, startY) + (selectionHeight - sizeF.Height) / 2f);
+            string sizeLabel = string.Format(StringDecoder.Lookup(1450689774), selectionWidth, selectionHeight);
+            sizeF = graphics.MeasureString(sizeLabel, font);
+            TextPainter.DrawOutlinedText(graphics, font, textBrush, strokeBrush, sizeLabel, Math.Min(endX, startX) + (selectionWidth - sizeF.Width) / 2f, Math.Min(endY, startY) + (selectionHeight - sizeF.Height) / 2f);
         }
-        brush.Dispose();
+        textBrush.Dispose();
         font.Dispose();
     }
 
