@@ -50,14 +50,14 @@ internal sealed class DirectoryWalker {
     /// </summary>
     private bool RaiseDirectoryError(string dir, Exception ex) {
         TransferCompleteHandler handler = DirectoryErrorHandler;
-        bool flag = handler != null;
-        if (flag) {
+        bool handled = handler != null;
+        if (handled) {
             ScanFailureEventArgs args = new ScanFailureEventArgs(dir, ex);
             handler(this, args);
             continueRunning = args.ContinueRunning;
         }
 
-        return flag;
+        return handled;
     }
 
     /// <summary>
@@ -66,14 +66,14 @@ internal sealed class DirectoryWalker {
     /// </summary>
     private bool RaiseFileError(string file, Exception ex) {
         TransferEventHandler handler = FileErrorHandler;
-        bool flag = handler != null;
-        if (flag) {
+        bool handled = handler != null;
+        if (handled) {
             ScanFailureEventArgs args = new ScanFailureEventArgs(file, ex);
             FileErrorHandler(this, args);
             continueRunning = args.ContinueRunning;
         }
 
-        return flag;
+        return handled;
     }
 
     private void RaiseFileFound(string file) {
@@ -113,13 +113,13 @@ internal sealed class DirectoryWalker {
     /// </summary>
     private void WalkDirectory(string directory, bool recursive) {
         try {
-            string[] array = Directory.GetFiles(directory);
+            string[] files = Directory.GetFiles(directory);
             bool hasMatches = false;
-            for(int i = 0; i < array.Length; i++) {
-                if(!fileFilter.IsValid(array[i])) {
+            for(int i = 0; i < files.Length; i++) {
+                if(!fileFilter.IsValid(files[i])) {
                     // Rejected files are nulled in place rather than removed, so the second loop
                     // skips nulls instead of working on a new array.
-                    array[i] = null;
+                    files[i] = null;
                 } else {
                     hasMatches = true;
                 }
@@ -130,12 +130,12 @@ internal sealed class DirectoryWalker {
             RaiseEntryFilter(directory, hasMatches);
             if(continueRunning) {
                 if(hasMatches) {
-                    string[] array2 = array;
-                    for(int i = 0; i < array2.Length; i++) {
-                        string text = array2[i];
+                    string[] matches = files;
+                    for(int i = 0; i < matches.Length; i++) {
+                        string file = matches[i];
                         try {
-                            if(text != null) {
-                                RaiseFileFound(text);
+                            if(file != null) {
+                                RaiseFileFound(file);
                                 if(!continueRunning) {
                                     break;
                                 }
@@ -144,7 +144,7 @@ internal sealed class DirectoryWalker {
                             // A file error with no file handler is rethrown into the outer catch,
                             // where it is offered to the directory error handler as an error of
                             // this folder.
-                            if(!RaiseFileError(text, ex)) {
+                            if(!RaiseFileError(file, ex)) {
                                 throw;
                             }
                         }
@@ -161,11 +161,11 @@ internal sealed class DirectoryWalker {
             if(recursive) {
                 try {
                     string[] directories = Directory.GetDirectories(directory);
-                    foreach(string text2 in directories) {
+                    foreach(string subdirectory in directories) {
                         // Subfolders always recurse with recursive set to true, since only
                         // recursive walks reach this point.
-                        if(directoryFilter == null || directoryFilter.IsValid(text2)) {
-                            WalkDirectory(text2, true);
+                        if(directoryFilter == null || directoryFilter.IsValid(subdirectory)) {
+                            WalkDirectory(subdirectory, true);
                             if(!continueRunning) {
                                 break;
                             }
