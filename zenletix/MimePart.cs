@@ -116,8 +116,8 @@ internal sealed class MimePart
 	/// </summary>
 	private byte[] Decode(byte[] data)
 	{
-		string text = this.transferEncoding.ToLower();
-		if (text == StringDecoder.Lookup(1450651335))
+		string encodingName = this.transferEncoding.ToLower();
+		if (encodingName == StringDecoder.Lookup(1450651335))
 		{
 			byte[] result;
 			if (this.contentType.ToLower().IndexOf(StringDecoder.Lookup(1450695304)) > -1)
@@ -130,13 +130,13 @@ internal sealed class MimePart
 			}
 			return result;
 		}
-		if (text == StringDecoder.Lookup(1450651358))
+		if (encodingName == StringDecoder.Lookup(1450651358))
 		{
-			string @string = System.Text.Encoding.Default.GetString(data);
+			string base64Text = System.Text.Encoding.Default.GetString(data);
 			byte[] result;
-			if (@string.Trim().Length > 0)
+			if (base64Text.Trim().Length > 0)
 			{
-				result = Convert.FromBase64String(@string);
+				result = Convert.FromBase64String(base64Text);
 			}
 			else
 			{
