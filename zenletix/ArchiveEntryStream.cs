@@ -114,12 +114,12 @@ internal sealed class ArchiveEntryStream : InflaterInputStream {
         int extraLength = inputBuffer.ReadLeShort();
         // Flag value 1 marks an encrypted entry.
         bool encrypted = (flags & 1) == 1;
-        byte[] array = new byte[nameLength];
-        inputBuffer.ReadRawBuffer(array);
+        byte[] nameBytes = new byte[nameLength];
+        inputBuffer.ReadRawBuffer(nameBytes);
         // The name bytes are decoded together with the flags, so how they become text can depend
         // on the flag bits.
-        string text = ZipStrings.ConvertToStringExt(flags, array);
-        entry = new ZipEntry(text);
+        string name = ZipStrings.ConvertToStringExt(flags, nameBytes);
+        entry = new ZipEntry(name);
         entry.Flags = flags;
         entry.CompressionMethod = (ICSharpCode.SharpZipLib.Zip.CompressionMethod)method;
         // Without the descriptor flag, the header holds the real CRC and sizes. Masking with
@@ -151,9 +151,9 @@ internal sealed class ArchiveEntryStream : InflaterInputStream {
 
         entry.DosTime = (long)((ulong)dosTime);
         if(extraLength > 0) {
-            byte[] array2 = new byte[extraLength];
-            inputBuffer.ReadRawBuffer(array2);
-            entry.ExtraData = array2;
+            byte[] extraData = new byte[extraLength];
+            inputBuffer.ReadRawBuffer(extraData);
+            entry.ExtraData = extraData;
         }
 
         // Once the extra field is applied, any size the entry reports as non-negative overrides
