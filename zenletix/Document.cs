@@ -101,10 +101,10 @@ internal sealed class Document
 	public DocumentNode[] GetTopNodes()
 	{
 		System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
-		DocumentNode[] array2 = GetAllNodes();
-		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		DocumentNode[] nodes = GetAllNodes();
+		for(int i = 0;i < nodes.Length;i = checked(i + 1))
 		{
-			DocumentNode node = array2[i];
+			DocumentNode node = nodes[i];
 			if(node.GetVisibility() == NodeVisibility.Normal || node.GetVisibility() == NodeVisibility.Resource)
 			{
 				arrayList.Add(node);
@@ -115,10 +115,10 @@ internal sealed class Document
 
 	public string GetFirstPrimaryText()
 	{
-		DocumentNode[] array2 = GetAllNodes();
-		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		DocumentNode[] nodes = GetAllNodes();
+		for(int i = 0;i < nodes.Length;i = checked(i + 1))
 		{
-			DocumentNode node = array2[i];
+			DocumentNode node = nodes[i];
 			if(node.GetNodeType() == NodeType.HighImportance)
 			{
 				return node.GetBodyText();
@@ -129,10 +129,10 @@ internal sealed class Document
 
 	public string GetFirstSecondaryText()
 	{
-		DocumentNode[] array2 = GetAllNodes();
-		for(int i = 0;i < array2.Length;i = checked(i + 1))
+		DocumentNode[] nodes = GetAllNodes();
+		for(int i = 0;i < nodes.Length;i = checked(i + 1))
 		{
-			DocumentNode node = array2[i];
+			DocumentNode node = nodes[i];
 			if(node.GetNodeType() == NodeType.View)
 			{
 				return node.GetBodyText();
