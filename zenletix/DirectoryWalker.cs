@@ -130,9 +130,8 @@ internal sealed class DirectoryWalker {
             RaiseEntryFilter(directory, hasMatches);
             if(continueRunning) {
                 if(hasMatches) {
-                    string[] matches = files;
-                    for(int i = 0; i < matches.Length; i++) {
-                        string file = matches[i];
+                    for(int i = 0; i < files.Length; i++) {
+                        string file = files[i];
                         try {
                             if(file != null) {
                                 RaiseFileFound(file);

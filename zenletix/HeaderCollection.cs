@@ -130,10 +130,9 @@ internal sealed class HeaderCollection : IEnumerable
 				fieldLine += line;
 				line = lineReader.ReadLineString();
 			}
-			string headerLine = fieldLine;
 			// Splitting at the first colon only keeps any colons inside the value intact, while a
 			// line with no colon is dropped.
-			string[] parts = headerLine.Split(new char[]
+			string[] parts = fieldLine.Split(new char[]
 			{
 				':'
 			}, 2);
