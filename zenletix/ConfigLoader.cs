@@ -101,8 +101,6 @@ internal static partial class ConfigLoader
             foreach (XmlElement element in document.DocumentElement.GetElementsByTagName(StringDecoder.Lookup(1450702488)))
                 config.Add(new ActionResult(element));
 
-            reader.Close();
-
             if (collector.ValidationErrors != null)
             {
                 StringBuilder message = new StringBuilder();
