@@ -405,15 +405,17 @@ internal class ImageViewer : ObmeNex.Views.Core.Viewer
 
     void rotateLeftButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-        Image temporaryImage = (Image)currentImage.Clone();
-        Image rotatedImage = RotateImage(temporaryImage, -90.0, false);
+        Image rotatedImage;
+        using (Image temporaryImage = (Image)currentImage.Clone())
+            rotatedImage = RotateImage(temporaryImage, -90.0, false);
         this.DisplayImage(rotatedImage);
     }
 
     void rotateRightButton_ItemClick(object sender, ItemClickEventArgs e)
     {
-        Image temporaryImage = (Image)currentImage.Clone();
-        Image rotatedImage = RotateImage(temporaryImage, 90.0, false);
+        Image rotatedImage;
+        using (Image temporaryImage = (Image)currentImage.Clone())
+            rotatedImage = RotateImage(temporaryImage, 90.0, false);
 
         this.DisplayImage(rotatedImage);
     }
