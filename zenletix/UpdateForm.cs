@@ -68,9 +68,9 @@ internal sealed class UpdateForm : Form {
         if (xPathNodeIterator1.MoveNext()) {
             downloadURL = xPathNodeIterator1.Current.Value;
         } else if ((majorString != null) && (minorString != null) && (buildString != null)) {
-            downloadURL = "http://www.updates.example/download/setup_" + majorString + "." + minorString + "." + buildString + ".exe";
+            downloadURL = "https://www.updates.example/download/setup_" + majorString + "." + minorString + "." + buildString + ".exe";
         } else {
-            downloadURL = "http://www.updates.example/download/";
+            downloadURL = "https://www.updates.example/download/";
         }
         if (xPathNodeIterator2.MoveNext()) {
             versionDescription = xPathNodeIterator2.Current.Value;

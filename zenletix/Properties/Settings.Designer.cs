@@ -25,7 +25,7 @@ namespace zenletix.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://www.updates.example/version.xml")]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.updates.example/version.xml")]
         public string UpdateFeedUrl {
             get {
                 return ((string)(this["UpdateFeedUrl"]));
