@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
 using Xunit;
@@ -39,6 +40,25 @@ public class ShapeToolTests
 
         Assert.IsType(drawn.GetType(), read);
         Assert.Equal(xml, Xml(read));
+    }
+
+    // A pen size change scales a brush stroke's stamps to fractional sizes, which its save writes as
+    // they are; the stroke reads back with them, and switching its stamp keeps them.
+    [Fact]
+    public void ABrushStrokeWithFractionalStampSizesReadsBackAndKeepsThemOnAStampSwitch()
+    {
+        string size = StringDecoder.Lookup(1450693428) + "=\"" + 13.5f + "\"";
+        string xml = "<shape ctype=\"dffa\" color=\"-16777216\" width=\"10\"><" + StringDecoder.Lookup(1450693410) + " "
+            + StringDecoder.Lookup(1450672920) + "=\"4\" " + StringDecoder.Lookup(1450673880) + "=\"6\" " + size + " "
+            + StringDecoder.Lookup(1450693436) + "=\"" + 13.5f + "\" /></shape>";
+        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
+        node.MoveToFirstChild();
+        ShapeBase read = NodeFactory.CreateNode(editor.Form, false, node);
+        Assert.Contains(size, Xml(read));
+        foreach (Control radio in read.GetOptionsPanel().Controls[0].Controls)
+            if (!((RadioButton) radio).Checked)
+                ((RadioButton) radio).PerformClick();
+        Assert.Contains(size, Xml(read));
     }
 
     private static string Xml(ShapeBase shape)

@@ -68,8 +68,8 @@ internal sealed partial class BrushStroke : ShapeBase
         {
             float X = float.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450672920), string.Empty));
             float Y = float.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450673880), string.Empty));
-            int width = int.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450693428), string.Empty));
-            int height = int.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450693436), string.Empty));
+            float width = float.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450693428), string.Empty));
+            float height = float.Parse(iterator.Current.GetAttribute(StringDecoder.Lookup(1450693436), string.Empty));
 
             RectangleF rect = new RectangleF(x: X, y: Y, width: width, height: height);
             history.Add(new Tile(rect, TileState.Render(this, rect.Size, stampedImage.GetView())));
