@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -59,6 +62,23 @@ public class ShapeToolTests
             if (!((RadioButton) radio).Checked)
                 ((RadioButton) radio).PerformClick();
         Assert.Contains(size, Xml(read));
+    }
+
+    // A picture saved at its own size, read while the image panel keeps the ratio mode.
+    [Fact]
+    public void APictureSavedInAnotherModeThanThePanelKeepsReadsBackAsSaved()
+    {
+        SettingsStore.Write<int>("ImageSetting", 1);
+        var stream = new MemoryStream();
+        new Bitmap(20, 10).Save(stream, ImageFormat.Png);
+        string xml = "<shape ctype=\"9fbd3\" color=\"-16777216\" width=\"10\" original=\"False\" usesource=\"False\" absolute=\"True\">"
+            + "<point name=\"top-left\" x=\"0\" y=\"0\" /><point name=\"bottom-right\" x=\"40\" y=\"20\" />"
+            + "<image>" + Convert.ToBase64String(stream.ToArray()) + "</image></shape>";
+        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
+        node.MoveToFirstChild();
+        var read = (ImageElement) NodeFactory.CreateNode(editor.Form, false, node);
+        Assert.Equal(new Size(20, 10), read.GetImage().Size);
+        Assert.Equal(new PointF(40, 20), read.GetPoints()["bottom-right"]);
     }
 
     private static string Xml(ShapeBase shape)

@@ -29,7 +29,6 @@ sealed partial class ImageElement : ShapeBase {
         // The panel from CreateState is handed to the base constructor; this cast assumes canvas
         // is that panel and throws if it is any other type.
         panel = (ImageOptionsPanel)this.tempPanel;
-        panel.AddChangedHandler(new EventHandler<EventArgs>(this.c_OnChanged));
         // All three attributes must be present, because Boolean.Parse throws on a missing one; the
         // names pair with WriteAttributes, so a save followed by a load restores the same check
         // states.
@@ -52,6 +51,7 @@ sealed partial class ImageElement : ShapeBase {
         System.IO.MemoryStream ms = new System.IO.MemoryStream(buff);
 
         SetImage(new Bitmap(ms));
+        panel.AddChangedHandler(new EventHandler<EventArgs>(this.c_OnChanged));
 
         copied = true;
     }
