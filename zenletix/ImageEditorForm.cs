@@ -1140,7 +1140,9 @@ sealed partial class ImageEditorForm : Form, IViewOptions {
 			var c = (Bitmap) Image.FromFile(StringDecoder.Lookup(1450686326));
 			var b = new Bitmap(c.Width, c.Height,
 				System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-			Graphics.FromImage(b).DrawImage(c, 0, 0, c.Width, c.Height);
+			using (Graphics g = Graphics.FromImage(b))
+				g.DrawImage(c, 0, 0, c.Width, c.Height);
+			c.Dispose();
 			cropRegion = null;
 			backgroundImage = new TransformableImage(this, b);
 			FitZoom(canvasHost.Width, canvasHost.Height);
