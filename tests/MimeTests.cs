@@ -22,6 +22,7 @@ public class MimeTests
             L(1450649864) + ": ann@example.org\r\n" +
             L(1450649879) + ": bob@example.org,\r\n carl@example.org\r\n" +
             "X-Extra: 1\r\n" +
+            "X-Seen: a\r\nX-Seen: b\r\n" +
             "\r\n" +
             "first\r\nsecond\r\n");
         try
@@ -35,6 +36,7 @@ public class MimeTests
             Assert.Equal("ann@example.org", message.GetSender());
             Assert.Equal("bob@example.org," + L(1450673120) + "carl@example.org", message.GetRecipients());
             Assert.Equal("1", message.GetHeaders()["X-Extra"]);
+            Assert.Equal("b", message.GetHeaders()["X-Seen"]);
             Assert.Equal("first" + L(1450688158) + "second" + L(1450688158), message.GetBody());
         }
         finally

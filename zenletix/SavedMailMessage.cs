@@ -312,9 +312,9 @@ SetReceivedDate(DateTime.Parse(date));
 continue;
 }
 }
-// Keys keep their original case here. A repeated unrecognised header makes Dictionary.Add throw
-// ArgumentException.
-headers.Add(pair[0], pair[1]);
+// Keys keep their original case here. A repeated unrecognised header keeps its last value, as the
+// setters above do for a repeated recognised one.
+headers[pair[0]] = pair[1];
 }
 SetLines(new string[collectedLines.Count]);
 collectedLines.CopyTo(GetLines());
