@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Xunit;
 
 // Header names and separators are hidden strings: StringDecoder.Lookup gives placeholders
@@ -23,20 +25,32 @@ public class MimeTests
             L(1450649879) + ": bob@example.org,\r\n carl@example.org\r\n" +
             "X-Extra: 1\r\n" +
             "X-Seen: a\r\nX-Seen: b\r\n" +
+            L(1450649699) + ": Tue, 15 Oct 2019 10:00:00 +0000" + L(1450649727) + "\r\n" +
             "\r\n" +
             "first\r\nsecond\r\n");
         try
         {
             SavedMailMessage message;
-            using (FileStream stream = File.OpenRead(path))
+            // A mail date is English and Gregorian whatever the machine's culture.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
             {
-                message = new SavedMailMessage(stream);
+                using (FileStream stream = File.OpenRead(path))
+                {
+                    message = new SavedMailMessage(stream);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
             Assert.Equal("Hello", message.GetSubject());
             Assert.Equal("ann@example.org", message.GetSender());
             Assert.Equal("bob@example.org," + L(1450673120) + "carl@example.org", message.GetRecipients());
             Assert.Equal("1", message.GetHeaders()["X-Extra"]);
             Assert.Equal("b", message.GetHeaders()["X-Seen"]);
+            Assert.Equal(new DateTime(2019, 10, 15, 10, 0, 0), message.GetReceivedDate().ToUniversalTime());
             Assert.Equal("first" + L(1450688158) + "second" + L(1450688158), message.GetBody());
         }
         finally

@@ -301,14 +301,15 @@ case 11: SetKeywords(pair[1]); continue;
 case 12: SetImportance(pair[1]); continue;
 case 13:
 // Only the text before the looked-up cut marker is used. A value without that marker is ignored.
-// DateTime.Parse uses the current culture and throws FormatException on text it cannot read.
+// DateTime.Parse reads the English mail date with the invariant culture, whatever the machine's, and
+// throws FormatException on text it cannot read.
 int cut = pair[1].IndexOf(StringDecoder.Lookup(1450649727));
 if (cut == -1) {
 continue;
 }
 string date = pair[1].Substring(0, cut);
 date = date.Replace(StringDecoder.Lookup(1450649678), StringDecoder.Lookup(1450648984));
-SetReceivedDate(DateTime.Parse(date));
+SetReceivedDate(DateTime.Parse(date, System.Globalization.DateTimeFormatInfo.InvariantInfo));
 continue;
 }
 }
