@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 public class CodeViewerTests
@@ -21,6 +22,26 @@ public class CodeViewerTests
         }
         Assert.Equal("class A\n{\n}\n// end", File.ReadAllText(path));
         File.Delete(path);
+    }
+
+    [Fact]
+    public void PasteInsertsTheClipboardTextAtTheCaretInPlaceOfTheSelection()
+    {
+        using (CodeFileViewer viewer = new CodeFileViewer())
+        {
+            IDocument document = viewer.CodeEditor.GetDocument();
+            document.SetText("abcd\nef");
+            EditContext context = viewer.CodeEditor.GetEditorPanel().GetView();
+            Clipboard.SetText("XY");
+            context.GetCaret().SetPosition(new TextPosition(1, 1));
+            viewer.Paste();
+            Assert.Equal("abcd\neXYf", document.GetText());
+            context.GetCaret().SetPosition(new TextPosition(3, 0));
+            context.GetSelection().SetRange(new TextPosition(1, 0), new TextPosition(3, 0));
+            viewer.Paste();
+            Assert.Equal("aXYd\neXYf", document.GetText());
+            Assert.Equal(new TextPosition(3, 0), context.GetCaret().GetPosition());
+        }
     }
 
     [Fact]

@@ -112,7 +112,11 @@ internal sealed class EditorHost : UserControl
     public void InsertText(string text)
     {
         EditContext context = panel.GetView();
-        if (context.GetSelection().IsActive()) context.GetSelection().Collapse();
+        if (context.GetSelection().IsActive())
+        {
+            context.GetCaret().SetPosition(context.GetSelection().GetRanges()[0].GetStart());
+            context.GetSelection().Collapse();
+        }
         int offset = context.GetCaret().Offset();
         document.Insert(offset, text);
         context.GetCaret().SetPosition(document.GetPosition(offset + text.Length));
