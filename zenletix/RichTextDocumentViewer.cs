@@ -134,7 +134,7 @@ internal sealed class RichTextDocumentViewer : RtfViewer
             // ForceExecute then runs it with that state.
             GoToPageCommand command = new GoToPageCommand(this.View.Editor);
             ICommandUIState state = command.CreateDefaultCommandUIState();
-            state.EditValue = 0;
+            state.EditValue = 1;
             command.ForceExecute(state);
         }
         catch
