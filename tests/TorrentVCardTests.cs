@@ -75,6 +75,12 @@ public class TorrentVCardTests
         Assert.Equal(1234L, files[0].Length);
         Assert.Equal("album/disc 1/01 Intro.flac", files[1].Path);
         Assert.Equal(5000000000L, files[1].Length);
+
+        // A torrent cut short fails to open, and leaves the file free to be written again.
+        File.WriteAllText(path, "d8:announce30:http://tracker.example/anno");
+        Assert.Throws<EndOfStreamException>(() => new TorrentViewer().Open(path));
+        File.WriteAllText(path, "");
+        File.Delete(path);
     }
 
     [Fact]

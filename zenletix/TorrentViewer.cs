@@ -100,18 +100,23 @@ internal sealed class TorrentViewer : ObmeNex.Views.Core.Viewer
         FileStream fs = null;
         BinaryReader br = null;
 
-        fs = new FileStream(filePath, FileMode.Open);
+        fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
         br = new BinaryReader(fs);
 
-        TorrentParser.Parser parser = new Parser(br);
-
         List<TorrentFile> thisList = new List<TorrentFile>();
-
-        for (int i = 0; i <= parser.FileCount - 1; i++)
+        try
         {
-            thisList.Add(parser.get_Files(i));
+            TorrentParser.Parser parser = new Parser(br);
+
+            for (int i = 0; i <= parser.FileCount - 1; i++)
+            {
+                thisList.Add(parser.get_Files(i));
+            }
         }
-        br.Close();
+        finally
+        {
+            br.Close();
+        }
         this.gridControl.DataSource = thisList;
 
     }
