@@ -37,6 +37,19 @@ public class EditorMouseTests
             Raise(context, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
             Assert.Equal(new TextPosition(2, 2), context.GetCaret().GetPosition());
             Assert.Equal("ond line\nth", context.GetSelection().GetText());
+
+            // A double-click selects a word; a drag past either end extends the selection word by word.
+            Point word = PointOf(context, 7, 0);
+            Raise(context, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, word.X, word.Y, 0));
+            Raise(context, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, word.X, word.Y, 0));
+            Raise(context, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, word.X, word.Y, 0));
+            Assert.Equal("line", context.GetSelection().GetText());
+            to = PointOf(context, 2, 1);
+            Raise(context, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            Assert.Equal("line\nsecond", context.GetSelection().GetText());
+            to = PointOf(context, 2, 0);
+            Raise(context, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
+            Assert.Equal("first line", context.GetSelection().GetText());
         }
     }
 

@@ -296,7 +296,7 @@ sealed class GridInteraction {
                 if( _artboard.GetSelection().IsAfter( EndCp, loc ) && _artboard.GetSelection().IsAfter( loc, StartCp ) ) {
                     _artboard.GetSelection().SetRange( StartCp, EndCp );
                 }
-                else if( !_artboard.GetSelection().IsAfter( EndCp, loc ) ) {
+                else if( !_artboard.GetSelection().IsAfter( loc, StartCp ) ) {
                     int pEnd = _artboard.GetDocument().Register( loc );
                     StartCp = _artboard.GetDocument().GetPosition( _FindTLOfWord( _artboard.GetDocument(), pEnd ) );
                     _artboard.GetSelection().SetRange( StartCp, EndCp );
