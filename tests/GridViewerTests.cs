@@ -94,6 +94,12 @@ public class GridViewerTests
             tabs.SelectedTabPage = tabs.TabPages[1];
             var second = (GridControl)tabs.TabPages[1].Controls[0];
             Assert.Equal(8.0, ((DataTable)second.DataSource).Rows[0][0]);
+
+            // A file that is no workbook fails to open and is not left locked.
+            string bad = TempFile(".xls");
+            File.WriteAllText(bad, "not a workbook");
+            Assert.ThrowsAny<Exception>(() => viewer.Open(bad));
+            File.WriteAllText(bad, "");
         }
     }
 

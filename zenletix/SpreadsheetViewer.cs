@@ -29,19 +29,21 @@ internal sealed class SpreadsheetViewer : Viewer
     public override void Open(string Path)
     {
         base.Open(Path);
-        System.IO.FileStream _FStream = System.IO.File.Open(Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-        bool isXlsx = System.IO.Path.GetExtension(OpenFilePath).ToLower() == ".xlsx";
-        IExcelDataReader excelReader;
-        if (isXlsx)
+        using (System.IO.FileStream _FStream = System.IO.File.Open(Path, System.IO.FileMode.Open, System.IO.FileAccess.Read))
         {
-            excelReader=ExcelReaderFactory.CreateOpenXmlReader(_FStream);
+            bool isXlsx = System.IO.Path.GetExtension(OpenFilePath).ToLower() == ".xlsx";
+            IExcelDataReader excelReader;
+            if (isXlsx)
+            {
+                excelReader=ExcelReaderFactory.CreateOpenXmlReader(_FStream);
+            }
+            else
+            {
+                excelReader=ExcelReaderFactory.CreateBinaryReader(_FStream);
+            }
+            _dsWorkBook = excelReader.AsDataSet();
+            excelReader.Close();
         }
-        else
-        {
-            excelReader=ExcelReaderFactory.CreateBinaryReader(_FStream);
-        }
-        _dsWorkBook = excelReader.AsDataSet();
-        excelReader.Close();
         RenderTabs();
         RenderTables(0);
     }
