@@ -89,18 +89,22 @@ internal sealed class CsvViewer : Viewer
         string fileName = lpszLongPath.ToString();
         // With the text extended property the driver treats each file in the data-source folder as
         // a table, which is why the folder and the file name are split apart.
-        OleDbConnection connection = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetDirectoryName(fileName) + @";Extended Properties='text;';");
-        connection.Open();
-        // Closing brackets are doubled so the name stays inside the bracketed identifier: a]b.csv
-        // becomes [a]]b.csv].
-        string selectCommandText = string.Format("select * FROM [{0}]", Path.GetFileName(fileName).Replace("]", "]]"));
+        using (OleDbConnection connection = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.GetDirectoryName(fileName) + @";Extended Properties='text;';"))
+        {
+            connection.Open();
+            // Closing brackets are doubled so the name stays inside the bracketed identifier: a]b.csv
+            // becomes [a]]b.csv].
+            string selectCommandText = string.Format("select * FROM [{0}]", Path.GetFileName(fileName).Replace("]", "]]"));
 
-        OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommandText, connection);
-        DataSet dataSet = new DataSet("lormeraTmsDataSet");
-        adapter.Fill(dataSet);
-        // Only the first table, the one the select fills, is bound to the grid.
-        DataTable table = dataSet.Tables[0];
-        gridControl1.DataSource = table;
+            using (OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommandText, connection))
+            {
+                DataSet dataSet = new DataSet("lormeraTmsDataSet");
+                adapter.Fill(dataSet);
+                // Only the first table, the one the select fills, is bound to the grid.
+                DataTable table = dataSet.Tables[0];
+                gridControl1.DataSource = table;
+            }
+        }
     }
 
 #region [ Properties ]
