@@ -37,9 +37,7 @@ public class ShapeToolTests
         Assert.Single(shapes);
         ShapeBase drawn = shapes.First.Value;
         string xml = Xml(drawn);
-        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
-        node.MoveToFirstChild();
-        ShapeBase read = NodeFactory.CreateNode(editor.Form, false, node);
+        ShapeBase read = Read(xml);
 
         Assert.IsType(drawn.GetType(), read);
         Assert.Equal(xml, Xml(read));
@@ -54,9 +52,7 @@ public class ShapeToolTests
         string xml = "<shape ctype=\"dffa\" color=\"-16777216\" width=\"10\"><" + StringDecoder.Lookup(1450693410) + " "
             + StringDecoder.Lookup(1450672920) + "=\"4\" " + StringDecoder.Lookup(1450673880) + "=\"6\" " + size + " "
             + StringDecoder.Lookup(1450693436) + "=\"" + 13.5f + "\" /></shape>";
-        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
-        node.MoveToFirstChild();
-        ShapeBase read = NodeFactory.CreateNode(editor.Form, false, node);
+        ShapeBase read = Read(xml);
         Assert.Contains(size, Xml(read));
         foreach (Control radio in read.GetOptionsPanel().Controls[0].Controls)
             if (!((RadioButton) radio).Checked)
@@ -74,11 +70,16 @@ public class ShapeToolTests
         string xml = "<shape ctype=\"9fbd3\" color=\"-16777216\" width=\"10\" original=\"False\" usesource=\"False\" absolute=\"True\">"
             + "<point name=\"top-left\" x=\"0\" y=\"0\" /><point name=\"bottom-right\" x=\"40\" y=\"20\" />"
             + "<image>" + Convert.ToBase64String(stream.ToArray()) + "</image></shape>";
-        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
-        node.MoveToFirstChild();
-        var read = (ImageElement) NodeFactory.CreateNode(editor.Form, false, node);
+        var read = (ImageElement) Read(xml);
         Assert.Equal(new Size(20, 10), read.GetImage().Size);
         Assert.Equal(new PointF(40, 20), read.GetPoints()["bottom-right"]);
+    }
+
+    private ShapeBase Read(string xml)
+    {
+        XPathNavigator node = new XPathDocument(new StringReader(xml)).CreateNavigator();
+        node.MoveToFirstChild();
+        return NodeFactory.CreateNode(editor.Form, false, node);
     }
 
     private static string Xml(ShapeBase shape)
